@@ -1,0 +1,7 @@
+using System.IO.Ports;
+using System.Runtime.CompilerServices;
+using System.Timers;
+
+namespace MobileDeployment
+{
+}

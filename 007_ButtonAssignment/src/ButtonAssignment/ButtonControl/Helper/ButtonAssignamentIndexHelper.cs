@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace ButtonAssignment.ButtonControl.Helper
+{
+    public class ButtonAssignamentIndexHelper
+    {
+        //-------------------------------------------------------------------------------------
+        // Same
+        //-------------------------------------------------------------------------------------
+        #region Default Button
+
+        public static bool AppendDefaultButton(List<Setting.ButtonInfo> list, Default.EKeyMode keypadMode, String scanKey, Default.EButtonID buttonID, Image buttonImage)
+        {
+            if (list == null)
+                return false;
+
+            // The image is registered before the lookup and removed again if the factory has no
+            // button for this ID, so no orphan images remain.
+            ButtonInfoHelper.AddDefaultButtonImage(scanKey, buttonImage);
+            Setting.ButtonInfo info = ButtonAssignment.Button.ButtonAssignamentFactory.GetInstance().GetDefaultButton(keypadMode, scanKey, buttonID);
+            if (info == null)
+            {
+                ButtonInfoHelper.RemoveDefaultButtonImage(scanKey);
+                return false;
+            }
+            info.ScanKey = scanKey;
+            list.Add(info);
+            return true;
+        }
+
+        #endregion
+    }
+}

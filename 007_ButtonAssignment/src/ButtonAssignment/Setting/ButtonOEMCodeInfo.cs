@@ -1,0 +1,8 @@
+namespace ButtonAssignment.Setting
+{
+    public class ButtonOEMCodeInfo
+    {
+        public int Key { get; set; }
+        public int Mode { get; set; }
+    }
+}

@@ -1,0 +1,63 @@
+namespace ReaderConfig
+{
+    partial class Code128Form
+    {
+        private System.ComponentModel.IContainer components = null;
+        private TaltaTo.Mobile.Controls.SimpleCheckBox chk_enable;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label6;
+        private TaltaTo.Mobile.Controls.ImageButton btn_suffix;
+        private TaltaTo.Mobile.Controls.ImageButton btn_prefix;
+        private System.Windows.Forms.TextBox txt_prefix;
+        private System.Windows.Forms.TextBox txt_suffix;
+        private System.Windows.Forms.MainMenu mainMenu1;
+        private System.Windows.Forms.MenuItem mnu_apply;
+        private System.Windows.Forms.MenuItem mnu_cancel;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.mainMenu1 = new System.Windows.Forms.MainMenu();
+            this.mnu_apply = new System.Windows.Forms.MenuItem();
+            this.mnu_cancel = new System.Windows.Forms.MenuItem();
+            this.SuspendLayout();
+            // 
+            // mainMenu1
+            // 
+            this.mainMenu1.MenuItems.Add(this.mnu_apply);
+            this.mainMenu1.MenuItems.Add(this.mnu_cancel);
+            // 
+            // mnu_apply
+            // 
+            this.mnu_apply.Text = "Apply";
+            this.mnu_apply.Click += new System.EventHandler(this.mnu_apply_Click);
+            // 
+            // mnu_cancel
+            // 
+            this.mnu_cancel.Text = "Cancel";
+            this.mnu_cancel.Click += new System.EventHandler(this.mnu_cancel_Click);
+            // 
+            // Code128Form
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.AutoScroll = true;
+            this.BackColor = System.Drawing.Color.White;
+            this.ClientSize = new System.Drawing.Size(240, 268);
+            this.ControlBox = false;
+            this.Menu = this.mainMenu1;
+            this.MinimizeBox = false;
+            this.Name = "Code128Form";
+            this.Load += new System.EventHandler(this.Code128Form_Load);
+            this.ResumeLayout(false);
+        }
+    }
+}
