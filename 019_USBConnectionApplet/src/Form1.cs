@@ -369,7 +369,7 @@ namespace USBConnectionApplet
             RegistryKey baseKey = null;
             RegistryKey subKey = null;
             baseKey = Registry.LocalMachine;
-            subKey = baseKey.OpenSubKey(@"\Drivers\USB\FunctionDrivers", true);
+            subKey = baseKey.OpenSubKey(@"Drivers\USB\FunctionDrivers", true);
             // newUSB_str starts equal to the stored value, so closing without a change writes
             // nothing. A value other than the three known names leaves every button unchecked.
             usb_str = subKey.GetValue("DefaultClientDriver").ToString();
@@ -406,7 +406,7 @@ namespace USBConnectionApplet
                 RegistryKey baseKey = null;
                 RegistryKey subKey = null;
                 baseKey = Registry.LocalMachine;
-                subKey = baseKey.OpenSubKey(@"\Drivers\USB\FunctionDrivers", true);
+                subKey = baseKey.OpenSubKey(@"Drivers\USB\FunctionDrivers", true);
                 subKey.SetValue("DefaultClientDriver", newUSB_str, RegistryValueKind.String);
 
                 subKey.Flush();
