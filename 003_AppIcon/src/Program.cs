@@ -74,7 +74,7 @@ namespace AppIcon
 
     private static void InitializeIconFolder()
     {
-      iconFolderFullPath = Path.Combine(settingsFolder, iconFolder);
+      iconFolderFullPath = Path.GetFullPath(Path.Combine(settingsFolder, iconFolder));
 
       if (!Directory.Exists(iconFolderFullPath))
         Directory.CreateDirectory(iconFolderFullPath);

@@ -5,7 +5,7 @@ using System.IO;
 
 namespace AppListConverter
 {
-    class Program
+    public class Program
     {
         #region Class definition
 

@@ -90,14 +90,14 @@ namespace TaltaTo.Reader.Barcode
 				case ReaderModule.MotoSE965:
 				case ReaderModule.MotoSE965_I:
 				case ReaderModule.MotoSE965_E:
-					if (id == Platform.PlatformID.PocketPC || id == Platform.PlatformID.SmartPhone || id == Platform.PlatformID.AxtarzCE)
+					if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
 					{
 						result = CEReader.Chinese2Of5_1D_SE955(io,
 							ref _enable);
 
 						Logger.WriteToLogFile(_logFile, String.Format("[Chinese2Of5_1D_SE955] 0x{0:X} result={1}", io, result));
 					}
-					else if (id == Platform.PlatformID.PocketPC2003 || id == Platform.PlatformID.SmartPhone2003 || id == Platform.PlatformID.AxtarzCE)
+					else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5 || id == Platform.PlatformID.PID_CE_7)
 					{
 						result = MobileReader.Chinese2Of5_1D_SE955(io,
 							ref _enable);
@@ -110,14 +110,14 @@ namespace TaltaTo.Reader.Barcode
 				case ReaderModule.MotoSE4500:
 				case ReaderModule.MotoSE4507:
 				case ReaderModule.MotoMR4750:
-					if (id == Platform.PlatformID.PocketPC || id == Platform.PlatformID.SmartPhone || id == Platform.PlatformID.AxtarzCE)
+					if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
 					{
 						result = CEReader.Chinese2Of5_2D_SE4500(io,
 							ref _enable);
 
 						Logger.WriteToLogFile(_logFile, String.Format("[Chinese2Of5_2D_SE4500] 0x{0:X} result={1}", io, result));
 					}
-					else if (id == Platform.PlatformID.PocketPC2003 || id == Platform.PlatformID.SmartPhone2003 || id == Platform.PlatformID.AxtarzCE)
+					else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5 || id == Platform.PlatformID.PID_CE_7)
 					{
 						result = MobileReader.Chinese2Of5_2D_SE4500(io,
 							ref _enable);

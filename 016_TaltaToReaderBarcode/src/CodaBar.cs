@@ -167,15 +167,15 @@ namespace TaltaTo.Reader.Barcode
 				case ReaderModule.MotoSE965_E:
 					// On a platform outside both the CE and PPC groups, no call is made and ret
 					// stays 0, so S_OK is returned.
-					if ((id == Platform.PlatformID.Win32) ||
-					    (id == Platform.PlatformID.WinCE) ||
-					    (id == Platform.PlatformID.WinCE_OPN))
+					if ((id == Platform.PlatformID.PID_CE_5) ||
+					    (id == Platform.PlatformID.PID_CE_6) ||
+					    (id == Platform.PlatformID.PID_CE_7))
 					{
 						ret = CEReader.Codabar_1D_SE955(io, ref _enable, ref _length1, ref _length2, ref _clsiEditing, ref _notisEditing);
 						Logger.WriteToLogFile(_logFile, String.Format("[Codabar_1D_SE955] 0x{0:X} result={1}", io, ret));
 					}
-					else if ((id == Platform.PlatformID.PPC) ||
-					         (id == Platform.PlatformID.PPC_OPN))
+					else if ((id == Platform.PlatformID.PID_WM_6_1) ||
+					         (id == Platform.PlatformID.PID_WM_6_5))
 					{
 						ret = MobileReader.Codabar_1D_SE955(io, ref _enable, ref _length1, ref _length2, ref _clsiEditing, ref _notisEditing);
 						Logger.WriteToLogFile(_logFile, String.Format("[Codabar_1D_SE955] 0x{0:X} result={1}", io, ret));
@@ -186,15 +186,15 @@ namespace TaltaTo.Reader.Barcode
 				case ReaderModule.IntermecEX25:
 				case ReaderModule.MotoSR4750:
 				case ReaderModule.MotoMR4750:
-					if ((id == Platform.PlatformID.Win32) ||
-						(id == Platform.PlatformID.WinCE) ||
-						(id == Platform.PlatformID.WinCE_OPN))
+					if ((id == Platform.PlatformID.PID_CE_5) ||
+						(id == Platform.PlatformID.PID_CE_6) ||
+						(id == Platform.PlatformID.PID_CE_7))
 					{
 						ret = CEReader.Codabar_2D_SE4500(io, ref _enable, ref _length1, ref _length2, ref _clsiEditing, ref _notisEditing);
 						Logger.WriteToLogFile(_logFile, String.Format("[Codabar_2D_SE4500] 0x{0:X} result={1}", io, ret));
 					}
-					else if ((id == Platform.PlatformID.PPC) ||
-						(id == Platform.PlatformID.PPC_OPN))
+					else if ((id == Platform.PlatformID.PID_WM_6_1) ||
+						(id == Platform.PlatformID.PID_WM_6_5))
 					{
 						ret = MobileReader.Codabar_2D_SE4500(io, ref _enable, ref _length1, ref _length2, ref _clsiEditing, ref _notisEditing);
 						Logger.WriteToLogFile(_logFile, String.Format("[Codabar_2D_SE4500] 0x{0:X} result={1}", io, ret));

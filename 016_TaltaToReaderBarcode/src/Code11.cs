@@ -205,7 +205,7 @@ namespace TaltaTo.Reader.Barcode
 				case ReaderModule.MotoSE965:
 				case ReaderModule.MotoSE965_I:
 				case ReaderModule.MotoSE965_E:
-					if (id == Platform.PlatformID.PocketPC || id == Platform.PlatformID.SmartPhone || id == Platform.PlatformID.AxtarzCE)
+					if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
 					{
 						result = CEReader.Code11_1D_SE955(io,
 							ref _enable, ref _numberOfCheckDigits,
@@ -214,7 +214,7 @@ namespace TaltaTo.Reader.Barcode
 
 						Logger.WriteToLogFile(_logFile, String.Format("[Code11_1D_SE955] 0x{0:X} result={1}", io, result));
 					}
-					else if (id == Platform.PlatformID.PocketPC2003 || id == Platform.PlatformID.SmartPhone2003)
+					else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
 					{
 						result = MobileReader.Code11_1D_SE955(io,
 							ref _enable, ref _numberOfCheckDigits,
@@ -229,7 +229,7 @@ namespace TaltaTo.Reader.Barcode
 				case ReaderModule.IntermecEX25:
 				case ReaderModule.MotoSR4750:
 				case ReaderModule.MotoMR4750:
-					if (id == Platform.PlatformID.PocketPC || id == Platform.PlatformID.SmartPhone || id == Platform.PlatformID.AxtarzCE)
+					if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
 					{
 						result = CEReader.Code11_2D_SE4500(io,
 							ref _enable, ref _numberOfCheckDigits,
@@ -238,7 +238,7 @@ namespace TaltaTo.Reader.Barcode
 
 						Logger.WriteToLogFile(_logFile, String.Format("[Code11_2D_SE4500] 0x{0:X} result={1}", io, result));
 					}
-					else if (id == Platform.PlatformID.PocketPC2003 || id == Platform.PlatformID.SmartPhone2003)
+					else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
 					{
 						result = MobileReader.Code11_2D_SE4500(io,
 							ref _enable, ref _numberOfCheckDigits,

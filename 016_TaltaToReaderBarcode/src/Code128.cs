@@ -440,7 +440,7 @@ namespace TaltaTo.Reader.Barcode
 
             // CodeLength runs first and on its own. Its result is logged, but the retval is
             // overwritten by the later calls.
-            if (id == Platform.PlatformID.Pocket_PC || id == Platform.PlatformID.Smartphone || id == Platform.PlatformID.PocketPC_Emulator)
+            if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
             {
                 try
                 {
@@ -480,7 +480,7 @@ namespace TaltaTo.Reader.Barcode
                     }
                 }
             }
-            else if (id == Platform.PlatformID.MobileDevice || id == Platform.PlatformID.MobileDevice_Emulator)
+            else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
             {
                 try
                 {
@@ -527,12 +527,12 @@ namespace TaltaTo.Reader.Barcode
                 case ReaderModule.TalvaVelSM1:
                 case ReaderModule.MotoSE965_I:
                 case ReaderModule.MotoSE965_E:
-                    if (id == Platform.PlatformID.Pocket_PC || id == Platform.PlatformID.Smartphone || id == Platform.PlatformID.PocketPC_Emulator)
+                    if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
                     {
                         retval = CEReader.Code128_1D_SE955(io, ref _enable, ref _gs1128, ref _isbt128);
                         Logger.WriteToLogFile(_logFile, String.Format("[Code128_1D_SE955] 0x{0:X} result={1}", io, retval));
                     }
-                    else if (id == Platform.PlatformID.MobileDevice || id == Platform.PlatformID.MobileDevice_Emulator)
+                    else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
                     {
                         retval = MobileReader.Code128_1D_SE955(io, ref _enable, ref _gs1128, ref _isbt128);
                         Logger.WriteToLogFile(_logFile, String.Format("[Code128_1D_SE955] 0x{0:X} result={1}", io, retval));
@@ -544,14 +544,14 @@ namespace TaltaTo.Reader.Barcode
                 case ReaderModule.IntermecEX25:
                 case ReaderModule.MotoSR4750:
                 case ReaderModule.MotoMR4750:
-                    if (id == Platform.PlatformID.Pocket_PC || id == Platform.PlatformID.Smartphone || id == Platform.PlatformID.PocketPC_Emulator)
+                    if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
                     {
                         // Only the 2D engines exchange the concatenation and redundancy fields.
                         // The 1D call leaves them untouched.
                         retval = CEReader.Code128_2D_SE4500(io, ref _enable, ref _gs1128, ref _isbt128, ref _enableIsbtConcatenation, ref _isbtConcatenationRedundancy);
                         Logger.WriteToLogFile(_logFile, String.Format("[Code128_2D_SE4500] 0x{0:X} result={1}", io, retval));
                     }
-                    else if (id == Platform.PlatformID.MobileDevice || id == Platform.PlatformID.MobileDevice_Emulator)
+                    else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
                     {
                         retval = MobileReader.Code128_2D_SE4500(io, ref _enable, ref _gs1128, ref _isbt128, ref _enableIsbtConcatenation, ref _isbtConcatenationRedundancy);
                         Logger.WriteToLogFile(_logFile, String.Format("[Code128_2D_SE4500] 0x{0:X} result={1}", io, retval));

@@ -135,14 +135,14 @@ namespace TaltaTo.Reader.Barcode
                 case ReaderModule.TalvaVelSM1:
                 case ReaderModule.MotoSE965_I:
                 case ReaderModule.MotoSE965_E:
-                    if (this.id == Platform.PlatformID.WinCE || this.id == Platform.PlatformID.PPC2003SE
-                        || this.id == Platform.PlatformID.Win32)
+                    if (this.id == Platform.PlatformID.PID_CE_5 || this.id == Platform.PlatformID.PID_CE_6
+                        || this.id == Platform.PlatformID.PID_CE_7)
                     {
                         // The ref fields are overwritten in place by the driver on read.
                         result = CEReader.Code93_1D_SE955(io, ref _enable, ref _length1, ref _length2);
                         Logger.WriteToLogFile(_logFile, string.Format(@"[Code93_1D_SE955] 0x{0:X} result={1}", io, result));
                     }
-                    else if (this.id == Platform.PlatformID.MotoMC35 || this.id == Platform.PlatformID.MotoMC65)
+                    else if (this.id == Platform.PlatformID.PID_WM_6_1 || this.id == Platform.PlatformID.PID_WM_6_5)
                     {
                         result = MobileReader.Code93_1D_SE955(io, ref _enable, ref _length1, ref _length2);
                         Logger.WriteToLogFile(_logFile, string.Format(@"[Code93_1D_SE955] 0x{0:X} result={1}", io, result));
@@ -153,13 +153,13 @@ namespace TaltaTo.Reader.Barcode
                 case ReaderModule.IntermecEX25:
                 case ReaderModule.MotoSR4750:
                 case ReaderModule.MotoMR4750:
-                    if (this.id == Platform.PlatformID.WinCE || this.id == Platform.PlatformID.PPC2003SE
-                        || this.id == Platform.PlatformID.Win32)
+                    if (this.id == Platform.PlatformID.PID_CE_5 || this.id == Platform.PlatformID.PID_CE_6
+                        || this.id == Platform.PlatformID.PID_CE_7)
                     {
                         result = CEReader.Code93_2D_SE4500(io, ref _enable, ref _length1, ref _length2);
                         Logger.WriteToLogFile(_logFile, string.Format(@"[Code93_2D_SE4500] 0x{0:X} result={1}", io, result));
                     }
-                    else if (this.id == Platform.PlatformID.MotoMC35 || this.id == Platform.PlatformID.MotoMC65)
+                    else if (this.id == Platform.PlatformID.PID_WM_6_1 || this.id == Platform.PlatformID.PID_WM_6_5)
                     {
                         result = MobileReader.Code93_2D_SE4500(io, ref _enable, ref _length1, ref _length2);
                         Logger.WriteToLogFile(_logFile, string.Format(@"[Code93_2D_SE4500] 0x{0:X} result={1}", io, result));

@@ -131,7 +131,7 @@ namespace TaltaTo.Reader.Barcode
 
 			int result = 0;
 
-			if (id == Platform.PlatformID.PocketPC || id == Platform.PlatformID.SmartPhone || id == Platform.PlatformID.AxtarzCE)
+			if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
 			{
 				try
 				{
@@ -146,7 +146,7 @@ namespace TaltaTo.Reader.Barcode
 					mStatus[0] = Enable_State.NotSupport;
 				}
 			}
-			else if (id == Platform.PlatformID.PocketPC2003 || id == Platform.PlatformID.SmartPhone2003)
+			else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
 			{
 				try
 				{

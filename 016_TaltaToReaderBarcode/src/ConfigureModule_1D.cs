@@ -227,9 +227,9 @@ namespace TaltaTo.Reader.Barcode
 				// Only the SE965 also handles the quiet zone; the SE1524 and SE965 variants handle
 				// aim mode but not the quiet zone; SE955 and SM1 handle only the base preferences.
 				case ReaderModule.MotoSE965:
-					if ((id == Platform.PlatformID.Win32) ||
-					    (id == Platform.PlatformID.WinCE) ||
-					    (id == Platform.PlatformID.WinCE_OPN))
+					if ((id == Platform.PlatformID.PID_CE_5) ||
+					    (id == Platform.PlatformID.PID_CE_6) ||
+					    (id == Platform.PlatformID.PID_CE_7))
 					{
 						ret = CEReader.UserPreferences_1D_SE955(io,
 						                                        ref _laserOnTime,
@@ -268,8 +268,8 @@ namespace TaltaTo.Reader.Barcode
 							_quietzonelevel = -1;
 						}
 					}
-					else if ((id == Platform.PlatformID.PPC) ||
-					         (id == Platform.PlatformID.PPC_OPN))
+					else if ((id == Platform.PlatformID.PID_WM_6_1) ||
+					         (id == Platform.PlatformID.PID_WM_6_5))
 					{
 						ret = MobileReader.UserPreferences_1D_SE955(io,
 						                                            ref _laserOnTime,
@@ -306,9 +306,9 @@ namespace TaltaTo.Reader.Barcode
 				case ReaderModule.MotoSE1524:
 				case ReaderModule.MotoSE965_I:
 				case ReaderModule.MotoSE965_E:
-					if ((id == Platform.PlatformID.Win32) ||
-						(id == Platform.PlatformID.WinCE) ||
-						(id == Platform.PlatformID.WinCE_OPN))
+					if ((id == Platform.PlatformID.PID_CE_5) ||
+						(id == Platform.PlatformID.PID_CE_6) ||
+						(id == Platform.PlatformID.PID_CE_7))
 					{
 						ret = CEReader.UserPreferences_1D_SE955(io,
 						                                        ref _laserOnTime,
@@ -330,8 +330,8 @@ namespace TaltaTo.Reader.Barcode
 							_aimMode = -1;
 						}
 					}
-					else if ((id == Platform.PlatformID.PPC) ||
-						(id == Platform.PlatformID.PPC_OPN))
+					else if ((id == Platform.PlatformID.PID_WM_6_1) ||
+						(id == Platform.PlatformID.PID_WM_6_5))
 					{
 						ret = MobileReader.UserPreferences_1D_SE955(io,
 						                                            ref _laserOnTime,
@@ -356,9 +356,9 @@ namespace TaltaTo.Reader.Barcode
 					break;
 				case ReaderModule.MotoSE955:
 				case ReaderModule.TalvaVelSM1:
-					if ((id == Platform.PlatformID.Win32) ||
-						(id == Platform.PlatformID.WinCE) ||
-						(id == Platform.PlatformID.WinCE_OPN))
+					if ((id == Platform.PlatformID.PID_CE_5) ||
+						(id == Platform.PlatformID.PID_CE_6) ||
+						(id == Platform.PlatformID.PID_CE_7))
 					{
 						ret = CEReader.UserPreferences_1D_SE955(io,
 						                                        ref _laserOnTime,
@@ -370,8 +370,8 @@ namespace TaltaTo.Reader.Barcode
 						                                        ref _triggerMode);
 						Logger.WriteToLogFile(_logFile, String.Format("[UserPreferences_1D_SE955] 0x{0:X} result={1}", io, ret));
 					}
-					else if ((id == Platform.PlatformID.PPC) ||
-						(id == Platform.PlatformID.PPC_OPN))
+					else if ((id == Platform.PlatformID.PID_WM_6_1) ||
+						(id == Platform.PlatformID.PID_WM_6_5))
 					{
 						ret = MobileReader.UserPreferences_1D_SE955(io,
 						                                            ref _laserOnTime,

@@ -317,9 +317,9 @@ namespace TaltaTo.Reader.Barcode
 
 			// Win32 is routed with the CE builds; a platform outside both groups leaves ret at 0,
 			// so the method reports S_OK without doing anything.
-			if ((id == Platform.PlatformID.Win32) ||
-			    (id == Platform.PlatformID.WinCE) ||
-			    (id == Platform.PlatformID.WinCE_OPN))
+			if ((id == Platform.PlatformID.PID_CE_5) ||
+			    (id == Platform.PlatformID.PID_CE_6) ||
+			    (id == Platform.PlatformID.PID_CE_7))
 			{
 				// The Ex entry point also carries the delimiter setting; if calling it throws, the
 				// older call without the delimiter is used instead.
@@ -396,8 +396,8 @@ namespace TaltaTo.Reader.Barcode
 					Marshal.FreeHGlobal(cptr);
 				}
 			}
-			else if ((id == Platform.PlatformID.PPC) ||
-			         (id == Platform.PlatformID.PPC_OPN))
+			else if ((id == Platform.PlatformID.PID_WM_6_1) ||
+			         (id == Platform.PlatformID.PID_WM_6_5))
 			{
 				try
 				{

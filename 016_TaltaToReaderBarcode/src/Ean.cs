@@ -433,7 +433,7 @@ namespace TaltaTo.Reader.Barcode
 				case ReaderModule.MotoSE965_E:
 					// CE-style platforms use CEReader and the 2003 platforms use MobileReader;
 					// both take the same argument order.
-					if (id == Platform.PlatformID.PocketPC || id == Platform.PlatformID.SmartPhone || id == Platform.PlatformID.AxtarzCE)
+					if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
 					{
 						result = CEReader.EanJan_1D_SE955_Ex(io,
 							ref _enableEAN8_JAN8,
@@ -449,7 +449,7 @@ namespace TaltaTo.Reader.Barcode
 
 						Logger.WriteToLogFile(_logFile, String.Format("[EanJan_1D_SE955_Ex] 0x{0:X} result={1}", io, result));
 					}
-					else if (id == Platform.PlatformID.PocketPC2003 || id == Platform.PlatformID.SmartPhone2003)
+					else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
 					{
 						result = MobileReader.EanJan_1D_SE955_Ex(io,
 							ref _enableEAN8_JAN8,
@@ -471,7 +471,7 @@ namespace TaltaTo.Reader.Barcode
 				case ReaderModule.IntermecEX25:
 				case ReaderModule.MotoSR4750:
 				case ReaderModule.MotoMR4750:
-					if (id == Platform.PlatformID.PocketPC || id == Platform.PlatformID.SmartPhone || id == Platform.PlatformID.AxtarzCE)
+					if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
 					{
 						// The 2D call passes the ISSN flag where the 1D call passes the security
 						// level, so _enableIssnEan reaches the driver only on these modules.
@@ -489,7 +489,7 @@ namespace TaltaTo.Reader.Barcode
 
 						Logger.WriteToLogFile(_logFile, String.Format("[EanJan_2D_SE4500_Ex] 0x{0:X} result={1}", io, result));
 					}
-					else if (id == Platform.PlatformID.PocketPC2003 || id == Platform.PlatformID.SmartPhone2003)
+					else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
 					{
 						result = MobileReader.EanJan_2D_SE4500_Ex(io,
 							ref _enableEAN8_JAN8,

@@ -192,9 +192,9 @@ namespace TaltaTo.Reader.Barcode
 				case ReaderModule.MotoSE965_E:
 					// When the platform is neither CE nor PPC, ret stays 0 and the method reports
 					// success without touching the device.
-					if ((id == Platform.PlatformID.Win32) ||
-					    (id == Platform.PlatformID.WinCE) ||
-					    (id == Platform.PlatformID.WinCE_OPN))
+					if ((id == Platform.PlatformID.PID_CE_5) ||
+					    (id == Platform.PlatformID.PID_CE_6) ||
+					    (id == Platform.PlatformID.PID_CE_7))
 					{
 						ret = CEReader.GS1_DataBar_1D_SE955(io,
 						                                    ref _enableDataBarOmndirectional,
@@ -203,8 +203,8 @@ namespace TaltaTo.Reader.Barcode
 						                                    ref _convertToUpcEan);
 						Logger.WriteToLogFile(_logFile, String.Format("[GS1_DataBar_1D_SE955] 0x{0:X} result={1}", io, ret));
 					}
-					else if ((id == Platform.PlatformID.PPC) ||
-					         (id == Platform.PlatformID.PPC_OPN))
+					else if ((id == Platform.PlatformID.PID_WM_6_1) ||
+					         (id == Platform.PlatformID.PID_WM_6_5))
 					{
 						ret = MobileReader.GS1_DataBar_1D_SE955(io,
 						                                        ref _enableDataBarOmndirectional,
@@ -219,9 +219,9 @@ namespace TaltaTo.Reader.Barcode
 				case ReaderModule.IntermecEX25:
 				case ReaderModule.MotoSR4750:
 				case ReaderModule.MotoMR4750:
-					if ((id == Platform.PlatformID.Win32) ||
-						(id == Platform.PlatformID.WinCE) ||
-						(id == Platform.PlatformID.WinCE_OPN))
+					if ((id == Platform.PlatformID.PID_CE_5) ||
+						(id == Platform.PlatformID.PID_CE_6) ||
+						(id == Platform.PlatformID.PID_CE_7))
 					{
 						ret = CEReader.GS1_DataBar_2D_SE4500(io,
 						                                     ref _enableDataBarOmndirectional,
@@ -230,8 +230,8 @@ namespace TaltaTo.Reader.Barcode
 						                                     ref _convertToUpcEan);
 						Logger.WriteToLogFile(_logFile, String.Format("[GS1_DataBar_2D_SE4500] 0x{0:X} result={1}", io, ret));
 					}
-					else if ((id == Platform.PlatformID.PPC) ||
-						(id == Platform.PlatformID.PPC_OPN))
+					else if ((id == Platform.PlatformID.PID_WM_6_1) ||
+						(id == Platform.PlatformID.PID_WM_6_5))
 					{
 						ret = MobileReader.GS1_DataBar_2D_SE4500(io,
 						                                         ref _enableDataBarOmndirectional,

@@ -128,12 +128,12 @@ namespace TaltaTo.Reader.Barcode
                 case ReaderModule.MotoSE965_E:
                     // If the platform matches neither family, no call is made and the result is
                     // S_OK.
-                    if (id == Platform.PlatformID.Pocket_PC || id == Platform.PlatformID.Smartphone || id == Platform.PlatformID.PocketPC_Emulator)
+                    if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
                     {
                         retval = CEReader.Industrial2Of5_1D_SE955(io, ref _enable, ref _length1, ref _length2);
                         Logger.WriteToLogFile(_logFile, String.Format("[Industrial2Of5_1D_SE955] 0x{0:X} result={1}", io, retval));
                     }
-                    else if (id == Platform.PlatformID.MobileDevice || id == Platform.PlatformID.MobileDevice_Emulator)
+                    else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
                     {
                         retval = MobileReader.Industrial2Of5_1D_SE955(io, ref _enable, ref _length1, ref _length2);
                         Logger.WriteToLogFile(_logFile, String.Format("[Industrial2Of5_1D_SE955] 0x{0:X} result={1}", io, retval));
@@ -145,12 +145,12 @@ namespace TaltaTo.Reader.Barcode
                 case ReaderModule.IntermecEX25:
                 case ReaderModule.MotoSR4750:
                 case ReaderModule.MotoMR4750:
-                    if (id == Platform.PlatformID.Pocket_PC || id == Platform.PlatformID.Smartphone || id == Platform.PlatformID.PocketPC_Emulator)
+                    if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
                     {
                         retval = CEReader.Industrial2Of5_2D_SE4500(io, ref _enable, ref _length1, ref _length2);
                         Logger.WriteToLogFile(_logFile, String.Format("[Industrial2Of5_2D_SE4500] 0x{0:X} result={1}", io, retval));
                     }
-                    else if (id == Platform.PlatformID.MobileDevice || id == Platform.PlatformID.MobileDevice_Emulator)
+                    else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
                     {
                         retval = MobileReader.Industrial2Of5_2D_SE4500(io, ref _enable, ref _length1, ref _length2);
                         Logger.WriteToLogFile(_logFile, String.Format("[Industrial2Of5_2D_SE4500] 0x{0:X} result={1}", io, retval));

@@ -242,8 +242,8 @@ namespace TaltaTo.Reader.Barcode
             int result = 0;
 
             //1.先設定Quiet zone
-            if (this.id == Platform.PlatformID.WinCE || this.id == Platform.PlatformID.PPC2003SE
-                || this.id == Platform.PlatformID.Win32)
+            if (this.id == Platform.PlatformID.PID_CE_5 || this.id == Platform.PlatformID.PID_CE_6
+                || this.id == Platform.PlatformID.PID_CE_7)
             {
                 try
                 {
@@ -256,7 +256,7 @@ namespace TaltaTo.Reader.Barcode
                     _quietzone = -1;
                 }
             }
-            else if (this.id == Platform.PlatformID.MotoMC35 || this.id == Platform.PlatformID.MotoMC65)
+            else if (this.id == Platform.PlatformID.PID_WM_6_1 || this.id == Platform.PlatformID.PID_WM_6_5)
             {
                 try
                 {
@@ -277,30 +277,30 @@ namespace TaltaTo.Reader.Barcode
                 case ReaderModule.TalvaVelSM1:
                 case ReaderModule.MotoSE965_I:
                 case ReaderModule.MotoSE965_E:
-                    if (this.id == Platform.PlatformID.WinCE || this.id == Platform.PlatformID.PPC2003SE
-                        || this.id == Platform.PlatformID.Win32)
+                    if (this.id == Platform.PlatformID.PID_CE_5 || this.id == Platform.PlatformID.PID_CE_6
+                        || this.id == Platform.PlatformID.PID_CE_7)
                     {
                         // On read, the driver updates every ref field in place, which overwrites
                         // any unsaved property values.
                         result = CEReader.Interleaved2Of5_1D_SE955(io, ref _enable, ref _length1, ref _length2, ref _checkDigitVerification, ref _transmitCheckDigit, ref _convertToEAN13);
                         Logger.WriteToLogFile(_logFile, string.Format(@"[Interleaved2Of5_1D_SE955] 0x{0:X} result={1}", io, result));
                     }
-                    else if (this.id == Platform.PlatformID.MotoMC35 || this.id == Platform.PlatformID.MotoMC65)
+                    else if (this.id == Platform.PlatformID.PID_WM_6_1 || this.id == Platform.PlatformID.PID_WM_6_5)
                     {
                         result = MobileReader.Interleaved2Of5_1D_SE955(io, ref _enable, ref _length1, ref _length2, ref _checkDigitVerification, ref _transmitCheckDigit, ref _convertToEAN13);
                         Logger.WriteToLogFile(_logFile, string.Format(@"[Interleaved2Of5_1D_SE955] 0x{0:X} result={1}", io, result));
                     }
                     break;
                 case ReaderModule.IntermecEX25:
-                    if (this.id == Platform.PlatformID.WinCE || this.id == Platform.PlatformID.PPC2003SE
-                        || this.id == Platform.PlatformID.Win32)
+                    if (this.id == Platform.PlatformID.PID_CE_5 || this.id == Platform.PlatformID.PID_CE_6
+                        || this.id == Platform.PlatformID.PID_CE_7)
                     {
                         // EX25 uses the SE4500 call without the security level, so SecurityLevel
                         // has no effect on this module.
                         result = CEReader.Interleaved2Of5_2D_SE4500(io, ref _enable, ref _length1, ref _length2, ref _checkDigitVerification, ref _transmitCheckDigit, ref _convertToEAN13);
                         Logger.WriteToLogFile(_logFile, string.Format(@"[Interleaved2Of5_2D_SE4500] 0x{0:X} result={1}", io, result));
                     }
-                    else if (this.id == Platform.PlatformID.MotoMC35 || this.id == Platform.PlatformID.MotoMC65)
+                    else if (this.id == Platform.PlatformID.PID_WM_6_1 || this.id == Platform.PlatformID.PID_WM_6_5)
                     {
                         result = MobileReader.Interleaved2Of5_2D_SE4500(io, ref _enable, ref _length1, ref _length2, ref _checkDigitVerification, ref _transmitCheckDigit, ref _convertToEAN13);
                         Logger.WriteToLogFile(_logFile, string.Format(@"[Interleaved2Of5_2D_SE4500] 0x{0:X} result={1}", io, result));
@@ -309,15 +309,15 @@ namespace TaltaTo.Reader.Barcode
                 case ReaderModule.MotoSE4500:
                 case ReaderModule.MotoSE4507:
                 case ReaderModule.MotoMR4750:
-                    if (this.id == Platform.PlatformID.WinCE || this.id == Platform.PlatformID.PPC2003SE
-                        || this.id == Platform.PlatformID.Win32)
+                    if (this.id == Platform.PlatformID.PID_CE_5 || this.id == Platform.PlatformID.PID_CE_6
+                        || this.id == Platform.PlatformID.PID_CE_7)
                     {
                         result = CEReader.Interleaved2Of5_2D_SE4500_Ex(io, ref _enable, ref _length1, ref _length2, ref _checkDigitVerification, ref _transmitCheckDigit, ref _convertToEAN13, ref _securityLevel);
                         // This log tag matches the one used without _Ex, so log lines do not show
                         // which call ran.
                         Logger.WriteToLogFile(_logFile, string.Format(@"[Interleaved2Of5_2D_SE4500] 0x{0:X} result={1}", io, result));
                     }
-                    else if (this.id == Platform.PlatformID.MotoMC35 || this.id == Platform.PlatformID.MotoMC65)
+                    else if (this.id == Platform.PlatformID.PID_WM_6_1 || this.id == Platform.PlatformID.PID_WM_6_5)
                     {
                         result = MobileReader.Interleaved2Of5_2D_SE4500_Ex(io, ref _enable, ref _length1, ref _length2, ref _checkDigitVerification, ref _transmitCheckDigit, ref _convertToEAN13, ref _securityLevel);
                         Logger.WriteToLogFile(_logFile, string.Format(@"[Interleaved2Of5_2D_SE4500] 0x{0:X} result={1}", io, result));

@@ -80,9 +80,9 @@ namespace TaltaTo.Reader.Barcode
                 case ReaderModule.MotoSE4507:
                 case ReaderModule.MotoSR4750:
                 case ReaderModule.MotoMR4750:
-                    if (this.id == Platform.PlatformID.CE ||
-                            this.id == Platform.PlatformID.CE_CSL ||
-                            this.id == Platform.PlatformID.CE_HHP)
+                    if (this.id == Platform.PlatformID.PID_CE_5 ||
+                            this.id == Platform.PlatformID.PID_CE_6 ||
+                            this.id == Platform.PlatformID.PID_CE_7)
                     {
                         // There is no try/catch here, so an exception from the driver call reaches
                         // the caller.
@@ -92,8 +92,8 @@ namespace TaltaTo.Reader.Barcode
                             );
                         Logger.WriteToLogFile(_logFile, string.Format("[Inverse1D_2D_SE4500] 0x{0:X} result={1}", io, result));
                     }
-                    else if (this.id == Platform.PlatformID.WCE ||
-                            this.id == Platform.PlatformID.WCE_CSL)
+                    else if (this.id == Platform.PlatformID.PID_WM_6_1 ||
+                            this.id == Platform.PlatformID.PID_WM_6_5)
                     {
                         result = MobileReader.Inverse1D_2D_SE4500(
                             io,

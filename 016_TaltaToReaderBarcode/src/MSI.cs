@@ -227,9 +227,9 @@ namespace TaltaTo.Reader.Barcode
                 case ReaderModule.MotoSE965_I:
                 case ReaderModule.MotoSE965_E:
                     {
-                        if (this.id == Platform.PlatformID.CE ||
-                            this.id == Platform.PlatformID.CE_CSL ||
-                            this.id == Platform.PlatformID.CE_HHP)
+                        if (this.id == Platform.PlatformID.PID_CE_5 ||
+                            this.id == Platform.PlatformID.PID_CE_6 ||
+                            this.id == Platform.PlatformID.PID_CE_7)
                         {
                             // There is no try/catch here, so an exception from the driver call
                             // reaches the caller.
@@ -244,8 +244,8 @@ namespace TaltaTo.Reader.Barcode
                                 );
                             Logger.WriteToLogFile(_logFile, string.Format("[Msi_1D_SE955] 0x{0:X} result={1}", io, result));
                         }
-                        else if (this.id == Platform.PlatformID.WCE ||
-                        this.id == Platform.PlatformID.WCE_CSL)
+                        else if (this.id == Platform.PlatformID.PID_WM_6_1 ||
+                        this.id == Platform.PlatformID.PID_WM_6_5)
                         {
                             result = MobileReader.Msi_1D_SE955(
                                 io,
@@ -267,9 +267,9 @@ namespace TaltaTo.Reader.Barcode
                 case ReaderModule.MotoSR4750:
                 case ReaderModule.MotoMR4750:
                     {
-                        if (this.id == Platform.PlatformID.CE ||
-                            this.id == Platform.PlatformID.CE_CSL ||
-                            this.id == Platform.PlatformID.CE_HHP)
+                        if (this.id == Platform.PlatformID.PID_CE_5 ||
+                            this.id == Platform.PlatformID.PID_CE_6 ||
+                            this.id == Platform.PlatformID.PID_CE_7)
                         {
                             result = CEReader.Msi_2D_SE4500(
                                 io,
@@ -282,8 +282,8 @@ namespace TaltaTo.Reader.Barcode
                                 );
                             Logger.WriteToLogFile(_logFile, string.Format("[Msi_2D_SE4500] 0x{0:X} result={1}", io, result));
                         }
-                        else if (this.id == Platform.PlatformID.WCE ||
-                                 this.id == Platform.PlatformID.WCE_CSL)
+                        else if (this.id == Platform.PlatformID.PID_WM_6_1 ||
+                                 this.id == Platform.PlatformID.PID_WM_6_5)
                         {
                             result = MobileReader.Msi_2D_SE4500(
                                 io,

@@ -260,9 +260,9 @@ namespace TaltaTo.Reader.Barcode
                 case ReaderModule.IntermecEX25:
                 case ReaderModule.MotoSR4750:
                 case ReaderModule.MotoMR4750:
-                    if (this.id == Platform.PlatformID.CE ||
-                            this.id == Platform.PlatformID.CE_CSL ||
-                            this.id == Platform.PlatformID.CE_HHP)
+                    if (this.id == Platform.PlatformID.PID_CE_5 ||
+                            this.id == Platform.PlatformID.PID_CE_6 ||
+                            this.id == Platform.PlatformID.PID_CE_7)
                     {
                         // Argument order must match the driver: enable, two lengths, redundancy,
                         // verification, transmit. There is no try/catch, so a driver exception
@@ -278,8 +278,8 @@ namespace TaltaTo.Reader.Barcode
                             );
                         Logger.WriteToLogFile(_logFile, string.Format("[Matrix2Of5_2D_SE4500] 0x{0:X} result={1}", io, result));
                     }
-                    else if (this.id == Platform.PlatformID.WCE ||
-                            this.id == Platform.PlatformID.WCE_CSL)
+                    else if (this.id == Platform.PlatformID.PID_WM_6_1 ||
+                            this.id == Platform.PlatformID.PID_WM_6_5)
                     {
                         result = MobileReader.Matrix2Of5_2D_SE4500(
                             io,

@@ -128,9 +128,9 @@ namespace TaltaTo.Reader.Barcode
 
 			switch (id)
 			{
-				case Platform.PlatformID.PocketPC:
-				case Platform.PlatformID.SmartPhone:
-				case Platform.PlatformID.AxtarzCE:
+				case Platform.PlatformID.PID_CE_5:
+				case Platform.PlatformID.PID_CE_6:
+				case Platform.PlatformID.PID_CE_7:
 					try
 					{
 						// The custom code ID call runs first; its result is overwritten by the
@@ -147,8 +147,8 @@ namespace TaltaTo.Reader.Barcode
 						mStatus[0] = Enable_State.NotSupport;
 					}
 					break;
-				case Platform.PlatformID.PocketPC2003:
-				case Platform.PlatformID.SmartPhone2003:
+				case Platform.PlatformID.PID_WM_6_1:
+				case Platform.PlatformID.PID_WM_6_5:
 					try
 					{
 						result = MobileReader.CustomizeCodeIdSet(io, ref _ListType, _CodeId);
@@ -171,7 +171,7 @@ namespace TaltaTo.Reader.Barcode
 				case ReaderModule.TalvaVelSM1:
 				case ReaderModule.MotoSE965_I:
 				case ReaderModule.MotoSE965_E:
-					if (id == Platform.PlatformID.PocketPC || id == Platform.PlatformID.SmartPhone || id == Platform.PlatformID.AxtarzCE)
+					if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
 					{
 						try
 						{
@@ -185,7 +185,7 @@ namespace TaltaTo.Reader.Barcode
 							mStatus[1] = Enable_State.NotSupport;
 						}
 					}
-					else if (id == Platform.PlatformID.PocketPC2003 || id == Platform.PlatformID.SmartPhone2003)
+					else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
 					{
 						try
 						{
@@ -203,7 +203,7 @@ namespace TaltaTo.Reader.Barcode
 				case ReaderModule.IntermecEX25:
 				case ReaderModule.MotoSR4750:
 				case ReaderModule.MotoMR4750:
-					if (id == Platform.PlatformID.PocketPC || id == Platform.PlatformID.SmartPhone || id == Platform.PlatformID.AxtarzCE)
+					if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
 					{
 						try
 						{
@@ -215,7 +215,7 @@ namespace TaltaTo.Reader.Barcode
 							mStatus[1] = Enable_State.NotSupport;
 						}
 					}
-					else if (id == Platform.PlatformID.PocketPC2003 || id == Platform.PlatformID.SmartPhone2003)
+					else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
 					{
 						try
 						{

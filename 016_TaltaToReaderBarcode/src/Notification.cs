@@ -206,9 +206,9 @@ namespace TaltaTo.Reader.Barcode
         {
             int result = 0x00;
 
-            if (this.id == Platform.PlatformID.CE ||
-                this.id == Platform.PlatformID.CE_CSL ||
-                this.id == Platform.PlatformID.CE_HHP)
+            if (this.id == Platform.PlatformID.PID_CE_5 ||
+                this.id == Platform.PlatformID.PID_CE_6 ||
+                this.id == Platform.PlatformID.PID_CE_7)
             {
                 // There is no try/catch around the settings call, so an exception from it reaches
                 // the caller. Only the sound call below is guarded.
@@ -260,8 +260,8 @@ namespace TaltaTo.Reader.Barcode
                     _enableWav = -1;
                 }
             }
-            else if (this.id == Platform.PlatformID.WCE ||
-                    this.id == Platform.PlatformID.WCE_CSL)
+            else if (this.id == Platform.PlatformID.PID_WM_6_1 ||
+                    this.id == Platform.PlatformID.PID_WM_6_5)
             {
                 result = MobileReader.NotificationSettings(
                     io,

@@ -230,9 +230,9 @@ namespace TaltaTo.Reader.Barcode
                     return ClResult.Err_NotSupport;
             }
 
-            if (this.id == Platform.PlatformID.CE ||
-                this.id == Platform.PlatformID.CE_CSL ||
-                this.id == Platform.PlatformID.CE_HHP)
+            if (this.id == Platform.PlatformID.PID_CE_5 ||
+                this.id == Platform.PlatformID.PID_CE_6 ||
+                this.id == Platform.PlatformID.PID_CE_7)
             {
                 try
                 {
@@ -256,8 +256,8 @@ namespace TaltaTo.Reader.Barcode
                 {
                 }
             }
-            else if (this.id == Platform.PlatformID.WCE ||
-                this.id == Platform.PlatformID.WCE_CSL)
+            else if (this.id == Platform.PlatformID.PID_WM_6_1 ||
+                this.id == Platform.PlatformID.PID_WM_6_5)
             {
                 try
                 {

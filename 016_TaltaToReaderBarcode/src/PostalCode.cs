@@ -301,13 +301,13 @@ namespace TaltaTo.Reader.Barcode
                 case ReaderModule.MotoMR4750:
                     // A platform outside both families makes no call. retval stays 0, so the
                     // result is S_OK even though nothing was done.
-                    if (id == Platform.PlatformID.Pocket_PC || id == Platform.PlatformID.Smartphone || id == Platform.PlatformID.PocketPC_Emulator)
+                    if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
                     {
                         retval = CEReader.PostalCode_2D_SE4500(io, ref _usPostnet, ref _usPlanet, ref _ukPostal, ref _transmitUKcheckDigit,
                             ref _japanPostal, ref _australianPostal, ref _dutchPostal, ref _transmitUScheckDigit);
                         Logger.WriteToLogFile(_logFile, String.Format("[PostalCode_2D_SE4500] 0x{0:X} result={1}", io, retval));
                     }
-                    else if (id == Platform.PlatformID.MobileDevice || id == Platform.PlatformID.MobileDevice_Emulator)
+                    else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
                     {
                         retval = MobileReader.PostalCode_2D_SE4500(io, ref _usPostnet, ref _usPlanet, ref _ukPostal, ref _transmitUKcheckDigit,
                             ref _japanPostal, ref _australianPostal, ref _dutchPostal, ref _transmitUScheckDigit);

@@ -29,7 +29,7 @@ namespace TaltaTo.Reader.Barcode
             {
                 id = Platform.GetID();
 
-                if (id == Platform.PlatformID.Pocket_PC || id == Platform.PlatformID.Smartphone || id == Platform.PlatformID.PocketPC_Emulator)
+                if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
                 {
                     int retval = CEReader.InitReader();
                     if (retval == 0)
@@ -104,7 +104,7 @@ namespace TaltaTo.Reader.Barcode
                     else
                         mType = BarcodeEngine.Engine_InitialFail;
                 }
-                else if (id == Platform.PlatformID.MobileDevice || id == Platform.PlatformID.MobileDevice_Emulator)
+                else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
                 {
                     int retval = MobileReader.InitReader();
                     if (retval == 0)
@@ -199,11 +199,11 @@ namespace TaltaTo.Reader.Barcode
 
             try
             {
-                if (id == Platform.PlatformID.Pocket_PC || id == Platform.PlatformID.Smartphone || id == Platform.PlatformID.PocketPC_Emulator)
+                if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
                 {
                     CEReader.DeInitReader();
                 }
-                else if (id == Platform.PlatformID.MobileDevice || id == Platform.PlatformID.MobileDevice_Emulator)
+                else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
                 {
                     MobileReader.DeInitReader();
                 }
@@ -239,11 +239,11 @@ namespace TaltaTo.Reader.Barcode
                 byte[] buff = new byte[16];
                 int ret = 0;
 
-                if (id == Platform.PlatformID.Pocket_PC || id == Platform.PlatformID.Smartphone || id == Platform.PlatformID.PocketPC_Emulator)
+                if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
                 {
                     ret = CEReader.GetDllVer(buff, 64);
                 }
-                else if (id == Platform.PlatformID.MobileDevice || id == Platform.PlatformID.MobileDevice_Emulator)
+                else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
                 {
                     ret = MobileReader.GetDllVer(buff, 64);
                 }
@@ -269,11 +269,11 @@ namespace TaltaTo.Reader.Barcode
         /// </summary>
         public void FactoryReset()
         {
-            if (id == Platform.PlatformID.Pocket_PC || id == Platform.PlatformID.Smartphone || id == Platform.PlatformID.PocketPC_Emulator)
+            if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
             {
                 CEReader.ResetReaderToDefault();
             }
-            else if (id == Platform.PlatformID.MobileDevice || id == Platform.PlatformID.MobileDevice_Emulator)
+            else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
             {
                 MobileReader.ResetReaderToDefault();
             }
@@ -305,11 +305,11 @@ namespace TaltaTo.Reader.Barcode
             {
                 try
                 {
-                    if (id == Platform.PlatformID.Pocket_PC || id == Platform.PlatformID.Smartphone || id == Platform.PlatformID.PocketPC_Emulator)
+                    if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
                     {
                         return CEReader.GetActiveBcReader();
                     }
-                    else if (id == Platform.PlatformID.MobileDevice || id == Platform.PlatformID.MobileDevice_Emulator)
+                    else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
                     {
                         return MobileReader.GetActiveBcReader();
                     }
@@ -328,11 +328,11 @@ namespace TaltaTo.Reader.Barcode
             {
                 try
                 {
-                    if (id == Platform.PlatformID.Pocket_PC || id == Platform.PlatformID.Smartphone || id == Platform.PlatformID.PocketPC_Emulator)
+                    if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
                     {
                         CEReader.SetActiveBcReader(value);
                     }
-                    else if (id == Platform.PlatformID.MobileDevice || id == Platform.PlatformID.MobileDevice_Emulator)
+                    else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
                     {
                         MobileReader.SetActiveBcReader(value);
                     }

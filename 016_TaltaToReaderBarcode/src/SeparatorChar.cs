@@ -83,9 +83,9 @@ namespace TaltaTo.Reader.Barcode
         {
             int result = 0;
 
-            if (this.id == Platform.PlatformID.CE ||
-                this.id == Platform.PlatformID.CE_CSL ||
-                this.id == Platform.PlatformID.CE_HHP)
+            if (this.id == Platform.PlatformID.PID_CE_5 ||
+                this.id == Platform.PlatformID.PID_CE_6 ||
+                this.id == Platform.PlatformID.PID_CE_7)
             {
                 try
                 {
@@ -124,9 +124,9 @@ namespace TaltaTo.Reader.Barcode
                     _enable = -1;
                 }
             }
-            else if (this.id == Platform.PlatformID.WCE ||
-                    this.id == Platform.PlatformID.WCE_CSL ||
-                    this.id == Platform.PlatformID.CE_HHP)
+            else if (this.id == Platform.PlatformID.PID_WM_6_1 ||
+                    this.id == Platform.PlatformID.PID_WM_6_5 ||
+                    this.id == Platform.PlatformID.PID_CE_7)
             {
                 try
                 {
@@ -175,9 +175,9 @@ namespace TaltaTo.Reader.Barcode
         {
             int result = 0;
 
-            if (this.id == Platform.PlatformID.CE ||
-                this.id == Platform.PlatformID.CE_CSL ||
-                this.id == Platform.PlatformID.CE_HHP)
+            if (this.id == Platform.PlatformID.PID_CE_5 ||
+                this.id == Platform.PlatformID.PID_CE_6 ||
+                this.id == Platform.PlatformID.PID_CE_7)
             {
                 try
                 {
@@ -206,9 +206,9 @@ namespace TaltaTo.Reader.Barcode
                 {
                 }
             }
-            else if (this.id == Platform.PlatformID.WCE ||
-                    this.id == Platform.PlatformID.WCE_CSL ||
-                    this.id == Platform.PlatformID.CE_HHP)
+            else if (this.id == Platform.PlatformID.PID_WM_6_1 ||
+                    this.id == Platform.PlatformID.PID_WM_6_5 ||
+                    this.id == Platform.PlatformID.PID_CE_7)
             {
                 try
                 {

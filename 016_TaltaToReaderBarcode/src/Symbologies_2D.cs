@@ -366,7 +366,7 @@ namespace TaltaTo.Reader.Barcode
                         // The two platform groups go to different driver wrappers with the same
                         // signature. On any other platform neither branch runs, Result stays 0,
                         // and S_OK is returned without any device access.
-                        if (id == Platform.PlatformID.WM_PPC_5 || id == Platform.PlatformID.WM_PPC_6 || id == Platform.PlatformID.WM_SP)
+                        if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
                         {
                             Result = CEReader.Symbologies_2D_SE4500(io, ref _pdf417, ref _microPDF417, ref _code128Emulation,
                                                                        ref _dataMatrix, ref _dataMatrixInverse, ref _decodeMirrorImage,
@@ -374,7 +374,7 @@ namespace TaltaTo.Reader.Barcode
                                                                        ref _azTech, ref _azTechInverse);
                             Logger.WriteToLogFile(_logFile, string.Format("[Symbologies_2D_SE4500] 0x{0:X} result={1}", io, Result));
                         }
-                        else if (id == Platform.PlatformID.POCKETPC || id == Platform.PlatformID.SMARTPHONE)
+                        else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
                         {
                             Result = MobileReader.Symbologies_2D_SE4500(io, ref _pdf417, ref _microPDF417, ref _code128Emulation,
                                                                            ref _dataMatrix, ref _dataMatrixInverse, ref _decodeMirrorImage,

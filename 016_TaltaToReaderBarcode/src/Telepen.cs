@@ -154,7 +154,7 @@ namespace TaltaTo.Reader.Barcode
 				// Only IntermecEX25 reaches the driver; every other module returns Err_NotSupport
 				// without a log entry.
 				case ReaderModule.IntermecEX25:
-					if (id == Platform.PlatformID.PocketPC || id == Platform.PlatformID.SmartPhone || id == Platform.PlatformID.AxtarzCE)
+					if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
 					{
 						try
 						{
@@ -174,7 +174,7 @@ namespace TaltaTo.Reader.Barcode
 							Logger.WriteToLogFile(_logFile, ex.Message);
 						}
 					}
-					else if (id == Platform.PlatformID.PocketPC2003 || id == Platform.PlatformID.SmartPhone2003)
+					else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
 					{
 						try
 						{

@@ -448,7 +448,7 @@ namespace TaltaTo.Reader.Barcode
                 case ReaderModule.MotoSE1524:
                 case ReaderModule.TalvaVelSM1:
                     {
-                        if (id == Platform.PlatformID.WM_PPC_5 || id == Platform.PlatformID.WM_PPC_6 || id == Platform.PlatformID.WM_SP)
+                        if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
                         {
                             Result = CEReader.Upc_1D_SE955(io, ref _enableUPC_A, ref _enableUPC_E, ref _enableUPC_E1, ref _UPC_EAN_JAN_decodeSupplementals,
                                                               ref _UPC_EAN_JAN_supplementalsRedundancy, ref _transmitUPC_AcheckDigit, ref _transmitUPC_EcheckDigit,
@@ -457,7 +457,7 @@ namespace TaltaTo.Reader.Barcode
                                                               ref _upcEanSecurityLevel);
                             Logger.WriteToLogFile(_logFile, string.Format("[Upc_1D_SE955] 0x{0:X} result={1}", io, Result));
                         }
-                        else if (id == Platform.PlatformID.POCKETPC || id == Platform.PlatformID.SMARTPHONE)
+                        else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
                         {
                             Result = MobileReader.Upc_1D_SE955(io, ref _enableUPC_A, ref _enableUPC_E, ref _enableUPC_E1, ref _UPC_EAN_JAN_decodeSupplementals,
                                                                   ref _UPC_EAN_JAN_supplementalsRedundancy, ref _transmitUPC_AcheckDigit, ref _transmitUPC_EcheckDigit,
@@ -475,7 +475,7 @@ namespace TaltaTo.Reader.Barcode
                 case ReaderModule.MotoSR4750:
                 case ReaderModule.MotoMR4750:
                     {
-                        if (id == Platform.PlatformID.WM_PPC_5 || id == Platform.PlatformID.WM_PPC_6 || id == Platform.PlatformID.WM_SP)
+                        if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
                         {
                             Result = CEReader.Upc_2D_SE4500(io, ref _enableUPC_A, ref _enableUPC_E, ref _enableUPC_E1, ref _UPC_EAN_JAN_decodeSupplementals,
                                                                ref _UPC_EAN_JAN_supplementalsRedundancy, ref _transmitUPC_AcheckDigit, ref _transmitUPC_EcheckDigit,
@@ -483,7 +483,7 @@ namespace TaltaTo.Reader.Barcode
                                                                ref _convertUPC_EtoA, ref _convertUPC_E1ToA, ref _uccCouponExtendedCode);
                             Logger.WriteToLogFile(_logFile, string.Format("[Upc_2D_SE4500] 0x{0:X} result={1}", io, Result));
                         }
-                        else if (id == Platform.PlatformID.POCKETPC || id == Platform.PlatformID.SMARTPHONE)
+                        else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
                         {
                             Result = MobileReader.Upc_2D_SE4500(io, ref _enableUPC_A, ref _enableUPC_E, ref _enableUPC_E1, ref _UPC_EAN_JAN_decodeSupplementals,
                                                                    ref _UPC_EAN_JAN_supplementalsRedundancy, ref _transmitUPC_AcheckDigit, ref _transmitUPC_EcheckDigit,
@@ -497,7 +497,7 @@ namespace TaltaTo.Reader.Barcode
                 // IntermecEX25 makes the same SE4500 call as the group above it.
                 case ReaderModule.IntermecEX25:
                     {
-                        if (id == Platform.PlatformID.WM_PPC_5 || id == Platform.PlatformID.WM_PPC_6 || id == Platform.PlatformID.WM_SP)
+                        if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
                         {
                             Result = CEReader.Upc_2D_SE4500(io, ref _enableUPC_A, ref _enableUPC_E, ref _enableUPC_E1, ref _UPC_EAN_JAN_decodeSupplementals,
                                                                ref _UPC_EAN_JAN_supplementalsRedundancy, ref _transmitUPC_AcheckDigit, ref _transmitUPC_EcheckDigit,
@@ -505,7 +505,7 @@ namespace TaltaTo.Reader.Barcode
                                                                ref _convertUPC_EtoA, ref _convertUPC_E1ToA, ref _uccCouponExtendedCode);
                             Logger.WriteToLogFile(_logFile, string.Format("[Upc_2D_SE4500] 0x{0:X} result={1}", io, Result));
                         }
-                        else if (id == Platform.PlatformID.POCKETPC || id == Platform.PlatformID.SMARTPHONE)
+                        else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
                         {
                             Result = MobileReader.Upc_2D_SE4500(io, ref _enableUPC_A, ref _enableUPC_E, ref _enableUPC_E1, ref _UPC_EAN_JAN_decodeSupplementals,
                                                                    ref _UPC_EAN_JAN_supplementalsRedundancy, ref _transmitUPC_AcheckDigit, ref _transmitUPC_EcheckDigit,
@@ -527,7 +527,7 @@ namespace TaltaTo.Reader.Barcode
 
 
             //QuitZone
-            if (id == Platform.PlatformID.WM_PPC_5 || id == Platform.PlatformID.WM_PPC_6 || id == Platform.PlatformID.WM_SP)
+            if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
             {
                 #region //非強制支援提供的功能
                 // If QuietZone throws, the exception is caught so that one unsupported option does
@@ -568,7 +568,7 @@ namespace TaltaTo.Reader.Barcode
                 }
                 #endregion
             }
-            else if (id == Platform.PlatformID.POCKETPC || id == Platform.PlatformID.SMARTPHONE)
+            else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
             {
                 #region //非強制支援提供的功能
                 try

@@ -7,9 +7,7 @@ using System.Runtime.InteropServices;
 using System.IO;  //for check filepath
 using System.Text;
 
-using ixranor.Cmdline;
 using System.Xml;
-using LSKinds;
 
 namespace SystemInformation
 {
@@ -109,7 +107,7 @@ namespace SystemInformation
             // every RIL query in Loadsysinfo is skipped.
             if (WWAN_id != 0)
             {
-                uint ret = RIL.RIL_Initialize(1, new RIL.RILRESULTCALLBACK(rilResultCallback), null, 0, 0, out hRil);
+                uint ret = (uint)RIL.RIL_Initialize(1, new RIL.RILRESULTCALLBACK(rilResultCallback), null, 0, 0, out hRil);
             }
             // If loading or localization throws, defaultinfo builds the tree with fixed English
             // labels and whatever values were gathered so far.

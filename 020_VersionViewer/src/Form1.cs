@@ -6,6 +6,8 @@ using Microsoft.Win32;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using System.IO;
+using SystemInformation;
+using Win32 = ReaderConfig.Version;
 
 namespace VersionViewer
 {

@@ -277,5 +277,15 @@ namespace RAPI_EXE
         [DllImport("SystemCE.dll")]
         public extern static int SetLightSensorLV(ref RAPI_EXE.DataType.SensorLV light_sensor);
 
+    
+        // Brought over from 014's older copy (the only three externs it had that this one lacked).
+        [DllImport("SystemCE.dll", CharSet = CharSet.Auto)]
+        public static extern int SetWEPKey(byte[] cfg, int WepKey, int keyLength, byte[] key, int txKey);
+
+        [DllImport("SystemCE.dll", CharSet = CharSet.Auto)]
+        public static extern int SetPEAPTLSCred(byte[] cfg, byte[] username, byte[] userCert, int certLocation, byte[] caCert);
+
+        [DllImport("SystemCE.dll")]
+        public static extern int GetCurrentStatus(byte[] pStatus);
     }
 }

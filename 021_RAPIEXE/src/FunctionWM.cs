@@ -284,5 +284,15 @@ namespace RAPI_EXE
 
         #endregion
 
+    
+        // Brought over from 014's older copy (the only three externs it had that this one lacked).
+        [DllImport("SystemMobile.dll", CharSet = CharSet.Auto)]
+        public static extern int SetWEPKey(byte[] cfg, int WepKey, int keyLength, byte[] key, int txKey);
+
+        [DllImport("SystemMobile.dll", CharSet = CharSet.Auto)]
+        public static extern int SetPEAPTLSCred(byte[] cfg, byte[] username, byte[] userCert, int certLocation, byte[] caCert);
+
+        [DllImport("SystemMobile.dll")]
+        public static extern int GetCurrentStatus(byte[] pStatus);
     }
 }

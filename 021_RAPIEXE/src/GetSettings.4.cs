@@ -1,12 +1,11 @@
 namespace RAPI_EXE
 {
-	using ZAccessory;
 
 	/// <summary>
 	/// Classifies a stored key assignment for display by comparing it with the factory default for
 	/// the given keypad layout. keyShift, keyLock and keyExt do not affect the result.
 	/// </summary>
-	internal class GetSettings
+	internal partial class GetSettings
 	{
 		// Each row: keyCID, expected value in key mode 0, expected value in key mode 1.
 		// A positive value is compared with the key code, a negative one (negated) with the key flag.

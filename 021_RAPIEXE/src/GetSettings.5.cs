@@ -1,6 +1,4 @@
 using ButtonAssignment.ButtonControl;
-using ButtonAssignment.USBHelper;
-using RAPI_EXE.RapiDll;
 using System;
 using System.IO.Ports;
 using System.Windows;

@@ -2,6 +2,7 @@ using System;
 
 using ButtonAssignment;
 using ButtonAssignment.Setting;
+using ButtonControl = ButtonAssignment.ButtonControl;
 
 namespace RAPI_EXE
 {

@@ -171,7 +171,7 @@ namespace RAPI_EXE
         {
             Log logObj = new Log();
             int iRtn = 0;
-            DeviceInfomation.Description description = new DeviceInfomation.Description();
+            Description description = new Description();
             Member.SysInfo SI = new Member.SysInfo();
             iRtn = Member.GetSysInfo(ref SI);
             if (iRtn == 1)

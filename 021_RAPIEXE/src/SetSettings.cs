@@ -40,8 +40,8 @@ namespace RAPI_EXE
             Log log = new Log();
             if (UserDataInfo.DescriptionXML.Exists)
             {
-                DataType.Description description = new DataType.Description();
-                description = (DataType.Description)XmlTool.Read<DataType.Description>(UserDataInfo.DescriptionXML.FullName);
+                Description description = new Description();
+                description = (Description)XmlTool.Read<Description>(UserDataInfo.DescriptionXML.FullName);
                 return;
             }
             log.WriteLog("SetSettings Description", "Read Description.xml", "File not found");
@@ -61,23 +61,23 @@ namespace RAPI_EXE
 
                 if (UserDataInfo.DescriptionXML.Exists)
                 {
-                    DataType.Description description = new DataType.Description();
-                    description = (DataType.Description)XmlTool.Read<DataType.Description>(UserDataInfo.DescriptionXML.FullName);
+                    Description description = new Description();
+                    description = (Description)XmlTool.Read<Description>(UserDataInfo.DescriptionXML.FullName);
                     if (UserDataInfo.AutoInstallationXML.Exists)
                     {
                         
-                        AutoInstall.InstallationList AutoInstalltions = new AutoInstall.InstallationList();
-                        AutoInstall.Installation AutoInstallation = new AutoInstall.Installation();
+                        InstallationList AutoInstalltions = new InstallationList();
+                        Installation AutoInstallation = new Installation();
                         // The Encryped flag in Description.xml decides how every other settings
                         // file is read. If the flag does not match the real file format, the read
                         // throws and the step ends in the catch block.
                         if (description.Encryped)
                         {
-                            AutoInstalltions = (AutoInstall.InstallationList)XmlTool.DecryptAndDeserialize(AutoInstalltions.GetType(), UserDataInfo.AutoInstallationXML.FullName);
+                            AutoInstalltions = (InstallationList)XmlTool.DecryptAndDeserialize(AutoInstalltions.GetType(), UserDataInfo.AutoInstallationXML.FullName);
                         }
                         else
                         {
-                            AutoInstalltions = (AutoInstall.InstallationList)XmlTool.Read<AutoInstall.InstallationList>(UserDataInfo.AutoInstallationXML.FullName);
+                            AutoInstalltions = (InstallationList)XmlTool.Read<InstallationList>(UserDataInfo.AutoInstallationXML.FullName);
                         }
                         for (int i = 0; i < AutoInstalltions.Count; i++)
                         {
@@ -167,18 +167,18 @@ namespace RAPI_EXE
             {
                 if (UserDataInfo.DescriptionXML.Exists)
                 {
-                    DataType.Description description = new DataType.Description();
-                    description = (DataType.Description)XmlTool.Read<DataType.Description>(UserDataInfo.DescriptionXML.FullName);
+                    Description description = new Description();
+                    description = (Description)XmlTool.Read<Description>(UserDataInfo.DescriptionXML.FullName);
                     if (UserDataInfo.AutoRunXML.Exists)
                     {
-                        DataType.OperationDefinition AutoRun = new DataType.OperationDefinition();
+                        OperationDefinition AutoRun = new OperationDefinition();
                         if (description.Encryped)
                         {
-                            AutoRun = (DataType.OperationDefinition)XmlTool.DecryptAndDeserialize(AutoRun.GetType(), UserDataInfo.AutoRunXML.FullName);
+                            AutoRun = (OperationDefinition)XmlTool.DecryptAndDeserialize(AutoRun.GetType(), UserDataInfo.AutoRunXML.FullName);
                         }
                         else
                         {
-                            AutoRun = (DataType.OperationDefinition)XmlTool.Read<DataType.OperationDefinition>(UserDataInfo.AutoRunXML.FullName);
+                            AutoRun = (OperationDefinition)XmlTool.Read<OperationDefinition>(UserDataInfo.AutoRunXML.FullName);
                         }
                         RegistryKey key = Registry.LocalMachine;
                         // The path starts with a backslash. If the key cannot be opened for
@@ -276,23 +276,23 @@ namespace RAPI_EXE
                     // records BarcodeReader as failed.
                     int iResult = Member.GetSysInfo(ref SysInfo);
                     int iDevCFG;
-                    DataType.Description description;
+                    Description description;
                     if (iResult == 1)
                     {
                         // Reads a single character, so only one hex digit (0 to F) is ever seen.
                         iDevCFG = Convert.ToInt32(SysInfo.DevCFG[0].ToString(),16);
-                        description = new DataType.Description();
-                        description = (DataType.Description)XmlTool.Read<DataType.Description>(UserDataInfo.DescriptionXML.FullName);
+                        description = new Description();
+                        description = (Description)XmlTool.Read<Description>(UserDataInfo.DescriptionXML.FullName);
                         if (UserDataInfo.BarcodeReaderXML.Exists)
                         {
-                            DataType.ReaderDefinition BarcodeReaderDefinition = new DataType.ReaderDefinition();
+                            ReaderDefinition BarcodeReaderDefinition = new ReaderDefinition();
                             if (description.Encryped)
                             {
-                                BarcodeReaderDefinition = (DataType.ReaderDefinition)XmlTool.DecryptAndDeserialize(BarcodeReaderDefinition.GetType(), UserDataInfo.BarcodeReaderXML.FullName);
+                                BarcodeReaderDefinition = (ReaderDefinition)XmlTool.DecryptAndDeserialize(BarcodeReaderDefinition.GetType(), UserDataInfo.BarcodeReaderXML.FullName);
                             }
                             else
                             {
-                                BarcodeReaderDefinition = (DataType.ReaderDefinition)XmlTool.Read<DataType.ReaderDefinition>(UserDataInfo.BarcodeReaderXML.FullName);
+                                BarcodeReaderDefinition = (ReaderDefinition)XmlTool.Read<ReaderDefinition>(UserDataInfo.BarcodeReaderXML.FullName);
                             }
                             // Folds engine 2 into 1 before comparing with ReaderID. This means a
                             // package built for reader ID 1 is accepted on both device kinds.
@@ -1514,8 +1514,8 @@ namespace RAPI_EXE
                         iKeypadTypeIndex = 2;
                     }
 
-                    DataType.Description description = new DataType.Description();
-                    description = (DataType.Description)XmlTool.Read<DataType.Description>(UserDataInfo.DescriptionXML.FullName);
+                    Description description = new Description();
+                    description = (Description)XmlTool.Read<Description>(UserDataInfo.DescriptionXML.FullName);
                     // Types 0 and 1 are swapped to match the numbering stored in
                     // Description.KeypadType. Every other type is kept as is. For example, a
                     // device type 0 must be listed as 1 in the package.
@@ -1619,18 +1619,18 @@ namespace RAPI_EXE
             {
                 if (UserDataInfo.DescriptionXML.Exists)
                 {
-                    DataType.Description description = new DataType.Description();
-                    description = (DataType.Description)XmlTool.Read<DataType.Description>(UserDataInfo.DescriptionXML.FullName);
+                    Description description = new Description();
+                    description = (Description)XmlTool.Read<Description>(UserDataInfo.DescriptionXML.FullName);
                     if (UserDataInfo.CellularDataXML.Exists)
                     {                        
-                        DataType.CellularList Cellular = new DataType.CellularList();
+                        CellularList Cellular = new CellularList();
                         if (description.Encryped)
                         {
-                            Cellular = (DataType.CellularList)XmlTool.DecryptAndDeserialize(Cellular.GetType(), UserDataInfo.CellularDataXML.FullName);
+                            Cellular = (CellularList)XmlTool.DecryptAndDeserialize(Cellular.GetType(), UserDataInfo.CellularDataXML.FullName);
                         }
                         else
                         {
-                            Cellular = (DataType.CellularList)XmlTool.Read<DataType.CellularList>(UserDataInfo.CellularDataXML.FullName);
+                            Cellular = (CellularList)XmlTool.Read<CellularList>(UserDataInfo.CellularDataXML.FullName);
                         }
                         for (int i = 0; i < Cellular.Count; i++)
                         {
@@ -1678,18 +1678,18 @@ namespace RAPI_EXE
             Log log = new Log();
             if (UserDataInfo.DescriptionXML.Exists)
             {
-                DataType.Description description = new DataType.Description();
-                description = (DataType.Description)XmlTool.Read<DataType.Description>(UserDataInfo.DescriptionXML.FullName);
+                Description description = new Description();
+                description = (Description)XmlTool.Read<Description>(UserDataInfo.DescriptionXML.FullName);
                 if (UserDataInfo.ComPortMappingXML.Exists)
                 {
-                    DataType.ComMapping ComPort = new DataType.ComMapping();
+                    ComMapping ComPort = new ComMapping();
                     if (description.Encryped)
 		            {
-                        ComPort = (DataType.ComMapping)XmlTool.DecryptAndDeserialize(ComPort.GetType(), UserDataInfo.ComPortMappingXML.FullName);
+                        ComPort = (ComMapping)XmlTool.DecryptAndDeserialize(ComPort.GetType(), UserDataInfo.ComPortMappingXML.FullName);
                     }
                     else
                     {
-                        ComPort = (DataType.ComMapping)XmlTool.Read<DataType.ComMapping>(UserDataInfo.ComPortMappingXML.FullName);
+                        ComPort = (ComMapping)XmlTool.Read<ComMapping>(UserDataInfo.ComPortMappingXML.FullName);
                     }
                     // The position of each name in the list becomes its COM number.
                     RegMapping(ComPort.Comport);
@@ -1932,20 +1932,20 @@ namespace RAPI_EXE
             {
                 if (UserDataInfo.DescriptionXML.Exists)
                 {
-                    DataType.Description description = new DataType.Description();
-                    description = (DataType.Description)XmlTool.Read<DataType.Description>(UserDataInfo.DescriptionXML.FullName);
+                    Description description = new Description();
+                    description = (Description)XmlTool.Read<Description>(UserDataInfo.DescriptionXML.FullName);
                     if (UserDataInfo.WiFiXML.Exists)
                     {                        
                         int iResult = 0;
-                        DataType.ScuProfileList ScuProfile = new DataType.ScuProfileList();
+                        ScuProfileList ScuProfile = new ScuProfileList();
                       
                         if (description.Encryped)
                         {
-                            ScuProfile = (DataType.ScuProfileList)XmlTool.DecryptAndDeserialize(ScuProfile.GetType(), UserDataInfo.WiFiXML.FullName);
+                            ScuProfile = (ScuProfileList)XmlTool.DecryptAndDeserialize(ScuProfile.GetType(), UserDataInfo.WiFiXML.FullName);
                         }
                         else
                         {
-                            ScuProfile = (DataType.ScuProfileList)XmlTool.Read<DataType.ScuProfileList>(UserDataInfo.WiFiXML.FullName);
+                            ScuProfile = (ScuProfileList)XmlTool.Read<ScuProfileList>(UserDataInfo.WiFiXML.FullName);
                         }
 
                         // Global settings are read first, so only autoProfile changes when they
@@ -2417,8 +2417,8 @@ namespace RAPI_EXE
             {
                 if (UserDataInfo.DescriptionXML.Exists)
                 {
-                    DataType.Description description = new DataType.Description();
-                    description = (DataType.Description)XmlTool.Read<DataType.Description>(UserDataInfo.DescriptionXML.FullName);
+                    Description description = new Description();
+                    description = (Description)XmlTool.Read<Description>(UserDataInfo.DescriptionXML.FullName);
                     if (UserDataInfo.WirelessManagerXML.Exists)
                     {
                         Wireless WirelessManager = new Wireless();
@@ -2491,8 +2491,8 @@ namespace RAPI_EXE
             {
                 if (UserDataInfo.DescriptionXML.Exists)
                 {
-                    DataType.Description description = new DataType.Description();
-                    description = (DataType.Description)XmlTool.Read<DataType.Description>(UserDataInfo.DescriptionXML.FullName);
+                    Description description = new Description();
+                    description = (Description)XmlTool.Read<Description>(UserDataInfo.DescriptionXML.FullName);
                     if (UserDataInfo.NetworkXML.Exists)
                     {
                         MobileDeployment.NetworkList Network = new MobileDeployment.NetworkList();
@@ -2551,18 +2551,18 @@ namespace RAPI_EXE
             {
                 if (UserDataInfo.DescriptionXML.Exists)
                 {
-                    DataType.Description description = new DataType.Description();
-                    description = (DataType.Description)XmlTool.Read<DataType.Description>(UserDataInfo.DescriptionXML.FullName);
+                    Description description = new Description();
+                    description = (Description)XmlTool.Read<Description>(UserDataInfo.DescriptionXML.FullName);
                     if (UserDataInfo.RFIDReaderXML.Exists)
                     {
-                        DataType.RfidDefinition RfidReader = new DataType.RfidDefinition();
+                        RfidDefinition RfidReader = new RfidDefinition();
                         if (description.Encryped)
                         {
-                            RfidReader = (DataType.RfidDefinition)XmlTool.DecryptAndDeserialize(RfidReader.GetType(), UserDataInfo.RFIDReaderXML.FullName);
+                            RfidReader = (RfidDefinition)XmlTool.DecryptAndDeserialize(RfidReader.GetType(), UserDataInfo.RFIDReaderXML.FullName);
                         }
                         else
                         {
-                            RfidReader = (DataType.RfidDefinition)XmlTool.Read<DataType.RfidDefinition>(UserDataInfo.RFIDReaderXML.FullName);
+                            RfidReader = (RfidDefinition)XmlTool.Read<RfidDefinition>(UserDataInfo.RFIDReaderXML.FullName);
                         }
                         int iResult = 0;
                         int iBeeper = RfidReader.mNotification.BeeperIndex;
@@ -2645,8 +2645,8 @@ namespace RAPI_EXE
             {
                 if (UserDataInfo.DescriptionXML.Exists)
                 {
-                    DataType.Description description = new DataType.Description();
-                    description = (DataType.Description)XmlTool.Read<DataType.Description>(UserDataInfo.DescriptionXML.FullName);
+                    Description description = new Description();
+                    description = (Description)XmlTool.Read<Description>(UserDataInfo.DescriptionXML.FullName);
                     MobileDeployment.TransferList Transfer = new MobileDeployment.TransferList();
                     if (UserDataInfo.FileTransferXML.Exists)
                     {
@@ -2717,18 +2717,18 @@ namespace RAPI_EXE
             {
                 if (UserDataInfo.DescriptionXML.Exists)
                 {
-                    DataType.Description description = new DataType.Description();
-                    description = (DataType.Description)XmlTool.Read<DataType.Description>(UserDataInfo.DescriptionXML.FullName);
-                    DataType.SystemSetting SysSetting = new DataType.SystemSetting();
+                    Description description = new Description();
+                    description = (Description)XmlTool.Read<Description>(UserDataInfo.DescriptionXML.FullName);
+                    MobileDeployment.SystemSetting SysSetting = new MobileDeployment.SystemSetting();
                     if (UserDataInfo.SystemSettingXML.Exists)
                     {
                         if (description.Encryped)
                         {
-                            SysSetting = (DataType.SystemSetting)XmlTool.DecryptAndDeserialize(SysSetting.GetType(), UserDataInfo.SystemSettingXML.FullName);
+                            SysSetting = (MobileDeployment.SystemSetting)XmlTool.DecryptAndDeserialize(SysSetting.GetType(), UserDataInfo.SystemSettingXML.FullName);
                         }
                         else
                         {
-                            SysSetting = (DataType.SystemSetting)XmlTool.Read<DataType.SystemSetting>(UserDataInfo.SystemSettingXML.FullName);
+                            SysSetting = (MobileDeployment.SystemSetting)XmlTool.Read<MobileDeployment.SystemSetting>(UserDataInfo.SystemSettingXML.FullName);
                         }
                         RegistryKey reg = null;
                         RegistryKey reg1 = null;
@@ -2905,8 +2905,8 @@ namespace RAPI_EXE
                         Environment.OSVersion.Platform, Environment.OSVersion.Version);
                     PlatformID platID = osInfo.Platform;
                     uint iResult = 0;
-                    DataType.Description description = new DataType.Description();
-                    description = (DataType.Description)XmlTool.Read<DataType.Description>(UserDataInfo.DescriptionXML.FullName);
+                    Description description = new Description();
+                    description = (Description)XmlTool.Read<Description>(UserDataInfo.DescriptionXML.FullName);
                     if (description.TimeSync)
                     {
                         // Parsed with the device's current culture. Text that cannot be parsed
@@ -2960,8 +2960,8 @@ namespace RAPI_EXE
             {
                 if (UserDataInfo.DescriptionXML.Exists)
                 {
-                    DataType.Description description = new DataType.Description();
-                    description = (DataType.Description)XmlTool.Read<DataType.Description>(UserDataInfo.DescriptionXML.FullName);
+                    Description description = new Description();
+                    description = (Description)XmlTool.Read<Description>(UserDataInfo.DescriptionXML.FullName);
                     // A null result from the read is handled separately from a missing file. Both
                     // record "All" as failed.
                     if (description != null)

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using Symbol.RemoteAPI;
-using Symbol.RemoteAPI.Network;
 using Microsoft.Win32;
 
 namespace RAPI_EXE

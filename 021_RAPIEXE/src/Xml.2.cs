@@ -8,7 +8,7 @@ namespace RAPI_EXE
     /// Static helpers that shape an empty DataSet so configuration files read and write with fixed
     /// column types and parent/child nesting.
     /// </summary>
-    class Xml
+    partial class Xml
     {
         /// <summary>
         /// Adds the Device and File_Transfer tables, their keys and their relation to the caller's

@@ -9,7 +9,7 @@ namespace RAPI_EXE
     /// Device table and one radio's tables, linked by ProductName and nested so that WriteXml
     /// writes each radio section inside its Device element.
     /// </summary>
-    class Xml
+    partial class Xml
     {
         /// <summary>
         /// Adds Device, WIFI, WIFI_Config and WIFI_3rd to temp_ds. A DataSet can hold only one

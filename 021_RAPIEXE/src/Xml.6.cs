@@ -6,7 +6,7 @@ using System.IO;
 
 namespace RAPI_EXE
 {
-    class Xml
+    partial class Xml
     {
         /// <summary>
         /// 若所有key均存在，返回最大值+1；否则返回缺少key值

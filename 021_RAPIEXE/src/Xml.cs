@@ -2,7 +2,7 @@ using System.Data;
 
 namespace RAPI_EXE
 {
-    class Xml
+    partial class Xml
     {
         /// <summary>
         /// Builds the whole configuration schema into temp_ds. The DataSet must not already hold

@@ -9,7 +9,7 @@ namespace RAPI_EXE
 	/// already hold a table of the same name: every method except Description_XmlSchema adds its
 	/// own "Device" table, so two of them cannot share one DataSet without a duplicate-name error.
 	/// </summary>
-	class Xml
+	partial class Xml
 	{
 
         // -----------------------------------------------

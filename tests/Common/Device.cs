@@ -47,3 +47,12 @@ static class Device
         return (T)parent.Controls.Find(name, true).First();
     }
 }
+
+static class Program
+{
+    /// Runs a program's Main with its arguments, in this process, as its start line would.
+    public static int Run(string exe, params string[] args)
+    {
+        return AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe), args);
+    }
+}

@@ -18,8 +18,8 @@ namespace ButtonAssignment
 
         public void init()
         {
-            Helper.Platform.ETalvavelProductID productID = Helper.Platform.PlatformInfoHelper.GetTalvavelProductID();
-            if (productID == Helper.Platform.ETalvavelProductID.None)
+            global::Helper.Platform.ETalvavelProductID productID = global::Helper.Platform.PlatformInfoHelper.GetTalvavelProductID();
+            if (productID == global::Helper.Platform.ETalvavelProductID.UnKnow)
             {
                 MessageBox.Show("TalvaVel product only.");
                 return;
@@ -50,7 +50,7 @@ namespace ButtonAssignment
             return true;
         }
 
-        [MTAThread]
+        [STAThread]
         static void Main()
         {
             Boolean exsit = ExistApp();
@@ -58,10 +58,10 @@ namespace ButtonAssignment
             {
                 // Found by window title, so it depends on the main form keeping the caption
                 // "ButtonAssignment".
-                IntPtr window = Helper.GUI.WindowHelp.FindWindow(null, "ButtonAssignment");
+                IntPtr window = global::Helper.GUI.WindowHelp.FindWindow(null, "ButtonAssignment");
                 if (window != IntPtr.Zero)
                 {
-                    Helper.GUI.WindowHelp.Active(window);
+                    global::Helper.GUI.WindowHelp.Active(window);
                 }
             }
             else

@@ -90,7 +90,7 @@ namespace SensorCalibrationNet
             }
 
             // Only the window title is localised here. Each sensor tab loads its own captions.
-            FileInfo LangFileInfo = new FileInfo(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\SensorCalibrationNet.xml");
+            FileInfo LangFileInfo = new FileInfo(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\SensorCalibrationNet.xml");
             if (LangFileInfo.Exists)
             {
                 XmlDocument xmldoc = new XmlDocument();//创建XmlDocument对象               
@@ -112,9 +112,9 @@ namespace SensorCalibrationNet
             warpAPI.SetGSensorOrientation(m_OritState);
             warpAPI.SetGSensorAutoSuspend(m_SuspState);
 
-            // Only TAURUS uses the id-number check here. CP60_WINCE goes to the deviceInfo branch,
-            // where the struct was never filled. The G-sensor is not closed in either branch.
-            if (Common.GetProductSeries() == PRODUCT_SERIES.TAURUS)
+            // TAURUS and CP60_WINCE use the id-number check here, as in Form1_Load. The G-sensor
+            // is not closed in either branch.
+            if (Common.GetProductSeries() == PRODUCT_SERIES.TAURUS || Common.GetProductSeries() == PRODUCT_SERIES.CP60_WINCE)
             {
                 if (ShareDLL.Win32.P_Invoke.GetDeviceIdItemNum(24) > 0)
                 {

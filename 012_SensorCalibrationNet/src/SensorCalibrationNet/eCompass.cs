@@ -18,7 +18,7 @@ namespace SensorCalibrationNet
         /// Expects the language file next to the executable. XmlLang is called only if the file
         /// exists.
         /// </summary>
-        private System.IO.FileInfo lang_f = new System.IO.FileInfo(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\SensorCalibrationNet.xml");
+        private System.IO.FileInfo lang_f = new System.IO.FileInfo(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\SensorCalibrationNet.xml");
         private Size m_CurentSize;
 
         private int m_CurrentStep = 0;

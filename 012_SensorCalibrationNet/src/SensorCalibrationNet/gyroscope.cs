@@ -47,7 +47,7 @@ namespace SensorCalibrationNet
             textList = xmldoc.SelectSingleNode("//Form//Lan_" + language + "//Form1//Button//m_bt_Calibration_gyroscope");
             m_bt_Calibration.Text = textList.InnerText;
         }
-        private FileInfo lang_f = new FileInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\SensorCalibrationNet.xml");
+        private FileInfo lang_f = new FileInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\SensorCalibrationNet.xml");
         public gyroscope(TabControl tabCtrl)
         {
             m_TabePage = new TabPage();

@@ -1,8 +1,6 @@
 using System;
 using System.Text;
 using System.Data;
-using ReaderWM;
-using ReaderCE;
 
 namespace RAPI_EXE
 {

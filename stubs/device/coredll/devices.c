@@ -1,5 +1,5 @@
 /* Stand-in for coredll.dll's device manager and stream-driver calls (FindFirstDevice, CreateFile,
- * DeviceIoControl, CloseHandle). A device name such as "UFN1:" opens a handle; DeviceIoControl on it
+ * DeviceIoControl, ReadFile, CloseHandle). A device name such as "UFN1:" opens a handle; DeviceIoControl on it
  * goes to the function ioctl_<prefix> (ioctl_UFN, ioctl_KBD ...) of the stand-in that plays that
  * driver, found by name, so each driver lives in its own file. Other names are real files. */
 #define _GNU_SOURCE
@@ -118,10 +118,34 @@ int DeviceIoControl(intptr_t h, uint32_t code, void *in, uint32_t inSize, void *
     return f(handles[i].name, code, in, inSize, out, outSize, returned);
 }
 
+typedef int (*read_fn)(const char *dev, void *buf, uint32_t len, uint32_t *done);
+
+/* ReadFile: a real file is read; a driver's read goes to read_<prefix> of its stand-in (read_GPD) */
+int ReadFile(intptr_t h, void *buf, uint32_t len, uint32_t *done, void *overlapped)
+{
+    int i = slot(h);
+    char fn[32];
+    read_fn f;
+    ssize_t n;
+    if (done) *done = 0;
+    if (i < 0 || !buf) return 0;
+    if (handles[i].fd >= 0) {
+        n = read(handles[i].fd, buf, len);
+        if (n < 0) return 0;
+        if (done) *done = (uint32_t)n;
+        return 1;
+    }
+    snprintf(fn, sizeof fn, "read_%.3s", handles[i].name);
+    f = (read_fn)dlsym(self_library(), fn);
+    return f ? f(handles[i].name, buf, len, done) : 0;
+}
+
+int stub_event_close(intptr_t h); /* events.c: event handles */
+
 int CloseHandle(intptr_t h)
 {
     int i = slot(h);
-    if (i < 0) return 0;
+    if (i < 0) return stub_event_close(h);
     if (handles[i].fd >= 0) close(handles[i].fd);
     handles[i].used = 0;
     return 1;

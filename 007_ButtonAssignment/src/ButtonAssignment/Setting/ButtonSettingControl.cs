@@ -8,9 +8,6 @@ using System.Windows.Forms;
 using ButtonAssignment.ButtonControl.Default;
 using ButtonAssignment.Button;
 using ButtonAssignment.ButtonControl.Helper;
-using ButtonAssignment.ButtonControl.Data.PhysicalInput;
-using ButtonAssignment.ButtonControl.Data.LogicInput;
-using ButtonAssignment.ButtonControl.Data.Output;
 
 /// @addtogroup ButtonAssignment ButtonAssignment
 /// @{

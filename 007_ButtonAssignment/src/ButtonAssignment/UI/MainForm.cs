@@ -330,10 +330,10 @@ namespace ButtonAssignment.UI
                 {
                     switch (info.KeyMode)
                     {
-                        case EKeyMode.Normal:
+                        case (int)ButtonControl.Default.EKeyMode.NormalMode:
                             this.dataGridNormalMode.AddButtonItem(info);
                             break;
-                        case EKeyMode.Function:
+                        case (int)ButtonControl.Default.EKeyMode.FunctionMode:
                             this.dataGridFunctionMode.AddButtonItem(info);
                             break;
                         // Items with any other KeyMode are dropped from the display, and so from

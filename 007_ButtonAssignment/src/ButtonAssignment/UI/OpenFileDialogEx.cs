@@ -9,8 +9,6 @@ using Helper.File;
 using Helper.GUI;
 using Helper;
 using System.Runtime.InteropServices;
-using Helper.File.Image;
-using Helper.Platform.WinMobile;
 using ButtonAssignment.Setting;
 
 namespace ButtonAssignment.UI

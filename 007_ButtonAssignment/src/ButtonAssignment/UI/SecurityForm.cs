@@ -214,8 +214,8 @@ namespace ButtonAssignment.UI
         {
             LanguageSetting s = LanguageSetting.GetInstance();
             this.Text = "ButtonAssignment";
-            labPassword.Text = Helper.StringHelper.ToString(s.Security_Password);
-            labConfirm.Text = Helper.StringHelper.ToString(s.Security_Confirmation);
+            labPassword.Text = global::Helper.StringHelper.ToString(s.Security_Password);
+            labConfirm.Text = global::Helper.StringHelper.ToString(s.Security_Confirmation);
         }
         #endregion
 
@@ -252,8 +252,8 @@ namespace ButtonAssignment.UI
 
         private void SecurityForm_Load(object sender, EventArgs e)
         {
-            Helper.GUI.VGAUIHelper.UpdateDlgItemForVGA(Program._MainForm, this);
-            Helper.GUI.MobileUIHelper.SetToolbarIconSize(this.mToolBar, this.mImgsToolbar16, this.mImgsToolbar32);
+            global::Helper.GUI.VGAUIHelper.UpdateDlgItemForVGA(Program._MainForm, this);
+            global::Helper.GUI.MobileUIHelper.SetToolbarIconSize(this.mToolBar, this.mImgsToolbar16, this.mImgsToolbar32);
         }
 
         private void txtPassword_TextChanged(object sender, EventArgs e)

@@ -4,7 +4,7 @@ namespace ButtonAssignment.UI
     using System.ComponentModel;
     using System.Windows.Forms;
 using ButtonAssignment.Setting;
-using Helper.GUI;
+using global::Helper.GUI;
 
     public class UpdateUserProfileNameForm : Form
     {

@@ -10,7 +10,6 @@ using ButtonAssignment.Button;
 using ButtonAssignment.ButtonControl.Button;
 using ButtonAssignment.ButtonControl.Helper;
 using ButtonAssignment.ButtonControl.Default;
-using ButtonAssignment.ButtonControl.Converter;
 
 namespace ButtonAssignment.ButtonControl.Hardware
 {

@@ -8,7 +8,6 @@ using ButtonAssignment.Setting;
 using ButtonAssignment.Button;
 using ButtonAssignment.ButtonControl.Helper;
 using ButtonAssignment.ButtonControl.Default;
-using ButtonAssignment.ButtonControl.Converter;
 
 namespace ButtonAssignment.ButtonControl.Hardware
 {

@@ -656,12 +656,12 @@ namespace ButtonAssignment.ButtonControl.Hardware
         public List<ButtonOEMCodeInfo> LoadDefaultButtonOEMCodes()
         {
             ButtonOEMCodeInfo oemCodeInfo_F9 = new ButtonOEMCodeInfo();
-            oemCodeInfo_F9.Key = (int)EButtonOEMCodeName.F9;
-            oemCodeInfo_F9.Mode = (int)EButtonOEMCodeMode.Yes;
+            oemCodeInfo_F9.Key = (int)EButtonOEMCodeInfoKey.BlueKey;
+            oemCodeInfo_F9.Mode = (int)EButtonOEMCodeInfoMode.Enabled;
 
             ButtonOEMCodeInfo oemCodeInfo_OK = new ButtonOEMCodeInfo();
-            oemCodeInfo_OK.Key = (int)EButtonOEMCodeName.OK;
-            oemCodeInfo_OK.Mode = (int)EButtonOEMCodeMode.Yes;     
+            oemCodeInfo_OK.Key = (int)EButtonOEMCodeInfoKey.OrangeKey;
+            oemCodeInfo_OK.Mode = (int)EButtonOEMCodeInfoMode.Enabled;     
        
             List<ButtonOEMCodeInfo> list = new List<ButtonOEMCodeInfo>();
             list.Add(oemCodeInfo_F9);

@@ -24,7 +24,7 @@ namespace ButtonAssignment.ButtonControl.Helper
         {
             // keypadType is read but never used below, so every keypad type gets the same
             // defaults.
-            String keypadType = ButtonAssignamentFactory.GetInstance().GetKeypadType();
+            var keypadType = ButtonAssignamentFactory.GetInstance().GetKeypadType();
 
             // Never returns null; a ButtonID with no case below still gets a ButtonInfo with only
             // ButtonID, KeyMode and image set, so the callers' null checks on the result never

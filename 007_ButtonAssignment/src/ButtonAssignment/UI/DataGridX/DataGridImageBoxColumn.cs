@@ -11,7 +11,7 @@ namespace ButtonAssignment.UI.DataGridX
     /// <summary>
     /// Grid column that draws each row's bound value as an image centred in the cell.
     /// </summary>
-    class DataGridImageBoxColumn : DataGridColumnStyle
+    class DataGridImageBoxColumn : CfDataGridColumnStyle
     {
         private DataGridUserControl Parent;
 

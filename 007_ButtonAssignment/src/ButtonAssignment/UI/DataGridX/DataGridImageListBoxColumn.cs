@@ -10,7 +10,7 @@ namespace ButtonAssignment.UI.DataGridX
 	/// Grid column that paints an image from the parent's ImageList, chosen by the cell value used
 	/// as an index.
 	/// </summary>
-	class DataGridImageListBoxColumn : System.Windows.Forms.DataGridColumnStyle
+	class DataGridImageListBoxColumn : CfDataGridColumnStyle
 	{
         DataGridUserControl Parent;
 
@@ -65,7 +65,7 @@ namespace ButtonAssignment.UI.DataGridX
     /// <summary>
     /// Grid column that shows a boolean as an icon, sized 32 on VGA and 16 otherwise.
     /// </summary>
-    class DataGridCheckBoxColumn : System.Windows.Forms.DataGridColumnStyle
+    class DataGridCheckBoxColumn : CfDataGridColumnStyle
     {
         DataGridUserControl Parent;
 

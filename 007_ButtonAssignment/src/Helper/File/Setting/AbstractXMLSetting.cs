@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using Helper.File.Xml;
 using Helper.Property;
 
 namespace Helper.File.Setting

@@ -1,0 +1,17 @@
+using System;
+using System.Windows.Forms;
+
+namespace VersionViewer
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [MTAThread]
+        static void Main()
+        {
+            Application.Run(new Form1());
+        }
+    }
+}
