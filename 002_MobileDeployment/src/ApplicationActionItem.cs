@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Shapes;
 using System.Runtime.Serialization.Formatters.Binary;
 using Microsoft.Win32;
-using Code;
 using Ionic.Zip;
 using System.Windows.Threading;
 

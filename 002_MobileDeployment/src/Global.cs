@@ -8,7 +8,6 @@ using MobileDeployment.Helper.File;
 using MobileDeployment.Helper.Route;
 using MobileDeployment.Helper.Inner;
 using MobileDeployment.Image.Declare;
-using MobileDeployment.WinUI;
 using ButtonAssignment.Setting;
 using ButtonAssignment.Button;
 using ButtonAssignment.ButtonControl;

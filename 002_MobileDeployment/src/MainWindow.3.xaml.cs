@@ -1,11 +1,6 @@
-using Backup;
-using TalvaVel.CustomerSetting;
-using TalvaVel.CustomerSetting.Helper.WindowsMobile;
-using TalvaVelControls.CListview;
 using Ionic.Zip;
 using MobileDeployment.Control;
 using MobileDeployment.Helper.File;
-using MobileDeployment.Helper.File.Profiles;
 using Newtonsoft.Json;
 using OpenNETCF.Desktop.Communication; //Windows CE RAPI toolkit
 using System;

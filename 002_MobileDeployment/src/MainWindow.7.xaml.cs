@@ -18,8 +18,6 @@ namespace MobileDeployment
 	using MobileDeployment.Properties;
 	using MobileDeployment.Helper.File;
 
-	using OpenNETCF.WindowsCE.Notification;
-	using TalvaVel.RFID;
 	using OpenNETCF.Desktop.Communication;
     using Ionic.Zip;
     using Newtonsoft.Json;

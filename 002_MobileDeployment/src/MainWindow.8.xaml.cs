@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 
-using TalvaVel.RFID.Configurator.Controls;
 using Microsoft.Win32;
 
 using OpenNETCF.Desktop.Communication;

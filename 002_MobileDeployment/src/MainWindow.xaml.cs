@@ -17,15 +17,8 @@ using System.Windows.Media.Animation;
 using Ionic.Zip;
 
 using MobileDeployment.Helper;
-using MobileDeployment.Helper.Global;
 using MobileDeployment.Helper.File;
-using MobileDeployment.Helper.RNDIS;
-using MobileDeployment.Helper.HTTP;
 
-using MobileDeployment.Helper.Program;
-using MobileDeployment.Helper.Program.Inner;
-using MobileDeployment.Helper.APlock;
-using MobileDeployment.Helper.Common;
 
 namespace MobileDeployment
 {

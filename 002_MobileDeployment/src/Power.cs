@@ -1,6 +1,4 @@
 using System.Xml.Serialization;
-using MobileDeployment.Helper.My;
-using MobileDeployment.Helper.Controller;
 
 namespace MobileDeployment
 {

@@ -1,4 +1,3 @@
-using TalvaVelCode;
 
 namespace MobileDeployment
 {

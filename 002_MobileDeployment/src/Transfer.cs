@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Runtime.Serialization.Formatters.Binary;
 using Microsoft.Win32;
-using Code;
 using Ionic.Zip;
 using System.Windows.Threading;
 

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using MobileDeployment.Helper;
-using MobileDeployment.Helper.Controller;
 using MobileDeployment.Properties;
 
 namespace MobileDeployment

@@ -23,9 +23,9 @@ namespace BacklightSettingNet
             string strSysLCID = String.Format("{0:X4}", CultureInfo.CurrentCulture.LCID).ToString();
             lanType = string.Format("Lan_{0}", strSysLCID);
 
-            // CodeBase gives the assembly's own folder, so the file is found beside the executable
-            // whatever the working directory is.
-            FileInfo fileInfo = new FileInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\" + fileName);
+            // The application's folder, so the file is found beside the executable whatever the
+            // working directory is.
+            FileInfo fileInfo = new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName));
             if (fileInfo.Exists)
             {
                 try

@@ -307,7 +307,7 @@ namespace KeyStatusMix
 
                         if (retVE == 0)
                         {
-                            if (Win32.DeviceIoControl(hand, (int)VE_SYSTEM_IOCTL, giBuf, 1, goBuf, System.Runtime.InteropServices.Marshal.SizeOf(goBuf), ref bytesReturned, IntPtr.Zero))
+                            if (Win32.DeviceIoControl(hand, (int)VE_SYSTEM_IOCTL, giBuf, 1, goBuf, goBuf.Length, ref bytesReturned, IntPtr.Zero))
                             {
                                 // Only the lock byte comes from the driver reply. The Fn, Alpha
                                 // and Shift states are read separately through the LED queries
@@ -802,7 +802,7 @@ namespace KeyStatusMix
                         // so a later event does not recover a failed open.
                         if (hand != IntPtr.Zero)
                         {
-                            if (Win32.DeviceIoControl(hand, (int)VE_SYSTEM_IOCTL, giBuf, 1, goBuf, System.Runtime.InteropServices.Marshal.SizeOf(goBuf), ref bytesReturned, IntPtr.Zero))
+                            if (Win32.DeviceIoControl(hand, (int)VE_SYSTEM_IOCTL, giBuf, 1, goBuf, goBuf.Length, ref bytesReturned, IntPtr.Zero))
                             {
                                 // Same precedence as in CatchEvent, except that the states come
                                 // straight from the driver reply. goBuf[0] is Fn, goBuf[1] is

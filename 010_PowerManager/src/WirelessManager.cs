@@ -9,7 +9,7 @@ using System.Threading;
 using System.IO;
 using Microsoft.Win32;
 using PowerManager.Properties;
-using PlatFormInfo;
+using static PowerManager.PlatFormInfo;
 
 namespace PowerManager
 {
@@ -163,7 +163,6 @@ namespace PowerManager
                      if (0 == phonePower)
                      {
                          phone_rb.Checked = false;
-                         if (this.gprsConnect.Exists)
                          {
                              // If the GPRS-Connect window is open, only WM_CLOSE is sent and power
                              // is not set here. Power is switched off directly only when no such

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.IO.Ports;
 using Microsoft.WindowsCE.Forms;
+using Message = Microsoft.WindowsCE.Forms.Message;
 namespace TimeSynchronization
 {
     public class MSGPlayer : MessageWindow

@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Drawing;
 using Microsoft.WindowsCE.Forms;
+using Message = Microsoft.WindowsCE.Forms.Message;
 
 namespace TimeSynchronization
 {

@@ -150,9 +150,9 @@ namespace TimeSynchronization
 		{
 			if( deviceType == TAURUS_TARGET)
 			{
-				// On this target a zero from device-id item 7 removes the GPS tab; after that, tab
-				// index GPSPAGE no longer exists.
-				int GPSFlag = GetDeviceIdItemNum(7);
+				// On this target a zero from device-id item 8 (GPS) removes the GPS tab; after that,
+				// tab index GPSPAGE no longer exists.
+				int GPSFlag = GetDeviceIdItemNum(8);
 				if( GPSFlag == 0 )
 				{
 					this.tabControl.TabPages.RemoveAt(GPSPAGE);
@@ -177,7 +177,7 @@ namespace TimeSynchronization
 		{
 			XmlDocument xmlDoc = new XmlDocument();
 
-			string appPath = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetName().CodeBase );
+			string appPath = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().Location );
 			if ( System.IO.File.Exists( appPath + "\\TimeSynchronization.xml") == false )
 				return;
 
@@ -593,7 +593,7 @@ namespace TimeSynchronization
 		// write .ini file
 		private void WriteIni()
 		{
-			string appPath = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetName().CodeBase );
+			string appPath = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().Location );
 			System.IO.FileStream stream = new System.IO.FileStream( appPath + "\\synctime.ini", System.IO.FileMode.Create);
 
 			System.IO.StreamWriter sw = new System.IO.StreamWriter(stream);
@@ -629,7 +629,7 @@ namespace TimeSynchronization
 		// read .ini file
 		public void ReadIni()
 		{
-			string appPath = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetName().CodeBase );
+			string appPath = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().Location );
 			System.IO.FileStream stream = new System.IO.FileStream( appPath + "\\synctime.ini", System.IO.FileMode.OpenOrCreate);
 
 			System.IO.StreamReader sr = new System.IO.StreamReader(stream, System.Text.Encoding.Default);
@@ -688,7 +688,7 @@ namespace TimeSynchronization
 			// rewrites the ini file.
 			if ( iniPage >= 0 )
 			{
-				checkBox[iniPage].Checked = true;
+				checkBox[iniPage].CheckState = CheckState.Checked;
 				period[iniPage].SelectedIndex = iniDays;
 				tabControl.SelectedIndex = iniPage;
 			}
@@ -820,6 +820,7 @@ namespace TimeSynchronization
 					}
 					System.Threading.Thread.Sleep(3000);
 				}
+				gps.bCloseForm = true;
 				gps.Close();
 				
 				SetCountdown(iniDays);
@@ -945,7 +946,7 @@ namespace TimeSynchronization
 		// syncTime at next days
 		private void ExecuteApp( int days )
 		{
-			string appPath = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetName().CodeBase );
+			string appPath = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().Location );
 			// The span is 24 * days hours: 1, 3 or 7 days give 24, 72 or 168 hours.
 			DateTime dt = System.DateTime.Now + new System.TimeSpan( 24 * days, 0, 0);
 			

@@ -132,7 +132,7 @@ namespace TimeSynchronization
 
             // The language file sits beside the executable; if it is missing, the designer's
             // English text stays.
-            string configPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\TimeSynchronization.xml";
+            string configPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\TimeSynchronization.xml";
             if (!File.Exists(configPath))
             {
                 return;

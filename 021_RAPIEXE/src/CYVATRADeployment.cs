@@ -187,7 +187,7 @@ namespace RAPI_EXE
                                 }
                                 else
                                 {
-                                    UserDataInfo.CDSInstallStationResultTXT.Create();
+                                    UserDataInfo.CDSInstallStationResultTXT.Create().Close();
                                 }
                                 // With append set to false, the writer truncates any existing
                                 // file. The delete or create above only makes sure the write

@@ -121,7 +121,7 @@ namespace RAPI_EXE
             }
             else
             {
-                XmlTool.Save(@"\USER_DATA\CYVATRA\Settings\Network.xml", network);
+                XmlTool.Save(@"\USER_DATA\CYVATRA\Settings\Network.xml", new MobileDeployment.NetworkList { network });
                 logObj.WriteLog("GetSettings", "Network", "OK");
                 return;
             }
@@ -215,7 +215,7 @@ namespace RAPI_EXE
             Log logObj = new Log();
             OperationDefinition oprDef = new OperationDefinition();
 
-            const string UI_RESOURCE_SUBKEY = "\\Software\\TalvaVel\\AutoExecution\\AutoRun\\OEM";
+            const string UI_RESOURCE_SUBKEY = "Software\\TalvaVel\\AutoExecution\\AutoRun\\OEM";
 
             RegistryKey Reg_HKLM = Registry.LocalMachine;
             RegistryKey rkUI = Reg_HKLM.OpenSubKey(UI_RESOURCE_SUBKEY, true);
@@ -238,8 +238,8 @@ namespace RAPI_EXE
                 // numbering carry into the saved list.
                 if (rkUI != null)
                 {
-                    opr.Filename = (string)rkUI.GetValue("Name", "");
-                    opr.FilePath = Path.GetFileName((string)rkUI.GetValue("Name", ""));
+                    opr.Filename = Path.GetFileName((string)rkUI.GetValue("Name", ""));
+                    opr.FilePath = (string)rkUI.GetValue("Name", "");
                     opr.Number = j + 1;
                     oprDef.FileList.Add(opr);
                 }

@@ -189,7 +189,7 @@ namespace RAPI_EXE
                                             if (UserDataInfo.UpdateResultTXT.Exists)
                                             {
                                                 if (!UserDataInfo.CDSInstallStationResultTXT.Exists)
-                                                    UserDataInfo.CDSInstallStationResultTXT.Create();
+                                                    UserDataInfo.CDSInstallStationResultTXT.Create().Close();
                                                 else
                                                 {
                                                     // The old result file is deleted and then rewritten
@@ -584,7 +584,7 @@ namespace RAPI_EXE
                 {
                     temp3 = string.Empty;
                     OpenKey = Registry.LocalMachine;
-                    ReadKey = OpenKey.OpenSubKey(@"\Drivers\BuiltIn\GPS_VCOM", true);
+                    ReadKey = OpenKey.OpenSubKey(@"Drivers\BuiltIn\GPS_VCOM", true);
 
                     if (ReadKey != null)
                     {
@@ -602,7 +602,7 @@ namespace RAPI_EXE
                 {
                     temp3 = string.Empty;
                     OpenKey = Registry.LocalMachine;
-                    ReadKey = OpenKey.OpenSubKey(@"\Drivers\BuiltIn\GPS_VCOM", true);
+                    ReadKey = OpenKey.OpenSubKey(@"Drivers\BuiltIn\GPS_VCOM", true);
                     if (ReadKey != null)
                     {
                         if (ReadKey.GetValue("Index") != null)

@@ -181,11 +181,11 @@ namespace RAPI_EXE
                             AutoRun = (OperationDefinition)XmlTool.Read<OperationDefinition>(UserDataInfo.AutoRunXML.FullName);
                         }
                         RegistryKey key = Registry.LocalMachine;
-                        // The path starts with a backslash. If the key cannot be opened for
+                        // If the key cannot be opened for
                         // writing it is created, so the values below always have a target.
-                        RegistryKey subKey = key.OpenSubKey("\\Software\\TalvaVel\\AutoExecution\\AutoRun\\OEM", true);
+                        RegistryKey subKey = key.OpenSubKey("Software\\TalvaVel\\AutoExecution\\AutoRun\\OEM", true);
                         if (subKey == null)
-                            subKey = key.CreateSubKey("\\Software\\TalvaVel\\AutoExecution\\AutoRun\\OEM");
+                            subKey = key.CreateSubKey("Software\\TalvaVel\\AutoExecution\\AutoRun\\OEM");
                         subKey.SetValue("AutoRunDelay", AutoRun.Delay);
                         // Number must equal the count of FileN subkeys written below. Any FileN
                         // keys left over from an earlier, longer list are not removed here.
@@ -194,7 +194,7 @@ namespace RAPI_EXE
                         {
                             // The OEM key is reopened on every pass because subKey is replaced by
                             // the child FileN key at the end of each iteration.
-                            subKey = key.OpenSubKey("\\Software\\TalvaVel\\AutoExecution\\AutoRun\\OEM", true);
+                            subKey = key.OpenSubKey("Software\\TalvaVel\\AutoExecution\\AutoRun\\OEM", true);
                             // The index is shifted by one to give 1-based names. For example, list
                             // item 0 becomes File1 and item 2 becomes File3.
                             subKey = subKey.CreateSubKey("File" + (i + 1).ToString());
@@ -1864,9 +1864,8 @@ namespace RAPI_EXE
                     if (os.Version.Major > 5)
                     {
                         Reg1 = Registry.LocalMachine;
-                        // This path starts with a backslash, unlike the other driver paths in this
-                        // method. Both OS branches write the same GPS values.
-                        Reg2 = Reg1.OpenSubKey("\\Drivers\\BuiltIn\\GPS_VCOM", true);
+                        // Both OS branches write the same GPS values.
+                        Reg2 = Reg1.OpenSubKey("Drivers\\BuiltIn\\GPS_VCOM", true);
                         if (Reg2 != null)
                         {
                             Reg2.SetValue("Index", (i + 1), RegistryValueKind.DWord);
@@ -1893,7 +1892,7 @@ namespace RAPI_EXE
                     else
                     {
                         Reg1 = Registry.LocalMachine;
-                        Reg2 = Reg1.OpenSubKey("\\Drivers\\BuiltIn\\GPS_VCOM", true);
+                        Reg2 = Reg1.OpenSubKey("Drivers\\BuiltIn\\GPS_VCOM", true);
                         if (Reg2 != null)
                         {
                             Reg2.SetValue("Index", (i + 1), RegistryValueKind.DWord);
@@ -2273,7 +2272,7 @@ namespace RAPI_EXE
                                     }
                                 }
                                 else if (config1.wepType == Member.WEPTYPE.WPA_PSK ||
-                                config1.wepType == Member.WEPTYPE.WPA2_PSK)
+                                config1.wepType == Member.WEPTYPE.WPA2_PSK || config1.wepType == Member.WEPTYPE.WPA_PSK_AES || config1.wepType == Member.WEPTYPE.WPA2_PSK_TKIP)
                                 {
                                     iResult = Member.SetPSK(ref config1, ScuProfile[i].PassPhrase);
                                     if (iResult != 1)

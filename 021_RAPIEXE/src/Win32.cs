@@ -193,6 +193,7 @@ namespace RAPI_EXE
         /// Used as a class, not a struct, so it is marshalled by reference as the output parameter
         /// of CreateProcess; its field order must stay as it is.
         /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
         public class ProcessInfo
         {
             public IntPtr hProcess;

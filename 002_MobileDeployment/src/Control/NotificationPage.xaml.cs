@@ -2,7 +2,6 @@ using Microsoft.Win32;
 
 using MobileDeployment.Helper;
 using MobileDeployment.Helper.File;
-using MobileDeployment.Settings;
 
 using System;
 using System.Windows;

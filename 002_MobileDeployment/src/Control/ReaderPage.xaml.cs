@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
-using TalvaVel.DeviceControl.BarcodeReader;
-using TalvaVel.DeviceControl.BarcodeReader.SymbologyControl;
 using System.Windows.Threading;
 using Ionic.Zip;
 

@@ -7,11 +7,10 @@ namespace ShareLib
     public class Log 
     {
         /// <summary>
-        /// CodeBase is a file URI, so GetDirectoryName yields a "file:\" prefix, which is stripped
-        /// below.
+        /// The log goes beside the assembly (Location is a plain path; CodeBase is a file URI).
         /// </summary>
         public Log(string className) : this(className,
-            System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase)
+            System.Reflection.Assembly.GetExecutingAssembly().Location)
         { }
 
         private string m_ClassName = "";

@@ -13,6 +13,19 @@ namespace ShareLib
     public class Utilities
     {
         /// <summary>
+        /// The address of this host on the deployment network: "" = looked up through DNS
+        /// (GetHostIP), else a setting used as it is (e.g. 127.0.0.1), which is also the address
+        /// the servers listen on.
+        /// </summary>
+        public static string HostIP = "";
+
+        /// <summary>The servers' listen address: every interface, or HostIP when set.</summary>
+        public static IPAddress ListenAddress
+        {
+            get { return (HostIP == "") ? IPAddress.Any : IPAddress.Parse(HostIP); }
+        }
+
+        /// <summary>
         /// 取得MD5 CheckCode
         /// </summary>
         /// <param name="stream">Stream data</param>
@@ -141,6 +154,7 @@ namespace ShareLib
         /// <returns></returns>
         public static string GetHostIP()
         {
+            if (HostIP != "") return HostIP;
             return GetIP(Dns.GetHostName());
         }
         /// <summary>

@@ -9,7 +9,7 @@ namespace RAPI_EXE
     /// version is above 5, otherwise to ReaderWM. Most methods return 0 on success and 1 on
     /// failure, and keep the native result in a private static errCode.
     /// </summary>
-    class ReaderTool
+    partial class ReaderTool
     {
          #region -- ID Value    
 
@@ -2420,7 +2420,7 @@ namespace RAPI_EXE
         /// General reader settings, decode data, and reader lifetime calls. This class has its own
         /// error state and its own copy of getsubstring.
         /// </summary>
-        public class other
+        public partial class other
         {
             private static OperatingSystem opSys = new OperatingSystem(Environment.OSVersion.Platform, Environment.OSVersion.Version);
             private static PlatformID platform = opSys.Platform;

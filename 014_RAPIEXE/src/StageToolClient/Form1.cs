@@ -12,6 +12,7 @@ using System.Globalization;
 using System.Reflection;
 using System.Xml;
 using System.IO;
+using RAPI_EXE;
 
 namespace StageToolClient
 {
@@ -732,7 +733,7 @@ namespace StageToolClient
                 uint nRetval = 0;
                 while (true)
                 {
-                    nRetval = RAPI_EXE.Win32.WaitForMultipleObjects(2, decodeDataEvent, false, -1);
+                    nRetval = (uint)RAPI_EXE.Win32.WaitForMultipleObjects(2, decodeDataEvent, false, -1);
                     if (this.Exit == 1)
                     {
                         break;

@@ -64,13 +64,13 @@ namespace NetworkSet
               int lpOverlapped // overlapped information
               );
 
-        [DllImport("Coredll.dll", EntryPoint = "DeviceIoControl")]
+        [DllImport("Coredll.dll", EntryPoint = "DeviceIoControl", CharSet = CharSet.Unicode)]
         private extern static int DeviceIoControl2(
               int hDevice, // handle to file
               int dwIoControlCode, // operation
               String lpInBuffer, // input data buffer
               int nInBufferSize, // size of input data buffer
-              String lpOutBuffer, // output data buffer
+              [In, Out] char[] lpOutBuffer, // output data buffer
               int nOutBufferSize, // size of output data buffer
               ref int lpBytesReturned, // byte count
               int lpOverlapped // overlapped information
@@ -197,6 +197,7 @@ namespace NetworkSet
             // The buffer is 255 characters, but only 255 bytes are declared as the output size, so
             // only part of it can be filled.
             string s = new string(' ', 255);
+            char[] buf = s.ToCharArray();
             int tcIoctls = 0;
             int hDevice = CreateFile(
                   EtherCardFileName, // file name
@@ -217,7 +218,7 @@ namespace NetworkSet
                   IOCTL_NDIS_GET_ADAPTER_NAMES, //The control code for the operation
                   null, //A pointer to the input buffer
                   0, //The size of the input buffer, in bytes.
-                  s, //A pointer to the output buffer
+                  buf, //A pointer to the output buffer
                   255, //The size of the output buffer, in bytes.
                   ref tcIoctls, //A pointer to a variable that receives the size of the data stored in the output buffer.
                   0                 //A pointer to an OVERLAPPED structure that is required if the hDevice parameter was opened with FILE_FLAG_OVERLAPPED.
@@ -228,6 +229,7 @@ namespace NetworkSet
             }
 
             CloseHandle(hDevice);
+            s = new string(buf);
             return s.Split('\0');
         }
 

@@ -83,15 +83,32 @@ void StubUnregisterWindow(intptr_t hwnd)
     if (hwnd >= HWND_BASE && hwnd < HWND_BASE + MAX_WINDOWS) windows[hwnd - HWND_BASE] = NULL;
 }
 
+wndproc_t stub_subclass_proc(intptr_t hwnd); /* windows.c: a window a program subclassed */
+
 static wndproc_t window_proc(intptr_t hwnd)
 {
     if (hwnd >= HWND_BASE && hwnd < HWND_BASE + MAX_WINDOWS) return windows[hwnd - HWND_BASE];
-    return NULL;
+    return stub_subclass_proc(hwnd);
+}
+
+/* HWND_BROADCAST (0xFFFF): every registered window of the process gets the message */
+#define HWND_BROADCAST 0xFFFF
+static int broadcast(uint32_t msg, intptr_t wparam, intptr_t lparam)
+{
+    wndproc_t procs[MAX_WINDOWS];
+    int i;
+    pthread_mutex_lock(&win_lock);
+    memcpy(procs, windows, sizeof procs);
+    pthread_mutex_unlock(&win_lock);
+    stub_log("broadcast 0x%X %ld %ld", msg, (long)wparam, (long)lparam);
+    for (i = 0; i < MAX_WINDOWS; i++) if (procs[i]) procs[i](HWND_BASE + i, msg, wparam, lparam);
+    return 1;
 }
 
 intptr_t SendMessage(intptr_t hwnd, uint32_t msg, intptr_t wparam, intptr_t lparam)
 {
     wndproc_t p = window_proc(hwnd);
+    if (hwnd == HWND_BROADCAST) return broadcast(msg, wparam, lparam);
     stub_log("SendMessage 0x%lx 0x%X %ld %ld", (long)hwnd, msg, (long)wparam, (long)lparam);
     return p ? p(hwnd, msg, wparam, lparam) : 0;
 }
@@ -101,6 +118,7 @@ intptr_t SendMessageW(intptr_t hwnd, uint32_t msg, intptr_t wparam, intptr_t lpa
 int PostMessage(intptr_t hwnd, uint32_t msg, intptr_t wparam, intptr_t lparam)
 {
     wndproc_t p = window_proc(hwnd);
+    if (hwnd == HWND_BROADCAST) return broadcast(msg, wparam, lparam);
     stub_log("PostMessage 0x%lx 0x%X %ld %ld", (long)hwnd, msg, (long)wparam, (long)lparam);
     if (!p) return 0;
     p(hwnd, msg, wparam, lparam);

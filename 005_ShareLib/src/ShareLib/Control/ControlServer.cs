@@ -42,7 +42,7 @@ namespace ShareLib.Control
 
                 m_LocalDeviceEP = new UdpServerEP();
                 m_LocalDeviceEP.SetMsgCallBack(ReceiveMsg);
-                if (!m_LocalDeviceEP.Start(System.Net.IPAddress.Any, ushort.Parse("3333")))
+                if (!m_LocalDeviceEP.Start(Utilities.ListenAddress, ushort.Parse("3333")))
                 {
                     m_Log.Writeln(string.Format("{0} {1}", "Start", "m_LocalDeviceEP fail"));
                     return false;
@@ -50,7 +50,7 @@ namespace ShareLib.Control
 
                 m_LocalControlEP = new WebSocketServerEP();
                 m_LocalControlEP.SetMsgCallBack(ReceiveMsg);
-                if (!m_LocalControlEP.Start(System.Net.IPAddress.Any, ushort.Parse("83")))
+                if (!m_LocalControlEP.Start(Utilities.ListenAddress, ushort.Parse("83")))
                 {
                     m_Log.Writeln(string.Format("{0} {1}", "Start", "m_LocalControlEP fail"));
                     return false;

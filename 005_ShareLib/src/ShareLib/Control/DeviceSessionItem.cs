@@ -7,14 +7,14 @@ namespace ShareLib.Control
         private bool m_IsOnLine;
 
         /// <summary>
-        /// There are 17 slots, indexes 0 to 16. The constructor loop bound must match this size, or
-        /// some slots stay null.
+        /// There are 18 slots, indexes 0 to 17 (the progress items go up to 17). The constructor loop
+        /// bound must match this size, or some slots stay null.
         /// </summary>
-        private Dictionary<string, string>[] m_ObserveUsers = new Dictionary<string, string>[17];
+        private Dictionary<string, string>[] m_ObserveUsers = new Dictionary<string, string>[18];
 
         public DeviceSessionItem()
         {
-            for (int j = 0; j <= 16; j++)
+            for (int j = 0; j <= 17; j++)
             {
                 m_ObserveUsers[j] = new Dictionary<string, string>();
             }

@@ -31,6 +31,12 @@ namespace ShareLib.DeviceClient
             m_InfoProvider = infoProvider;
         }
 
+        /// <summary>Runs when the server has answered the registration.</summary>
+        public void SetRegisterSuccessHandler(Action handler)
+        {
+            m_RegisterSuccessHandler = handler;
+        }
+
         public virtual bool Register()
         {
             return false;

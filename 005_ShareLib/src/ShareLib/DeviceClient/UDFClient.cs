@@ -242,7 +242,7 @@ namespace ShareLib.DeviceClient
             try
             {
                 BaseMessage msg_MonitorInfo = null;
-                if (false == this.GetNotifyInfoMessage(out msg_MonitorInfo))
+                if (false == this.GetNotifyInfoMessage(ref msg_MonitorInfo))
                 {
                     this.m_Log.Writeln(string.Format("{0} {1} fail", "TimerCallBack_ALL", "GetNotifyInfoMessage"));
                 }
@@ -255,7 +255,7 @@ namespace ShareLib.DeviceClient
                 }
 
                 BaseMessage msg_ProgressInfo = null;
-                if (false == this.GetNotifyProgressMessage(out msg_ProgressInfo))
+                if (false == this.GetNotifyProgressMessage(ref msg_ProgressInfo))
                 {
                     this.m_Log.Writeln(string.Format("{0} {1} fail", "TimerCallBack_ALL", "GetNotifyProgressMessage"));
                 }

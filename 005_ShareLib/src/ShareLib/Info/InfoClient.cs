@@ -21,6 +21,12 @@ namespace ShareLib.Info
             set { m_RemoteEndPoint = value; }
         }
 
+        /// <summary>
+        /// Where FindServer looks for the server: the broadcast address, or a setting that points
+        /// it at one host (e.g. 127.0.0.1).
+        /// </summary>
+        public static IPAddress SearchAddress = IPAddress.Broadcast;
+
         private UdpClientEP m_LocalEP;
         private EndPoint m_RemoteEndPoint;
         private List<string> m_MsgList = new List<string>();
@@ -62,9 +68,9 @@ namespace ShareLib.Info
         {
             try {
                 m_LocalEP.SetBroadcast(true);
-                // Broadcasts action 23 to port 3333. It succeeds only if ReceiveMsg accepts an
+                // Broadcasts action 23 to port 3333 (or sends it to SearchAddress when set to one host). It succeeds only if ReceiveMsg accepts an
                 // action 24 reply within 5000 ms.
-                EndPoint target = new IPEndPoint(IPAddress.Broadcast, 3333);
+                EndPoint target = new IPEndPoint(SearchAddress, 3333);
                 BaseMessage msg = new BaseMessage();
                 msg.Action = 23;
                 m_LocalEP.Send(msg, target);

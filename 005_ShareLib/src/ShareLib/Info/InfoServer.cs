@@ -46,7 +46,7 @@ namespace ShareLib.Info
             {
                 m_LocalEP = new UdpServerEP();
                 m_LocalEP.SetMsgCallBack(ReceiveMsg);
-                return m_LocalEP.Start(IPAddress.Any, 3333);
+                return m_LocalEP.Start(Utilities.ListenAddress, 3333);
             }
             catch (Exception exc)
             {

@@ -49,7 +49,7 @@ namespace ShareLib.Proxy {
                 m_LocalEP = new UdpServerEP();
                 m_LocalEP.SetMsgCallBack(ReceiveMsg);
 
-                if(m_LocalEP.Start(IPAddress.Any, 3333) == false){
+                if(m_LocalEP.Start(Utilities.ListenAddress, 3333) == false){
                     m_Log.Writeln(string.Format("{0} {1}", "Start", "m_LocalEP Start fail"));
                     return false;
                 }

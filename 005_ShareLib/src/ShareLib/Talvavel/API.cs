@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using DataType.DataStruct;
 using Microsoft.Win32;
 
 namespace ShareLib.Talvavel

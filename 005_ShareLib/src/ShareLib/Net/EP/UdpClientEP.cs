@@ -5,7 +5,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Linq;
-using ShareLib.Net.Proto;
 using
 ShareLib.Net.Message;
 
@@ -59,7 +58,6 @@ namespace ShareLib.Net.EP
                     m_ParseDataThread.Abort();
                 }
                 if (m_LocalSocket != null) {
-                    m_LocalSocket.Shutdown(SocketShutdown.Both);
                     m_LocalSocket.Close();
                 }
             }

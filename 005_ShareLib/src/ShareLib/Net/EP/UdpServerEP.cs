@@ -61,7 +61,7 @@ namespace ShareLib.Net.EP
                 // Both threads loop forever, so aborting them is the only way they end here.
                 if (m_ReceiveDataThread != null) { m_ReceiveDataThread.Abort(); }
                 if (m_ParseDataThread != null) { m_ParseDataThread.Abort(); }
-                if (m_LocalSocket != null) { m_LocalSocket.Shutdown(SocketShutdown.Both); m_LocalSocket.Close(); }
+                if (m_LocalSocket != null) { m_LocalSocket.Close(); }
             }
             catch (Exception internalEx)
             {

@@ -46,7 +46,6 @@ namespace ShareLib.Net.EP
                 }
                 if (m_LocalSocket!=null)
                 {
-                    m_LocalSocket.Shutdown(SocketShutdown.Both);
                     m_LocalSocket.Close();
                 }
             }

@@ -32,10 +32,10 @@ namespace ShareLib.Net.ShareObject
                     }
                 }
                 string accept_key = this.GetAcceptKey(dicKeyVal["Sec-WebSocket-Key"]);
-                string head = "HTTP/1.1 101 Switching Protocols" + Environment.NewLine;
-                head += "Upgrade: WebSocket" + Environment.NewLine;
-                head += "Connection: Upgrade" + Environment.NewLine;
-                head += "Sec-WebSocket-Accept: " + accept_key + Environment.NewLine + Environment.NewLine;
+                string head = "HTTP/1.1 101 Switching Protocols" + "\r\n";
+                head += "Upgrade: WebSocket" + "\r\n";
+                head += "Connection: Upgrade" + "\r\n";
+                head += "Sec-WebSocket-Accept: " + accept_key + "\r\n" + "\r\n";
                 workSocket.Send(UTF8Encoding.UTF8.GetBytes(head));
                 this.m_isFirst = false;
             }

@@ -278,6 +278,11 @@ namespace ShareLib.Talvavel.InfoProvider {
 
 
     public class InfoProvider_CP55 : BaseInfoProvider {
+        protected override bool GetModelName() {
+            m_ModelName = API.GetModelName();
+            return m_ModelName != "";
+        }
+
         protected override bool GetSSID() {
             try {
                 CDS_WLAN_CONNECTED_ST conInfo = default(CDS_WLAN_CONNECTED_ST);

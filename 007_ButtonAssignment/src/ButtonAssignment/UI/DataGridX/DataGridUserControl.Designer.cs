@@ -139,6 +139,7 @@ namespace ButtonAssignment.UI.DataGridX
             }
 
             dataGrid.RowHeadersVisible = false;
+            this.bindingSource.DataSource = typeof(ButtonInfo);
             this.bindingSource.Clear();
             DataGridTableStyle table_Style = new DataGridTableStyle();
             table_Style.MappingName = "ButtonInfo";
@@ -170,6 +171,7 @@ namespace ButtonAssignment.UI.DataGridX
 
         public void Clear()
         {
+            this.bindingSource.DataSource = typeof(ButtonInfo);
             this.bindingSource.Clear();
         }
 
@@ -184,7 +186,12 @@ namespace ButtonAssignment.UI.DataGridX
             {
                 return -1;
             }
-            return this.bindingSource.Add(button);
+            // The grid is bound again after the add: Mono's DataGrid moves its current cell to a
+            // row it has not laid out yet when the list grows under it.
+            this.dataGrid.DataSource = null;
+            int index = this.bindingSource.Add(button);
+            this.dataGrid.DataSource = this.bindingSource;
+            return index;
         }
 
         /// <summary>

@@ -1,0 +1,97 @@
+using System.IO;
+using System.Threading;
+using ShareLib;
+using ShareLib.Control;
+using ShareLib.DeviceClient;
+using ShareLib.Talvavel.InfoProvider;
+using Xunit;
+
+public class ControlServerTests
+{
+    [Fact]
+    public void RelaysTheDeviceStatusToItsObserver()
+    {
+        Loopback.Use();
+        Device.Ctl("set", "BatteryLifePercent", "37");
+        using (var ws = new HttpPeer((req, body) => req.Url.Query.StartsWith("?Command=27&SN=") ? "/cfg/a.xml\r\n/cfg/b.xml\r\n" : "1"))
+        {
+            var server = new ControlServer();
+            Assert.True(server.ReadInfo(Loopback.SettingsFile(ws.Url)));
+            Assert.True(server.Start());
+            var device = new UDFClient();
+            try
+            {
+                // the device finds the server and takes its remote information from it
+                var provider = new InfoProvider_CP55();
+                Assert.True(provider.Open());
+                Assert.Equal(ws.Url, provider.WebServiceURL);
+                Assert.Equal("127.0.0.1:3333", provider.RemoteEndPoint.ToString());
+                Assert.Equal("127.0.0.1", provider.MirrorInfo.Host);
+                Assert.Equal("cfg", provider.CFGInfo.ID);
+                string[] paths = null;
+                Assert.True(provider.GetCfgXMLPath(ref paths));
+                Assert.Equal(new[] { "/cfg/a.xml", "/cfg/b.xml" }, paths);
+
+                var registered = new ManualResetEvent(false);
+                device.SetInfoProvider(provider);
+                device.SetRegisterSuccessHandler(() => registered.Set());
+                Assert.True(device.Register());
+                Assert.True(registered.WaitOne(3000));
+
+                using (var control = new ControlClient())
+                {
+                    control.Send("4|ctl1");
+                    Assert.Equal("5|1", control.WaitFor("5|", 3000));
+                    // observe the status (0) and the check progress (17)
+                    device.UpdateProgress(ShareLib.CDSDefine.SubJob.Check, ShareLib.CDSDefine.Station.SW_CHECK, 3, 10);
+                    control.Send("13|ctl1;" + provider.ProductNumber + ";0,17");
+                    Assert.Equal("14|1", control.WaitFor("14|", 3000));
+
+                    // the server asks the device to report; the device's status reaches the observer
+                    string status = control.WaitFor("22|", 5000);
+                    Assert.NotNull(status);
+                    string[] args = status.Substring(3).Split(';');
+                    Assert.Equal("CP60A1234567", args[0]);
+                    Assert.Contains("1=6.0.3122", args);
+                    Assert.Contains("5=37", args);
+                    Assert.Contains("10=192.168.10.21", args);
+                    Assert.Contains("12=StandInAP", args);
+                    Assert.Equal("22|CP60A1234567;17=3,3,10", control.WaitFor("22|CP60A1234567;17=", 3000));
+                }
+            }
+            finally
+            {
+                device.DeRegister();
+                server.Stop();
+                Device.Ctl("reset", "BatteryLifePercent");
+            }
+            string log = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(ControlServer).Assembly.Location), "Log.txt"));
+            Assert.Contains("ControlServer Device OnLine, ID : CP60A1234567", log);
+            // the server told the web service to reload its jobs when it started
+            Assert.Contains(ws.Requests, r => r.StartsWith("/?Command=28"));
+        }
+    }
+
+    [Fact]
+    public void ASecondLoginWithTheSameIdSendsTheFirstClientOff()
+    {
+        Loopback.Use();
+        var server = new ControlServer();
+        Assert.True(server.ReadInfo(Loopback.SettingsFile("http://127.0.0.1:" + Loopback.FreePort() + "/")));
+        // (a server started and stopped before in this process must have given its ports back)
+        Assert.True(server.Start());
+        try
+        {
+            using (var first = new ControlClient())
+            using (var second = new ControlClient())
+            {
+                first.Send("4|ctl1");
+                Assert.Equal("5|1", first.WaitFor("5|", 3000));
+                second.Send("4|ctl1");
+                Assert.Equal("5|1", second.WaitFor("5|", 3000));
+                Assert.Equal("27|", first.WaitFor("27|", 3000));
+            }
+        }
+        finally { server.Stop(); }
+    }
+}
