@@ -22,6 +22,8 @@ if [ "$1" = reset ] || [ ! -d "$DEVICE_DATA/registry" ]; then
     cp -r "$ROOT/stubs/registry/CurrentUser" "$DEVICE_DATA/home/.mono/registry/" 2>/dev/null
     [ "$1" = reset ] && exit 0
 fi
+# the device's own folders (MONO_IOMAP maps \Windows\x to /Windows/x)
+mkdir -p /Windows "/Program Files/SignatureDotNet" 2>/dev/null
 # the device user's registry (HKCU) lives under HOME in Mono
 export HOME="$DEVICE_DATA/home"
 

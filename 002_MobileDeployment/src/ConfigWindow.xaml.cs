@@ -4,6 +4,7 @@ using MobileDeployment.Helper;
 using MobileDeployment.Helper.File;
 using MobileDeployment.Helper.Inner;
 using MobileDeployment.Image.Declare;
+using AppIcon;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -31,6 +31,13 @@ namespace MobileDeployment
         public const int MotoSE965_E = 13;
         public const int NoReader = 99;
 
+        /// <summary>Description.DeviceOSType: Windows Embedded Handheld (Windows Mobile) or Compact.</summary>
+        public enum SupportOS
+        {
+            WEH = 1,
+            WEC = 2
+        }
+
         public const int XML_DESCRIPTION = 0;
         public const int XML_INSTALLATION = 1;
         public const int XML_AUTORUN = 2;

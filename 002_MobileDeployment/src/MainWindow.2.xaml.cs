@@ -11,6 +11,7 @@ using MobileDeployment.Helper.Extern;
 using MobileDeployment.Helper.File;
 using MobileDeployment.Helper.Inner;
 using MobileDeployment.Image.Declare;
+using AppIcon;
 
 namespace MobileDeployment
 {
@@ -595,7 +596,7 @@ namespace MobileDeployment
                 bool result = Mgr.CanReadWrite();
                 // On WM devices, upload also requires a successful device information query. Other
                 // models only need read/write access.
-                if (Mgr.GetDeviceModel() == MobileDeployment.CyvatraConstants.DeviceModel.WM)
+                if (Mgr.GetDeviceOSType() == Connector.PLATFORM_MOBILE)
                 {
                     if (result)
                     {
@@ -613,7 +614,7 @@ namespace MobileDeployment
                         
                     }
                 }                
-                else if (Mgr.GetDeviceModel() != MobileDeployment.CyvatraConstants.DeviceModel.WM)
+                else if (Mgr.GetDeviceOSType() != Connector.PLATFORM_MOBILE)
                 {
                     // Handle Xamarin OS or other devie..
                     if (result)

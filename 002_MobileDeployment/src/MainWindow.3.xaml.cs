@@ -226,7 +226,7 @@ namespace MobileDeployment
             int count = 0;
             try
             {
-                using (ZipFile zip = ZipFile.Read(SourcePath))
+                using (Ionic.Zip.ZipFile zip = Ionic.Zip.ZipFile.Read(SourcePath))
                 {
                     count = zip.Count;
                     double p = 0;

@@ -12,7 +12,6 @@ using System.Reflection;
 using MobileDeployment.Helper.File;
 using Ionic.Zip;
 using ButtonAssignment;
-using ButtonAssignmentPCSetting;
 
 
 namespace MobileDeployment {

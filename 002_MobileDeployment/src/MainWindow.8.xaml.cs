@@ -24,14 +24,6 @@ namespace MobileDeployment
     public partial class MainWindow : System.Windows.Window
     {
 
-        public MainWindow()
-        {
-            // InitializeComponent must run first; before it the named controls are null and
-            // AttachEvents would throw.
-            InitializeComponent();
-            AttachEvents();
-        }
-
         private void AttachEvents()
         {
             // Load and close handling is hooked like any other event, so startup and shutdown

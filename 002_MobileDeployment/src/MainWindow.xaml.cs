@@ -234,7 +234,10 @@ namespace MobileDeployment
             // InitializeComponent, so the window appears that much later.
             Thread.Sleep(1000);
 
+            // InitializeComponent must run first; before it the named controls are null and
+            // AttachEvents would throw.
             InitializeComponent();
+            AttachEvents();
             //adjust display language.
             this.txt_os.DataContext = new Dynamic()
             {

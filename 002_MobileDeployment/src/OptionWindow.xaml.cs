@@ -166,11 +166,11 @@ namespace MobileDeployment
                 // logged.
                 Registry.SetValue("HKEY_CURRENT_USER\\Software\\TalvaVel\\CYVATRA", "CYVATRAFolder", Properties.Settings.Default.StoredPath, RegistryValueKind.String);
                 Registry.SetValue("HKEY_CURRENT_USER\\Software\\TalvaVel\\CYVATRA", "CYVATRALanguage", Properties.Settings.Default.DefaultCulture.EnglishName, RegistryValueKind.String);
-                Helper.File.Logger.WriteToLogFile(helper.LogFile, String.Format("[Option] Path={0} , Culture={1}", Properties.Settings.Default.StoredPath, Properties.Settings.Default.DefaultCulture.EnglishName));
+                Logger.WriteToLogFile(helper.LogFile, String.Format("[Option] Path={0} , Culture={1}", Properties.Settings.Default.StoredPath, Properties.Settings.Default.DefaultCulture.EnglishName));
             }
             catch (Exception ex)
             {
-                Helper.File.Logger.WriteToLogFile(helper.LogFile, "[Option] " + ex.Message);
+                Logger.WriteToLogFile(helper.LogFile, "[Option] " + ex.Message);
             }
             this.Close();
 		}

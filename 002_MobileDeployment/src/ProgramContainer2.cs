@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Serialization;
-using MobileDeployment.Helper.My;
+using AppIcon;
 
 namespace MobileDeployment
 {

@@ -174,7 +174,7 @@ namespace MobileDeployment
 
     }
 
-    public class ReaderSymbology
+    public partial class ReaderSymbology
     {
         // CodaBar
         public bool CodaBarEnable { get; set; }

@@ -7,7 +7,7 @@ namespace AppIcon
     /// names of ApplicationActionItem._IMAGE_TYPE.
     /// </summary>
     [Serializable()]
-    public class ProgramInfo
+    public partial class ProgramInfo
     {
         public String Title { get; set; }
         public String Path { get; set; }

@@ -10,6 +10,7 @@ namespace SignatureOnNet
 	
     using Talvavel.DrawPanelAPI ;
     using Helper ;
+    using Helper.Platform ;
 
     public class MainForm : System.Windows.Forms.Form
     {

@@ -50,6 +50,7 @@ namespace SystemInformation
         public string szProcessorSpeed = string.Empty;
         public string szProcessorName = string.Empty;
         public IntPtr hRil = IntPtr.Zero;
+        RIL.RILRESULTCALLBACK resultCallback;   // kept referenced while hRil is open
         IntPtr GetEquipmentInfoResult = IntPtr.Zero;
         IntPtr GetUserIdentityResult = IntPtr.Zero;
         IntPtr GetPhoneLockedStateResult = IntPtr.Zero;
@@ -107,7 +108,7 @@ namespace SystemInformation
             // every RIL query in Loadsysinfo is skipped.
             if (WWAN_id != 0)
             {
-                uint ret = (uint)RIL.RIL_Initialize(1, new RIL.RILRESULTCALLBACK(rilResultCallback), null, 0, 0, out hRil);
+                uint ret = (uint)RIL.RIL_Initialize(1, resultCallback = new RIL.RILRESULTCALLBACK(rilResultCallback), null, 0, 0, out hRil);
             }
             // If loading or localization throws, defaultinfo builds the tree with fixed English
             // labels and whatever values were gathered so far.

@@ -54,7 +54,7 @@ namespace RAPI_EXE
             IntPtr lpszCurrentDir, Byte[] si, ProcessInfo pi);
 
         /// <summary>
-        /// The name is marshalled as a BSTR, and a null name creates an unnamed event.
+        /// The name is marshalled as a plain string, and a null name creates an unnamed event.
         /// </summary>
         [DllImport("coredll.dll", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern IntPtr CreateEvent(
@@ -63,7 +63,7 @@ namespace RAPI_EXE
                                      bool bManualReset,
                                      [In, MarshalAs(UnmanagedType.Bool)]
                                      bool bIntialState,
-                                     [In, MarshalAs(UnmanagedType.BStr)]
+                                     [In]
                                      String lpName);
 
         /// <summary>

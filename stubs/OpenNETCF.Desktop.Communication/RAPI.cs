@@ -71,10 +71,22 @@ namespace OpenNETCF.Desktop.Communication
             get { string r = Environment.GetEnvironmentVariable("RAPI_DEVICE_ROOT"); return string.IsNullOrEmpty(r) ? "/" : r; }
         }
 
-        /// <summary>The local file that stands for a device path (\Windows\x -> root/Windows/x).</summary>
+        /// <summary>
+        /// The local file that stands for a device path (\Windows\x -> root/Windows/x). Device
+        /// paths are case-insensitive: each part takes the spelling the folder already has.
+        /// </summary>
         public static string LocalPath(string remote)
         {
-            return Path.Combine(DeviceRoot, remote.Replace('\\', '/').TrimStart('/'));
+            string path = DeviceRoot;
+            foreach (string part in remote.Split(new[] { '\\', '/' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string next = Path.Combine(path, part);
+                if (!File.Exists(next) && !Directory.Exists(next) && Directory.Exists(path))
+                    next = Directory.GetFileSystemEntries(path).FirstOrDefault(e =>
+                        string.Equals(Path.GetFileName(e), part, StringComparison.OrdinalIgnoreCase)) ?? next;
+                path = next;
+            }
+            return path;
         }
 
         public static void Log(string line)

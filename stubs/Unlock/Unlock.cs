@@ -17,6 +17,22 @@ static class Unlock
     static extern int symlink(string target, string link);
     [DllImport("libc", SetLastError = true)]
     static extern int unlink(string path);
+    [DllImport("libc")]
+    static extern int open(string path, int flags, int mode);
+    [DllImport("libc")]
+    static extern IntPtr write(int fd, byte[] buf, IntPtr count);
+    [DllImport("libc")]
+    static extern int close(int fd);
+
+    // one line at the end of the log, also when two programs log at once (O_APPEND)
+    static void Log(string path, string line)
+    {
+        byte[] b = System.Text.Encoding.UTF8.GetBytes(line + "\n");
+        int fd = open(path, 0x441 /* O_WRONLY|O_CREAT|O_APPEND */, 420 /* 0644 */);
+        if (fd < 0) return;
+        write(fd, b, (IntPtr)b.Length);
+        close(fd);
+    }
 
     static int Main(string[] args)
     {
@@ -25,7 +41,7 @@ static class Unlock
         string log = Environment.GetEnvironmentVariable("DEVICE_LOG");
         if (string.IsNullOrEmpty(log)) log = Path.Combine(data, "device.log");
         string name = Path.GetFileName(Environment.GetCommandLineArgs()[0]);
-        File.AppendAllText(log, ("Started " + name + " " + string.Join(" ", args)).Trim() + "\n");
+        Log(log, ("Started " + name + " " + string.Join(" ", args)).Trim());
 
         if (args.Length < 2) return 0;
         string part = args[1].ToUpperInvariant();

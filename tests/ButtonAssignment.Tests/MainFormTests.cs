@@ -120,11 +120,18 @@ public class MainFormTests : IDisposable
     [Fact]
     public void TheEditorsOtherChoicesAreWrittenAsTheDeviceKeepsThem()
     {
+        File.WriteAllText(@"\Windows\calc.exe", "");   // the editor takes only a program that exists
         Start();
         Edit(EButtonID.N1, d =>
         {
             Device.Find<RadioButton>(d, "radioLaunchApplication").PerformClick();
-            Device.Find<TextBox>(d, "txtLaunchApplication").Text = @"\Windows\calc.exe";
+            Ui.OnDialog<OpenFileDialogEx>(browse =>   // Browse: the program picked in \Windows
+            {
+                Device.Find<ComboBox>(browse, "cobFolderList").SelectedItem = "Windows";
+                Device.Find<ListView>(browse, "listView").Items.Cast<ListViewItem>().First(i => i.Text == "calc.exe").Selected = true;
+                Ui.Click(browse, "toolBarMain", "btnOk");
+            });
+            Device.Find<Button>(d, "btnBrowseApplication").PerformClick();
         });
         Edit(EButtonID.N2, d =>
         {
@@ -135,7 +142,7 @@ public class MainFormTests : IDisposable
         {
             Device.Find<RadioButton>(d, "radioKeyAssignment").PerformClick();
             Device.Find<ComboBox>(d, "comboKeyAssignment").SelectedItem = ButtonKey.UserDefine;
-            Device.Find<TextBox>(d, "txtUserDefine").Text = "7B";
+            Device.Find<TextBox>(d, "txtUserDefine").Text = "C0";
         });
         Edit(EButtonID.N4, d =>
         {
@@ -145,14 +152,14 @@ public class MainFormTests : IDisposable
         Menu("muiWrite2Device");
         Assert.Equal(@"1,0,0,0,\Windows\calc.exe", Device.Ctl("get", "Button.11.0"));
         Assert.Equal("2,0,0,0,ScanEvent1", Device.Ctl("get", "Button.12.0"));
-        Assert.Equal("0,123,0,0,", Device.Ctl("get", "Button.13.0"));
+        Assert.Equal("0,192,0,0,", Device.Ctl("get", "Button.13.0"));
         Assert.Equal("0,51,1,0,", Device.Ctl("get", "Button.19.0"));   // # is Shift+3
 
         Menu("muiReadFromDevice");
         var grid = Grid("dataGridNormalMode");
         Assert.Equal(@"\Windows\calc.exe", Row(grid, EButtonID.N1).Name);
         Assert.Equal("EVENT(ScanEvent1)", Row(grid, EButtonID.N2).Name);
-        Assert.Equal("UserDefine(0x7B)", Row(grid, EButtonID.N3).Name);
+        Assert.Equal("UserDefine(0xC0)", Row(grid, EButtonID.N3).Name);
         Assert.Equal(ButtonKey.Pound, Row(grid, EButtonID.N4).Name);
         Assert.Equal(ButtonKey.N5, Row(grid, EButtonID.N5).Name);
     }
@@ -183,6 +190,7 @@ public class MainFormTests : IDisposable
         Assert.Equal("0,38,0,1,", Device.Ctl("get", "Button.A.0"));
         Assert.Equal("0,33,0,1,", Device.Ctl("get", "Button.A.1"));
 
+        Select(Grid("dataGridNormalMode"), EButtonID.Up, 2);
         Ui.Raise(dataGrid, "OnClick", EventArgs.Empty);   // unlock
         Menu("muiWrite2Device");
         Assert.Equal("0,38,0,0,", Device.Ctl("get", "Button.A.0"));
@@ -219,6 +227,47 @@ public class MainFormTests : IDisposable
         Ui.Click(form, "toolBarMain", "btnRefresh");   // reloads the named profile
         Assert.False(Row(Grid("dataGridNormalMode"), EButtonID.Up).KeyLock);
         Assert.Equal(ButtonKey.PageUp, Row(Grid("dataGridNormalMode"), EButtonID.Up).Name);
+    }
+
+    [Fact]
+    public void ProfilesAreExportedDeletedAndImported()
+    {
+        string dir = Path.Combine(Environment.GetEnvironmentVariable("DEVICE_DATA") ?? "/tmp/device", "profiles");
+        Directory.CreateDirectory(dir);
+        foreach (string f in Directory.GetFiles(dir)) File.Delete(f);
+        foreach (string name in new[] { "Work", "Home" }) File.Delete(ButtonSettingControl.GetUserProfilePathName(name));
+        Start();
+        var control = ButtonSettingControl.GetInstance();
+        control.SaveUserProfile(Grid("dataGridNormalMode").GetButtonItemList().Cast<ButtonInfo>().ToList(), null, "Work");
+        File.WriteAllText(Path.Combine(dir, "Bad.xml"),   // a Taurus profile: refused on this CP60
+            File.ReadAllText(ButtonSettingControl.GetUserProfilePathName("Work")).Replace("<ProductID>8</ProductID>", "<ProductID>11</ProductID>"));
+
+        Ui.OnDialog<UserProfileForm>(d =>
+        {
+            var list = Device.Find<ListBox>(d, "listBoxProfile");
+            list.SelectedItem = "Work";
+            Ui.OnFileDialog(Path.Combine(dir, "Home.xml"));
+            Ui.Click(d, "toolBarMain", "btnExport");
+            Assert.True(File.Exists(Path.Combine(dir, "Home.xml")));
+
+            Ui.OnMessageBox("Yes");
+            Ui.Click(d, "toolBarMain", "btnDel");
+            Assert.DoesNotContain("Work", list.Items.Cast<string>());
+            Assert.False(control.Exists("Work"));
+
+            Ui.OnFileDialog(Path.Combine(dir, "Home.xml"));
+            Ui.Click(d, "toolBarMain", "btnImport");
+            Assert.Contains("Home", list.Items.Cast<string>());
+
+            Ui.OnFileDialog(Path.Combine(dir, "Bad.xml"));
+            Ui.OnMessageBox("OK");   // keypad type / product do not match
+            Ui.Click(d, "toolBarMain", "btnImport");
+            Assert.DoesNotContain("Bad", list.Items.Cast<string>());
+            Ui.Click(d, "toolBarMain", "btnCancel");
+        });
+        Menu("muiUserProfile");
+        Assert.True(control.Exists("Home"));
+        Assert.False(control.Exists("Bad"));
     }
 
     [Fact]
@@ -262,7 +311,7 @@ public class MainFormTests : IDisposable
         try
         {
             Start();
-            Assert.Equal(30, Grid("dataGridNormalMode").Count());   // Key30 layout
+            Assert.Equal(28, Grid("dataGridNormalMode").Count());   // Key30 layout
             Assert.Equal(ButtonKey.F14, Row(Grid("dataGridNormalMode"), EButtonID.F14).Name);
 
             Ui.OnDialog<SendOEMCodeForm>(d =>

@@ -9,7 +9,12 @@ static class Ui
 {
     public static T F<T>(object owner, string name)
     {
-        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        for (Type type = owner.GetType(); type != null; type = type.BaseType)
+        {
+            FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            if (field != null) return (T)field.GetValue(owner);
+        }
+        throw new MissingFieldException(owner.GetType().Name, name);
     }
 
     public static void Click(object owner, string toolBar, string button)
@@ -35,6 +40,38 @@ static class Ui
             if (dialog == null) return;
             timer.Stop();
             answer(dialog);
+        };
+        timer.Start();
+    }
+
+    /// Answers the next file dialog: types the path into its file name box and presses Open/Save.
+    public static void OnFileDialog(string path)
+    {
+        var timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
+            if (form == null) return;
+            timer.Stop();
+            var dialog = F<FileDialog>(form, "owner");
+            F<ComboBox>(dialog, "fileNameComboBox").Text = path;
+            F<Button>(dialog, "openSaveButton").PerformClick();
+        };
+        timer.Start();
+    }
+
+    /// Answers the next message box with the button labelled answer (Yes, No, Cancel, OK).
+    public static void OnMessageBox(string answer)
+    {
+        var timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+            if (box == null) return;
+            timer.Stop();
+            var button = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer);
+            if (button == null) throw new InvalidOperationException(answer + " not in " + box.Text + ": " + string.Join("|", box.Controls.Cast<Control>().Select(c => c.GetType().Name + ":" + c.Text)));
+            button.PerformClick();
         };
         timer.Start();
     }

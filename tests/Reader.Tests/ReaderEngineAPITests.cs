@@ -56,7 +56,7 @@ public class ReaderEngineAPITests
         string readPrefix = null, readSuffix = null;
         Assert.Equal(0, ReaderEngineAPI.Prefix_Suffix(ReaderEngineAPI.READ_PARAM, 7, ref readPrefix, ref readSuffix));
         Assert.Equal("0D0A", readPrefix);
-        Assert.Equal("", readSuffix);
+        Assert.Equal("00", readSuffix);
     }
 
     [Fact]

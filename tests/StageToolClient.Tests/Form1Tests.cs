@@ -60,6 +60,11 @@ public class Form1Tests
     public void AScannedProfileIsAppliedAndItsConnectionShown()
     {
         var form = Start();
+        try { Applied(form); } finally { form.Close(); }
+    }
+
+    static void Applied(Form1 form)
+    {
         long mark = Device.LogMark();
         Scan(form, Barcodes("Warehouse:TalvaVel-Office:2:2:8:secret-pass-9:::::1:True:False:False:0", true));
         var status = Device.Find<Label>(form, "scanStatus_lb");
@@ -76,19 +81,22 @@ public class Form1Tests
         string psk = null;
         RAPI_EXE.Member.GetPSK(ref stored, ref psk);
         Assert.Equal("secret-pass-9", psk);
-        form.Close();
     }
 
     [Fact]
     public void ASetWithAWrongChecksumIsRefused()
     {
         var form = Start();
+        try { Refused(form); } finally { form.Close(); }
+    }
+
+    static void Refused(Form1 form)
+    {
         long mark = Device.LogMark();
         Scan(form, Barcodes("Shop:StandInAP:1:1:8:another-pass:::::1:True:False:False:0", false));
         var status = Device.Find<Label>(form, "scanStatus_lb");
         Pump(() => status.Text == "This profile verification is error");
         Assert.Equal("This profile verification is error", status.Text);
         Assert.DoesNotContain(Device.LogSince(mark), l => l.StartsWith("SDC AddConfig"));
-        form.Close();
     }
 }

@@ -1,3 +1,4 @@
+using Microsoft.Win32;
 using TaltaTo.Mobile.Utility;
 using TaltaTo.Reader.Barcode;
 using Xunit;
@@ -135,5 +136,32 @@ public class ReaderManagerTests
         var gs1 = new Affix(SymbologyType.SYM_GS1128);
         Assert.True(gs1.Read());
         Assert.Null(gs1.Prefix);
+    }
+
+    [Fact]
+    public void WindowsMobileImageTakesTheMobileReaderDll()
+    {
+        RegistryKey tools = Registry.LocalMachine.OpenSubKey("Windows CE Tools", true);
+        string platform = (string)tools.GetValue("Platform");
+        try
+        {
+            tools.SetValue("Platform", "{8786CEC0-7256-413A-BAA3-39B5F435A826}");
+            Registry.LocalMachine.CreateSubKey("Ident").SetValue("OrigName", "CP55");
+            var manager = new ReaderManager();
+            Assert.Equal(Platform.PlatformID.PID_WM_6_5, Platform.GetID());
+            Assert.Equal(DeviceModel.TalvaVel_CP55, Platform.GetModelID());
+
+            var code93 = new Code93(manager);
+            code93.ReadValue();
+            code93.Enable = Enable_State.TRUE;
+            Assert.Equal(ClResult.S_OK, code93.WriteValue());
+            Assert.Equal("1,4,55", Device.Ctl("get", "Reader.Code93_2D_SE4500"));
+        }
+        finally
+        {
+            tools.SetValue("Platform", platform);
+            Registry.LocalMachine.CreateSubKey("Ident").SetValue("OrigName", "CP60");
+            Platform.Initial();
+        }
     }
 }

@@ -29,6 +29,9 @@ public class UtilityTests
     [Fact]
     public void GSensorRotationIsRestoredOnlyWhenItWasOn()
     {
+        // ReaderManager's finalizer turns the G-sensor back on: let those of other tests run first
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
         Platform.Initial();
         Device.Ctl("set", "GSensorRotate", "1");
         Platform.TurnOnOffGSensor(false);

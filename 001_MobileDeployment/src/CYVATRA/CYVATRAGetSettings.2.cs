@@ -20,18 +20,18 @@ namespace CYVATRA
             // new XML. File.Delete does not throw when the file is absent.
             File.Delete(trans.XMLpath + "\\BarcodeReader.xml");
 
-            XmlSerializer serializer = new XmlSerializer(typeof(MobileDeployment.ReaderDefinition));
+            XmlSerializer serializer = new XmlSerializer(typeof(RAPI_EXE.ReaderDefinition));
             // The stream stays open while the engine is queried and is closed only after
             // serialization at the end of the method.
             Stream myFileStream = File.Open(trans.XMLpath + "\\BarcodeReader.xml", FileMode.OpenOrCreate);
 
-            MobileDeployment.ReaderDefinition rd = new MobileDeployment.ReaderDefinition();
+            RAPI_EXE.ReaderDefinition rd = new RAPI_EXE.ReaderDefinition();
 
             // Read Reader type
             int nReaderType = 0;
             nReaderType = Reader.ReaderEngineAPI.GetReaderType();
 
-            MobileDeployment.ReaderPreference rp = rd.mPreference;
+            RAPI_EXE.ReaderPreference rp = rd.mPreference;
             // The reader type is a bit set, and each branch tests its own mask. The first matching
             // branch wins, so a type carrying several bits is handled as SM1, then SE955, then
             // SE965, then SE4500. The symbology chain further down uses the same order, so
@@ -367,7 +367,7 @@ namespace CYVATRA
             // and not raw bytes.
             string strPrefix_return = trans.ASCIITable2String(strPrefix);
             string strSuffix_return = trans.ASCIITable2String(strSuffix);
-            MobileDeployment.ReaderOutput ro = rd.mOutput;
+            RAPI_EXE.ReaderOutput ro = rd.mOutput;
             ro.Keyboard = nKey;
             ro.AutoEnter = nAutoEnter;
             ro.AutoEnterChar = nAutoEnterChar;
@@ -389,7 +389,7 @@ namespace CYVATRA
 
             int nBeeperIndex = 0, bVibratorOn = 0, nVibratorTime = 0, bLED = 0;
             Reader.other.NotificationSettings(114, ref nBeeperIndex, ref bVibratorOn, ref nVibratorTime, ref bLED);
-            MobileDeployment.TalvaVelNotification cn = rd.mNotification;
+            RAPI_EXE.TalvaVelNotification cn = rd.mNotification;
             cn.LEDEnable = trans.Int2Bool(bLED);
             cn.VibratorEnable = trans.Int2Bool(bVibratorOn);
             cn.VibratorDuration = nVibratorTime;
@@ -404,7 +404,7 @@ namespace CYVATRA
 
             // This chain tests the same masks in the same order as the preference chain above. A
             // given reader type therefore fills the symbology section from the same engine.
-            MobileDeployment.ReaderSymbology rs = rd.mSymbology;
+            RAPI_EXE.ReaderSymbology rs = rd.mSymbology;
             //Coding
             if ((nReaderType & trans.ID_MOD_1D_SM1) == trans.ID_MOD_1D_SM1)
             {

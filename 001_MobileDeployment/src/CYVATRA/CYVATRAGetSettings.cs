@@ -5,6 +5,7 @@ using System.IO;
 using System.Xml.Serialization;
 using Microsoft.Win32;
 using MobileDeployment;
+using LinkFileInfo = RAPI_EXE.LinkFileInfo;
 
 namespace CYVATRA
 {

@@ -131,9 +131,9 @@ namespace CYVATRA
 		bool MDSENDKEY = false;
 		string btn = string.Empty;
 
-		MobileDeployment.CYVATRATransform trans = new MobileDeployment.CYVATRATransform();
-		MobileDeployment.CYVATRAGetSettings Gets = new MobileDeployment.CYVATRAGetSettings();
-		MobileDeployment.CYVATRASetSettings Sets = new MobileDeployment.CYVATRASetSettings();
+		CYVATRATransform trans = new CYVATRATransform();
+		CYVATRAGetSettings Gets = new CYVATRAGetSettings();
+		CYVATRASetSettings Sets = new CYVATRASetSettings();
 
 		/// <summary>
 		/// Set by the Cancel Reboot button during the reboot countdown and cleared at the start of

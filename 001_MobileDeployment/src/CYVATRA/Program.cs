@@ -54,7 +54,7 @@ namespace CYVATRA
             // only the command, so the path is read from the registry and the array is rebuilt to
             // two elements; without this they would fall into the one-argument branch and never
             // run.
-            if (GetArg.Length > 0 && (GetArg[0] == "GetWav" || GetArg[0] == "GetProgram"))
+            if (GetArg.Length == 1 && (GetArg[0] == "GetWav" || GetArg[0] == "GetProgram"))
             {
                 CYVATRATrans.WriteLog("Length start(" + GetArg.Length + ")\r\n");
                 //AutoRun regis file path is GetWav ;  AutoRun regis Params is GetProgram

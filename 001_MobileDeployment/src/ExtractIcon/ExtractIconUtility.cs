@@ -117,10 +117,10 @@ namespace ExtractIcon
 //--------------------------------------------------------------------------------------
 // Public Parameters
 //--------------------------------------------------------------------------------------
-        public string AutoRunIconPath = @"USER_DATA\CYVATRA\AppInfo\Icon\";
-        public string AutoRunXMLPath = @"USER_DATA\CYVATRA\AppInfo\";
-        public string GetProgramIconPath = @"USER_DATA\CYVATRA\Program\Icon\";
-        public string GetProgramXMLPath = @"USER_DATA\CYVATRA\Program\";
+        public string AutoRunIconPath = @"\USER_DATA\CYVATRA\AppInfo\Icon\";
+        public string AutoRunXMLPath = @"\USER_DATA\CYVATRA\AppInfo\";
+        public string GetProgramIconPath = @"\USER_DATA\CYVATRA\Program\Icon\";
+        public string GetProgramXMLPath = @"\USER_DATA\CYVATRA\Program\";
 //--------------------------------------------------------------------------------------
 // Constructor
 //--------------------------------------------------------------------------------------
@@ -159,7 +159,7 @@ namespace ExtractIcon
             // never deletes it.
             m_hBrush = GetStockObject(StockObjects.WHITE_BRUSH);
 
-            // These paths have no leading backslash. CreateDirectory builds any missing parent
+            // These paths start at the device root. CreateDirectory builds any missing parent
             // folders, so one call for each path is enough.
             if (!System.IO.Directory.Exists(AutoRunIconPath))
             {
@@ -261,7 +261,7 @@ namespace ExtractIcon
                     }
                 }
 
-                iconImage.Save(iconFileName, format);
+                iconImage.Save(System.IO.Path.GetFullPath(iconFileName), format);
                 // Both handles are destroyed even though only the small icon is used; the large
                 // slot may still be zero if the file has no large icon.
                 DestroyIcon(moudleLargeIcon[0]);

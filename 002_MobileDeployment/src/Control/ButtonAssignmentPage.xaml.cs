@@ -8,11 +8,10 @@ using ButtonAssignment;
 using ButtonAssignment.Button;
 using ButtonAssignment.Setting;
 using ButtonAssignment.ButtonControl;
-using ButtonAssignment.ButtonControl.ControlInterface;
 using ButtonAssignment.ButtonControl.Default;
 using ButtonAssignment.ButtonControl.Helper;
 using MobileDeployment.Helper.File;
-using Global = MobileDeployment.Helper.File.Global;
+using Global = MobileDeployment.Global;
 
 namespace MobileDeployment.Control
 {

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using ButtonAssignment.ButtonControl;
 using ButtonAssignment.Setting;
-using ButtonAssignment.PCSetting;
 
 namespace MobileDeployment.Control
 {

@@ -86,7 +86,8 @@ namespace ShareLib
                 if (!File.Exists(filePath)) return false;
 
                 Process myproc = new Process();
-                myproc.StartInfo.FileName = filePath;
+                // the full path: a device path (\Windows\x) is mapped to the file under Mono too
+                myproc.StartInfo.FileName = Path.GetFullPath(filePath);
                 // Without the shell, filePath must be an executable, not a document opened through
                 // a file association.
                 myproc.StartInfo.UseShellExecute = false;

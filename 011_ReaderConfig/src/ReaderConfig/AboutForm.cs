@@ -59,37 +59,37 @@ namespace ReaderConfig
             // shown as "Unknown".
             switch (mManager.getDeviceModule)
             {
-                case ReaderModule.SE955:
+                case ReaderModule.MotoSE955:
                     lbl_type.Text = "SE955";
                     break;
-                case ReaderModule.SE965:
+                case ReaderModule.MotoSE965:
                     lbl_type.Text = " SE965";
                     break;
-                case ReaderModule.SE965I:
+                case ReaderModule.MotoSE965_I:
                     lbl_type.Text = "SE965-I";
                     break;
-                case ReaderModule.SE965E:
+                case ReaderModule.MotoSE965_E:
                     lbl_type.Text = "SE965-E";
                     break;
-                case ReaderModule.SM1:
+                case ReaderModule.TalvaVelSM1:
                     lbl_type.Text = "SM1";
                     break;
-                case ReaderModule.SE1524:
+                case ReaderModule.MotoSE1524:
                     lbl_type.Text = "SE1524";
                     break;
-                case ReaderModule.SE4500:
+                case ReaderModule.MotoSE4500:
                     lbl_type.Text = "SE4500";
                     break;
-                case ReaderModule.SE4507:
+                case ReaderModule.MotoSE4507:
                     lbl_type.Text = "SE4507";
                     break;
-                case ReaderModule.SR4750:
+                case ReaderModule.MotoSR4750:
                     lbl_type.Text = "SR4750";
                     break;
-                case ReaderModule.MR4750:
+                case ReaderModule.MotoMR4750:
                     lbl_type.Text = "MR4750";
                     break;
-                case ReaderModule.EX25:
+                case ReaderModule.IntermecEX25:
                     lbl_type.Text = "EX25";
                     break;
                 default:
@@ -100,8 +100,8 @@ namespace ReaderConfig
             Platform.PlatformID PlatformType = Platform.GetID();
             // On Pocket PC 2000/2002 and plain CE the form fills the screen with no menu bar; on
             // other platforms it keeps mainMenu1.
-            if (PlatformType == Platform.PlatformID.PocketPC2000 || PlatformType == Platform.PlatformID.PocketPC2002 ||
-                PlatformType == Platform.PlatformID.CE)
+            if (PlatformType == Platform.PlatformID.PID_CE_5 || PlatformType == Platform.PlatformID.PID_CE_6 ||
+                PlatformType == Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = FormWindowState.Maximized;
                 this.Menu = null;

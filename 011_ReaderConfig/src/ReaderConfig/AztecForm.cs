@@ -101,7 +101,7 @@ namespace ReaderConfig
 
             int vPos = 10;
             //CK0 don't use SIP,so it need to move the position of windows down.
-            if ((pf == Platform.PlatformID.PocketPC_2003) || (pf == Platform.PlatformID.PocketPC_2005) || (pf == Platform.PlatformID.CPR_v4))
+            if ((pf == Platform.PlatformID.PID_CE_5) || (pf == Platform.PlatformID.PID_CE_6) || (pf == Platform.PlatformID.PID_CE_7))
             {
                 // On these three platforms the form is maximized and its content starts lower.
                 // With layout.Ratio 2, vPos becomes 10 + 40 = 50; on other platforms it stays 10.
@@ -165,7 +165,7 @@ namespace ReaderConfig
 
             mSymbologies2DObject.ReadValue();
 
-            if (mSymbologies2DObject.AztecEnable == Enable_State.Enable)
+            if (mSymbologies2DObject.AztecEnable == Enable_State.TRUE)
             {
                 chk_enable.Checked = true;
             }
@@ -177,7 +177,7 @@ namespace ReaderConfig
             label1.Text = language.STR_AztecInverse;
             // GetInverse must return 0 to 2, because a SelectedIndex outside the item range
             // throws.
-            cbo_inverse.SelectedIndex = mSymbologies2DObject.GetInverse(Symbologies_2D.SymbologyType.Aztec);
+            cbo_inverse.SelectedIndex = mSymbologies2DObject.GetInverse(Symbologies_2D.SymbologyType.Barcode_azTech);
             // This is set directly because assigning Checked raises CheckStateChanged only when
             // the state actually changes. An unchanged unchecked box would otherwise leave the
             // combo enabled.
@@ -220,16 +220,16 @@ namespace ReaderConfig
             //啟動功能
             if (chk_enable.Checked)
             {
-                mSymbologies2DObject.AztecEnable = Enable_State.Enable;
+                mSymbologies2DObject.AztecEnable = Enable_State.TRUE;
             }
             else
             {
-                mSymbologies2DObject.AztecEnable = Enable_State.Disable;
+                mSymbologies2DObject.AztecEnable = Enable_State.FLASE;
             }             
 
             // The inverse choice is written even when Aztec is unchecked, because the combo is
             // only greyed out and never reset.
-            mSymbologies2DObject.SetInverse(Symbologies_2D.SymbologyType.Aztec, cbo_inverse.SelectedIndex);
+            mSymbologies2DObject.SetInverse(Symbologies_2D.SymbologyType.Barcode_azTech, cbo_inverse.SelectedIndex);
 
             // The enable state and the inverse mode go out in a single WriteValue, after both have
             // been assigned.

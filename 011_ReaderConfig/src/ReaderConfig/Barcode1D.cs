@@ -153,7 +153,7 @@ namespace ReaderConfig
             int screenWidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
 
             // Check platform not WIN32
-            if (id == Platform.PlatformID.PocketPC_SDK_2002 || id == Platform.PlatformID.PocketPC_SDK_2003 || id == Platform.PlatformID.WindowsMobile_870)
+            if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
             {
                 WindowState = FormWindowState.Maximized;
                 // if screen 480x640 or 640x480
@@ -198,13 +198,13 @@ namespace ReaderConfig
             mCodaBarObject.ReadValue();
             // CodaBar, Code39 and Code93 are detected by their state, not by the ReadValue result.
             // Code11 below uses the result instead.
-            if (mCodaBarObject.Enable != Enable_State.NoExist)
+            if (mCodaBarObject.Enable != Enable_State.NotSupport)
             {
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_CodaBar;
                 barcodeInfomation.Name = language.STR_Codabar;
                 // Any state other than Yes, including Disable, is shown as off.
-                if (mCodaBarObject.Enable == Enable_State.Yes)
+                if (mCodaBarObject.Enable == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -222,12 +222,12 @@ namespace ReaderConfig
             ClResult code11ResultRead = mCode11Object.ReadValue();            
             // Code11 is detected by the read result, so a successful read always adds a row
             // whatever its state.
-            if (code11ResultRead != ClResult.EXECUTE_FAIL)
+            if (code11ResultRead != ClResult.Err_NotSupport)
             {
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_Code11;
                 barcodeInfomation.Name = language.STR_Code11;
-                if (mCode11Object.Enable == Enable_State.Yes)
+                if (mCode11Object.Enable == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -244,12 +244,12 @@ namespace ReaderConfig
             // 1D : Code39
             mCode39Object = new Code39(mManager);
             mCode39Object.ReadValue();
-            if (mCode39Object.Enable != Enable_State.NoExist)
+            if (mCode39Object.Enable != Enable_State.NotSupport)
             {
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_Code39;
                 barcodeInfomation.Name = language.STR_Code39;
-                if (mCode39Object.Enable == Enable_State.Yes)
+                if (mCode39Object.Enable == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -266,12 +266,12 @@ namespace ReaderConfig
             // 1D : Code93
             mCode93Object = new Code93(mManager);
             mCode93Object.ReadValue();
-            if (mCode93Object.Enable != Enable_State.NoExist)
+            if (mCode93Object.Enable != Enable_State.NotSupport)
             {
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_Code93;
                 barcodeInfomation.Name = language.STR_Code93;
-                if (mCode93Object.Enable == Enable_State.Yes)
+                if (mCode93Object.Enable == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -289,12 +289,12 @@ namespace ReaderConfig
             // Code128, GS1-128 and ISBT 128 all come from this one segment read. Each of the three
             // rows is shown only if its own state exists.
             mCode128Object.ReadSegment();
-            if (mCode128Object.Code128Enable != Enable_State.NoExist)
+            if (mCode128Object.Code128Enable != Enable_State.NotSupport)
             {
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_Code128;
                 barcodeInfomation.Name = language.STR_Code128;
-                if (mCode128Object.Code128Enable == Enable_State.Yes)
+                if (mCode128Object.Code128Enable == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -308,12 +308,12 @@ namespace ReaderConfig
             }
 
             // GS1-128
-            if (mCode128Object.GS1128Enable != Enable_State.NoExist)
+            if (mCode128Object.GS1128Enable != Enable_State.NotSupport)
             {
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_GS1128;
                 barcodeInfomation.Name = language.STR_GS1128;
-                if (mCode128Object.GS1128Enable == Enable_State.Yes)
+                if (mCode128Object.GS1128Enable == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -327,12 +327,12 @@ namespace ReaderConfig
             }
 
             // ISBT 128
-            if (mCode128Object.ISBT128Enable != Enable_State.NoExist)
+            if (mCode128Object.ISBT128Enable != Enable_State.NotSupport)
             {
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_ISBT128;
                 barcodeInfomation.Name = language.STR_ISBT128;
-                if (mCode128Object.ISBT128Enable == Enable_State.Yes)
+                if (mCode128Object.ISBT128Enable == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -371,12 +371,12 @@ namespace ReaderConfig
             // Chinese 2 of 5
             mChinese25Object = new Chinese2Of5(mManager);
             ClResult chineseResultRead = mChinese25Object.ReadValue();
-            if (chineseResultRead != ClResult.EXECUTE_FAIL)
+            if (chineseResultRead != ClResult.Err_NotSupport)
             {
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_Chinese25;
                 barcodeInfomation.Name = language.STR_Chinese25;
-                if (mChinese25Object.Enable == Enable_State.Yes)
+                if (mChinese25Object.Enable == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -393,12 +393,12 @@ namespace ReaderConfig
             // Industry 2 of 5
             mIndustrial2Of5Object = new Industrial2Of5(mManager);
             ClResult industrialResultRead = mIndustrial2Of5Object.ReadValue();
-            if (industrialResultRead != ClResult.EXECUTE_FAIL)
+            if (industrialResultRead != ClResult.Err_NotSupport)
             {
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_Discrete25;
                 barcodeInfomation.Name = language.STR_Discrete25;
-                if (mIndustrial2Of5Object.Enable == Enable_State.Yes)
+                if (mIndustrial2Of5Object.Enable == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -414,12 +414,12 @@ namespace ReaderConfig
             // Interleave 2 of 5
             mInterleaved2Of5Object = new Interleaved2Of5(mManager);
             ClResult interleavedResultRead = mInterleaved2Of5Object.ReadValue();
-            if (interleavedResultRead != ClResult.EXECUTE_FAIL)
+            if (interleavedResultRead != ClResult.Err_NotSupport)
             {
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_Interleaved25;
                 barcodeInfomation.Name = language.STR_Interleaved25;
-                if (mInterleaved2Of5Object.Enable == Enable_State.Yes)
+                if (mInterleaved2Of5Object.Enable == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -434,12 +434,12 @@ namespace ReaderConfig
 
             mMatrix25Object = new Matrix2Of5(mManager);
             ClResult matrixResult = mMatrix25Object.ReadValue();
-            if (matrixResult != ClResult.EXECUTE_FAIL)
+            if (matrixResult != ClResult.Err_NotSupport)
             {
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_Matrix25;
                 barcodeInfomation.Name = language.STR_Matrix25;
-                if (mMatrix25Object.Enable == Enable_State.Yes)
+                if (mMatrix25Object.Enable == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -454,13 +454,13 @@ namespace ReaderConfig
 
             mCompositeObject = new Composite(mManager);
             ClResult compositeResult = mCompositeObject.ReadValue();
-            if (compositeResult != ClResult.EXECUTE_FAIL)
+            if (compositeResult != ClResult.Err_NotSupport)
             {
                 // Composite AB
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_CompositeAB;
                 barcodeInfomation.Name = language.STR_CompositeAB;
-                if (mCompositeObject.EnableCc_AB == Enable_State.Yes)
+                if (mCompositeObject.EnableCc_AB == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -477,7 +477,7 @@ namespace ReaderConfig
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_CompositeC;
                 barcodeInfomation.Name = language.STR_CompositeC;
-                if (mCompositeObject.EnableCc_C == Enable_State.Yes)
+                if (mCompositeObject.EnableCc_C == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -490,12 +490,12 @@ namespace ReaderConfig
                 barcodeInfomation = null;
 
                 // Composite TLC39
-                if (mCompositeObject.EnableTlc39 != Enable_State.NoExist)
+                if (mCompositeObject.EnableTlc39 != Enable_State.NotSupport)
                 {
                     barcodeInfomation = new BarcodeInfo();
                     barcodeInfomation.Type = BarcodeType.Barcode_CompositeTLC39;
                     barcodeInfomation.Name = language.STR_CompositeTLC39;
-                    if (mCompositeObject.EnableTlc39 == Enable_State.Yes)
+                    if (mCompositeObject.EnableTlc39 == Enable_State.TRUE)
                     {
                         barcodeInfomation.Enable = 1;
                     }
@@ -522,14 +522,14 @@ namespace ReaderConfig
             // RSS - 14
             mGS1DataBarObject = new GS1_DataBar(mManager);
             ClResult gs1DataBarResult = mGS1DataBarObject.ReadValue();
-            if (gs1DataBarResult != ClResult.EXECUTE_FAIL)
+            if (gs1DataBarResult != ClResult.Err_NotSupport)
             {
                 // All three DataBar rows are added on any successful read. They have no detail
                 // page.
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_GS1DataBar14;
                 barcodeInfomation.Name = language.STR_GS1DataBar14;
-                if (mGS1DataBarObject.EnableOmndirectional == Enable_State.Yes)
+                if (mGS1DataBarObject.EnableOmndirectional == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -545,7 +545,7 @@ namespace ReaderConfig
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_GS1DataBarLimited;
                 barcodeInfomation.Name = language.STR_GS1DataBarLimited;
-                if (mGS1DataBarObject.EnableLimited == Enable_State.Yes)
+                if (mGS1DataBarObject.EnableLimited == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -561,7 +561,7 @@ namespace ReaderConfig
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_GS1DataBarExpanded;
                 barcodeInfomation.Name = language.STR_GS1DataBarExpanded;
-                if (mGS1DataBarObject.EnableExpanded == Enable_State.Yes)
+                if (mGS1DataBarObject.EnableExpanded == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -577,13 +577,13 @@ namespace ReaderConfig
                 // gets the three toggle rows alone.
                 switch (mManager.getDeviceModule)
                 {
-                    case ReaderModule.DefaultDevice:
-                    case ReaderModule.DolphinEX10:                  
-                    case ReaderModule.DolphinEX30:
-                    case ReaderModule.DolphinEX20:
-                    case ReaderModule.DolphinEX11:
-                    case ReaderModule.DolphinEX31N1:                   
-                    case ReaderModule.DolphinEX30N1:
+                    case ReaderModule.MotoSE955:
+                    case ReaderModule.MotoSE965:                  
+                    case ReaderModule.MotoSE965_I:
+                    case ReaderModule.MotoSE965_E:
+                    case ReaderModule.MotoSE4500:
+                    case ReaderModule.MotoSE4507:                   
+                    case ReaderModule.MotoMR4750:
                     {                        
                         // RSS - Preferences
                         barcodeInfomation = new BarcodeInfo();
@@ -608,13 +608,13 @@ namespace ReaderConfig
             
 
             // Korean 3 of 5 has no detail page, so a double tap on it returns at the Img check.
-            if (korean35Readresult != ClResult.EXECUTE_FAIL)
+            if (korean35Readresult != ClResult.Err_NotSupport)
             {
                 barcodeInfomation = new BarcodeInfo();
 
                 barcodeInfomation.Type = BarcodeType.Barcode_Korean3of5;
                 barcodeInfomation.Name = language.STR_Korean35;
-                if (mKorean35Object.Enable == Enable_State.Yes)
+                if (mKorean35Object.Enable == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -630,13 +630,13 @@ namespace ReaderConfig
             // 1D : MSI
             mMSIObject = new MSI(mManager);
             ClResult msiResultRead = mMSIObject.ReadValue();
-            if (msiResultRead != ClResult.EXECUTE_FAIL)
+            if (msiResultRead != ClResult.Err_NotSupport)
             {
                 barcodeInfomation = new BarcodeInfo();
 
                 barcodeInfomation.Type = BarcodeType.Barcode_MSI;
                 barcodeInfomation.Name = language.STR_MSI;
-                if (mMSIObject.Enable == Enable_State.Yes)
+                if (mMSIObject.Enable == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -653,13 +653,13 @@ namespace ReaderConfig
             // Postal Code
             mPostalCodeObject = new PostalCode(mManager);
             ClResult postalCodeResult = mPostalCodeObject.ReadValue();
-            if (postalCodeResult != ClResult.EXECUTE_FAIL)
+            if (postalCodeResult != ClResult.Err_NotSupport)
             {
                 // Australian Postal
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_AustralianPostal;
                 barcodeInfomation.Name = language.STR_AustralianPostal;
-                if (mPostalCodeObject.EnableAustralianPostal == Enable_State.Yes)
+                if (mPostalCodeObject.EnableAustralianPostal == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -675,7 +675,7 @@ namespace ReaderConfig
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_JapanPostal;
                 barcodeInfomation.Name = language.STR_JapanPostal;
-                if (mPostalCodeObject.EnableJapanPostal == Enable_State.Yes)
+                if (mPostalCodeObject.EnableJapanPostal == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -691,7 +691,7 @@ namespace ReaderConfig
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_NetherlandsKIXCode;
                 barcodeInfomation.Name = language.STR_NetherlandsKIXCode;
-                if (mPostalCodeObject.EnableDutchPostal == Enable_State.Yes)
+                if (mPostalCodeObject.EnableDutchPostal == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -707,7 +707,7 @@ namespace ReaderConfig
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_USPostnet;
                 barcodeInfomation.Name = language.STR_USPostnet;
-                if (mPostalCodeObject.EnableUSPostnet == Enable_State.Yes)
+                if (mPostalCodeObject.EnableUSPostnet == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -723,7 +723,7 @@ namespace ReaderConfig
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_USPlanet;
                 barcodeInfomation.Name = language.STR_USPlanet;
-                if (mPostalCodeObject.EnableUSPlanet == Enable_State.Yes)
+                if (mPostalCodeObject.EnableUSPlanet == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -736,12 +736,12 @@ namespace ReaderConfig
                 barcodeInfomation = null;
 
                 // UK Postal
-                if (mPostalCodeObject.EnableUKPostal != Enable_State.NoExist)
+                if (mPostalCodeObject.EnableUKPostal != Enable_State.NotSupport)
                 { 
                     barcodeInfomation = new BarcodeInfo();
                     barcodeInfomation.Type = BarcodeType.Barcode_UKPostal;
                     barcodeInfomation.Name = language.STR_UKPostal;
-                    if (mPostalCodeObject.EnableUKPostal == Enable_State.Yes)
+                    if (mPostalCodeObject.EnableUKPostal == Enable_State.TRUE)
                     {
                         barcodeInfomation.Enable = 1;
                     }
@@ -771,12 +771,12 @@ namespace ReaderConfig
             // 1D : EAN 8 EAN 13
             mEanJanObject = new Ean(mManager);
             ClResult eanResult = mEanJanObject.ReadValue();
-            if (eanResult != ClResult.EXECUTE_FAIL)
+            if (eanResult != ClResult.Err_NotSupport)
             {
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_EAN8;
                 barcodeInfomation.Name = language.STR_EAN8;
-                if (mEanJanObject.Ean8Enable == Enable_State.Yes)
+                if (mEanJanObject.Ean8Enable == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -786,7 +786,7 @@ namespace ReaderConfig
                 }
                 // On Oem3300, EAN-8 has no detail page and can only be toggled. EAN-13 keeps its
                 // detail page.
-                if (mManager.getDeviceModule == ReaderModule.Oem3300)
+                if (mManager.getDeviceModule == ReaderModule.IntermecEX25)
                 {
                     barcodeInfomation.Img = null;
                 }
@@ -800,7 +800,7 @@ namespace ReaderConfig
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_EAN13;
                 barcodeInfomation.Name = language.STR_EAN13;
-                if (mEanJanObject.Ean13Enable == Enable_State.Yes)
+                if (mEanJanObject.Ean13Enable == Enable_State.TRUE)
                 {
                     barcodeInfomation.Enable = 1;
                 }
@@ -816,16 +816,16 @@ namespace ReaderConfig
             // 1D : UPC A, UPC E, UPC EAN Preferences
             mUPCObject = new UPC(mManager);
             ClResult upcResult = mUPCObject.ReadValue();
-            if (upcResult != ClResult.EXECUTE_FAIL)
+            if (upcResult != ClResult.Err_NotSupport)
             {
                 // UPC-A and UPC-E are each listed only if present. UPC-E1 and the UPC/EAN
                 // preferences row depend on the module instead.
-                if (mUPCObject.EnableUpcA != Enable_State.NoExist)
+                if (mUPCObject.EnableUpcA != Enable_State.NotSupport)
                 {
                     barcodeInfomation = new BarcodeInfo();
                     barcodeInfomation.Type = BarcodeType.Barcode_UPC_A;
                     barcodeInfomation.Name = language.STR_UPCA;
-                    if (mUPCObject.EnableUpcA == Enable_State.Yes)
+                    if (mUPCObject.EnableUpcA == Enable_State.TRUE)
                     {
                         barcodeInfomation.Enable = 1;
                     }
@@ -838,12 +838,12 @@ namespace ReaderConfig
                     barcodeInfomation = null;
                 }
 
-                if (mUPCObject.EnableUpcE != Enable_State.NoExist)
+                if (mUPCObject.EnableUpcE != Enable_State.NotSupport)
                 {
                     barcodeInfomation = new BarcodeInfo();
                     barcodeInfomation.Type = BarcodeType.Barcode_UPC_E;
                     barcodeInfomation.Name = language.STR_UPCE;
-                    if (mUPCObject.EnableUpcE == Enable_State.Yes)
+                    if (mUPCObject.EnableUpcE == Enable_State.TRUE)
                     {
                         barcodeInfomation.Enable = 1;
                     }
@@ -858,13 +858,13 @@ namespace ReaderConfig
 
 
                 // Oem3300 gets neither UPC-E1 nor the UPC/EAN preferences row.
-                if (mManager.getDeviceModule != ReaderModule.Oem3300)
+                if (mManager.getDeviceModule != ReaderModule.IntermecEX25)
                 {
                     // UPC E_1
                     barcodeInfomation = new BarcodeInfo();
                     barcodeInfomation.Type = BarcodeType.Barcode_UPC_E1;
                     barcodeInfomation.Name = language.STR_UPCE1;
-                    if (mUPCObject.EnableUpcE1 == Enable_State.Yes)
+                    if (mUPCObject.EnableUpcE1 == Enable_State.TRUE)
                     {
                         barcodeInfomation.Enable = 1;
                     }
@@ -893,7 +893,7 @@ namespace ReaderConfig
             // 1D : Inverse
             mInverseObject = new Inverse(mManager);
             ClResult inverseResult = mInverseObject.ReadValue();
-            if (inverseResult != ClResult.EXECUTE_FAIL)
+            if (inverseResult != ClResult.Err_NotSupport)
             {                
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_Inverse;
@@ -910,18 +910,18 @@ namespace ReaderConfig
             // other modules, so the handlers only reach these fields after they are created here.
             switch (mManager.getDeviceModule)
             {
-                case ReaderModule.Oem3300:
+                case ReaderModule.IntermecEX25:
                     {
                         mTelepenObject = new Telepen(mManager);
 
                         ClResult telepenResult = mTelepenObject.ReadValue();
-                        if (telepenResult != ClResult.EXECUTE_FAIL)
+                        if (telepenResult != ClResult.Err_NotSupport)
                         {
                             // Telepen
                             barcodeInfomation = new BarcodeInfo();
                             barcodeInfomation.Type = BarcodeType.Barcode_Telepen;
                             barcodeInfomation.Name = language.STR_Telepen;
-                            if (mTelepenObject.Enable == Enable_State.Yes)
+                            if (mTelepenObject.Enable == Enable_State.TRUE)
                             {
                                 barcodeInfomation.Enable = 1;
                             }
@@ -937,13 +937,13 @@ namespace ReaderConfig
                         mPlesseyObject = new Plessey(mManager);
 
                         ClResult plesseyResult = mPlesseyObject.ReadValue();
-                        if (plesseyResult != ClResult.EXECUTE_FAIL)
+                        if (plesseyResult != ClResult.Err_NotSupport)
                         {
                             // Plessey
                             barcodeInfomation = new BarcodeInfo();
                             barcodeInfomation.Type = BarcodeType.Barcode_Plessey;
                             barcodeInfomation.Name = language.STR_Plessey;
-                            if (mPlesseyObject.Enable == Enable_State.Yes)
+                            if (mPlesseyObject.Enable == Enable_State.TRUE)
                             {
                                 barcodeInfomation.Enable = 1;
                             }
@@ -968,7 +968,7 @@ namespace ReaderConfig
             // The separator object is local because no handler writes it. Its page is opened by
             // type alone.
             ClResult separatorCharResult = separatorCharObject.ReadValue();
-            if (separatorCharResult != ClResult.EXECUTE_FAIL)
+            if (separatorCharResult != ClResult.Err_NotSupport)
             {
                 barcodeInfomation = new BarcodeInfo();
                 barcodeInfomation.Type = BarcodeType.Barcode_SeparatorChar;
@@ -1009,11 +1009,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_CodaBar:
                     if (isEnableValue)
                     {
-                        mCodaBarObject.Enable = Enable_State.Yes;                        
+                        mCodaBarObject.Enable = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mCodaBarObject.Enable = Enable_State.Disable;
+                        mCodaBarObject.Enable = Enable_State.FLASE;
                     }
                     mCodaBarObject.WriteValue();
                     break;
@@ -1021,11 +1021,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_Code11:
                     if (isEnableValue)
                     {
-                        mCode11Object.Enable = Enable_State.Yes;                        
+                        mCode11Object.Enable = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mCode11Object.Enable = Enable_State.Disable;
+                        mCode11Object.Enable = Enable_State.FLASE;
                     }
                     mCode11Object.WriteValue();
                     break;
@@ -1033,11 +1033,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_Code39:
                     if (isEnableValue)
                     {
-                        mCode39Object.Enable = Enable_State.Yes;                        
+                        mCode39Object.Enable = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mCode39Object.Enable = Enable_State.Disable;
+                        mCode39Object.Enable = Enable_State.FLASE;
                     }
                     mCode39Object.WriteValue();
                     break;
@@ -1045,11 +1045,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_Code93:
                     if (isEnableValue)
                     {
-                        mCode93Object.Enable = Enable_State.Yes;                        
+                        mCode93Object.Enable = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mCode93Object.Enable = Enable_State.Disable;
+                        mCode93Object.Enable = Enable_State.FLASE;
                     }
                     mCode93Object.WriteValue();
                     break;
@@ -1061,11 +1061,11 @@ namespace ReaderConfig
                     mCode128Object.ReadSegment();
                     if (isEnableValue)
                     {
-                        mCode128Object.Code128Enable = Enable_State.Yes;                        
+                        mCode128Object.Code128Enable = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mCode128Object.Code128Enable = Enable_State.Disable;
+                        mCode128Object.Code128Enable = Enable_State.FLASE;
                     }
                     mCode128Object.WriteSegment();
                     break;
@@ -1074,11 +1074,11 @@ namespace ReaderConfig
                     mCode128Object.ReadSegment();
                     if (isEnableValue)
                     {
-                        mCode128Object.GS1128Enable = Enable_State.Yes;                        
+                        mCode128Object.GS1128Enable = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mCode128Object.GS1128Enable = Enable_State.Disable;
+                        mCode128Object.GS1128Enable = Enable_State.FLASE;
                     }
                     mCode128Object.WriteSegment();
                     break;
@@ -1087,11 +1087,11 @@ namespace ReaderConfig
                     mCode128Object.ReadSegment();
                     if (isEnableValue)
                     {
-                        mCode128Object.ISBT128Enable = Enable_State.Yes;                        
+                        mCode128Object.ISBT128Enable = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mCode128Object.ISBT128Enable = Enable_State.Disable;
+                        mCode128Object.ISBT128Enable = Enable_State.FLASE;
                     }
                     mCode128Object.WriteSegment();
                     break;
@@ -1102,11 +1102,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_Chinese25:
                     if (isEnableValue)
                     {
-                        mChinese25Object.Enable = Enable_State.Yes;                        
+                        mChinese25Object.Enable = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mChinese25Object.Enable = Enable_State.Disable;
+                        mChinese25Object.Enable = Enable_State.FLASE;
                     }
                     mChinese25Object.WriteValue();
 
@@ -1115,11 +1115,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_Discrete25:
                     if (isEnableValue)
                     {
-                        mIndustrial2Of5Object.Enable = Enable_State.Yes;                        
+                        mIndustrial2Of5Object.Enable = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mIndustrial2Of5Object.Enable = Enable_State.Disable;
+                        mIndustrial2Of5Object.Enable = Enable_State.FLASE;
                     }
                     mIndustrial2Of5Object.WriteValue();
                     break;
@@ -1127,11 +1127,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_Interleaved25:
                     if (isEnableValue)
                     {
-                        mInterleaved2Of5Object.Enable = Enable_State.Yes;                        
+                        mInterleaved2Of5Object.Enable = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mInterleaved2Of5Object.Enable = Enable_State.Disable;
+                        mInterleaved2Of5Object.Enable = Enable_State.FLASE;
                     }
                     mInterleaved2Of5Object.WriteValue();
                     break;
@@ -1139,11 +1139,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_Matrix25:
                     if (isEnableValue)
                     {
-                        mMatrix25Object.Enable = Enable_State.Yes;                        
+                        mMatrix25Object.Enable = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mMatrix25Object.Enable = Enable_State.Disable;
+                        mMatrix25Object.Enable = Enable_State.FLASE;
                     }
                     mMatrix25Object.WriteValue();
                     break;
@@ -1151,11 +1151,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_CompositeAB:
                     if (isEnableValue)
                     {
-                        mCompositeObject.EnableCc_AB = Enable_State.Yes;                        
+                        mCompositeObject.EnableCc_AB = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mCompositeObject.EnableCc_AB = Enable_State.Disable;
+                        mCompositeObject.EnableCc_AB = Enable_State.FLASE;
                     }
                     mCompositeObject.WriteValue();
                     break;
@@ -1163,11 +1163,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_CompositeC:
                     if (isEnableValue)
                     {
-                        mCompositeObject.EnableCc_C = Enable_State.Yes;                        
+                        mCompositeObject.EnableCc_C = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mCompositeObject.EnableCc_C = Enable_State.Disable;
+                        mCompositeObject.EnableCc_C = Enable_State.FLASE;
                     }
                     mCompositeObject.WriteValue();
                     break;
@@ -1175,11 +1175,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_CompositeTLC39:
                     if (isEnableValue)
                     {
-                        mCompositeObject.EnableTlc39 = Enable_State.Yes;                        
+                        mCompositeObject.EnableTlc39 = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mCompositeObject.EnableTlc39 = Enable_State.Disable;
+                        mCompositeObject.EnableTlc39 = Enable_State.FLASE;
                     }
                     mCompositeObject.WriteValue();
                     break;
@@ -1193,11 +1193,11 @@ namespace ReaderConfig
                     mGS1DataBarObject.ReadValue();
                     if (isEnableValue)
                     {
-                        mGS1DataBarObject.EnableOmndirectional = Enable_State.Yes;                       
+                        mGS1DataBarObject.EnableOmndirectional = Enable_State.TRUE;                       
                     }
                     else
                     {
-                        mGS1DataBarObject.EnableOmndirectional = Enable_State.Disable;
+                        mGS1DataBarObject.EnableOmndirectional = Enable_State.FLASE;
                     }
                     mGS1DataBarObject.WriteValue();
                     break;
@@ -1206,11 +1206,11 @@ namespace ReaderConfig
                     mGS1DataBarObject.ReadValue();
                     if (isEnableValue)
                     {
-                        mGS1DataBarObject.EnableExpanded = Enable_State.Yes;                        
+                        mGS1DataBarObject.EnableExpanded = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mGS1DataBarObject.EnableExpanded = Enable_State.Disable;
+                        mGS1DataBarObject.EnableExpanded = Enable_State.FLASE;
                     }
                     mGS1DataBarObject.WriteValue();
 
@@ -1220,11 +1220,11 @@ namespace ReaderConfig
                     mGS1DataBarObject.ReadValue();
                     if (isEnableValue)
                     {
-                        mGS1DataBarObject.EnableLimited = Enable_State.Yes;                        
+                        mGS1DataBarObject.EnableLimited = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mGS1DataBarObject.EnableLimited = Enable_State.Disable;
+                        mGS1DataBarObject.EnableLimited = Enable_State.FLASE;
                     }
                     mGS1DataBarObject.WriteValue();
 
@@ -1236,11 +1236,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_Korean3of5:
                     if (isEnableValue)
                     {
-                        mKorean35Object.Enable = Enable_State.Yes;                        
+                        mKorean35Object.Enable = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mKorean35Object.Enable = Enable_State.Disable;
+                        mKorean35Object.Enable = Enable_State.FLASE;
                     }
                     mKorean35Object.WriteValue();
 
@@ -1249,11 +1249,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_MSI:
                     if (isEnableValue)
                     {
-                        mMSIObject.Enable = Enable_State.Yes;                        
+                        mMSIObject.Enable = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mMSIObject.Enable = Enable_State.Disable;
+                        mMSIObject.Enable = Enable_State.FLASE;
                     }
                     mMSIObject.WriteValue();
 
@@ -1265,11 +1265,11 @@ namespace ReaderConfig
                     mPostalCodeObject.ReadValue();
                     if (isEnableValue)
                     {
-                        mPostalCodeObject.EnableAustralianPostal = Enable_State.Yes;                        
+                        mPostalCodeObject.EnableAustralianPostal = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mPostalCodeObject.EnableAustralianPostal = Enable_State.Disable;
+                        mPostalCodeObject.EnableAustralianPostal = Enable_State.FLASE;
                     }
                     mPostalCodeObject.WriteValue();
                     break;
@@ -1278,11 +1278,11 @@ namespace ReaderConfig
                     mPostalCodeObject.ReadValue();
                     if (isEnableValue)
                     {
-                        mPostalCodeObject.EnableJapanPostal = Enable_State.Yes;                        
+                        mPostalCodeObject.EnableJapanPostal = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mPostalCodeObject.EnableJapanPostal = Enable_State.Disable;
+                        mPostalCodeObject.EnableJapanPostal = Enable_State.FLASE;
                     }
                     mPostalCodeObject.WriteValue();
                     break;
@@ -1291,11 +1291,11 @@ namespace ReaderConfig
                     mPostalCodeObject.ReadValue();
                     if (isEnableValue)
                     {
-                        mPostalCodeObject.EnableDutchPostal = Enable_State.Yes;
+                        mPostalCodeObject.EnableDutchPostal = Enable_State.TRUE;
                     }
                     else
                     {
-                        mPostalCodeObject.EnableDutchPostal = Enable_State.Disable;
+                        mPostalCodeObject.EnableDutchPostal = Enable_State.FLASE;
                     }
                     mPostalCodeObject.WriteValue();
                     break;
@@ -1304,11 +1304,11 @@ namespace ReaderConfig
                     mPostalCodeObject.ReadValue();
                     if (isEnableValue)
                     {
-                        mPostalCodeObject.EnableUSPlanet = Enable_State.Yes;                        
+                        mPostalCodeObject.EnableUSPlanet = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mPostalCodeObject.EnableUSPlanet = Enable_State.Disable;
+                        mPostalCodeObject.EnableUSPlanet = Enable_State.FLASE;
                     }
                     mPostalCodeObject.WriteValue();
 
@@ -1318,11 +1318,11 @@ namespace ReaderConfig
                     mPostalCodeObject.ReadValue();
                     if (isEnableValue)
                     {
-                        mPostalCodeObject.EnableUSPostnet = Enable_State.Yes;                        
+                        mPostalCodeObject.EnableUSPostnet = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mPostalCodeObject.EnableUSPostnet = Enable_State.Disable;
+                        mPostalCodeObject.EnableUSPostnet = Enable_State.FLASE;
                     }
                     mPostalCodeObject.WriteValue();
                     break;
@@ -1331,11 +1331,11 @@ namespace ReaderConfig
                     mPostalCodeObject.ReadValue();
                     if (isEnableValue)
                     {
-                        mPostalCodeObject.EnableUKPostal = Enable_State.Yes;                        
+                        mPostalCodeObject.EnableUKPostal = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mPostalCodeObject.EnableUKPostal = Enable_State.Disable;
+                        mPostalCodeObject.EnableUKPostal = Enable_State.FLASE;
                     }
                     mPostalCodeObject.WriteValue();
 
@@ -1349,11 +1349,11 @@ namespace ReaderConfig
                     // last read here, which a detail page may have changed since.
                     if (isEnableValue)
                     {
-                        mEanJanObject.Ean8Enable = Enable_State.Yes;                        
+                        mEanJanObject.Ean8Enable = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mEanJanObject.Ean8Enable = Enable_State.Disable;
+                        mEanJanObject.Ean8Enable = Enable_State.FLASE;
                     }
                     mEanJanObject.WriteValue();
                     break;
@@ -1361,11 +1361,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_EAN13:
                     if (isEnableValue)
                     {
-                        mEanJanObject.Ean13Enable = Enable_State.Yes;                    
+                        mEanJanObject.Ean13Enable = Enable_State.TRUE;                    
                     }
                     else
                     {
-                        mEanJanObject.Ean13Enable = Enable_State.Disable;
+                        mEanJanObject.Ean13Enable = Enable_State.FLASE;
                     }
                     mEanJanObject.WriteValue();
                     break;
@@ -1373,11 +1373,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_UPC_A:
                     if (isEnableValue)
                     {
-                        mUPCObject.EnableUpcA = Enable_State.Yes;                        
+                        mUPCObject.EnableUpcA = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mUPCObject.EnableUpcA = Enable_State.Disable;
+                        mUPCObject.EnableUpcA = Enable_State.FLASE;
                     }
                     mUPCObject.WriteValue();
                     break;
@@ -1385,11 +1385,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_UPC_E:
                     if (isEnableValue)
                     {
-                        mUPCObject.EnableUpcE = Enable_State.Yes;                        
+                        mUPCObject.EnableUpcE = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mUPCObject.EnableUpcE = Enable_State.Disable;
+                        mUPCObject.EnableUpcE = Enable_State.FLASE;
                     }
                     mUPCObject.WriteValue();
 
@@ -1398,11 +1398,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_UPC_E1:
                     if (isEnableValue)
                     {
-                        mUPCObject.EnableUpcE1 = Enable_State.Yes;                        
+                        mUPCObject.EnableUpcE1 = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mUPCObject.EnableUpcE1 = Enable_State.Disable;
+                        mUPCObject.EnableUpcE1 = Enable_State.FLASE;
                     }
                     mUPCObject.WriteValue();
 
@@ -1424,11 +1424,11 @@ namespace ReaderConfig
 
                     if (isEnableValue)
                     {
-                        mPlesseyObject.Enable = Enable_State.Yes;                        
+                        mPlesseyObject.Enable = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mPlesseyObject.Enable = Enable_State.Disable;
+                        mPlesseyObject.Enable = Enable_State.FLASE;
                     }
                     mPlesseyObject.WriteValue();
                     break;
@@ -1436,11 +1436,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_Telepen:
                     if (isEnableValue)
                     {
-                        mTelepenObject.Enable = Enable_State.Yes;                        
+                        mTelepenObject.Enable = Enable_State.TRUE;                        
                     }
                     else
                     {
-                        mTelepenObject.Enable = Enable_State.Disable;
+                        mTelepenObject.Enable = Enable_State.FLASE;
                     }
                     mTelepenObject.WriteValue();
                     break;
@@ -1489,7 +1489,7 @@ namespace ReaderConfig
                         mCodaBarObject.ReadValue();
                         // Here any state other than Disable shows as on. The 2 of 5, MSI, EAN,
                         // UPC, Plessey and Telepen cases below count only Yes as on.
-                        currentValue.Enable = (mCodaBarObject.Enable == Enable_State.Disable) ? 0 : 1;
+                        currentValue.Enable = (mCodaBarObject.Enable == Enable_State.FLASE) ? 0 : 1;
                         control.SetItem(currentValue);
                     }
 
@@ -1502,7 +1502,7 @@ namespace ReaderConfig
                     if (code11FormObject.DialogResult == DialogResult.OK)
                     {
                         mCode11Object.ReadValue();
-                        currentValue.Enable = (mCode11Object.Enable == Enable_State.Disable) ? 0 : 1;
+                        currentValue.Enable = (mCode11Object.Enable == Enable_State.FLASE) ? 0 : 1;
                         control.SetItem(currentValue);
                     }
                     
@@ -1515,7 +1515,7 @@ namespace ReaderConfig
                     if (code39FormObject.DialogResult == DialogResult.OK)
                     {
                         mCode39Object.ReadValue();
-                        currentValue.Enable = (mCode39Object.Enable == Enable_State.Disable) ? 0 : 1;
+                        currentValue.Enable = (mCode39Object.Enable == Enable_State.FLASE) ? 0 : 1;
                         control.SetItem(currentValue);
                     }
                     
@@ -1529,7 +1529,7 @@ namespace ReaderConfig
                     if (code93FormObject.DialogResult == DialogResult.OK)
                     {
                         mCode93Object.ReadValue();
-                        currentValue.Enable = (mCode93Object.Enable == Enable_State.Disable) ? 0 : 1;
+                        currentValue.Enable = (mCode93Object.Enable == Enable_State.FLASE) ? 0 : 1;
                         control.SetItem(currentValue);
                     }
                     break;
@@ -1545,7 +1545,7 @@ namespace ReaderConfig
                         // redrawn, though, so the GS1-128 and ISBT rows keep their old display
                         // until touched.
                         mCode128Object.ReadSegment();
-                        currentValue.Enable = (mCode128Object.Code128Enable == Enable_State.Disable) ? 0 : 1;
+                        currentValue.Enable = (mCode128Object.Code128Enable == Enable_State.FLASE) ? 0 : 1;
                         control.SetItem(currentValue);
                     }
                     break;
@@ -1558,7 +1558,7 @@ namespace ReaderConfig
                     if (gs1128FormObject.DialogResult == DialogResult.OK)
                     {
                         mCode128Object.ReadSegment();
-                        currentValue.Enable = (mCode128Object.GS1128Enable == Enable_State.Disable) ? 0 : 1;
+                        currentValue.Enable = (mCode128Object.GS1128Enable == Enable_State.FLASE) ? 0 : 1;
                         control.SetItem(currentValue);
                     }
                     break;
@@ -1571,7 +1571,7 @@ namespace ReaderConfig
                     if (isbtFormObject.DialogResult == DialogResult.OK)
                     {
                         mCode128Object.ReadSegment();
-                        currentValue.Enable = (mCode128Object.ISBT128Enable == Enable_State.Disable) ? 0 : 1;
+                        currentValue.Enable = (mCode128Object.ISBT128Enable == Enable_State.FLASE) ? 0 : 1;
                         control.SetItem(currentValue);
                     }
 
@@ -1598,7 +1598,7 @@ namespace ReaderConfig
                     if (industry25FormObject.DialogResult == DialogResult.OK)
                     {
                         mIndustrial2Of5Object.ReadValue();
-                        if (mIndustrial2Of5Object.Enable == Enable_State.Yes)
+                        if (mIndustrial2Of5Object.Enable == Enable_State.TRUE)
                         {
                             currentValue.Enable = 1;
                         }
@@ -1620,7 +1620,7 @@ namespace ReaderConfig
                     if (interleaved25FormObject.DialogResult == DialogResult.OK)
                     {
                         mInterleaved2Of5Object.ReadValue();
-                        if (mInterleaved2Of5Object.Enable == Enable_State.Yes)
+                        if (mInterleaved2Of5Object.Enable == Enable_State.TRUE)
                         {
                             currentValue.Enable = 1;
                         }
@@ -1642,7 +1642,7 @@ namespace ReaderConfig
                     if (matrix25FormObject.DialogResult == DialogResult.OK)
                     {
                         mMatrix25Object.ReadValue();
-                        if (mMatrix25Object.Enable == Enable_State.Yes)
+                        if (mMatrix25Object.Enable == Enable_State.TRUE)
                         {
                             currentValue.Enable = 1;
                         }
@@ -1689,7 +1689,7 @@ namespace ReaderConfig
                     if (msiFormObject.DialogResult == DialogResult.OK)
                     {
                         mMSIObject.ReadValue();
-                        if (mMSIObject.Enable == Enable_State.Yes)
+                        if (mMSIObject.Enable == Enable_State.TRUE)
                         {
                             currentValue.Enable = 1;
                         }
@@ -1718,7 +1718,7 @@ namespace ReaderConfig
                     if (ean8FormObject.DialogResult == DialogResult.OK)
                     {
                         mEanJanObject.ReadValue();
-                        if (mEanJanObject.Ean8Enable == Enable_State.Yes)
+                        if (mEanJanObject.Ean8Enable == Enable_State.TRUE)
                         {
                             currentValue.Enable = 1;
                         }
@@ -1740,7 +1740,7 @@ namespace ReaderConfig
                     if (ean13FormObject.DialogResult == DialogResult.OK)
                     {
                         mEanJanObject.ReadValue();
-                        if (mEanJanObject.Ean13Enable == Enable_State.Yes)
+                        if (mEanJanObject.Ean13Enable == Enable_State.TRUE)
                         {
                             currentValue.Enable = 1;
                         }
@@ -1762,7 +1762,7 @@ namespace ReaderConfig
                     if (upcAFormObject.DialogResult == DialogResult.OK)
                     {
                         mUPCObject.ReadValue();
-                        if (mUPCObject.EnableUpcA == Enable_State.Yes)
+                        if (mUPCObject.EnableUpcA == Enable_State.TRUE)
                         {
                             currentValue.Enable = 1;
                         }
@@ -1782,7 +1782,7 @@ namespace ReaderConfig
                     if (upcEFormObject.DialogResult == DialogResult.OK)
                     {
                         mUPCObject.ReadValue();
-                        if (mUPCObject.EnableUpcE == Enable_State.Yes)
+                        if (mUPCObject.EnableUpcE == Enable_State.TRUE)
                         {
                             currentValue.Enable = 1;
                         }
@@ -1802,7 +1802,7 @@ namespace ReaderConfig
                     if (upcE1FormObject.DialogResult == DialogResult.OK)
                     {
                         mUPCObject.ReadValue();
-                        if (mUPCObject.EnableUpcE1 == Enable_State.Yes)
+                        if (mUPCObject.EnableUpcE1 == Enable_State.TRUE)
                         {
                             currentValue.Enable = 1;
                         }
@@ -1840,7 +1840,7 @@ namespace ReaderConfig
                     if (plesseyFormObject.DialogResult == DialogResult.OK)
                     {
                         mPlesseyObject.ReadValue();
-                        if (mPlesseyObject.Enable == Enable_State.Yes)
+                        if (mPlesseyObject.Enable == Enable_State.TRUE)
                         {
                             currentValue.Enable = 1;
                         }
@@ -1860,7 +1860,7 @@ namespace ReaderConfig
                     if (telepenFormObject.DialogResult == DialogResult.OK)
                     {
                         mTelepenObject.ReadValue();
-                        if (mTelepenObject.Enable == Enable_State.Yes)
+                        if (mTelepenObject.Enable == Enable_State.TRUE)
                         {
                             currentValue.Enable = 1;
                         }

@@ -87,11 +87,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_Aztec:
                     if (open)
                     {
-                        mSymbologies2DObject.AztecEnable = Enable_State.Enable;
+                        mSymbologies2DObject.AztecEnable = Enable_State.TRUE;
                     }
                     else
                     {
-                        mSymbologies2DObject.AztecEnable = Enable_State.Disable;
+                        mSymbologies2DObject.AztecEnable = Enable_State.FLASE;
                     }
                     mSymbologies2DObject.WriteValue();
                     break;
@@ -99,11 +99,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_Datamatrix:
                     if (open)
                     {
-                        mSymbologies2DObject.DataMatrixEnable = Enable_State.Enable;
+                        mSymbologies2DObject.DataMatrixEnable = Enable_State.TRUE;
                     }
                     else
                     {
-                        mSymbologies2DObject.DataMatrixEnable = Enable_State.Disable;
+                        mSymbologies2DObject.DataMatrixEnable = Enable_State.FLASE;
                     }
                     mSymbologies2DObject.WriteValue();
                     break;
@@ -111,11 +111,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_Maxicode:
                     if (open)
                     {
-                        mSymbologies2DObject.MaxiCodeEnable = Enable_State.Enable;
+                        mSymbologies2DObject.MaxiCodeEnable = Enable_State.TRUE;
                     }
                     else
                     {
-                        mSymbologies2DObject.MaxiCodeEnable = Enable_State.Disable;
+                        mSymbologies2DObject.MaxiCodeEnable = Enable_State.FLASE;
                     }
                     mSymbologies2DObject.WriteValue();
                     break;
@@ -123,11 +123,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_Micropdf417:
                     if (open)
                     {
-                        mSymbologies2DObject.MicroPDF417Enable = Enable_State.Enable;
+                        mSymbologies2DObject.MicroPDF417Enable = Enable_State.TRUE;
                     }
                     else
                     {
-                        mSymbologies2DObject.MicroPDF417Enable = Enable_State.Disable;
+                        mSymbologies2DObject.MicroPDF417Enable = Enable_State.FLASE;
                     }
                     mSymbologies2DObject.WriteValue();
                     break;
@@ -135,11 +135,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_Microqr:
                     if (open)
                     {
-                        mSymbologies2DObject.MicroQREnable = Enable_State.Enable;
+                        mSymbologies2DObject.MicroQREnable = Enable_State.TRUE;
                     }
                     else
                     {
-                        mSymbologies2DObject.MicroQREnable = Enable_State.Disable;
+                        mSymbologies2DObject.MicroQREnable = Enable_State.FLASE;
                     }
                     mSymbologies2DObject.WriteValue();
                     break;
@@ -147,11 +147,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_Pdf417:
                     if (open)
                     {
-                        mSymbologies2DObject.PDF417Enable = Enable_State.Enable;
+                        mSymbologies2DObject.PDF417Enable = Enable_State.TRUE;
                     }
                     else
                     {
-                        mSymbologies2DObject.PDF417Enable = Enable_State.Disable;
+                        mSymbologies2DObject.PDF417Enable = Enable_State.FLASE;
                     }
                     mSymbologies2DObject.WriteValue();
                     break;
@@ -159,11 +159,11 @@ namespace ReaderConfig
                 case BarcodeType.Barcode_Qrcode:
                     if (open)
                     {
-                        mSymbologies2DObject.QRCodeEnable = Enable_State.Enable;
+                        mSymbologies2DObject.QRCodeEnable = Enable_State.TRUE;
                     }
                     else
                     {
-                        mSymbologies2DObject.QRCodeEnable = Enable_State.Disable;
+                        mSymbologies2DObject.QRCodeEnable = Enable_State.FLASE;
                     }
                     mSymbologies2DObject.WriteValue();
                     break;
@@ -214,7 +214,7 @@ namespace ReaderConfig
                     {
                         mSymbologies2DObject.ReadValue();
                         
-                        if (mSymbologies2DObject.AztecEnable == Enable_State.Enable)
+                        if (mSymbologies2DObject.AztecEnable == Enable_State.TRUE)
                         {
                             info.Enable = 1;
                         }
@@ -235,7 +235,7 @@ namespace ReaderConfig
                     {
                         mSymbologies2DObject.ReadValue();
                         
-                        if (mSymbologies2DObject.DataMatrixEnable == Enable_State.Enable)
+                        if (mSymbologies2DObject.DataMatrixEnable == Enable_State.TRUE)
                         {
                             info.Enable = 1;
                         }
@@ -257,7 +257,7 @@ namespace ReaderConfig
                     {
                         mSymbologies2DObject.ReadValue();
                         
-                        if (mSymbologies2DObject.MicroPDF417Enable == Enable_State.Enable)
+                        if (mSymbologies2DObject.MicroPDF417Enable == Enable_State.TRUE)
                         {
                             info.Enable = 1;
                         }
@@ -279,7 +279,7 @@ namespace ReaderConfig
                     {
                         mSymbologies2DObject.ReadValue();
                         
-                        if (mSymbologies2DObject.QRCodeEnable == Enable_State.Enable)
+                        if (mSymbologies2DObject.QRCodeEnable == Enable_State.TRUE)
                         {
                             info.Enable = 1;
                         }
@@ -311,7 +311,7 @@ namespace ReaderConfig
             int sh = rectScreen.Width;
 
             // On these platforms the form fills the screen and the menu is removed.
-            if (id == Platform.PlatformID.PPC2002 || id == Platform.PlatformID.PPC2003 || id == Platform.PlatformID.Phone5)
+            if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
             {
                 WindowState = FormWindowState.Maximized;
 
@@ -362,12 +362,12 @@ namespace ReaderConfig
             BarcodeInfo info = new BarcodeInfo();
 
             // Aztec
-            if (mSymbologies2DObject.AztecEnable != Enable_State.Unknown)
+            if (mSymbologies2DObject.AztecEnable != Enable_State.NotSupport)
             {
                 info.Type = BarcodeType.Barcode_Aztec;
                 info.Name = language.STR_Aztec;
 
-                if (mSymbologies2DObject.AztecEnable == Enable_State.Enable)
+                if (mSymbologies2DObject.AztecEnable == Enable_State.TRUE)
                 {
                     info.Enable = 1;
                 }
@@ -377,7 +377,7 @@ namespace ReaderConfig
                 }
 
                 // RVS inverse
-                if(mSymbologies2DObject.GetInverse(Symbologies_2D.SymbologyType.ZP_AZTECInverse) == -1)
+                if(mSymbologies2DObject.GetInverse(Symbologies_2D.SymbologyType.Barcode_azTech) == -1)
                 {
                     info.Img = null;    // no image
                 }
@@ -395,7 +395,7 @@ namespace ReaderConfig
 
 
             // DataMatrix
-            if (mSymbologies2DObject.DataMatrixEnable != Enable_State.Unknown)
+            if (mSymbologies2DObject.DataMatrixEnable != Enable_State.NotSupport)
             {
 
 
@@ -403,7 +403,7 @@ namespace ReaderConfig
                 info.Type = BarcodeType.Barcode_Datamatrix;
                 info.Name = language.STR_DataMatrix;
 
-                if (mSymbologies2DObject.DataMatrixEnable == Enable_State.Enable)
+                if (mSymbologies2DObject.DataMatrixEnable == Enable_State.TRUE)
                 {
                     info.Enable = 1;
                 }
@@ -415,7 +415,7 @@ namespace ReaderConfig
 
                 // RVS inverse
                 if (mSymbologies2DObject.GetInverse(
-                    Symbologies_2D.SymbologyType.ZP_DataMatrixInverse) == -1)
+                    Symbologies_2D.SymbologyType.Barcode_dataMatrix) == -1)
                 {
                     info.Img = null;    // no image
                 }
@@ -430,7 +430,7 @@ namespace ReaderConfig
             }
 
             // MaxiCode
-            if (mSymbologies2DObject.MaxiCodeEnable != Enable_State.Unknown)
+            if (mSymbologies2DObject.MaxiCodeEnable != Enable_State.NotSupport)
             {
 
 
@@ -438,7 +438,7 @@ namespace ReaderConfig
                 info.Type = BarcodeType.Barcode_Maxicode;
                 info.Name = language.STR_MaxiCode;
 
-                if (mSymbologies2DObject.MaxiCodeEnable == Enable_State.Enable)
+                if (mSymbologies2DObject.MaxiCodeEnable == Enable_State.TRUE)
                 {
                     info.Enable = 1;
                 }
@@ -458,7 +458,7 @@ namespace ReaderConfig
             
 
             //MicroPDF417
-            if (mSymbologies2DObject.MicroPDF417Enable != Enable_State.Unknown)
+            if (mSymbologies2DObject.MicroPDF417Enable != Enable_State.NotSupport)
             {
 
 
@@ -466,7 +466,7 @@ namespace ReaderConfig
                 info.Type = BarcodeType.Barcode_Micropdf417;
                 info.Name = language.STR_MicroPDF417;
 
-                if (mSymbologies2DObject.MicroPDF417Enable == Enable_State.Enable)
+                if (mSymbologies2DObject.MicroPDF417Enable == Enable_State.TRUE)
                 {
                     info.Enable = 1;
                 }
@@ -484,7 +484,7 @@ namespace ReaderConfig
             }
 
             // MicroQR
-            if (mSymbologies2DObject.MicroQREnable != Enable_State.Unknown)
+            if (mSymbologies2DObject.MicroQREnable != Enable_State.NotSupport)
             {
 
 
@@ -492,7 +492,7 @@ namespace ReaderConfig
                 info.Type = BarcodeType.Barcode_Microqr;
                 info.Name = language.STR_MicroQR;
 
-                if (mSymbologies2DObject.MicroQREnable == Enable_State.Enable)
+                if (mSymbologies2DObject.MicroQREnable == Enable_State.TRUE)
                 {
                     info.Enable = 1;
                 }
@@ -510,7 +510,7 @@ namespace ReaderConfig
             }
 
             // PDF417
-            if (mSymbologies2DObject.PDF417Enable != Enable_State.Unknown)
+            if (mSymbologies2DObject.PDF417Enable != Enable_State.NotSupport)
             {
 
 
@@ -518,7 +518,7 @@ namespace ReaderConfig
                 info.Type = BarcodeType.Barcode_Pdf417;
                 info.Name = language.STR_PDF417;
 
-                if (mSymbologies2DObject.PDF417Enable == Enable_State.Enable)
+                if (mSymbologies2DObject.PDF417Enable == Enable_State.TRUE)
                 {
                     info.Enable = 1;
                 }
@@ -536,7 +536,7 @@ namespace ReaderConfig
             }
 
             // QRCode
-            if (mSymbologies2DObject.QRCodeEnable != Enable_State.Unknown)
+            if (mSymbologies2DObject.QRCodeEnable != Enable_State.NotSupport)
             {
 
 
@@ -544,7 +544,7 @@ namespace ReaderConfig
                 info.Type = BarcodeType.Barcode_Qrcode;
                 info.Name = language.STR_QRcode;
 
-                if (mSymbologies2DObject.QRCodeEnable == Enable_State.Enable)
+                if (mSymbologies2DObject.QRCodeEnable == Enable_State.TRUE)
                 {
                     info.Enable = 1;
                 }
@@ -555,7 +555,7 @@ namespace ReaderConfig
 
                 // RVS inverse
                 if (mSymbologies2DObject.GetInverse(
-                    Symbologies_2D.SymbologyType.ZP_MicroQRInverse) == -1)
+                    Symbologies_2D.SymbologyType.Barcode_qrCode) == -1)
                 {
                     info.Img = null;    // no image
                 }

@@ -87,7 +87,7 @@ namespace ReaderConfig
         public void InitializeUIConrols()
         {
             TaltaTo.Mobile.Utility.Platform.PlatformID platformID = TaltaTo.Mobile.Utility.Platform.GetID();
-            TaltaTo.Mobile.Utility.Platform.ModelID deviceModel = TaltaTo.Mobile.Utility.Platform.GetModelID();
+            TaltaTo.Mobile.Utility.DeviceModel deviceModel = TaltaTo.Mobile.Utility.Platform.GetModelID();
             ReaderLayout layout = Global.getInstance().GetLayout;
 
             // Running top offset for stacking controls down the form. Each control adds
@@ -96,7 +96,7 @@ namespace ReaderConfig
             int location = 10;
             // On these platforms the form is maximized and the first row moves down by 20 units
             // scaled by the layout ratio.
-            if (platformID == TaltaTo.Mobile.Utility.Platform.PlatformID.WM5 || platformID == TaltaTo.Mobile.Utility.Platform.PlatformID.WM6 || platformID == TaltaTo.Mobile.Utility.Platform.PlatformID.CE7)
+            if (platformID == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_5 || platformID == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_6 || platformID == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = FormWindowState.Maximized;
                 location += 20 * layout.Ratio;
@@ -192,7 +192,7 @@ namespace ReaderConfig
             // On the EX50_20 module NOTIS editing is a five-item list, and on other modules it is
             // a single checkbox. Every later use of cbo_notis, label4 or chk_notis must be inside
             // the same module test, because the control of the other branch stays null.
-            if (mManager.getDeviceModule == ReaderModule.EX50_20)
+            if (mManager.getDeviceModule == ReaderModule.IntermecEX25)
             {
                 label4 = new System.Windows.Forms.Label();
                 label4.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
@@ -249,24 +249,24 @@ namespace ReaderConfig
             Enable_State enable = mCodaBarObject.Enable;
             switch (enable)
             {
-                case Enable_State.DISABLE:
+                case Enable_State.FLASE:
                     this.chk_enable.Checked = false;
                     this.chk_enable.Enabled = true;
                     break;
-                case Enable_State.ENABLE:
+                case Enable_State.TRUE:
                     this.chk_enable.Checked = true;
                     this.chk_enable.Enabled = true;
                     break;
                 // When the scanner reports NOT_SUPPORT, the checkbox is greyed out and keeps its
                 // default unchecked state. Apply then writes DISABLE.
-                case Enable_State.NOT_SUPPORT:
+                case Enable_State.NotSupport:
                     this.chk_enable.Enabled = false;
                     break;
             }
             
             this.chk_clsi.Checked = mCodaBarObject.CLSIEditing;
 
-            if (mManager.getDeviceModule == ReaderModule.EX50_20)
+            if (mManager.getDeviceModule == ReaderModule.IntermecEX25)
             {
                 this.cbo_notis.Items.Clear();
                 this.cbo_notis.Items.Add(language.STR_NotisItem1);
@@ -393,18 +393,18 @@ namespace ReaderConfig
 
             if (chk_enable.Checked)
             {
-                this.mCodaBarObject.Enable = Enable_State.ENABLE;
+                this.mCodaBarObject.Enable = Enable_State.TRUE;
             }
             else
             {
-                this.mCodaBarObject.Enable = Enable_State.DISABLE;
+                this.mCodaBarObject.Enable = Enable_State.FLASE;
             }
 
             this.mCodaBarObject.CLSIEditing = chk_clsi.Checked;
             
             // This must follow the same module test as InitializeUIConrols, because only one of
             // the two NOTIS controls exists.
-            if (mManager.getDeviceModule == ReaderModule.EX50_20)
+            if (mManager.getDeviceModule == ReaderModule.IntermecEX25)
             {
                 this.mCodaBarObject.NOTISEditing = cbo_notis.SelectedIndex;
             }
@@ -439,7 +439,7 @@ namespace ReaderConfig
         {
             cbo_option.Enabled = chk_clsi.Enabled = enable;
 
-            if (mManager.getDeviceModule == ReaderModule.EX50_20)
+            if (mManager.getDeviceModule == ReaderModule.IntermecEX25)
             {
                 label4.Enabled =  cbo_notis.Enabled = enable;
             }

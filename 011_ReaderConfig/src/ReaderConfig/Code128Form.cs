@@ -35,7 +35,7 @@ namespace ReaderConfig
 
             // Whether prefix and suffix editing is offered is decided once here; display gates
             // every later use of the affix controls.
-            localized = new Affix(SymbologyType.CODE128);
+            localized = new Affix(SymbologyType.SYM_Code128);
             display = localized.Read();
 
             // Must run after display is set, because it decides whether the prefix and suffix
@@ -46,12 +46,12 @@ namespace ReaderConfig
         public void InitializeUIConrols()
         {
             TaltaTo.Mobile.Utility.Platform.PlatformID platformType = TaltaTo.Mobile.Utility.Platform.GetID();
-            TaltaTo.Mobile.Utility.Platform.PlatformModelID platformModelType = TaltaTo.Mobile.Utility.Platform.GetModelID();
+            TaltaTo.Mobile.Utility.DeviceModel platformModelType = TaltaTo.Mobile.Utility.Platform.GetModelID();
             ReaderLayout layout = Global.getInstance().GetLayout;
             int topY = 10;
 
-            if (platformType == TaltaTo.Mobile.Utility.Platform.PlatformID.PocketPC2000 || platformType == TaltaTo.Mobile.Utility.Platform.PlatformID.PocketPC2002 ||
-                platformType == TaltaTo.Mobile.Utility.Platform.PlatformID.CE)
+            if (platformType == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_5 || platformType == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_6 ||
+                platformType == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = FormWindowState.Maximized;
                 // Same offset as the other forms: 20 units per layout ratio on full-screen
@@ -150,9 +150,9 @@ namespace ReaderConfig
                 // Ratio 1 picks the VGA button images; any other ratio uses the QVGA landscape
                 // set.
                 if (layout.Ratio == 1)
-                    this.btn_prefix.SetDisplayType = this.btn_suffix.SetDisplayType = ImageButton.ButtonType.VGA;
+                    this.btn_prefix.SetDisplayType = this.btn_suffix.SetDisplayType = ImageButton.DisplayType.Half16Bit;
                 else
-                    this.btn_prefix.SetDisplayType = this.btn_suffix.SetDisplayType = ImageButton.ButtonType.QVGA_LANDSCAPE;
+                    this.btn_prefix.SetDisplayType = this.btn_suffix.SetDisplayType = ImageButton.DisplayType.Bilinear16Bit;
             }
 
             #endregion         
@@ -241,10 +241,10 @@ namespace ReaderConfig
             // Set the State of CheckBox
             switch (mCode128Object.Code128Enable)
             {
-                case Enable_State.DISABLE:
+                case Enable_State.FLASE:
                     this.chk_enable.Checked = false;
                     break;
-                case Enable_State.ENABLE:
+                case Enable_State.TRUE:
                     this.chk_enable.Checked = true;
                     break;
             }
@@ -291,9 +291,9 @@ namespace ReaderConfig
             Cursor.Current = Cursors.WaitCursor;
 
             if (this.chk_enable.Checked)
-                mCode128Object.Code128Enable = Enable_State.ENABLE;
+                mCode128Object.Code128Enable = Enable_State.TRUE;
             else
-                mCode128Object.Code128Enable = Enable_State.DISABLE;
+                mCode128Object.Code128Enable = Enable_State.FLASE;
 
             // The enable state is written to the reader before the affixes are saved.
             mCode128Object.WriteValue();

@@ -94,13 +94,13 @@ namespace ReaderConfig
         public void InitializeUIConrols()
         {
             Platform.PlatformID platform = Platform.GetID();
-            Platform.ModelID model = Platform.GetModelID();
+            DeviceModel model = Platform.GetModelID();
             ReaderLayout mLayout = Global.getInstance().GetLayout;
 
             int intX = 10;
-            if (platform == Platform.PlatformID.WinMo ||
-                platform == Platform.PlatformID.WinXP ||
-                platform == Platform.PlatformID.Wince)
+            if (platform == Platform.PlatformID.PID_CE_5 ||
+                platform == Platform.PlatformID.PID_CE_6 ||
+                platform == Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
                 intX += 20 * mLayout.Ratio;

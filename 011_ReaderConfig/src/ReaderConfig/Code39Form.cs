@@ -56,14 +56,14 @@ namespace ReaderConfig
 		public void InitializeUIConrols()
 		{
 			Platform.PlatformID platformID = Platform.GetID();
-			int model = Platform.GetModelID();
+			DeviceModel model = Platform.GetModelID();
 			ReaderLayout layout = Global.getInstance().GetLayout;
 			int y = 10;
 			// These platforms get a maximized window and extra top space, scaled by the layout
 			// ratio.
-			if (platformID == Platform.PlatformID.PocketPC ||
-				platformID == Platform.PlatformID.Palm ||
-				platformID == Platform.PlatformID.PC_WCE)
+			if (platformID == Platform.PlatformID.PID_CE_5 ||
+				platformID == Platform.PlatformID.PID_CE_6 ||
+				platformID == Platform.PlatformID.PID_CE_7)
 			{
 				this.WindowState = FormWindowState.Maximized;
 				y += 20 * layout.Ratio;
@@ -86,7 +86,7 @@ namespace ReaderConfig
 			ReaderModule module = mManager.getDeviceModule;
 			// ScanMate has no trioptic control, so chk_trioptic stays null and every later use
 			// checks for null.
-			if(module != ReaderModule.ScanMate)
+			if(module != ReaderModule.TalvaVelSM1)
 			{
 				y += layout.Space;
 				this.chk_trioptic = new SimpleCheckBox();
@@ -105,7 +105,7 @@ namespace ReaderConfig
 			module = mManager.getDeviceModule;
 			// BarScanner gets neither Code 32 control, so both chk_convert32 and chk_prefix32 stay
 			// null.
-			if(module != ReaderModule.BarScanner)
+			if(module != ReaderModule.IntermecEX25)
 			{
 				y += layout.Space;
 				this.chk_convert32 = new SimpleCheckBox();
@@ -264,7 +264,7 @@ namespace ReaderConfig
 			//
 			module = mManager.getDeviceModule;
 			// label7 is only created for modules other than DLC and is given no text here.
-			if(module != ReaderModule.DLC)
+			if(module != ReaderModule.IntermecEX25)
 			{
 				y += layout.Space;
 				this.label7 = new Label();
@@ -400,17 +400,17 @@ namespace ReaderConfig
 					break;
 			}
 			if(chk_enable.Checked)
-				mCode39Object.Enable = Enable_State.Enable;
+				mCode39Object.Enable = Enable_State.TRUE;
 			else
-				mCode39Object.Enable = Enable_State.Disable;
+				mCode39Object.Enable = Enable_State.FLASE;
 			// Trioptic and Code 32 controls are only created for some modules. When a control is
 			// null, the matching setting keeps the value read from the scanner.
 			if(chk_trioptic != null)
 			{
 				if(chk_trioptic.Checked)
-					mCode39Object.EnableTrioptic = Enable_State.Enable;
+					mCode39Object.EnableTrioptic = Enable_State.TRUE;
 				else
-					mCode39Object.EnableTrioptic = Enable_State.Disable;
+					mCode39Object.EnableTrioptic = Enable_State.FLASE;
 
 			}
 			// chk_prefix32 is created in the same block as chk_convert32, so this one null check
@@ -444,7 +444,7 @@ namespace ReaderConfig
 			mnu_cancel.Text = language.STR_Cancel;
 			if(chk_trioptic != null)
 			{
-				if(mCode39Object.EnableTrioptic == Enable_State.Enable)
+				if(mCode39Object.EnableTrioptic == Enable_State.TRUE)
 					chk_trioptic.Checked = true;
 				else
 					chk_trioptic.Checked = false;
@@ -462,15 +462,15 @@ namespace ReaderConfig
 			Enable_State enableState = (mCode39Object.Enable);
 			switch(enableState)
 			{
-				case Enable_State.Disable:
+				case Enable_State.FLASE:
 					chk_enable.Checked = false;
 					break;
-				case Enable_State.Enable:
+				case Enable_State.TRUE:
 					chk_enable.Checked = true;
 					break;
 				// Locked greys out the checkbox and leaves it unchecked. The check below then
 				// disables every other option as well.
-				case Enable_State.Locked:
+				case Enable_State.NotSupport:
 					chk_enable.Enabled = false;
 					break;
 			}

@@ -38,16 +38,16 @@ namespace ReaderConfig
         public void InitializeUIConrols()
         {
             Platform.PlatformID id = Platform.GetID();
-            Platform.ModelID modelID = Platform.GetModelID();
+            DeviceModel modelID = Platform.GetModelID();
             ReaderLayout layout = Global.getInstance().GetLayout;
 
             //カーソルの初期位置
             int height = 10;
 
             //Pocket PC
-            if (id == Platform.PlatformID.PocketPC ||
-                id == Platform.PlatformID.PocketPCSoftMenu ||
-                id == Platform.PlatformID.Palmtop)
+            if (id == Platform.PlatformID.PID_CE_5 ||
+                id == Platform.PlatformID.PID_CE_6 ||
+                id == Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = FormWindowState.Maximized;
                 height += 20 * layout.Ratio;
@@ -208,11 +208,11 @@ namespace ReaderConfig
 
             if (chk_enable.Checked == true)
             {
-                mCode93Object.Enable = Enable_State.ENABLE;
+                mCode93Object.Enable = Enable_State.TRUE;
             }
             else
             {
-                mCode93Object.Enable = Enable_State.DISABLE;
+                mCode93Object.Enable = Enable_State.FLASE;
             }
 
             mCode93Object.WriteValue();
@@ -245,15 +245,15 @@ namespace ReaderConfig
             switch (state)
             {
                 //Enable
-                case Enable_State.DISABLE:
+                case Enable_State.FLASE:
                     chk_enable.Checked = false;
                     chk_enable.Enabled = true;
                     break;
-                case Enable_State.ENABLE:
+                case Enable_State.TRUE:
                     chk_enable.Checked = true;
                     chk_enable.Enabled = true;
                     break;
-                case Enable_State.UNKNOWN:
+                case Enable_State.NotSupport:
                     chk_enable.Enabled = false;
                     break;
             }

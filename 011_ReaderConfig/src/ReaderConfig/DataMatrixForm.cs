@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Helper;
-using Helper.Enum;
 using Helper.File.Setting;
 using Microsoft.WindowsCE.Forms;
 using ReaderConfig.Setting;
@@ -56,13 +55,13 @@ namespace ReaderConfig
         public void InitializeUIConrols()
         {
             Platform.PlatformID platform = Platform.GetID();
-            Platform.ModelID modelID = Platform.GetModelID();
+            DeviceModel modelID = Platform.GetModelID();
             ReaderLayout readerLayout = Global.getInstance().GetLayout;
 
             int iTop = 10;
-            if (platform == Platform.PlatformID.VC6000 || 
-                platform == Platform.PlatformID.VC7000 || 
-                platform == Platform.PlatformID.VC4070)
+            if (platform == Platform.PlatformID.PID_CE_5 || 
+                platform == Platform.PlatformID.PID_CE_6 || 
+                platform == Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = FormWindowState.Maximized;
                 // On these platforms the form is maximized and the first control starts lower by
@@ -82,7 +81,7 @@ namespace ReaderConfig
 
             // On OEM4600 the inverse label and combo box are never created, cbo_inverse stays
             // null, and the inverse setting is neither read nor written.
-            if (mManager.getDeviceModule != ReaderModule.OEM4600)
+            if (mManager.getDeviceModule != ReaderModule.IntermecEX25)
             {
                 iTop += readerLayout.Space;
                 label1 = new Label();
@@ -143,7 +142,7 @@ namespace ReaderConfig
             mnu_cancel.Text = language.STR_Cancel;
 
             // Every state other than Enable, including Invalid, shows as unchecked.
-            if (mSymbologies2DObject.DataMatrixEnable == Enable_State.Enable)
+            if (mSymbologies2DObject.DataMatrixEnable == Enable_State.TRUE)
             {
                 chk_enable.Checked = true;
             }
@@ -154,7 +153,7 @@ namespace ReaderConfig
 
             if (cbo_inverse != null)
             {
-                cbo_inverse.SelectedIndex = mSymbologies2DObject.GetInverse(Symbologies_2D.SymbologyType.DataMatrix);
+                cbo_inverse.SelectedIndex = mSymbologies2DObject.GetInverse(Symbologies_2D.SymbologyType.Barcode_dataMatrix);
             }
             // Used as an index without a range check, so DecodeMirrorImages must be 0, 1 or 2.
             cbo_mirror.SelectedIndex = mSymbologies2DObject.DecodeMirrorImages;
@@ -185,21 +184,21 @@ namespace ReaderConfig
 
             if (chk_enable.Checked)
             {
-                mSymbologies2DObject.DataMatrixEnable = Enable_State.Enable;
+                mSymbologies2DObject.DataMatrixEnable = Enable_State.TRUE;
                 // This Yes or No is replaced by OK below before the form closes, so callers only
                 // ever get OK from Apply.
                 this.DialogResult = DialogResult.Yes;
             }
             else
             {
-                mSymbologies2DObject.DataMatrixEnable = Enable_State.Disable;
+                mSymbologies2DObject.DataMatrixEnable = Enable_State.FLASE;
                 this.DialogResult = DialogResult.No;
             }
 
             if (cbo_inverse != null)
             {
                 mSymbologies2DObject.SetInverse(
-                    Symbologies_2D.SymbologyType.DataMatrix, cbo_inverse.SelectedIndex);
+                    Symbologies_2D.SymbologyType.Barcode_dataMatrix, cbo_inverse.SelectedIndex);
             }
 
             mSymbologies2DObject.DecodeMirrorImages = cbo_mirror.SelectedIndex;

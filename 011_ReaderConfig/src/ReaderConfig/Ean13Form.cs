@@ -94,15 +94,15 @@ namespace ReaderConfig
         public void InitializeUIConrols()
         {
             Platform.PlatformID id = Platform.GetID();
-            Platform.ModelID modelID = Platform.GetModelID();
+            DeviceModel modelID = Platform.GetModelID();
 
             ReaderLayout Layout = Global.getInstance().GetLayout;
             int cury = 10;
 
             // Pocket PC platforms get a 20 * Ratio offset at the top; at Ratio 2 the first row
             // starts at 10 + 40 = 50.
-            if (id == Platform.PlatformID.PPC2002 || id == Platform.PlatformID.PPC2003 ||
-                id == Platform.PlatformID.PPC2003SE)
+            if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 ||
+                id == Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = FormWindowState.Maximized;
                 cury += 20 * Layout.Ratio;
@@ -133,8 +133,8 @@ namespace ReaderConfig
             // there and every later use checks cbo_format for null.
             switch (mManager.getDeviceModule)
             {
-                case ReaderModule.ZD31:
-                case ReaderModule.ZD41:
+                case ReaderModule.IntermecEX25:
+                case ReaderModule.MotoSE1524:
                     break;
                 default:
                     cury += Layout.Space;
@@ -177,12 +177,12 @@ namespace ReaderConfig
             // Modules listed here get no ISSN option, leaving chk_issn null.
             switch (mManager.getDeviceModule)
             {
-                case ReaderModule.ZDCCD:
-                case ReaderModule.ZD20:
-                case ReaderModule.ZD41:
-                case ReaderModule.ZD42:
-                case ReaderModule.ZD61:
-                case ReaderModule.ZD62:
+                case ReaderModule.MotoSE955:
+                case ReaderModule.MotoSE965:
+                case ReaderModule.MotoSE1524:
+                case ReaderModule.TalvaVelSM1:
+                case ReaderModule.MotoSE965_I:
+                case ReaderModule.MotoSE965_E:
                     break;
                 default:
                     cury += Layout.Space;
@@ -209,7 +209,7 @@ namespace ReaderConfig
             this.mnu_apply.Text = language.STR_Apply;
             this.mnu_cancel.Text = language.STR_Cancel;
 
-            if (mEanJanObject.Ean13Enable == Enable_State.ON)
+            if (mEanJanObject.Ean13Enable == Enable_State.TRUE)
             {
                 chk_enable.Checked = true;
             }
@@ -222,10 +222,10 @@ namespace ReaderConfig
             {
                 switch (mEanJanObject.BooklandEnable)
                 {
-                    case Enable_State.OFF:
+                    case Enable_State.FLASE:
                         chk_bookland.Checked = false;
                         break;
-                    case Enable_State.ON:
+                    case Enable_State.TRUE:
                         chk_bookland.Checked = true;
                         break;
                 }
@@ -264,22 +264,22 @@ namespace ReaderConfig
             Cursor.Current = Cursors.WaitCursor;
             if (chk_enable.Checked)
             {
-                mEanJanObject.Ean13Enable = Enable_State.ON;
+                mEanJanObject.Ean13Enable = Enable_State.TRUE;
                 // This DialogResult is always replaced by OK below before the form closes.
                 this.DialogResult = DialogResult.Yes;
             }
             else
             {
-                mEanJanObject.Ean13Enable = Enable_State.OFF;
+                mEanJanObject.Ean13Enable = Enable_State.FLASE;
                 this.DialogResult = DialogResult.No;
             }
             if (chk_bookland.Checked)
             {
-                mEanJanObject.BooklandEnable = Enable_State.ON;
+                mEanJanObject.BooklandEnable = Enable_State.TRUE;
             }
             else
             {
-                mEanJanObject.BooklandEnable = Enable_State.OFF;
+                mEanJanObject.BooklandEnable = Enable_State.FLASE;
             }
 
             if (cbo_format != null)

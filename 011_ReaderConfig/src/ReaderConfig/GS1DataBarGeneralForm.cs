@@ -129,14 +129,14 @@ namespace ReaderConfig
         {
             //WindowsMobile for Landsape layout
             Platform.PlatformID platformID = Platform.GetID();
-            Platform.ProcessorArchitecture ModelID = Platform.GetModelID();
+            DeviceModel ModelID = Platform.GetModelID();
 
             ReaderLayout layout = Global.getInstance().GetLayout;
             int top = 10;
 
-            if ((platformID == Platform.PlatformID.PocketPC_2003) ||
-                (platformID == Platform.PlatformID.PocketPC_2003_SE) ||
-                (platformID == Platform.PlatformID.PocketPC_2005))
+            if ((platformID == Platform.PlatformID.PID_CE_5) ||
+                (platformID == Platform.PlatformID.PID_CE_6) ||
+                (platformID == Platform.PlatformID.PID_CE_7))
             {
                 //VGA.
                 this.WindowState = FormWindowState.Maximized;

@@ -3,7 +3,6 @@ namespace ReaderConfig
     using Helper.File.Setting;
     using Microsoft.WindowsCE.Forms;
     using ReaderConfig.Setting;
-    using StructDef;
     using TaltaTo.Mobile.Controls;
     using TaltaTo.Mobile.Utility;
     using TaltaTo.Reader.Barcode;
@@ -59,7 +58,7 @@ namespace ReaderConfig
             // GS1128EnableFormat to decide whether the formatting controls are built.
             this.mCode128Object = new Code128(mManager);
             this.mCode128Object.ReadValue();
-            this.localized = new Affix(SymbologyType.Code128);
+            this.localized = new Affix(SymbologyType.SYM_GS1128);
             // The return value decides whether the prefix and suffix controls are created. When it
             // is false, txt_prefix, btn_prefix, txt_suffix and btn_suffix stay null, so every
             // later use is guarded by this flag.
@@ -79,7 +78,7 @@ namespace ReaderConfig
             int y = 10;
             // On these three models the form is maximized and the first row starts lower. With
             // Ratio 2, y becomes 10 + 40 = 50.
-            if (((pid == TaltaTo.Mobile.Utility.Platform.PlatformID.TalvaVel_8000) || (pid == TaltaTo.Mobile.Utility.Platform.PlatformID.TalvaVel_8001)) || (pid == TaltaTo.Mobile.Utility.Platform.PlatformID.TalvaVel_8100))
+            if (((pid == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_5) || (pid == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_6)) || (pid == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_7))
             {
                 this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
                 y += 20 * layout.Ratio;
@@ -164,7 +163,7 @@ namespace ReaderConfig
             }
             // When the reader reports NOT_SUPPORT, chk_format and the separator controls are never
             // created. Every later use tests chk_format for null instead.
-            if (this.mCode128Object.GS1128EnableFormat != Enable_State.NOT_SUPPORT)
+            if (this.mCode128Object.GS1128EnableFormat != Enable_State.NotSupport)
             {
                 y += layout.Space;
                 this.chk_format = new SimpleCheckBox();
@@ -250,11 +249,11 @@ namespace ReaderConfig
             Cursor.Current = Cursors.WaitCursor;
             if (this.chk_enable.Checked)
             {
-                this.mCode128Object.GS1128Enable = Enable_State.ENABLE;
+                this.mCode128Object.GS1128Enable = Enable_State.TRUE;
             }
             else
             {
-                this.mCode128Object.GS1128Enable = Enable_State.DISABLE;
+                this.mCode128Object.GS1128Enable = Enable_State.FLASE;
             }
             // The separators are written even when formatting is unchecked, so the values edited
             // earlier are kept.
@@ -262,11 +261,11 @@ namespace ReaderConfig
             {
                 if (this.chk_format.Checked)
                 {
-                    this.mCode128Object.GS1128EnableFormat = Enable_State.ENABLE;
+                    this.mCode128Object.GS1128EnableFormat = Enable_State.TRUE;
                 }
                 else
                 {
-                    this.mCode128Object.GS1128EnableFormat = Enable_State.DISABLE;
+                    this.mCode128Object.GS1128EnableFormat = Enable_State.FLASE;
                 }
                 // A null array is passed as is when the reader had no separator and the user never
                 // edited it.
@@ -315,11 +314,11 @@ namespace ReaderConfig
             // Any state other than DISABLE or ENABLE leaves the checkbox at its default.
             switch (this.mCode128Object.GS1128Enable)
             {
-                case Enable_State.DISABLE:
+                case Enable_State.FLASE:
                     this.chk_enable.Checked = false;
                     break;
 
-                case Enable_State.ENABLE:
+                case Enable_State.TRUE:
                     this.chk_enable.Checked = true;
                     break;
             }
@@ -350,7 +349,7 @@ namespace ReaderConfig
             }
             if (this.chk_format != null)
             {
-                if (this.mCode128Object.GS1128EnableFormat == Enable_State.ENABLE)
+                if (this.mCode128Object.GS1128EnableFormat == Enable_State.TRUE)
                 {
                     this.chk_format.Checked = true;
                 }

@@ -27,15 +27,15 @@ namespace ReaderConfig
                 // Models not listed keep the ReaderLayout defaults.
                 default: break;
 
-                case TaltaTo.Mobile.Utility.DeviceModel.WM_5_240_320:
-                case TaltaTo.Mobile.Utility.DeviceModel.WM_5_480_640:
-                case TaltaTo.Mobile.Utility.DeviceModel.WM_6_240_320:
-                case TaltaTo.Mobile.Utility.DeviceModel.WM_6_480_640:
+                case TaltaTo.Mobile.Utility.DeviceModel.TalvaVel_UnKnown:
+                case TaltaTo.Mobile.Utility.DeviceModel.TalvaVel_CP60:
+                case TaltaTo.Mobile.Utility.DeviceModel.TalvaVel_CP55:
+                case TaltaTo.Mobile.Utility.DeviceModel.TalvaVel_9700:
                     // These platforms use the same control heights and button sizes at every
                     // width; only the widths of Title, Label and Label2 grow with the screen.
-                    if (platform == TaltaTo.Mobile.Utility.Platform.PlatformID.SYMBOL_9090 ||
-                        platform == TaltaTo.Mobile.Utility.Platform.PlatformID.SYMBOL_9190 ||
-                        platform == TaltaTo.Mobile.Utility.Platform.PlatformID.SYMBOL_MC75) {
+                    if (platform == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_5 ||
+                        platform == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_6 ||
+                        platform == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_7) {
 
                             layout.Ratio = 1;
                             layout.Height = 22;
@@ -64,8 +64,8 @@ namespace ReaderConfig
                             break;
                         }
                     }
-                    else if (platform == TaltaTo.Mobile.Utility.Platform.PlatformID.SYMBOL_MT65 ||
-                             platform == TaltaTo.Mobile.Utility.Platform.PlatformID.SYMBOL_MT67) 
+                    else if (platform == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_WM_6_1 ||
+                             platform == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_WM_6_5) 
                     {
 
                            // Any other width on these platforms leaves the layout at its defaults.

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Helper;
-using Helper.Enum;
 using Helper.File.Setting;
 using Microsoft.WindowsCE.Forms;
 using ReaderConfig.Setting;
@@ -58,15 +57,15 @@ namespace ReaderConfig
         public void InitializeUIConrols()
         {
             Platform.PlatformID platform = Platform.GetID();
-            Platform.ModelID modelID = Platform.GetModelID();
+            DeviceModel modelID = Platform.GetModelID();
             ReaderLayout readerLayout = Global.getInstance().GetLayout;
 
             // Running y position in pixels. Each control below it sits readerLayout.Space lower
             // than the one before.
             int iTop = 10;
-            if (platform == Platform.PlatformID.VC6000 || 
-                platform == Platform.PlatformID.VC7000 || 
-                platform == Platform.PlatformID.VC4070)
+            if (platform == Platform.PlatformID.PID_CE_5 || 
+                platform == Platform.PlatformID.PID_CE_6 || 
+                platform == Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = FormWindowState.Maximized;
                 // On these platforms the form is maximized and the first control is pushed down by
@@ -108,7 +107,7 @@ namespace ReaderConfig
 
             // On OEM4600 the redundancy label and spinner are never created and stay null. Every
             // later use checks for null and leaves ISBTRedundancy untouched on that module.
-            if (mManager.getDeviceModule != ReaderModule.OEM4600)
+            if (mManager.getDeviceModule != ReaderModule.IntermecEX25)
             {
                 iTop += readerLayout.Space;
                 label2 = new Label();
@@ -165,17 +164,17 @@ namespace ReaderConfig
             
             switch (mCode128Object.ISBT128Enable)
             {
-                case Enable_State.Disable:
+                case Enable_State.FLASE:
                     chk_enable.Checked = false;
                     break;
                 
-                case Enable_State.Enable:
+                case Enable_State.TRUE:
                     chk_enable.Checked = true;
                     break;
 
                 // An Invalid state leaves the box unchecked, its initial state. Apply will then
                 // write Disable unless the user checks it.
-                case Enable_State.Invalid:
+                case Enable_State.NotSupport:
                     break;
             }
 
@@ -241,11 +240,11 @@ namespace ReaderConfig
 
             if (chk_enable.Checked)
             {                
-                mCode128Object.ISBT128Enable = Enable_State.Enable;                
+                mCode128Object.ISBT128Enable = Enable_State.TRUE;                
             }
             else 
             {                
-                mCode128Object.ISBT128Enable = Enable_State.Disable;                
+                mCode128Object.ISBT128Enable = Enable_State.FLASE;                
             }
 
             if (cbo_concatenation != null)

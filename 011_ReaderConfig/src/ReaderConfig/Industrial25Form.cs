@@ -32,11 +32,11 @@ namespace ReaderConfig
         public void InitializeUIConrols()
         {
             Platform.PlatformID platform_id = Platform.GetID();
-            Platform.Model_ID _Model_ID = Platform.GetModelID();
+            DeviceModel _Model_ID = Platform.GetModelID();
             ReaderLayout layout = Global.getInstance().GetLayout;
             int y = 10;
             //To adjest verticle position to form height is more then > 240 resolution
-            if (platform_id == Platform.PlatformID.VGA || platform_id == Platform.PlatformID.WXGA || platform_id == Platform.PlatformID._3Inch)
+            if (platform_id == Platform.PlatformID.PID_CE_5 || platform_id == Platform.PlatformID.PID_CE_6 || platform_id == Platform.PlatformID.PID_CE_7)
             {
                 // On VGA, WXGA and 3-inch screens the form fills the screen and the rows start
                 // lower. With Ratio 2 the first row sits at y = 10 + 40 = 50.
@@ -197,11 +197,11 @@ namespace ReaderConfig
             // Default enable setting
             if (chk_enable.Checked)
             {
-                mIndustrial2Of5Object.Enable = Enable_State.Enable;
+                mIndustrial2Of5Object.Enable = Enable_State.TRUE;
             }
             else
             {
-                mIndustrial2Of5Object.Enable = Enable_State.Disable;
+                mIndustrial2Of5Object.Enable = Enable_State.FLASE;
             }
             // Both the lengths and the enable state are set before this single write.
             mIndustrial2Of5Object.WriteValue();
@@ -222,7 +222,7 @@ namespace ReaderConfig
             this.mnu_apply.Text = language.STR_Apply;
             this.mnu_cancel.Text = language.STR_Cancel;
             // Default - enable or disable undefined
-            if (mIndustrial2Of5Object.Enable == Enable_State.Enable)
+            if (mIndustrial2Of5Object.Enable == Enable_State.TRUE)
             {
                 chk_enable.Checked = true;
             }

@@ -63,15 +63,15 @@ namespace ReaderConfig
         {
             int top = 10;
             Platform.PlatformID myPlatform = Platform.GetID();
-            Platform.ModelID myModelID = Platform.GetModelID();
+            DeviceModel myModelID = Platform.GetModelID();
 
             ReaderLayout rLayout = Global.getInstance().GetLayout;
 
             // On these platforms the form is maximized and its controls are moved down by 20 times
             // the layout ratio. The other platforms start at 10.
-            if (myPlatform == Platform.PlatformID.Pocket_2002 ||
-                myPlatform == Platform.PlatformID.Pocket_2003 ||
-                myPlatform == Platform.PlatformID.DotNET_2005)
+            if (myPlatform == Platform.PlatformID.PID_CE_5 ||
+                myPlatform == Platform.PlatformID.PID_CE_6 ||
+                myPlatform == Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
                 top = top + 20 * rLayout.Ratio;
@@ -200,7 +200,7 @@ namespace ReaderConfig
             cbo_verify.Items.Add(this.language.STR_Disable);
             // The MR7200 shows different names for the two check-digit methods, but each stays at
             // the same index as on other modules.
-            if (mManager.getDeviceModule == ReaderModule.MR7200)
+            if (mManager.getDeviceModule == ReaderModule.IntermecEX25)
             {
                 cbo_verify.Items.Add(this.language.STR_Modulo10);
                 cbo_verify.Items.Add(this.language.STR_French);
@@ -231,8 +231,8 @@ namespace ReaderConfig
             // in this form, the null checks rely on it staying null on those two modules.
             switch (mManager.getDeviceModule)
             {
-                case ReaderModule.MR7200:
-                case ReaderModule.SE1200HP:
+                case ReaderModule.IntermecEX25:
+                case ReaderModule.TalvaVelSM1:
                     break;
                 default:
                     top += rLayout.Space;
@@ -255,9 +255,9 @@ namespace ReaderConfig
             // they stay null, and the security level is then neither read nor written.
             switch (mManager.getDeviceModule)
             {
-                case ReaderModule.MR7100:
-                case ReaderModule.SE900:
-                case ReaderModule.LR7400:
+                case ReaderModule.MotoSE4500:
+                case ReaderModule.MotoSE4507:
+                case ReaderModule.MotoMR4750:
                     top += rLayout.Space;
 
                     #region label5 initialization
@@ -299,7 +299,7 @@ namespace ReaderConfig
 
                     #endregion combo box cbo_security intialization
                     break;
-                case ReaderModule.LV5200:
+                case ReaderModule.MotoSR4750:
                     break;
             }
 
@@ -388,9 +388,9 @@ namespace ReaderConfig
                     break;
             }
             if (chk_enable.Checked == true)
-                mInterleaved2Of5Object.Enable = Enable_State.ENABLE;
+                mInterleaved2Of5Object.Enable = Enable_State.TRUE;
             else
-                mInterleaved2Of5Object.Enable = Enable_State.DISABLE;
+                mInterleaved2Of5Object.Enable = Enable_State.FLASE;
 
             // The list index is the stored code (0, 1 or 2). Only the item text differs by module,
             // and the codes do not. With no selection, VerifyCheckDigit keeps its loaded value.
@@ -453,7 +453,7 @@ namespace ReaderConfig
             // Setting Checked to true raises CheckStateChanged before cbo_option has a selection.
             // Control_CheckState then leaves the numeric boxes alone, and the cbo_option
             // assignment below sets them.
-            if (mInterleaved2Of5Object.Enable == Enable_State.ENABLE)
+            if (mInterleaved2Of5Object.Enable == Enable_State.TRUE)
             {
                 chk_enable.Checked = true;
             }

@@ -38,14 +38,14 @@ namespace ReaderConfig
 		public void InitializeUIConrols()
 		{
 			Platform.PlatformID platform_ID = Platform.GetID();
-			Platform.ModelID model_ID = Platform.GetModelID();
+			DeviceModel model_ID = Platform.GetModelID();
 			ReaderLayout layout = Global.getInstance().GetLayout;
 
 			int cursor_Y = 10;
 			
 			// On these platforms the form is maximized and the layout starts 20 units lower,
 			// scaled by the layout ratio.
-			if (platform_ID == Platform.PlatformID.WinMobile2003SE || platform_ID == Platform.PlatformID.PocketPC2003 || platform_ID == Platform.PlatformID.PocketPC2003SE)
+			if (platform_ID == Platform.PlatformID.PID_CE_5 || platform_ID == Platform.PlatformID.PID_CE_6 || platform_ID == Platform.PlatformID.PID_CE_7)
 			{
 				WindowState = FormWindowState.Maximized;
 				cursor_Y = cursor_Y + 20*layout.Ratio;

@@ -8,7 +8,7 @@ using TaltaTo.Reader.Barcode;
 using ReaderConfig.Setting;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
-using ReaderConfig.Helper.File.Setting;
+using Helper.File.Setting;
 using ReaderConfig.UI;
 using System.IO;
 
@@ -86,20 +86,20 @@ namespace ReaderConfig
             Size mSmartPhoneSize;
             // Device platforms get a maximized form and extra top space. Each value of 29 * Ratio
             // leaves room above the first group header.
-            if (pID == Platform.PlatformID.WindowsCE || pID == Platform.PlatformID.Windows ||
-                pID == Platform.PlatformID.WindowsMobile6)
+            if (pID == Platform.PlatformID.PID_CE_5 || pID == Platform.PlatformID.PID_CE_6 ||
+                pID == Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = FormWindowState.Maximized;
 
                 // Group header width depends on the model and the reader module: Title width minus
                 // 22 or 15 for the modules listed, and minus 5 for the rest.
-                if (mID == DeviceModel.EP00)
+                if (mID == DeviceModel.TalvaVel_CP55)
                 {
                     switch (mManager.getDeviceModule)
                     {
-                        case ReaderModule.IT5145:
-                        case ReaderModule.IT5200:
-                        case ReaderModule.IT5300:
+                        case ReaderModule.MotoSE4500:
+                        case ReaderModule.MotoSE4507:
+                        case ReaderModule.IntermecEX25:
                             //smart phone resize: Title.Width - 22
                             mSmartPhoneSize = new Size(mLayout.Title.Width - 22, mLayout.Title.Height);
                             break;
@@ -108,15 +108,15 @@ namespace ReaderConfig
                             break;
                     }
                 }
-                else if (mID == DeviceModel.FG01_HV || mID == DeviceModel.FG01)
+                else if (mID == DeviceModel.TalvaVel_9700 || mID == DeviceModel.TalvaVel_CP60)
                 {
                     switch (mManager.getDeviceModule)
                     {
-                        case ReaderModule.IT5145:
-                        case ReaderModule.IT5200:
-                        case ReaderModule.IT5300:
-                        case ReaderModule.Motoroal4750:
-                        case ReaderModule.SE4750:
+                        case ReaderModule.MotoSE4500:
+                        case ReaderModule.MotoSE4507:
+                        case ReaderModule.IntermecEX25:
+                        case ReaderModule.MotoSR4750:
+                        case ReaderModule.MotoMR4750:
                             //smart Pad resize:  Title.Width - 15
                             mSmartPhoneSize = new Size(mLayout.Title.Width - 15, mLayout.Title.Height);
                             break;
@@ -243,8 +243,8 @@ namespace ReaderConfig
             // null, and later code checks for that.
             switch (mManager.getDeviceModule)
             {
-                case ReaderModule.IT5145: case ReaderModule.IT5200: case ReaderModule.IT5300:
-                case ReaderModule.Motoroal4750: case ReaderModule.SE4750:
+                case ReaderModule.MotoSE4500: case ReaderModule.MotoSE4507: case ReaderModule.IntermecEX25:
+                case ReaderModule.MotoSR4750: case ReaderModule.MotoMR4750:
                 {
                     mY += mLayout.Space;
 
@@ -526,15 +526,15 @@ namespace ReaderConfig
             // cases mUpdateFlag stays false and the wait cursor is not reset.
             switch (mManager.getDeviceType)
             {
-                case BarcodeEngine.Unknown:
+                case BarcodeEngine.Engine_Unknown:
                     MessageBox.Show(mLanguageSetting.MSG_ReaderUnknown);
                     Application.Exit();
                     return;
-                case BarcodeEngine.CabFileNotFound:
+                case BarcodeEngine.Engine_NotInstall:
                     MessageBox.Show(mLanguageSetting.MSG_CabFileNotFound);
                     Application.Exit();
                     return;
-                case BarcodeEngine.InitializeFailed:
+                case BarcodeEngine.Engine_InitialFail:
                     MessageBox.Show(mLanguageSetting.MSG_ReaderInitializeFailed);
                     Application.Exit();
                     return;
@@ -634,25 +634,25 @@ namespace ReaderConfig
             // listed here, opens nothing.
             switch (mManager.getDeviceModule)
             {
-                case ReaderModule.Unknown: return;
-                case ReaderModule.SE1223: case ReaderModule.ST428: case ReaderModule.SE923:
-                case ReaderModule.IT5000: case ReaderModule.IT5603:
-                case ReaderModule.M75: case ReaderModule.ThirdnyP15 :
+                case (ReaderModule)0: return;
+                case ReaderModule.MotoSE955: case ReaderModule.MotoSE965: case ReaderModule.MotoSE1524:
+                case ReaderModule.TalvaVelSM1: case ReaderModule.MotoSE965_I:
+                case ReaderModule.MotoSE965_E:
                     {
                         ScanSetting1DForm form1d = new ScanSetting1DForm();
                         form1d.Owner = this;
                         form1d.ShowDialog();
                         break;
                     }
-                case ReaderModule.IT5200: case ReaderModule.IT5145:
-                case ReaderModule.Motoroal4750: case ReaderModule.SE4750:
+                case ReaderModule.MotoSE4507: case ReaderModule.MotoSE4500:
+                case ReaderModule.MotoSR4750: case ReaderModule.MotoMR4750:
                     {
                         ScanSetting2DForm form2d = new ScanSetting2DForm();
                         form2d.Owner = this;
                         form2d.ShowDialog();
                         break;
                     }
-                case ReaderModule.IT5300 :
+                case ReaderModule.IntermecEX25 :
                     {
                         ScanSettingEX25Form from2d = new ScanSettingEX25Form();
                         from2d.Owner = this;
@@ -690,19 +690,19 @@ namespace ReaderConfig
             Platform.PlatformID pID = Platform.GetID();
 
             //mobile
-            if (pID == Platform.PlatformID.WindowsCE || pID == Platform.PlatformID.Windows ||
-                pID == Platform.PlatformID.WindowsMobile6)
+            if (pID == Platform.PlatformID.PID_CE_5 || pID == Platform.PlatformID.PID_CE_6 ||
+                pID == Platform.PlatformID.PID_CE_7)
             {
                 TestScanForm test = new TestScanForm();
                 test.Owner = this;
                 test.ShowDialog();
             }
-            else if (pID == Platform.PlatformID.WindowsPocketPC || pID == Platform.PlatformID.WindowsSmartPhone)
+            else if (pID == Platform.PlatformID.PID_WM_6_1 || pID == Platform.PlatformID.PID_WM_6_5)
             {
                 // 2012/11/15 "Scan test" menu IT6000 need check firmware dll and oil app.
                 //            (becuase when Device off, iEngine_Ex_Bri not work)
                 DeviceModel model = Platform.GetModelID();
-                if (model == DeviceModel.IT6000)
+                if (model == DeviceModel.TalvaVel_9700)
                 {
                     string productVer = mManager.Version;
                     // Keeps only the digits of the version string, so "V1.7" becomes 17. A string

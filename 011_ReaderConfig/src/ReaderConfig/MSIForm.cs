@@ -75,9 +75,9 @@ namespace ReaderConfig
             // On these platforms the form fills the screen, and the first row is moved down by 20
             // × Layout.Ratio. Example: with Ratio 2, the first control sits at y = 50 instead of
             // 10.
-            if (Platform.GetID() == Platform.PlatformID.Mc3000 || 
-                Platform.GetID() == Platform.PlatformID.Mc9090 || 
-                Platform.GetID() == Platform.PlatformID.Mc50)
+            if (Platform.GetID() == Platform.PlatformID.PID_CE_5 || 
+                Platform.GetID() == Platform.PlatformID.PID_CE_6 || 
+                Platform.GetID() == Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = FormWindowState.Maximized;
                 Position += 20 * Layout.Ratio;
@@ -187,7 +187,7 @@ namespace ReaderConfig
             this.chk_transmit.Text = language.STR_TransmitCheckDigit;
             this.Controls.Add(chk_transmit);
 
-            if (mManager.getDeviceModule != ReaderModule.Z)
+            if (mManager.getDeviceModule != ReaderModule.IntermecEX25)
             {
                 Position += Layout.Space;
                 this.label7 = new System.Windows.Forms.Label();
@@ -285,9 +285,9 @@ namespace ReaderConfig
             }
             
             if (this.chk_enable.Checked)
-                this.mMSIObject.Enable = Enable_State.Enabled;
+                this.mMSIObject.Enable = Enable_State.TRUE;
             else
-                this.mMSIObject.Enable = Enable_State.Disabled;
+                this.mMSIObject.Enable = Enable_State.FLASE;
             
             this.mMSIObject.TransmitCheckDigit = this.chk_transmit.Checked;
             // The algorithm list exists only on modules other than Z. The check-digit value
@@ -346,14 +346,14 @@ namespace ReaderConfig
             this.Text = language.AppName;
             this.mnu_apply.Text = language.STR_Apply;
             this.mnu_cancel.Text = language.STR_Cancel;
-            if (mMSIObject.Enable == Enable_State.Enabled)
+            if (mMSIObject.Enable == Enable_State.TRUE)
                 this.chk_enable.Checked = true;
             else
                 this.chk_enable.Checked = false;
             this.chk_transmit.Checked = this.mMSIObject.TransmitCheckDigit;
             // This must stay the inverse of the Z mapping in the apply handler. A stored value
             // other than 1 or 2 leaves the list with no selection.
-            if (mManager.getDeviceModule == ReaderModule.Z)
+            if (mManager.getDeviceModule == ReaderModule.IntermecEX25)
             {
                 switch (this.mMSIObject.VerifyCheckDigit)
                 {

@@ -60,7 +60,7 @@ namespace ReaderConfig
             mnu_apply.Text = language.STR_Apply;
             mnu_cancel.Text = language.STR_Cancel;
 
-            if (mMatrix25Object.Enable == Enable_State.ENABLE_YES)
+            if (mMatrix25Object.Enable == Enable_State.TRUE)
                 chk_enable.Checked = true;
             else
                 chk_enable.Checked = false;
@@ -156,9 +156,9 @@ namespace ReaderConfig
             }
 
             if (chk_enable.Checked)
-                mMatrix25Object.Enable = Enable_State.ENABLE_YES;
+                mMatrix25Object.Enable = Enable_State.TRUE;
             else
-                mMatrix25Object.Enable = Enable_State.ENABLE_NO;
+                mMatrix25Object.Enable = Enable_State.FLASE;
 
             if (chk_redundancy != null)
                 mMatrix25Object.Redundancy = chk_redundancy.Checked;
@@ -278,14 +278,14 @@ namespace ReaderConfig
         {
             //WindowsMobile for Landsape layout
             Platform.PlatformID platformID = Platform.GetID();
-            Platform.ProcessorArchitecture ModelID = Platform.GetModelID();
+            DeviceModel ModelID = Platform.GetModelID();
 
             ReaderLayout layout = Global.getInstance().GetLayout;
             int top = 10;
 
-            if ((platformID == Platform.PlatformID.PocketPC_2003) ||
-                (platformID == Platform.PlatformID.PocketPC_2003_SE) ||
-                (platformID == Platform.PlatformID.PocketPC_2005))
+            if ((platformID == Platform.PlatformID.PID_CE_5) ||
+                (platformID == Platform.PlatformID.PID_CE_6) ||
+                (platformID == Platform.PlatformID.PID_CE_7))
             {
                 //VGA.
                 this.WindowState = FormWindowState.Maximized;
@@ -386,7 +386,7 @@ namespace ReaderConfig
             this.Controls.Add(numericUpDown2);
 
             ReaderModule module = mManager.getDeviceModule;
-           if (module != ReaderModule.EM1300_215)
+           if (module != ReaderModule.IntermecEX25)
            {
                 top = top + layout.Space;
 

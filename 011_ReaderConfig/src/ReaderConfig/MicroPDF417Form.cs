@@ -75,12 +75,12 @@ namespace ReaderConfig
         public void InitializeUIConrols()
         {
             TaltaTo.Mobile.Utility.Platform.PlatformID platformID = TaltaTo.Mobile.Utility.Platform.GetID();
-            TaltaTo.Mobile.Utility.Platform.ModelID deviceModel = TaltaTo.Mobile.Utility.Platform.GetModelID();
+            TaltaTo.Mobile.Utility.DeviceModel deviceModel = TaltaTo.Mobile.Utility.Platform.GetModelID();
             ReaderLayout layout = Global.getInstance().GetLayout;
 
             int location = 10;
 
-            if (platformID == TaltaTo.Mobile.Utility.Platform.PlatformID.WM5 || platformID == TaltaTo.Mobile.Utility.Platform.PlatformID.WM6 || platformID == TaltaTo.Mobile.Utility.Platform.PlatformID.CE7)
+            if (platformID == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_5 || platformID == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_6 || platformID == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = FormWindowState.Maximized;
                 location += 20 * layout.Ratio;
@@ -122,7 +122,7 @@ namespace ReaderConfig
 
             // Any state other than ENABLE, including NOT_SUPPORT, is shown as unchecked. Unlike
             // the CodaBar form, the checkbox stays enabled here.
-            if (mSymbologies2DObject.MicroPDF417Enable == Enable_State.ENABLE)
+            if (mSymbologies2DObject.MicroPDF417Enable == Enable_State.TRUE)
             {
                 this.chk_enable.Checked = true;
             }
@@ -154,12 +154,12 @@ namespace ReaderConfig
             // callers only ever see OK or Cancel.
             if (this.chk_enable.Checked)
             {
-                this.mSymbologies2DObject.MicroPDF417Enable = Enable_State.ENABLE;
+                this.mSymbologies2DObject.MicroPDF417Enable = Enable_State.TRUE;
                 this.DialogResult = DialogResult.Yes;
             }
             else
             {
-                this.mSymbologies2DObject.MicroPDF417Enable = Enable_State.DISABLE;
+                this.mSymbologies2DObject.MicroPDF417Enable = Enable_State.FLASE;
                 this.DialogResult = DialogResult.No;
             }
 

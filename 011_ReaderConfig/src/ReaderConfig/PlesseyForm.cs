@@ -98,15 +98,15 @@ namespace ReaderConfig
         public void InitializeUIConrols()
         {
             Platform.PlatformID platform = Platform.GetID();
-            Platform.ModelID model = Platform.GetModelID();
+            DeviceModel model = Platform.GetModelID();
             ReaderLayout mLayout = Global.getInstance().GetLayout;
             
             int intX = 10;
             // On these platforms the form is maximized and the first control is moved down by 20
             // layout units scaled by Ratio.
-            if (platform == Platform.PlatformID.WinMo ||
-                platform == Platform.PlatformID.WinXP ||
-                platform == Platform.PlatformID.Wince)
+            if (platform == Platform.PlatformID.PID_CE_5 ||
+                platform == Platform.PlatformID.PID_CE_6 ||
+                platform == Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
                 intX += 20 * mLayout.Ratio;
@@ -339,11 +339,11 @@ namespace ReaderConfig
             Cursor.Current = Cursors.WaitCursor;
             if (chk_enable.Checked)
             {
-                mPlesseyObject.Enable = Enable_State.ON;
+                mPlesseyObject.Enable = Enable_State.TRUE;
             }
             else
             {
-                mPlesseyObject.Enable = Enable_State.OFF;
+                mPlesseyObject.Enable = Enable_State.FLASE;
             }
             int length1 = Convert.ToInt32(numericUpDown1.Value);
             int length2 = Convert.ToInt32(numericUpDown2.Value);
@@ -423,17 +423,17 @@ namespace ReaderConfig
             Enable_State eState = mPlesseyObject.Enable;
             switch (eState)
             {
-                case Enable_State.OFF:
+                case Enable_State.FLASE:
                     chk_enable.Checked = false;
                     chk_enable.Enabled = true;
                     break;
-                case Enable_State.ON:
+                case Enable_State.TRUE:
                     chk_enable.Checked = true;
                     chk_enable.Enabled = true;
                     break;
                 // An unknown state leaves Checked at its default, so the block below also disables
                 // the other controls.
-                case Enable_State.UNKNOWN:
+                case Enable_State.NotSupport:
                     chk_enable.Enabled = false;
                     break;
             }

@@ -51,8 +51,8 @@ namespace ReaderConfig
 
             // On these platforms the form is maximized and content starts 29 units down, scaled by
             // layout.Ratio; e.g. a Ratio of 2 gives 58.
-            if (pid == Platform.PlatformID.CE_5_0 || pid == Platform.PlatformID.CE_6_0
-                 || pid == Platform.PlatformID.CPT9XXX)
+            if (pid == Platform.PlatformID.PID_CE_5 || pid == Platform.PlatformID.PID_CE_6
+                 || pid == Platform.PlatformID.PID_CE_7)
             {
                 WindowState = FormWindowState.Maximized;
                 sY += (29 * layout.Ratio);
@@ -80,7 +80,7 @@ namespace ReaderConfig
 
             ReaderModule Module = mManager.getDeviceModule;
             //只有1850不支援UKI7 Code啟/關設定
-            if (Module != ReaderModule.UIDMA)
+            if (Module != ReaderModule.IntermecEX25)
             {
                 sY += layout.Space;
                 chk_uk = new SimpleCheckBox();
@@ -111,7 +111,7 @@ namespace ReaderConfig
             Cursor.Current = Cursors.WaitCursor;
             if (chk_us != null)
             {
-                mPostalCodeObject.setTransmitCheckDigit(PostalCode.PostalType.US_Postal
+                mPostalCodeObject.setTransmitCheckDigit(PostalCode.PostalType.US_Postnet
                     , chk_us.Checked);
             }
 
@@ -134,7 +134,7 @@ namespace ReaderConfig
             mPostalCodeObject.ReadValue();
             if (chk_us != null)
             {
-                chk_us.Checked = mPostalCodeObject.getTransmitCheckDigit(PostalCode.PostalType.US_Postal);
+                chk_us.Checked = mPostalCodeObject.getTransmitCheckDigit(PostalCode.PostalType.US_Postnet);
             }
 
             if (chk_uk != null)

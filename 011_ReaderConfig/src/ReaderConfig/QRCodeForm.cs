@@ -44,13 +44,13 @@ namespace ReaderConfig
         public void InitializeUIConrols()
         {
             Platform.PlatformID PlatformType = Platform.GetID();
-            int ModelNumber = Platform.GetModelID();
+            DeviceModel ModelNumber = Platform.GetModelID();
             ReaderLayout layout = Global.getInstance().GetLayout;
 
             int lbl_y = 10;
 
             #region Set UI for different device platform.
-            if (PlatformType == Platform.PlatformID.PocketPC || PlatformType == Platform.PlatformID.HandheldPC || PlatformType == Platform.PlatformID.WindowsPE)
+            if (PlatformType == Platform.PlatformID.PID_CE_5 || PlatformType == Platform.PlatformID.PID_CE_6 || PlatformType == Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = FormWindowState.Maximized;
                 // On mobile platforms the whole stack starts 20*layout.Ratio pixels lower. For
@@ -159,14 +159,14 @@ namespace ReaderConfig
 
 
 
-            if (mSymbologies2DObject.QRCodeEnable == Enable_State.ENABLED)
+            if (mSymbologies2DObject.QRCodeEnable == Enable_State.TRUE)
                 this.chk_enable.Checked = true;
             else
                 this.chk_enable.Checked = false;
 
             // GetInverse must return 0..2, or -1 for no selection. Any other value makes the
             // SelectedIndex setter throw.
-            cbo_inverse.SelectedIndex = mSymbologies2DObject.GetInverse(Symbologies_2D.SymbologyType.QR_CODE);
+            cbo_inverse.SelectedIndex = mSymbologies2DObject.GetInverse(Symbologies_2D.SymbologyType.Barcode_qrCode);
             // The mode list can be edited only while QR reading is enabled.
             // chk_enable_CheckStateChanged keeps the two in step.
             cbo_inverse.Enabled = this.chk_enable.Checked;
@@ -191,17 +191,17 @@ namespace ReaderConfig
 
             if (this.chk_enable.Checked)
             {
-                this.mSymbologies2DObject.QRCodeEnable = Enable_State.ENABLED;
+                this.mSymbologies2DObject.QRCodeEnable = Enable_State.TRUE;
                 this.DialogResult = DialogResult.Yes;
             }
             else
             {
-                mSymbologies2DObject.QRCodeEnable = Enable_State.DISABLED;
+                mSymbologies2DObject.QRCodeEnable = Enable_State.FLASE;
                 this.DialogResult = DialogResult.No;
             }
 
             // The inverse mode is saved even when QR reading is disabled.
-            mSymbologies2DObject.SetInverse(Symbologies_2D.SymbologyType.QR_CODE, this.cbo_inverse.SelectedIndex);
+            mSymbologies2DObject.SetInverse(Symbologies_2D.SymbologyType.Barcode_qrCode, this.cbo_inverse.SelectedIndex);
             // Sends both settings to the scanner in one write, after both have been set.
             mSymbologies2DObject.WriteValue();
 

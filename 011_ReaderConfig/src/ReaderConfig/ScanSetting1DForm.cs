@@ -133,7 +133,7 @@ namespace ReaderConfig
 
             int ypos = 10;
 
-            if( OSID == Platform.PlatformID.WinCE || OSID == Platform.PlatformID.PocketPC || OSID == Platform.PlatformID.SmartPhone )
+            if( OSID == Platform.PlatformID.PID_CE_5 || OSID == Platform.PlatformID.PID_CE_6 || OSID == Platform.PlatformID.PID_CE_7 )
             {
                 WindowState = FormWindowState.Maximized;
                 // The extra top offset scales with the layout ratio. For example, a ratio of 2
@@ -192,7 +192,7 @@ namespace ReaderConfig
             // Rows are stacked by adding Setting_Screen.Space to ypos, so skipping a block shifts
             // every later row up.
             ReaderModule DevModule = mManager.getDeviceModule;
-            if (DevModule != ReaderModule.SE_EX25 && DevModule != ReaderModule.SE_EX28)
+            if (DevModule != ReaderModule.MotoSE1524 && DevModule != ReaderModule.TalvaVelSM1)
             {
                 ypos += Setting_Screen.Space;
                 label3 = new System.Windows.Forms.Label();
@@ -211,8 +211,8 @@ namespace ReaderConfig
                 cbo_angle.TabIndex = 2;
                 Controls.Add(cbo_angle);
 
-                if (mManager.getDeviceModule == ReaderModule.SE_960 || mManager.getDeviceModule == ReaderModule.SE_E042
-                    || mManager.getDeviceModule == ReaderModule.SE_E030)
+                if (mManager.getDeviceModule == ReaderModule.MotoSE955 || mManager.getDeviceModule == ReaderModule.MotoSE965_I
+                    || mManager.getDeviceModule == ReaderModule.MotoSE965_E)
                 {
 
                     cbo_angle.Items.Add(language.STR_NarrowAngle);
@@ -279,8 +279,8 @@ namespace ReaderConfig
             // timeout.
             switch (mManager.getDeviceModule)
             {
-                case ReaderModule.SE_EX20:
-                    if (mExtend.AdaptiveScanning != Enable_State.NOT_SUPPORT)
+                case ReaderModule.MotoSE965:
+                    if (mExtend.AdaptiveScanning != Enable_State.NotSupport)
                     {
                         ypos += Setting_Screen.Space;
                         chk_adaptive = new TaltaTo.Mobile.Controls.SimpleCheckBox();
@@ -301,7 +301,7 @@ namespace ReaderConfig
                     Controls.Add(label9);
                     break;
 
-                case ReaderModule.SE_EX25:
+                case ReaderModule.MotoSE1524:
                     ypos += Setting_Screen.Space;
                     label6 = new System.Windows.Forms.Label();
                     label6.Font = new Font("Tahoma", 10, FontStyle.Bold);
@@ -371,8 +371,8 @@ namespace ReaderConfig
                     Controls.Add(label8);
                     break;
 
-                case ReaderModule.SE_E042:
-                case ReaderModule.SE_E030:
+                case ReaderModule.MotoSE965_I:
+                case ReaderModule.MotoSE965_E:
                     ypos += Setting_Screen.Space;
                     label8 = new System.Windows.Forms.Label();
                     label8.Location = new System.Drawing.Point(5, ypos);
@@ -443,8 +443,8 @@ namespace ReaderConfig
             // on those and the scan angle is not changed.
             if (cbo_angle != null)
             {
-                if (mManager.getDeviceModule == ReaderModule.SE_960 || mManager.getDeviceModule  == ReaderModule.SE_E042 
-                    || mManager.getDeviceModule  == ReaderModule.SE_E030)
+                if (mManager.getDeviceModule == ReaderModule.MotoSE955 || mManager.getDeviceModule  == ReaderModule.MotoSE965_I 
+                    || mManager.getDeviceModule  == ReaderModule.MotoSE965_E)
                 {
                     // On these modules the list holds only Narrow and Wide, and they map to codes
                     // 5 and 6. The item order built in InitializeUIConrols must match these cases.
@@ -510,11 +510,11 @@ namespace ReaderConfig
             {
                 if (chk_adaptive.Checked)
                 {
-                    mExtend.AdaptiveScanning = Enable_State.ENABLE;
+                    mExtend.AdaptiveScanning = Enable_State.TRUE;
                 }
                 else
                 {
-                    mExtend.AdaptiveScanning = Enable_State.DISABLE;
+                    mExtend.AdaptiveScanning = Enable_State.FLASE;
                 }
                 mExtend.WriteValue();
             }
@@ -591,8 +591,8 @@ namespace ReaderConfig
 
             if (cbo_angle != null)
             {
-                if (mManager.getDeviceModule == ReaderModule.SE_960 || mManager.getDeviceModule == ReaderModule.SE_E042 
-                    || mManager.getDeviceModule  == ReaderModule.SE_E030)
+                if (mManager.getDeviceModule == ReaderModule.MotoSE955 || mManager.getDeviceModule == ReaderModule.MotoSE965_I 
+                    || mManager.getDeviceModule  == ReaderModule.MotoSE965_E)
                 {
                     // A stored angle with no matching case leaves the combo unselected. Apply then
                     // writes ScanAngle back unchanged.
@@ -662,17 +662,17 @@ namespace ReaderConfig
             {
                 switch( mExtend.AdaptiveScanning)
                 {
-                    case Enable_State.NOT_SUPPORT:
+                    case Enable_State.NotSupport:
                         {
                             chk_adaptive.Enabled = false;
                             break;
                         }
-                    case Enable_State.ENABLE:
+                    case Enable_State.TRUE:
                         {
                             chk_adaptive.Checked = true;
                             break;
                         }
-                    case Enable_State.DISABLE:
+                    case Enable_State.FLASE:
                         {
                             chk_adaptive.Checked = false;
                             break;

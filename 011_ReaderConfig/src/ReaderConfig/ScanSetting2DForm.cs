@@ -117,7 +117,7 @@ namespace ReaderConfig
             // On these platforms the form is maximized and everything is pushed down 20 units
             // scaled by layout.Ratio. For example, with a ratio of 2 the first row starts at 10 +
             // 40 = 50.
-            if (type == TaltaTo.Mobile.Utility.Platform.PlatformID.WM_HPC || type == TaltaTo.Mobile.Utility.Platform.PlatformID.WM_PPC || type == TaltaTo.Mobile.Utility.Platform.PlatformID.WM_WN511)
+            if (type == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_5 || type == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_6 || type == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_7)
             {
                 WindowState = FormWindowState.Maximized;
                 heightPosition = heightPosition + (20 * layout.Ratio);

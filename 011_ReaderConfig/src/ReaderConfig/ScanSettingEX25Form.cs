@@ -86,8 +86,8 @@ namespace ReaderConfig {
 			Platform.GetModelID();
 			ReaderLayout l = Global.getInstance().GetLayout;
 			int pos_y = 10;
-			if (id == Platform.PlatformID.PPM_7501CGPF || id == Platform.PlatformID.PPM_7501C ||
-					id == Platform.PlatformID.PPM_701) {
+			if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 ||
+					id == Platform.PlatformID.PID_CE_7) {
 				WindowState = FormWindowState.Maximized;
 				// On these platforms the form is maximized and every control is shifted down by 29
 				// * Ratio.
@@ -315,9 +315,9 @@ namespace ReaderConfig {
 			}
 			mModule.AimMode = cbo_aimmode.SelectedIndex;
 			if (chk_enable_center.Checked == true) {
-				mModule.CenterDecodingEnable = TaltaTo.Reader.Barcode.Enable_State.ENABLE;
+				mModule.CenterDecodingEnable = TaltaTo.Reader.Barcode.Enable_State.TRUE;
 			} else {
-				mModule.CenterDecodingEnable = TaltaTo.Reader.Barcode.Enable_State.DISABLE;
+				mModule.CenterDecodingEnable = TaltaTo.Reader.Barcode.Enable_State.FLASE;
 			}
 			// The value is in units of 100 ms, as label4 shows; 25 means 2.5 s.
 			mModule.TimeoutBetweenSameSymbol = Convert.ToInt32(numericUpDown1.Value);
@@ -356,7 +356,7 @@ namespace ReaderConfig {
 			// throws.
 			cbo_timeout.SelectedIndex = (mModule.LaserTime / 10) - 1;
 			cbo_aimmode.SelectedIndex = mModule.AimMode;
-			if (mModule.CenterDecodingEnable == TaltaTo.Reader.Barcode.Enable_State.ENABLE) {
+			if (mModule.CenterDecodingEnable == TaltaTo.Reader.Barcode.Enable_State.TRUE) {
 				chk_enable_center.Checked = true;
 			} else {
 				chk_enable_center.Checked = false;

@@ -282,7 +282,7 @@ namespace ReaderConfig
             int screen_width = Screen.PrimaryScreen.Bounds.Width;
             Platform.PlatformID id = Platform.GetID();
 
-          if (id == Platform.PlatformID.PocketPC || id == Platform.PlatformID.HandheldPC || id == Platform.PlatformID.WindowsPE)
+          if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = FormWindowState.Maximized;
 
@@ -313,7 +313,7 @@ namespace ReaderConfig
                     toolBar1.ImageList = this.imageList32;
                 }
             }
-          else if (id == Platform.PlatformID.LaptopPC || id == Platform.PlatformID.DesktopPC )
+          else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5 )
           {
             // On desktop and laptop only the column width changes. Mobile platforms keep 35.
             if (screen_width == 240 || screen_width == 320)

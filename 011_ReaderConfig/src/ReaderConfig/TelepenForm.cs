@@ -23,14 +23,14 @@ namespace ReaderConfig
 		public void InitializeUIConrols()
 		{
 			Platform.PlatformID mPlatformID = Platform.GetID();
-			Platform.PlatformModelID mModelID = Platform.GetModelID();
+			DeviceModel mModelID = Platform.GetModelID();
 			ReaderLayout mLayout = Global.getInstance().GetLayout;
 			int iTop = 10;
 			// On these platforms the form is maximized, and the first row is moved down by 20
 			// scaled by the layout ratio.
-			if (mPlatformID == Platform.PlatformID.ID_WM6 ||
-				mPlatformID == Platform.PlatformID.ID_CE ||
-				mPlatformID == Platform.PlatformID.ID_WM5)
+			if (mPlatformID == Platform.PlatformID.PID_CE_5 ||
+				mPlatformID == Platform.PlatformID.PID_CE_6 ||
+				mPlatformID == Platform.PlatformID.PID_CE_7)
 			{
 				WindowState = FormWindowState.Maximized;
 				iTop += 20 * mLayout.Ratio;
@@ -272,9 +272,9 @@ namespace ReaderConfig
 		{
 			Cursor.Current = Cursors.WaitCursor;
 			if (chk_enable.Checked == true)
-				mTelepenObject.Enable = Enable_State.ON;
+				mTelepenObject.Enable = Enable_State.TRUE;
 			else
-				mTelepenObject.Enable = Enable_State.OFF;
+				mTelepenObject.Enable = Enable_State.FLASE;
 
 			int iValue1;
 			int iValue2;
@@ -362,16 +362,16 @@ namespace ReaderConfig
 
 			switch (mTelepenObject.Enable)
 			{
-				case Enable_State.OFF:
+				case Enable_State.FLASE:
 					chk_enable.Checked = false;
 					chk_enable.Enabled = true;
 					break;
-				case Enable_State.ON:
+				case Enable_State.TRUE:
 					chk_enable.Checked = true;
 					chk_enable.Enabled = true;
 					break;
 				// ALWAYS has no matching apply path. Apply writes ON or OFF from the checkbox.
-				case Enable_State.ALWAYS:
+				case Enable_State.NotSupport:
 					{
 						chk_enable.Enabled = false;
 						break;

@@ -6,7 +6,6 @@ using TaltaTo.Mobile.Controls;
 using TaltaTo.Mobile.Utility;
 using ReaderConfig;
 using ReaderConfig.Setting;
-using ReaderConfig.Validation;
 
 namespace ReaderConfig
 {
@@ -50,13 +49,13 @@ namespace ReaderConfig
 		public void InitializeUIConrols()
 		{
 			Platform.PlatformID dType= Platform.GetID();
-			Platform.ModelID mType= Platform.GetModelID();
+			DeviceModel mType= Platform.GetModelID();
 			
 			ReaderLayout mLayout =  Global.getInstance().GetLayout;
 			int i=10;
 
-			if (dType==Platform.PlatformID.PocketPC_2002 || dType==Platform.PlatformID.PocketPC_Phone || 
-				dType==Platform.PlatformID.Smartphone)
+			if (dType==Platform.PlatformID.PID_CE_5 || dType==Platform.PlatformID.PID_CE_6 || 
+				dType==Platform.PlatformID.PID_CE_7)
 			{
 				this.WindowState=FormWindowState.Maximized;
 				// The first row starts at y=10. On these platforms it moves down by 20*Ratio, so a
@@ -93,7 +92,7 @@ namespace ReaderConfig
 			
 			// EX25 offers two preamble choices and other modules three. The item index is what
 			// Apply passes to setPreamble, so the list order must match the module's values.
-			if(mManager.getDeviceModule == ReaderModule.EX25)
+			if(mManager.getDeviceModule == ReaderModule.IntermecEX25)
 			{
 				cbo_preamble.Items.Add(language.STR_Disable);
 				cbo_preamble.Items.Add(language.STR_Enable);
@@ -117,7 +116,7 @@ namespace ReaderConfig
 
 			// The conversion option only appears when the module reports a state other than none.
 			// Otherwise chk_convert stays null, which is why every later use checks for null.
-			if (mUPCObject.UpcAConvertToEan13!=Enable_State.none)
+			if (mUPCObject.UpcAConvertToEan13!=Enable_State.NotSupport)
 			{
 				i+=mLayout.Space;
 				chk_convert=new SimpleCheckBox();
@@ -145,12 +144,12 @@ namespace ReaderConfig
 			
 			if (this.chk_enable.Checked)
 			{
-				mUPCObject.EnableUpcA=Enable_State.enable;
+				mUPCObject.EnableUpcA=Enable_State.TRUE;
 				this.DialogResult=DialogResult.Yes;
 			}
 			else
 			{
-				mUPCObject.EnableUpcA=Enable_State.disable;
+				mUPCObject.EnableUpcA=Enable_State.FLASE;
 				this.DialogResult=DialogResult.No;
 			}
 		
@@ -158,27 +157,27 @@ namespace ReaderConfig
 			switch (cbo_preamble.SelectedIndex)
 			{
 				case 0:
-					mUPCObject.setPreamble(UPC.UpcType.upca,0);
+					mUPCObject.setPreamble(UPC.UpcType.UPC_A,0);
 					break;
 				case 1:
-					mUPCObject.setPreamble(UPC.UpcType.upca,1);
+					mUPCObject.setPreamble(UPC.UpcType.UPC_A,1);
 					break;
 				case 2:
-					mUPCObject.setPreamble(UPC.UpcType.upca,2);
+					mUPCObject.setPreamble(UPC.UpcType.UPC_A,2);
 					break;
 			}
 
-			mUPCObject.setTransmitCheckDigit(UPC.UpcType.upca,chk_transmit.Checked);
+			mUPCObject.setTransmitCheckDigit(UPC.UpcType.UPC_A,chk_transmit.Checked);
 
 			if (chk_convert!=null)
 			{
 				if (chk_convert.Checked)
 				{
-					mUPCObject.UpcAConvertToEan13=Enable_State.enable;
+					mUPCObject.UpcAConvertToEan13=Enable_State.TRUE;
 				}
 				else
 				{
-					mUPCObject.UpcAConvertToEan13=Enable_State.disable;
+					mUPCObject.UpcAConvertToEan13=Enable_State.FLASE;
 				}
 			}
 
@@ -198,7 +197,7 @@ namespace ReaderConfig
 			mnu_apply.Text=language.STR_Apply;
 			mnu_cancel.Text=language.STR_Cancel;
 
-			if (mUPCObject.EnableUpcA==Enable_State.enable)
+			if (mUPCObject.EnableUpcA==Enable_State.TRUE)
 			{
 				chk_enable.Checked=true;
 			}
@@ -208,12 +207,12 @@ namespace ReaderConfig
 			}
 			// getPreamble must return a valid index for the items added above. On EX25 that is
 			// only 0 or 1.
-			cbo_preamble.SelectedIndex=mUPCObject.getPreamble(UPC.UpcType.upca);
+			cbo_preamble.SelectedIndex=mUPCObject.getPreamble(UPC.UpcType.UPC_A);
 
-			chk_transmit.Checked=mUPCObject.getTransmitCheckDigit(UPC.UpcType.upca);
+			chk_transmit.Checked=mUPCObject.getTransmitCheckDigit(UPC.UpcType.UPC_A);
 			if (chk_convert!=null)
 			{
-				if (mUPCObject.UpcAConvertToEan13==Enable_State.enable)
+				if (mUPCObject.UpcAConvertToEan13==Enable_State.TRUE)
 				{
 					chk_convert.Checked=true;
 				}

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using TaltaTo.Reader.Barcode;
+using TaltaTo.Mobile.Utility;
 
 
 namespace ReaderConfig
@@ -98,15 +99,15 @@ namespace ReaderConfig
         public void InitializeUIConrols()
         {
             Platform.PlatformID id = Platform.GetID();
-            Platform.ModelID modelid = Platform.GetModelID();
+            DeviceModel modelid = Platform.GetModelID();
             ReaderLayout layout = Global.getInstance().GetLayout;
 
             // Starting offset of 10. On Pocket PC 2003 or unknown platforms the form is maximized
             // and 20 * Ratio is added; for example, Ratio 2 gives Y = 50.
             int controlLocationY = 10;
-            if (id == Platform.PlatformID.POCKET_PC_2003_SE ||
-                id == Platform.PlatformID.POCKET_PC_2003 ||
-                id == Platform.PlatformID.UnKnow)
+            if (id == Platform.PlatformID.PID_CE_5 ||
+                id == Platform.PlatformID.PID_CE_6 ||
+                id == Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = FormWindowState.Maximized;
                 controlLocationY = controlLocationY + 20 * layout.Ratio;
@@ -147,7 +148,7 @@ namespace ReaderConfig
                 // The item count must match the preamble indexes: EXIMAGER shows 2 items, others
                 // show 3. DataUpdate maps index 0, 1 and 2 to NONE, SYSTEM_CHARACTER and
                 // CNTRY_SYS_CHAR.
-                if (mManager.getDeviceModule == ReaderModule.EXIMAGER)
+                if (mManager.getDeviceModule == ReaderModule.IntermecEX25)
                 {
                     this.cbo_preamble.Items.Add(this.language.STR_Disable);
                     this.cbo_preamble.Items.Add(this.language.STR_Enable);
@@ -242,13 +243,13 @@ namespace ReaderConfig
             // UPC-E-1
 			if(this.chk_enable.Checked)
 			{
-                mUPCObject.EnableUpcE1 = Enable_State.ENABLE;
+                mUPCObject.EnableUpcE1 = Enable_State.TRUE;
                 // Yes or No records the enabled state. Apply later overwrites it with OK.
                 DialogResult = DialogResult.Yes;
             }
 			else
 			{
-                mUPCObject.EnableUpcE1 = Enable_State.DISABLE;
+                mUPCObject.EnableUpcE1 = Enable_State.FLASE;
                 DialogResult = DialogResult.No;
             }
 
@@ -258,22 +259,22 @@ namespace ReaderConfig
 			{
 				case 0:
 					{
-                        this.mUPCObject.setPreamble(UPC.UpcType.E1, (int)UPC.PreambleValue.NONE);
+                        this.mUPCObject.setPreamble(UPC.UpcType.UPC_E1, (int)UPC.None);
 					}
 					break;
 				case 1:
 					{
-                        this.mUPCObject.setPreamble(UPC.UpcType.E1, (int)UPC.PreambleValue.SYSTEM_CHARACTER);
+                        this.mUPCObject.setPreamble(UPC.UpcType.UPC_E1, (int)UPC.SystemNumber);
 					}
 					break;
 				case 2:
                     {
-                        this.mUPCObject.setPreamble(UPC.UpcType.E1, (int)UPC.PreambleValue.CNTRY_SYS_CHAR);
+                        this.mUPCObject.setPreamble(UPC.UpcType.UPC_E1, (int)UPC.SystemNumberAndCountryCode);
 					}
 					break;
 			}
 
-            this.mUPCObject.setTransmitCheckDigit(UPC.UpcType.E1, this.chk_transmit.Checked);
+            this.mUPCObject.setTransmitCheckDigit(UPC.UpcType.UPC_E1, this.chk_transmit.Checked);
             this.mUPCObject.SupportUpcE1ConvertToA = this.chk_convert.Checked;
 			
 		}
@@ -281,7 +282,7 @@ namespace ReaderConfig
 		private void DataDisplay()
 		{
             // upc -e-1
-            if (this.mUPCObject.EnableUpcE1 == Enable_State.ENABLE)
+            if (this.mUPCObject.EnableUpcE1 == Enable_State.TRUE)
 			{
 				this.chk_enable.Checked = true;
 			}
@@ -291,10 +292,10 @@ namespace ReaderConfig
 			}
             // The stored preamble value is used directly as the list index. It must be below the
             // item count, or setting it throws.
-            this.cbo_preamble.SelectedIndex = this.mUPCObject.getPreamble(UPC.UpcType.E1);
+            this.cbo_preamble.SelectedIndex = this.mUPCObject.getPreamble(UPC.UpcType.UPC_E1);
 
             this.chk_convert.Checked = this.mUPCObject.SupportUpcE1ConvertToA;
-            this.chk_transmit.Checked = this.mUPCObject.getTransmitCheckDigit(UPC.UpcType.E1);
+            this.chk_transmit.Checked = this.mUPCObject.getTransmitCheckDigit(UPC.UpcType.UPC_E1);
 
             // The option controls can be used only while the symbology is enabled. The check-state
             // handler keeps them in step after this.

@@ -93,16 +93,16 @@ namespace ReaderConfig
 		{
 		
             TaltaTo.Mobile.Utility.Platform.PlatformID platform = TaltaTo.Mobile.Utility.Platform.GetID();
-            TaltaTo.Mobile.Utility.Platform.PlatformModelID model = TaltaTo.Mobile.Utility.Platform.GetModelID();
+            TaltaTo.Mobile.Utility.DeviceModel model = TaltaTo.Mobile.Utility.Platform.GetModelID();
 
             ReaderLayout layout = Global.getInstance().GetLayout;
 
             int position = 10;
             // On these platforms the form is maximized and the first row is pushed down by 20
             // times the ratio. With a ratio of 2, the first row starts at y = 10 + 40 = 50.
-            if(platform == TaltaTo.Mobile.Utility.Platform.PlatformID.WM2003  ||
-                platform == TaltaTo.Mobile.Utility.Platform.PlatformID.PDA2003 ||
-                platform == TaltaTo.Mobile.Utility.Platform.PlatformID.WM2005)
+            if(platform == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_5  ||
+                platform == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_6 ||
+                platform == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_7)
             {
                 WindowState = FormWindowState.Maximized;
                 position = position + 20 * layout.Ratio;
@@ -137,7 +137,7 @@ namespace ReaderConfig
 
             // Index 0 must keep meaning the first preamble value on every module. With MP7001 only
             // indices 0 and 1 exist, so a stored preamble of 2 cannot be selected there.
-            if (mManager.getDeviceModule == TaltaTo.Reader.Barcode.ReaderModule.MP7001){
+            if (mManager.getDeviceModule == TaltaTo.Reader.Barcode.ReaderModule.IntermecEX25){
                 this.cbo_preamble.Items.Add(language.STR_Disable);
                 this.cbo_preamble.Items.Add(language.STR_Enable);
             }else{
@@ -181,14 +181,14 @@ namespace ReaderConfig
             Cursor.Current = Cursors.WaitCursor;
             if (chk_enable.Checked)
             {
-                mUPCObject.EnableUpcE = TaltaTo.Reader.Barcode.Enable_State.ON;
+                mUPCObject.EnableUpcE = TaltaTo.Reader.Barcode.Enable_State.TRUE;
                 // The Yes and No results set here are always replaced by OK further down, so
                 // callers only ever see OK or Cancel from this form.
                 this.DialogResult = System.Windows.Forms.DialogResult.Yes;
             }
             else
             {
-                mUPCObject.EnableUpcE = TaltaTo.Reader.Barcode.Enable_State.OFF;
+                mUPCObject.EnableUpcE = TaltaTo.Reader.Barcode.Enable_State.FLASE;
                 this.DialogResult = System.Windows.Forms.DialogResult.No;
             }
 
@@ -232,7 +232,7 @@ namespace ReaderConfig
 
             // ReadValue must run before any of these controls are filled, or they would show
             // values that were never loaded.
-            if (mUPCObject.EnableUpcE == TaltaTo.Reader.Barcode.Enable_State.ON)
+            if (mUPCObject.EnableUpcE == TaltaTo.Reader.Barcode.Enable_State.TRUE)
             {
                 chk_enable.Checked = true;
             }

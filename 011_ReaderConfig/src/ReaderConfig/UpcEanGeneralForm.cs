@@ -101,7 +101,7 @@ namespace ReaderConfig
             int addHeight = 10;
             // On Pocket PC and desktop the form is maximized, and 29 scaled by Ratio is added to
             // leave room above the first row, e.g. 10 + 29 * 2 = 68 at Ratio 2.
-            if (id == Platform.PlatformID.PocketPCARM || id == Platform.PlatformID.PocketPCX86 || id == Platform.PlatformID.Windows)
+            if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = FormWindowState.Maximized;
                 addHeight += (29 * _readerLayout.Ratio);
@@ -112,8 +112,8 @@ namespace ReaderConfig
             // sits above the section header.
             switch (mManager.getDeviceModule)
             {
-                case ReaderModule.M_2200:
-                case ReaderModule.E_1002:
+                case ReaderModule.IntermecEX25:
+                case ReaderModule.TalvaVelSM1:
                     addHeight -= 10;
                     break;
                 default:
@@ -162,7 +162,7 @@ namespace ReaderConfig
 
             // Only M_2200 lacks the redundancy row; when it is skipped num_redundancy stays null
             // and both Apply and Load test for that, so every use of it must keep the null check.
-            if (mManager.getDeviceModule != ReaderModule.M_2200)
+            if (mManager.getDeviceModule != ReaderModule.IntermecEX25)
             {
                 addHeight += _readerLayout.Space;
                 this.label2 = new Label();
@@ -193,8 +193,8 @@ namespace ReaderConfig
                 // leaves SecurityLevel as read from the scanner.
                 case (ReaderModule)3:
                 case (ReaderModule)5:
-                case ReaderModule.M_2200:
-                case ReaderModule.E_1002:
+                case ReaderModule.IntermecEX25:
+                case ReaderModule.TalvaVelSM1:
                 case (ReaderModule)10:
                 case (ReaderModule)11:
                     break;

@@ -69,10 +69,10 @@ namespace ReaderConfig
             decodeMsg = RegisterWindowMessage("WM_DECODEDATA");
             // Buffer size depends on the engine: 1024 bytes for an imager, 4096 for a laser. For
             // any other engine the buffer stays null.
-            if (mManager.getDeviceType == BarcodeEngine.Imager){
+            if (mManager.getDeviceType == BarcodeEngine.Engine_2D){
                 mReceiveBuffer = new byte[1024];
             }
-            else  if (mManager.getDeviceType == BarcodeEngine.Laser){
+            else  if (mManager.getDeviceType == BarcodeEngine.Engine_1D){
                 mReceiveBuffer = new byte[4096];
             }
         }
@@ -86,9 +86,9 @@ namespace ReaderConfig
                 BarcodeData data = new BarcodeData();
                 // Pocket PC 2003 and unknown platforms read the record through CeFunction; all
                 // others use MobileFunction.
-                if (id == Platform.PlatformID.POCKET_PC_2003_SE ||
-                    id == Platform.PlatformID.POCKET_PC_2003 ||
-                    id == Platform.PlatformID.UnKnow)
+                if (id == Platform.PlatformID.PID_CE_5 ||
+                    id == Platform.PlatformID.PID_CE_6 ||
+                    id == Platform.PlatformID.PID_CE_7)
                 {
                     data.CodeLength = CeFunction.GetOutputRecord(7, mReceiveBuffer, mReceiveBuffer.Length);
                 }

@@ -494,6 +494,7 @@ namespace UpdateAgent
             update_progressBar.Value = 0;
             this.Refresh();
 
+            UnlockPartition();
             fileTotalSize = 0;
             readPosition = 0;
             CopyHPFile(@"\" + SDPath + @"\_TALVAVEL_\HP");
@@ -732,9 +733,9 @@ namespace UpdateAgent
            
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.XmlResolver = null;
-            if (!File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\UpdateAgent.xml"))
+            if (!File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\UpdateAgent.xml"))
                 return;
-            xmldoc.Load(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\UpdateAgent.xml");
+            xmldoc.Load(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\UpdateAgent.xml");
             try
             {
                 XmlNode root = xmldoc.SelectSingleNode("//Form//mainForm");
@@ -1176,7 +1177,7 @@ namespace UpdateAgent
                 Process myProcess = new Process();
                 ProcessStartInfo myStartInfo = new ProcessStartInfo();
 
-                myProcess.StartInfo.FileName = filePath;
+                myProcess.StartInfo.FileName = Path.GetFullPath(filePath);
                 myProcess.StartInfo.UseShellExecute = false;
                 myProcess.StartInfo.Arguments = arg;
                 myProcess.Start();

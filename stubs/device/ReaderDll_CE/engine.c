@@ -62,13 +62,21 @@ static int take_scan(void)
     return 1;
 }
 
+/* the message goes out on a thread of its own that ends after it: a thread that has run a
+ * program's window procedure belongs to the runtime, which waits for it when the program exits */
+static void *deliver(void *unused)
+{
+    PostMessage(HWND_BROADCAST, RegisterWindowMessage("WM_DECODEDATA"), last_len, last_type);
+    return NULL;
+}
+
 static void *poll_scans(void *arg)
 {
-    uint32_t msg = RegisterWindowMessage("WM_DECODEDATA");
     int gen = (int)(intptr_t)arg;
+    pthread_t t;
     while (polling && gen == generation) {
         if (take_scan()) {
-            PostMessage(HWND_BROADCAST, msg, last_len, last_type);
+            if (pthread_create(&t, NULL, deliver, NULL) == 0) pthread_join(t, NULL);
             if (decode_event) EventModify(decode_event, 3 /* EVENT_SET */);
         }
         sleep_ms(POLL_MS);

@@ -194,7 +194,8 @@ static int bytes(const char *key, int rw, unsigned char *buf, int len)
     }
     while (n < len && buf[n]) n++;
     state_set_bytes(k, buf, n);
-    stub_log("Reader %s=%.*s", key, n, buf);
+    state_get(k, (char *)tmp, sizeof tmp);
+    stub_log("Reader %s=%s", key, (char *)tmp);
     return n;
 }
 

@@ -172,3 +172,11 @@ int stub_event_close(intptr_t h)
     pthread_mutex_unlock(&lock);
     return 1;
 }
+
+/* the name of an event handle ("" for an unnamed one, NULL for no event): eventdata.c keeps the
+ * data of named events under it */
+const char *stub_event_name(intptr_t h)
+{
+    int i = slot(h);
+    return i < 0 ? NULL : events[i].name;
+}

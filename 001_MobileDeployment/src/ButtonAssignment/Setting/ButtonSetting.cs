@@ -3,7 +3,7 @@ using System;
 using ButtonAssignment.ButtonControl.Default;
 using System.Collections;
 using System.Xml.Serialization;
-using Helper;
+using Helper.Platform;
 
 namespace ButtonAssignment.Setting
 {

@@ -61,7 +61,7 @@ namespace MobileDeployment.Helper.Extern
                 String DefPath = System.Windows.Forms.Application.StartupPath + @"\Languages\InterfaceStrings_en.xaml";
                 String NewPath = ActionPath + @"InterfaceStrings_en.xaml";
 
-                File.Copy(DefPath, NewPath, true);
+                System.IO.File.Copy(DefPath, NewPath, true);
                 langGlobal = Directory.GetFiles(ActionPath, "*.xaml").ToList();
             }
 
@@ -100,11 +100,11 @@ namespace MobileDeployment.Helper.Extern
         public bool DeleteLanguage(CultureInfo culture)
         {
             String DefFile = ActionPath + FileBaseName + "_" + culture.Name + ".xaml";
-            if (File.Exists(DefFile))
+            if (System.IO.File.Exists(DefFile))
             {
                 try
                 {
-                    File.Delete(DefFile);
+                    System.IO.File.Delete(DefFile);
                     return true;
                 }
                 catch
@@ -123,7 +123,7 @@ namespace MobileDeployment.Helper.Extern
             String LangName = culture.Name;
             string ldPath = ActionPath + FileBaseName + "_" + LangName + ".xaml";
 
-            if (!File.Exists(ldPath))
+            if (!System.IO.File.Exists(ldPath))
             {
                 Logger.WriteToLogFile(CYVATRAHelper.LogFile, "Error : Language file not found :" + ldPath);
                 ldPath = Path.Combine(ActionPath, "InterfaceStrings_en.xaml");
@@ -142,12 +142,12 @@ namespace MobileDeployment.Helper.Extern
                     //Creat Default
                     String SourcePath = Path.Combine(ActionPath, "InterfaceStrings_en.xaml");
 
-                    if (!File.Exists(SourcePath))
+                    if (!System.IO.File.Exists(SourcePath))
                     {
                         String DefPath = System.Windows.Forms.Application.StartupPath + @"\Languages\InterfaceStrings_en.xaml";
                         String NewPath = ActionPath + @"InterfaceStrings_en.xaml";
 
-                        File.Copy(DefPath, NewPath, true);
+                        System.IO.File.Copy(DefPath, NewPath, true);
                     }
 
                     ld = LoadLanguageDictionary(SourcePath);
@@ -258,7 +258,7 @@ namespace MobileDeployment.Helper.Extern
         /// </summary>
         private ResourceDictionary LoadLanguageDictionary(string path)
         {
-            if (File.Exists(path))
+            if (System.IO.File.Exists(path))
             {
                 try
                 {
@@ -351,7 +351,7 @@ namespace MobileDeployment.Helper.Extern
             }
 
             string fd_loc = ActionPath + FileBaseName + "_" + name.ToString() + ".xaml";
-            return File.Exists(fd_loc);
+            return System.IO.File.Exists(fd_loc);
         }
     }
 }

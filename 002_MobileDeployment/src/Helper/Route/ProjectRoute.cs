@@ -11,6 +11,8 @@ namespace MobileDeployment.Helper.Route
     {
         // index of Project's Folder Location
         public const int PROJECT_ROOT = 2001;
+        // the id Global.SetRootFolder takes for the projects' root
+        public const int ROUTE_PROJECT = PROJECT_ROOT;
 
         public const int PROJECT_AUTORUM = 2002;
 
@@ -110,7 +112,7 @@ namespace MobileDeployment.Helper.Route
                 {
                     try
                     {
-                        File.Delete(file);
+                        System.IO.File.Delete(file);
                     }
                     catch { }
                 }

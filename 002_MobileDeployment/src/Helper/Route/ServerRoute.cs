@@ -10,6 +10,8 @@ namespace MobileDeployment.Helper.Route
     public class ServerRoute : RouteInterface
     {
         public const Int32 SERVER_ROOT = 1001;
+        // the id Global.SetRootFolder takes for this root
+        public const Int32 ROUTE_SERVER = SERVER_ROOT;
         public const Int32 SERVER_OS = 1002;
         public const Int32 SERVER_HP = 1003;
         public const Int32 SERVER_LANGUAGES = 1004;
@@ -95,7 +97,7 @@ namespace MobileDeployment.Helper.Route
                 {
                     try
                     {
-                        File.Delete(name);
+                        System.IO.File.Delete(name);
                     }
                     catch
                     { }

@@ -7,7 +7,7 @@ namespace Talvavel.SystemAPI
     /// Thin wrappers over native device calls. Each one picks the CE or WM entry point by OS major
     /// version, and on failure stores the native code for GetErrorCode.
     /// </summary>
-    public class Member
+    public partial class Member
     {
         /// <summary>
         /// This is read once when the type is initialised, so every later call branches on the same

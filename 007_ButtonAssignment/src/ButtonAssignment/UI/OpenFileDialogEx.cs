@@ -346,7 +346,9 @@ namespace ButtonAssignment.UI
 
                 // Images are only ever appended, never removed, so the image list grows with every
                 // listing. Each item's ImageIndex points at the last image added.
-                mImageListView16.Images.Add(iconSmall);
+                // The shell may give no icon (the stand-in device has none): the item gets none.
+                if (iconSmall != null)
+                    mImageListView16.Images.Add(iconSmall);
 
                 item.ImageIndex = mImageListView16.Images.Count - 1;
 

@@ -5,6 +5,7 @@ using System.IO;
 
 using TaltaTo.Reader.Barcode;
 using TaltaTo.Mobile.Utility;
+using MobileDeployment;
 
 namespace ReaderConfig.Setting
 {
@@ -111,16 +112,16 @@ namespace ReaderConfig.Setting
 			// ReaderDefinition default in the file.
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT3800G:
-				case ReaderModule.LT3800S:
-				case ReaderModule.LT9570:
-				case ReaderModule.LT5300S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.MotoMR4750:
+				case ReaderModule.MotoSE1524:
+				case ReaderModule.IntermecEX25:
+				case ReaderModule.TalvaVelSM1:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
 					def.ReaderID = (int)mManager.getDeviceModule;
 					break;
 				default:
@@ -190,7 +191,7 @@ namespace ReaderConfig.Setting
 			ConfigureModule_1D mData3;
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT5300S:
+				case ReaderModule.TalvaVelSM1:
 					// 1D engine model. InterCharGap, ScanAngle and Security have no engine source
 					// here, so the fixed values 6, 6 and 0 are exported.
 					ConfigureModule_1D mData5300S = new ConfigureModule_1D(mManager);
@@ -220,7 +221,7 @@ namespace ReaderConfig.Setting
 					break;
 
 				// Same as LT5300S, except that ScanAngle and QuietZoneLevel come from the engine.
-				case ReaderModule.LT3600S:
+				case ReaderModule.MotoSE955:
 					ConfigureModule_1D mData3600S = new ConfigureModule_1D(mManager);
 					mData3600S.ReadValue();
 
@@ -247,9 +248,9 @@ namespace ReaderConfig.Setting
 
 				// These three models share one 1D branch that also exports AimMode and
 				// AimModeTimeout from the engine.
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9568:
-				case ReaderModule.LT9520:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_I:
+				case ReaderModule.MotoSE965_E:
 					ConfigureModule_1D mData5600S = new ConfigureModule_1D(mManager);
 					mData5600S.ReadValue();
 
@@ -277,9 +278,9 @@ namespace ReaderConfig.Setting
 				// 2D engine models. The engine supplies timeout, redundancy, security and
 				// inter-character gap. ScanAngle, AimMode and the centre-decoding fields are
 				// fixed.
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					mData2 = new ConfigureModule_2D(mManager);
 					mData2.ReadValue();
 
@@ -321,7 +322,7 @@ namespace ReaderConfig.Setting
 
 				// LT3800S is 1D with aim mode. ScanAngle is fixed at 6 and not read from the
 				// engine.
-				case ReaderModule.LT3800S:
+				case ReaderModule.MotoSE1524:
 					mData3 = new ConfigureModule_1D(mManager);
 					mData3.ReadValue();
 
@@ -345,7 +346,7 @@ namespace ReaderConfig.Setting
 
 				// LT9570 uses the 2D configuration object for trigger and aiming, plus
 				// ConfigureExtend for the imager-only fields exported below.
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					ConfigureModule_2D myData = new ConfigureModule_2D(mManager);
 					myData.ReadValue();
 
@@ -360,7 +361,7 @@ namespace ReaderConfig.Setting
 					def.mPreference.AimMode = myData.AimMode;
 					// The engine stores centre decoding as Enable_State, while the file stores a
 					// bool.
-					if (myData.CenterDecodingEnable == Enable_State.Enable)
+					if (myData.CenterDecodingEnable == Enable_State.TRUE)
 					{
 						def.mPreference.CenterDecodingEnable = true;
 					}
@@ -487,7 +488,7 @@ namespace ReaderConfig.Setting
 			CodaBar mCodaBar = new CodaBar(mManager);
 			mCodaBar.ReadValue();
 
-			def.mSymbology.CodaBarEnable = (mCodaBar.Enable == Enable_State.Enable) ? true : false;
+			def.mSymbology.CodaBarEnable = (mCodaBar.Enable == Enable_State.TRUE) ? true : false;
 			def.mSymbology.CodaBarLength1 = mCodaBar.Length1;
 			def.mSymbology.CodaBarLength2 = mCodaBar.Length2;
 
@@ -504,18 +505,18 @@ namespace ReaderConfig.Setting
 		{
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT9570:
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.IntermecEX25:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
+				case ReaderModule.MotoMR4750:
 					Code11 mData = new Code11(mManager);
 					mData.ReadValue();
 
-					if (mData.Enable == Enable_State.Enable)
+					if (mData.Enable == Enable_State.TRUE)
 					{
 						def.mSymbology.Code11Enable = true;
 					}
@@ -533,8 +534,8 @@ namespace ReaderConfig.Setting
 				// These models export fixed Code11 values: enabled, lengths 4 to 55, no check
 				// digits. ImportCode11 skips them, so the values are never written to their
 				// engines.
-				case ReaderModule.LT3800S:
-				case ReaderModule.LT5300S:
+				case ReaderModule.MotoSE1524:
+				case ReaderModule.TalvaVelSM1:
 					def.mSymbology.Code11Enable = true;
 					def.mSymbology.Code11Length1 = 4;
 					def.mSymbology.Code11Length2 = 55;
@@ -553,7 +554,7 @@ namespace ReaderConfig.Setting
 			Code39 data39 = new Code39(mManager);
 			data39.ReadValue();
 
-			if (data39.Enable == Enable_State.Enable)
+			if (data39.Enable == Enable_State.TRUE)
 			{
 				def.mSymbology.Code39Enable = true;
 			}
@@ -564,22 +565,22 @@ namespace ReaderConfig.Setting
 
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT5300S:
+				case ReaderModule.TalvaVelSM1:
 					// LT5300S always exports Trioptic as false and does not read EnableTrioptic.
 					def.mSymbology.Code39Trioptic = false;
 					def.mSymbology.Code39ToCode32 = data39.ConvertCode32;
 					def.mSymbology.Code39Code32Prefix = data39.Code32Prefix;
 					break;
 
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
-				case ReaderModule.LT3800S:
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
-					if (data39.EnableTrioptic == Enable_State.Enable)
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
+				case ReaderModule.MotoSE1524:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
+					if (data39.EnableTrioptic == Enable_State.TRUE)
 					{
 						def.mSymbology.Code39Trioptic = true;
 					}
@@ -591,8 +592,8 @@ namespace ReaderConfig.Setting
 					def.mSymbology.Code39Code32Prefix = data39.Code32Prefix;
 					break;
 
-				case ReaderModule.LT9570:
-					if (data39.EnableTrioptic == Enable_State.Enable)
+				case ReaderModule.IntermecEX25:
+					if (data39.EnableTrioptic == Enable_State.TRUE)
 					{
 						def.mSymbology.Code39Trioptic = true;
 					}
@@ -613,7 +614,7 @@ namespace ReaderConfig.Setting
 			def.mSymbology.Code39FullASCII = data39.SupportFullAscii;
 			def.mSymbology.Code39CheckDigitVerification = data39.VerifyCheckDigit;
 
-			if (data39.EnableQuietZone == Enable_State.Enable)
+			if (data39.EnableQuietZone == Enable_State.TRUE)
 			{
 				def.mSymbology.Code39QuietZone = true;
 			}
@@ -630,7 +631,7 @@ namespace ReaderConfig.Setting
 			Code93 mCode93 = new Code93(mManager);
 			mCode93.ReadValue();
 
-			def.mSymbology.Code93Enable = (mCode93.Enable == Enable_State.Enable) ? true : false;
+			def.mSymbology.Code93Enable = (mCode93.Enable == Enable_State.TRUE) ? true : false;
 			def.mSymbology.Code93Length1 = mCode93.Length1;
 			def.mSymbology.Code93Length2 = mCode93.Length2;
 
@@ -646,14 +647,14 @@ namespace ReaderConfig.Setting
 			Code128 data128 = new Code128(mManager);
 			data128.ReadValue();
 
-			def.mSymbology.Code128Enable = (data128.Code128Enable == Enable_State.Enable) ? true : false;
-			def.mSymbology.GS1128Enable = (data128.GS1128Enable == Enable_State.Enable) ? true : false;
-			def.mSymbology.ISBT128Enable = (data128.ISBT128Enable == Enable_State.Enable) ? true : false;
+			def.mSymbology.Code128Enable = (data128.Code128Enable == Enable_State.TRUE) ? true : false;
+			def.mSymbology.GS1128Enable = (data128.GS1128Enable == Enable_State.TRUE) ? true : false;
+			def.mSymbology.ISBT128Enable = (data128.ISBT128Enable == Enable_State.TRUE) ? true : false;
 
 			def.mSymbology.Code128Length1 = data128.Length1;
 			def.mSymbology.Code128Length2 = data128.Length2;
 
-			if (data128.EnableQuietZone == Enable_State.Enable)
+			if (data128.EnableQuietZone == Enable_State.TRUE)
 			{
 				def.mSymbology.Code128QuietZone = true;
 			}
@@ -666,24 +667,24 @@ namespace ReaderConfig.Setting
 			// 10, and a model not listed leaves both ISBT fields at their defaults.
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					def.mSymbology.ISBT128Concatenation = data128.ISBTConcatenation;
 					def.mSymbology.ISBT128Redundancy = data128.ISBTRedundancy;
 					break;
 
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					def.mSymbology.ISBT128Concatenation = data128.ISBTConcatenation;
 					def.mSymbology.ISBT128Redundancy = 10;//default
 					break;
 
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT3800S:
-				case ReaderModule.LT5300S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE1524:
+				case ReaderModule.TalvaVelSM1:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
 					// These models export concatenation as 0, and ImportCode128 does not write
 					// ISBT settings back for them.
 					def.mSymbology.ISBT128Concatenation = 0;
@@ -691,7 +692,7 @@ namespace ReaderConfig.Setting
 					break;
 			}
 
-			if (data128.GS1128EnableFormat == Enable_State.Enable)
+			if (data128.GS1128EnableFormat == Enable_State.TRUE)
 			{
 				def.mSymbology.GS1128EnableFormat = true;
 			}
@@ -720,7 +721,7 @@ namespace ReaderConfig.Setting
 			}
 			data128 = null;
 
-			Affix af = new Affix(SymbologyType.CODE128);
+			Affix af = new Affix(SymbologyType.SYM_Code128);
 			// When Read returns false, the Code128 prefix and suffix keep their ReaderDefinition
 			// defaults in the file.
 			bool Result = af.Read();
@@ -746,7 +747,7 @@ namespace ReaderConfig.Setting
 			}
 			af = null;
 
-			Affix af2 = new Affix(SymbologyType.GS1128);
+			Affix af2 = new Affix(SymbologyType.SYM_GS1128);
 			// The same rule applies to the GS1-128 affix: on a failed read, its fields are not
 			// touched.
 			Result = af2.Read();
@@ -780,17 +781,17 @@ namespace ReaderConfig.Setting
 		{
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
+				case ReaderModule.MotoMR4750:
 					Chinese2Of5 mData = new Chinese2Of5(mManager);
 					mData.ReadValue();
 
-					if (mData.Enable == Enable_State.Enable)
+					if (mData.Enable == Enable_State.TRUE)
 					{
 						def.mSymbology.Chinese25Enable = true;
 					}
@@ -801,9 +802,9 @@ namespace ReaderConfig.Setting
 					mData = null;
 					break;
 
-				case ReaderModule.LT9570:
-				case ReaderModule.LT3800S:
-				case ReaderModule.LT5300S:
+				case ReaderModule.IntermecEX25:
+				case ReaderModule.MotoSE1524:
+				case ReaderModule.TalvaVelSM1:
 					def.mSymbology.Chinese25Enable = false;
 					break;
 			}
@@ -817,7 +818,7 @@ namespace ReaderConfig.Setting
 			Industrial2Of5 mIndustrial25 = new Industrial2Of5(mManager);
 			mIndustrial25.ReadValue();
 
-			def.mSymbology.Industrial25Enable = (mIndustrial25.Enable == Enable_State.Enable) ? true : false;
+			def.mSymbology.Industrial25Enable = (mIndustrial25.Enable == Enable_State.TRUE) ? true : false;
 			def.mSymbology.Industrial25Length1 = mIndustrial25.Length1;
 			def.mSymbology.Industrial25Length2 = mIndustrial25.Length2;
 
@@ -833,14 +834,14 @@ namespace ReaderConfig.Setting
 			Interleaved2Of5 mInterleaved = new Interleaved2Of5(mManager);
 			mInterleaved.ReadValue();
 
-			def.mSymbology.Interleaved25Enable = (mInterleaved.Enable == Enable_State.Enable) ? true : false;
+			def.mSymbology.Interleaved25Enable = (mInterleaved.Enable == Enable_State.TRUE) ? true : false;
 			def.mSymbology.Interleaved25Length1 = mInterleaved.Length1;
 			def.mSymbology.Interleaved25Length2 = mInterleaved.Length2;
 			def.mSymbology.Interleaved25TransmitCheckDigit = mInterleaved.TransmitCheckDigit;
 			def.mSymbology.Interleaved25ConvertToEAN13 = mInterleaved.ConvertEAN13;
 			def.mSymbology.Interleaved25CheckDigitVerification = mInterleaved.VerifyCheckDigit;
 
-			if (mInterleaved.EnableQuietZone == Enable_State.Enable)
+			if (mInterleaved.EnableQuietZone == Enable_State.TRUE)
 			{
 				def.mSymbology.Interleaved25QuietZone = true;
 			}
@@ -853,8 +854,8 @@ namespace ReaderConfig.Setting
 			// it at its default in the file.
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					def.mSymbology.Interleaved25SecurityLevel = mInterleaved.SecurityLevel;
 					break;
 			}
@@ -867,24 +868,24 @@ namespace ReaderConfig.Setting
 			// ImportMatrix25 skips them.
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT5300S:
-				case ReaderModule.LT3800S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.TalvaVelSM1:
+				case ReaderModule.MotoSE1524:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
 					def.mSymbology.Matrix25Enable = true;
 					def.mSymbology.Matrix25Length1 = 4;
 					def.mSymbology.Matrix25Length2 = 55;
 					break;
 
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					Matrix2Of5 mMatrix = new Matrix2Of5(mManager);
 					mMatrix.ReadValue();
 
-					def.mSymbology.Matrix25Enable = (mMatrix.Enable == Enable_State.Enable) ? true : false;
+					def.mSymbology.Matrix25Enable = (mMatrix.Enable == Enable_State.TRUE) ? true : false;
 					def.mSymbology.Matrix25Length1 = mMatrix.Length1;
 					def.mSymbology.Matrix25Length2 = mMatrix.Length2;
 					def.mSymbology.Matrix25Redundancy = mMatrix.Redundancy;
@@ -893,11 +894,11 @@ namespace ReaderConfig.Setting
 					mMatrix = null;
 					break;
 
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					Matrix2Of5 mData = new Matrix2Of5(mManager);
 					mData.ReadValue();
 
-					def.mSymbology.Matrix25Enable = (mData.Enable == Enable_State.Enable) ? true : false;
+					def.mSymbology.Matrix25Enable = (mData.Enable == Enable_State.TRUE) ? true : false;
 					def.mSymbology.Matrix25Length1 = mData.Length1;
 					def.mSymbology.Matrix25Length2 = mData.Length2;
 					// For LT9570, redundancy and the check-digit flags are fixed false, and
@@ -917,14 +918,14 @@ namespace ReaderConfig.Setting
 			MSI mMSI = new MSI(mManager);
 			mMSI.ReadValue();
 
-			def.mSymbology.MSIEnable = (mMSI.Enable == Enable_State.Enable) ? true : false;
+			def.mSymbology.MSIEnable = (mMSI.Enable == Enable_State.TRUE) ? true : false;
 			def.mSymbology.MSILength1 = mMSI.Length1;
 			def.mSymbology.MSILength2 = mMSI.Length2;
 			def.mSymbology.MSITransmitCheckDigit = mMSI.TransmitCheckDigit;
 
 			// LT9570 always exports algorithm 1, but ImportMSI writes the file's value to every
 			// model, this one included.
-			if (mManager.getDeviceModule == ReaderModule.LT9570)
+			if (mManager.getDeviceModule == ReaderModule.IntermecEX25)
 			{
 				def.mSymbology.MSICheckDigitAlgorithm = 1;
 			}
@@ -946,26 +947,26 @@ namespace ReaderConfig.Setting
 		{
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					Composite composite30xSR = new Composite(mManager);
 					composite30xSR.ReadValue();
 
-					def.mSymbology.CompositeABEnable = (composite30xSR.EnableCc_AB == Enable_State.Enable) ? true : false;
-					def.mSymbology.CompositeCEnable = (composite30xSR.EnableCc_C == Enable_State.Enable) ? true : false;
-					def.mSymbology.CompositeTLC39Enable = (composite30xSR.EnableTlc39 == Enable_State.Enable) ? true : false;
+					def.mSymbology.CompositeABEnable = (composite30xSR.EnableCc_AB == Enable_State.TRUE) ? true : false;
+					def.mSymbology.CompositeCEnable = (composite30xSR.EnableCc_C == Enable_State.TRUE) ? true : false;
+					def.mSymbology.CompositeTLC39Enable = (composite30xSR.EnableTlc39 == Enable_State.TRUE) ? true : false;
 					def.mSymbology.CompositeEmulationMode = composite30xSR.EmulationMode;
 					def.mSymbology.CompositeUpcMode = composite30xSR.UpcMode;
 					composite30xSR = null;
 					break;
 
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					Composite mData = new Composite(mManager);
 					mData.ReadValue();
 
-					def.mSymbology.CompositeABEnable = (mData.EnableCc_AB == Enable_State.Enable) ? true : false;
-					def.mSymbology.CompositeCEnable = (mData.EnableCc_C == Enable_State.Enable) ? true : false;
+					def.mSymbology.CompositeABEnable = (mData.EnableCc_AB == Enable_State.TRUE) ? true : false;
+					def.mSymbology.CompositeCEnable = (mData.EnableCc_C == Enable_State.TRUE) ? true : false;
 
 					// LT9570 exports TLC39, emulation and UPC mode as fixed values, and
 					// ImportComposite writes back only the CC-AB and CC-C flags for it.
@@ -986,48 +987,48 @@ namespace ReaderConfig.Setting
 			ReaderModule mReaderId = mManager.getDeviceModule;
 			switch (mReaderId)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					PostalCode postalcode = new PostalCode(mManager);
 					postalcode.ReadValue();
-					def.mSymbology.PostalCodeAustralianPostalEnable = (postalcode.EnableAustralianPostal == Enable_State.Enable) ? true : false;
-					def.mSymbology.PostalCodeDutchPostalEnable = (postalcode.EnableDutchPostal == Enable_State.Enable) ? true : false;
-					def.mSymbology.PostalCodeUsPostnetEnable = (postalcode.EnableUSPostnet == Enable_State.Enable) ? true : false;
-					def.mSymbology.PostalCodeUsPlanetEnable = (postalcode.EnableUSPlanet == Enable_State.Enable) ? true : false;
-					def.mSymbology.PostalCodeJapanPostalEnable = (postalcode.EnableJapanPostal == Enable_State.Enable) ? true : false;
+					def.mSymbology.PostalCodeAustralianPostalEnable = (postalcode.EnableAustralianPostal == Enable_State.TRUE) ? true : false;
+					def.mSymbology.PostalCodeDutchPostalEnable = (postalcode.EnableDutchPostal == Enable_State.TRUE) ? true : false;
+					def.mSymbology.PostalCodeUsPostnetEnable = (postalcode.EnableUSPostnet == Enable_State.TRUE) ? true : false;
+					def.mSymbology.PostalCodeUsPlanetEnable = (postalcode.EnableUSPlanet == Enable_State.TRUE) ? true : false;
+					def.mSymbology.PostalCodeJapanPostalEnable = (postalcode.EnableJapanPostal == Enable_State.TRUE) ? true : false;
 
-					def.mSymbology.PostalCodeUkPostalEnable = (postalcode.EnableUKPostal == Enable_State.Enable) ? true : false;
-					def.mSymbology.PostalCodeTransmitUkCheckDigit = postalcode.getTransmitCheckDigit(PostalCode.PostalType.UKPOSTAL);
-					def.mSymbology.PostalCodeTransmitUsCheckDigit = postalcode.getTransmitCheckDigit(PostalCode.PostalType.USPLANET);
+					def.mSymbology.PostalCodeUkPostalEnable = (postalcode.EnableUKPostal == Enable_State.TRUE) ? true : false;
+					def.mSymbology.PostalCodeTransmitUkCheckDigit = postalcode.getTransmitCheckDigit(PostalCode.PostalType.UK_Postal);
+					def.mSymbology.PostalCodeTransmitUsCheckDigit = postalcode.getTransmitCheckDigit(PostalCode.PostalType.US_Planet);
 					postalcode = null;
 					break;
 
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT5300S:
-				case ReaderModule.LT3800S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.TalvaVelSM1:
+				case ReaderModule.MotoSE1524:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
 					// For the 1D models, every postal flag is exported as true without reading the
 					// engine, and ImportPostal skips these models.
 					def.mSymbology.PostalCodeAustralianPostalEnable = def.mSymbology.PostalCodeDutchPostalEnable = def.mSymbology.PostalCodeUsPostnetEnable = def.mSymbology.PostalCodeUsPlanetEnable = def.mSymbology.PostalCodeJapanPostalEnable = def.mSymbology.PostalCodeUkPostalEnable = def.mSymbology.PostalCodeTransmitUkCheckDigit = def.mSymbology.PostalCodeTransmitUsCheckDigit = true;
 					break;
 
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					PostalCode mData = new PostalCode(mManager);
 					mData.ReadValue();
 
-					def.mSymbology.PostalCodeAustralianPostalEnable = (mData.EnableAustralianPostal == Enable_State.Enable) ? true : false;
-					def.mSymbology.PostalCodeDutchPostalEnable = (mData.EnableDutchPostal == Enable_State.Enable) ? true : false;
-					def.mSymbology.PostalCodeUsPostnetEnable = (mData.EnableUSPostnet == Enable_State.Enable) ? true : false;
-					def.mSymbology.PostalCodeUsPlanetEnable = (mData.EnableUSPlanet == Enable_State.Enable) ? true : false;
-					def.mSymbology.PostalCodeJapanPostalEnable = (mData.EnableJapanPostal == Enable_State.Enable) ? true : false;
+					def.mSymbology.PostalCodeAustralianPostalEnable = (mData.EnableAustralianPostal == Enable_State.TRUE) ? true : false;
+					def.mSymbology.PostalCodeDutchPostalEnable = (mData.EnableDutchPostal == Enable_State.TRUE) ? true : false;
+					def.mSymbology.PostalCodeUsPostnetEnable = (mData.EnableUSPostnet == Enable_State.TRUE) ? true : false;
+					def.mSymbology.PostalCodeUsPlanetEnable = (mData.EnableUSPlanet == Enable_State.TRUE) ? true : false;
+					def.mSymbology.PostalCodeJapanPostalEnable = (mData.EnableJapanPostal == Enable_State.TRUE) ? true : false;
 					// UK postal is fixed off for LT9570, and its UK check-digit flag is not
 					// written back on import.
 					def.mSymbology.PostalCodeUkPostalEnable = false;
 					def.mSymbology.PostalCodeTransmitUkCheckDigit = false;
-					def.mSymbology.PostalCodeTransmitUsCheckDigit = mData.getTransmitCheckDigit(PostalCode.PostalType.USPLANET);
+					def.mSymbology.PostalCodeTransmitUsCheckDigit = mData.getTransmitCheckDigit(PostalCode.PostalType.US_Planet);
 					mData = null;
 					break;
 			}
@@ -1043,27 +1044,27 @@ namespace ReaderConfig.Setting
 			mGS1.ReadValue();
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800S:
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoSE1524:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
+				case ReaderModule.MotoMR4750:
 					def.mSymbology.GS1DataBarConvertToUpcEan = mGS1.ConvertUpcEan;
 					break;
 
-				case ReaderModule.LT9570:
-				case ReaderModule.LT5300S:
+				case ReaderModule.IntermecEX25:
+				case ReaderModule.TalvaVelSM1:
 					// LT9570 and LT5300S always export the conversion as false, and
 					// ImportGS1DataBar does not write it for them.
 					def.mSymbology.GS1DataBarConvertToUpcEan = false;
 					break;
 			}
-			def.mSymbology.GS1DataBarEnableOmndirectional = (mGS1.EnableOmndirectional == Enable_State.Enable) ? true : false;
-			def.mSymbology.GS1DataBarEnableLimited = (mGS1.EnableLimited == Enable_State.Enable) ? true : false;
-			def.mSymbology.GS1DataBarEnableExpanded = (mGS1.EnableExpanded == Enable_State.Enable) ? true : false;
+			def.mSymbology.GS1DataBarEnableOmndirectional = (mGS1.EnableOmndirectional == Enable_State.TRUE) ? true : false;
+			def.mSymbology.GS1DataBarEnableLimited = (mGS1.EnableLimited == Enable_State.TRUE) ? true : false;
+			def.mSymbology.GS1DataBarEnableExpanded = (mGS1.EnableExpanded == Enable_State.TRUE) ? true : false;
 			mGS1 = null;
 		}
 
@@ -1078,8 +1079,8 @@ namespace ReaderConfig.Setting
 
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT5300S:
-					def.mSymbology.BooklandEanEnable = (mEAN.BooklandEnable == Enable_State.Enable) ? true : false;
+				case ReaderModule.TalvaVelSM1:
+					def.mSymbology.BooklandEanEnable = (mEAN.BooklandEnable == Enable_State.TRUE) ? true : false;
 					def.mSymbology.EanSupplementalsRedundancy = mEAN.Redundancy;
 					def.mSymbology.EanDecodeSupplementals = mEAN.AddonOption;
 					// LT5300S has no coupon or ISSN setting here, so both are exported as false.
@@ -1091,11 +1092,11 @@ namespace ReaderConfig.Setting
 					def.mSymbology.IssnEanEnable = false;
 					break;
 
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
-					def.mSymbology.BooklandEanEnable = (mEAN.BooklandEnable == Enable_State.Enable) ? true : false;
+				case ReaderModule.MotoSE955:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
+					def.mSymbology.BooklandEanEnable = (mEAN.BooklandEnable == Enable_State.TRUE) ? true : false;
 					def.mSymbology.EanSupplementalsRedundancy = mEAN.Redundancy;
 					def.mSymbology.EanDecodeSupplementals = mEAN.AddonOption;
 					def.mSymbology.EanCouponExtendedCode = mEAN.CouponExtend;
@@ -1107,10 +1108,10 @@ namespace ReaderConfig.Setting
 
 					break;
 
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
-					def.mSymbology.BooklandEanEnable = (mEAN.BooklandEnable == Enable_State.Enable) ? true : false;
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
+					def.mSymbology.BooklandEanEnable = (mEAN.BooklandEnable == Enable_State.TRUE) ? true : false;
 					def.mSymbology.EanSupplementalsRedundancy = mEAN.Redundancy;
 					def.mSymbology.EanDecodeSupplementals = mEAN.AddonOption;
 					def.mSymbology.EanCouponExtendedCode = mEAN.CouponExtend;
@@ -1123,8 +1124,8 @@ namespace ReaderConfig.Setting
 					def.mSymbology.IssnEanEnable = mEAN.EnableIssnEan;
 					break;
 
-				case ReaderModule.LT3800S:
-					def.mSymbology.BooklandEanEnable = (mEAN.BooklandEnable == Enable_State.Enable) ? true : false;
+				case ReaderModule.MotoSE1524:
+					def.mSymbology.BooklandEanEnable = (mEAN.BooklandEnable == Enable_State.TRUE) ? true : false;
 					def.mSymbology.EanSupplementalsRedundancy = mEAN.Redundancy;
 					def.mSymbology.EanDecodeSupplementals = mEAN.AddonOption;
 					def.mSymbology.EanCouponExtendedCode = mEAN.CouponExtend;
@@ -1139,7 +1140,7 @@ namespace ReaderConfig.Setting
 
 				// Most EAN fields are fixed for LT9570. Only the EAN-13 check digit and ISSN come
 				// from the engine, and only those two are written back on import.
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					def.mSymbology.Ean8Extend = false;
 					def.mSymbology.BooklandEanEnable = false;
 					def.mSymbology.EanSupplementalsRedundancy = 10;
@@ -1152,8 +1153,8 @@ namespace ReaderConfig.Setting
 					break;
 			}
 
-			def.mSymbology.Ean8Enable = (mEAN.Ean8Enable == Enable_State.Enable) ? true : false;
-			def.mSymbology.Ean13Enable = (mEAN.Ean13Enable == Enable_State.Enable) ? true : false;
+			def.mSymbology.Ean8Enable = (mEAN.Ean8Enable == Enable_State.TRUE) ? true : false;
+			def.mSymbology.Ean13Enable = (mEAN.Ean13Enable == Enable_State.TRUE) ? true : false;
 
 			mEAN = null;
 		}
@@ -1169,41 +1170,41 @@ namespace ReaderConfig.Setting
 
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT5300S:
-					def.mSymbology.UpcE1Preamble = mUPC.getPreamble(UPC.UpcType.UPCE1);
-					def.mSymbology.UpcE1TransmitCheckDigit = mUPC.getTransmitCheckDigit(UPC.UpcType.UPCE1);
+				case ReaderModule.TalvaVelSM1:
+					def.mSymbology.UpcE1Preamble = mUPC.getPreamble(UPC.UpcType.UPC_E1);
+					def.mSymbology.UpcE1TransmitCheckDigit = mUPC.getTransmitCheckDigit(UPC.UpcType.UPC_E1);
 					def.mSymbology.UpcSupplementalsRedundancy = mUPC.Redundancy;
 					// LT5300S exports the coupon code as false, and ImportUPC does not write
 					// CouponExtend for it.
 					def.mSymbology.UpcCouponExtendedCode = false;
 					def.mSymbology.UpcDecodeSupplementals = mUPC.AddonOption;
-					def.mSymbology.UpcConvertUpcE1ToA = mUPC.SupportUpcE1ConvertToA;
+					def.mSymbology.UpcConvertUPCE1ToA = mUPC.SupportUpcE1ConvertToA;
 					def.mSymbology.UpcEanSecurityLevel = mUPC.SecurityLevel;
 					break;
 
-				case ReaderModule.LT3800S:
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
-					def.mSymbology.UpcE1Preamble = mUPC.getPreamble(UPC.UpcType.UPCE1);
-					def.mSymbology.UpcE1TransmitCheckDigit = mUPC.getTransmitCheckDigit(UPC.UpcType.UPCE1);
+				case ReaderModule.MotoSE1524:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
+					def.mSymbology.UpcE1Preamble = mUPC.getPreamble(UPC.UpcType.UPC_E1);
+					def.mSymbology.UpcE1TransmitCheckDigit = mUPC.getTransmitCheckDigit(UPC.UpcType.UPC_E1);
 					def.mSymbology.UpcSupplementalsRedundancy = mUPC.Redundancy;
 					def.mSymbology.UpcCouponExtendedCode = mUPC.CouponExtend;
 					def.mSymbology.UpcDecodeSupplementals = mUPC.AddonOption;
-					def.mSymbology.UpcConvertUpcE1ToA = mUPC.SupportUpcE1ConvertToA;
+					def.mSymbology.UpcConvertUPCE1ToA = mUPC.SupportUpcE1ConvertToA;
 					def.mSymbology.UpcEanSecurityLevel = mUPC.SecurityLevel;
 					break;
 
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
-					def.mSymbology.UpcE1Preamble = mUPC.getPreamble(UPC.UpcType.UPCE1);
-					def.mSymbology.UpcE1TransmitCheckDigit = mUPC.getTransmitCheckDigit(UPC.UpcType.UPCE1);
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
+					def.mSymbology.UpcE1Preamble = mUPC.getPreamble(UPC.UpcType.UPC_E1);
+					def.mSymbology.UpcE1TransmitCheckDigit = mUPC.getTransmitCheckDigit(UPC.UpcType.UPC_E1);
 					def.mSymbology.UpcSupplementalsRedundancy = mUPC.Redundancy;
 					def.mSymbology.UpcCouponExtendedCode = mUPC.CouponExtend;
 					def.mSymbology.UpcDecodeSupplementals = mUPC.AddonOption;
-					def.mSymbology.UpcConvertUpcE1ToA = mUPC.SupportUpcE1ConvertToA;
+					def.mSymbology.UpcConvertUPCE1ToA = mUPC.SupportUpcE1ConvertToA;
 					// These models export security level 2, and ImportUPC does not write
 					// SecurityLevel back for them.
 					def.mSymbology.UpcEanSecurityLevel = 2;
@@ -1211,17 +1212,17 @@ namespace ReaderConfig.Setting
 
 				// LT9570 exports fixed values for all UPC-E1 and supplemental fields, and
 				// ImportUPC writes none of them for this model.
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					def.mSymbology.UpcE1Preamble = 1;
 					def.mSymbology.UpcE1TransmitCheckDigit = false;
 					def.mSymbology.UpcSupplementalsRedundancy = 10;
 					def.mSymbology.UpcCouponExtendedCode = false;
 					def.mSymbology.UpcDecodeSupplementals = 1;
-					def.mSymbology.UpcConvertUpcE1ToA = false;
+					def.mSymbology.UpcConvertUPCE1ToA = false;
 					def.mSymbology.UpcEanSecurityLevel = 2;
 					break;
 			}
-			if (mUPC.UpcAConvertToEan13 == Enable_State.Enable)
+			if (mUPC.UpcAConvertToEan13 == Enable_State.TRUE)
 			{
 				def.mSymbology.UpcConvertUpcAToEan13 = true;
 			}
@@ -1229,17 +1230,17 @@ namespace ReaderConfig.Setting
 			{
 				def.mSymbology.UpcConvertUpcAToEan13 = false;
 			}
-			def.mSymbology.UpcAEnable = (mUPC.EnableUpcA == Enable_State.Enable) ? true : false;
-			def.mSymbology.UpcEEnable = (mUPC.EnableUpcE == Enable_State.Enable) ? true : false;
-			def.mSymbology.UpcE1Enable = (mUPC.EnableUpcE1 == Enable_State.Enable) ? true : false;
+			def.mSymbology.UpcAEnable = (mUPC.EnableUpcA == Enable_State.TRUE) ? true : false;
+			def.mSymbology.UpcEEnable = (mUPC.EnableUpcE == Enable_State.TRUE) ? true : false;
+			def.mSymbology.UpcE1Enable = (mUPC.EnableUpcE1 == Enable_State.TRUE) ? true : false;
 
-			def.mSymbology.UpcAPreamble = mUPC.getPreamble(UPC.UpcType.UPCA);
-			def.mSymbology.UpcEPreamble = mUPC.getPreamble(UPC.UpcType.UPCE);
-			def.mSymbology.UpcATransmitCheckDigit = mUPC.getTransmitCheckDigit(UPC.UpcType.UPCA);
-			def.mSymbology.UpcETransmitCheckDigit = mUPC.getTransmitCheckDigit(UPC.UpcType.UPCE);
-			def.mSymbology.UpcConvertUpcEToA = mUPC.SupportUpcEConvertToA;
+			def.mSymbology.UpcAPreamble = mUPC.getPreamble(UPC.UpcType.UPC_A);
+			def.mSymbology.UpcEPreamble = mUPC.getPreamble(UPC.UpcType.UPC_E);
+			def.mSymbology.UpcATransmitCheckDigit = mUPC.getTransmitCheckDigit(UPC.UpcType.UPC_A);
+			def.mSymbology.UpcETransmitCheckDigit = mUPC.getTransmitCheckDigit(UPC.UpcType.UPC_E);
+			def.mSymbology.UpcConvertUPCEtoA = mUPC.SupportUpcEConvertToA;
 
-			if (mUPC.EnableQuietZone == Enable_State.Enable)
+			if (mUPC.EnableQuietZone == Enable_State.TRUE)
 			{
 				def.mSymbology.UpcQuietZone = true;
 			}
@@ -1260,59 +1261,59 @@ namespace ReaderConfig.Setting
 			ReaderModule ReaderId = mManager.getDeviceModule;
 			switch (ReaderId)
 			{
-				case ReaderModule.LT5300S:
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT3800S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
+				case ReaderModule.TalvaVelSM1:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.MotoSE1524:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
 					def.mSymbology.QRCodeEnable = def.mSymbology.PDF417Enable = def.mSymbology.DataMatrixEnable = def.mSymbology.MaxiCodeEnable = def.mSymbology.MicroQREnable = def.mSymbology.AzTechEnable = true;
 					break;
 
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					Symbologies_2D mSymbologies = new Symbologies_2D(mManager);
 					mSymbologies.ReadValue();
-					def.mSymbology.AzTechEnable = (mSymbologies.AztecEnable == Enable_State.Enable) ? true : false;
-					def.mSymbology.DataMatrixEnable = (mSymbologies.DataMatrixEnable == Enable_State.Enable) ? true : false;
+					def.mSymbology.AzTechEnable = (mSymbologies.AztecEnable == Enable_State.TRUE) ? true : false;
+					def.mSymbology.DataMatrixEnable = (mSymbologies.DataMatrixEnable == Enable_State.TRUE) ? true : false;
 					// Only this 2D group reads the inverse settings. Import writes them back for
 					// the same group.
 					def.mSymbology.DecodeMirrorImages = mSymbologies.DecodeMirrorImages;
-					def.mSymbology.MaxiCodeEnable = (mSymbologies.MaxiCodeEnable == Enable_State.Enable) ? true : false;
-					def.mSymbology.MicroPDF417Enable = (mSymbologies.MicroPDF417Enable == Enable_State.Enable) ? true : false;
-					def.mSymbology.MicroQREnable = (mSymbologies.MicroQREnable == Enable_State.Enable) ? true : false;
-					def.mSymbology.PDF417Enable = (mSymbologies.PDF417Enable == Enable_State.Enable) ? true : false;
-					def.mSymbology.QRCodeEnable = (mSymbologies.QRCodeEnable == Enable_State.Enable) ? true : false;
+					def.mSymbology.MaxiCodeEnable = (mSymbologies.MaxiCodeEnable == Enable_State.TRUE) ? true : false;
+					def.mSymbology.MicroPDF417Enable = (mSymbologies.MicroPDF417Enable == Enable_State.TRUE) ? true : false;
+					def.mSymbology.MicroQREnable = (mSymbologies.MicroQREnable == Enable_State.TRUE) ? true : false;
+					def.mSymbology.PDF417Enable = (mSymbologies.PDF417Enable == Enable_State.TRUE) ? true : false;
+					def.mSymbology.QRCodeEnable = (mSymbologies.QRCodeEnable == Enable_State.TRUE) ? true : false;
 
-					def.mSymbology.QRCodeInverse = mSymbologies.GetInverse(Symbologies_2D.SymbologyType.QRCODE);
-					def.mSymbology.DataMatrixInverse = mSymbologies.GetInverse(Symbologies_2D.SymbologyType.DATAMATRIX);
-					def.mSymbology.AzTechInverse = mSymbologies.GetInverse(Symbologies_2D.SymbologyType.AZTEC);
+					def.mSymbology.QRCodeInverse = mSymbologies.GetInverse(Symbologies_2D.SymbologyType.Barcode_qrCode);
+					def.mSymbology.DataMatrixInverse = mSymbologies.GetInverse(Symbologies_2D.SymbologyType.Barcode_dataMatrix);
+					def.mSymbology.AzTechInverse = mSymbologies.GetInverse(Symbologies_2D.SymbologyType.Barcode_azTech);
 
 					def.mSymbology.Code128Emulation = mSymbologies.EmulationCode128;
 					mSymbologies = null;
 					break;
 
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					Symbologies_2D mData = new Symbologies_2D(mManager);
 					mData.ReadValue();
 
-					def.mSymbology.PDF417Enable = (mData.PDF417Enable == Enable_State.Enable) ? true : false;
-					def.mSymbology.MicroPDF417Enable = (mData.MicroPDF417Enable == Enable_State.Enable) ? true : false;
+					def.mSymbology.PDF417Enable = (mData.PDF417Enable == Enable_State.TRUE) ? true : false;
+					def.mSymbology.MicroPDF417Enable = (mData.MicroPDF417Enable == Enable_State.TRUE) ? true : false;
 
 					def.mSymbology.Code128Emulation = mData.EmulationCode128;
 
-					def.mSymbology.DataMatrixEnable = (mData.DataMatrixEnable == Enable_State.Enable) ? true : false;
+					def.mSymbology.DataMatrixEnable = (mData.DataMatrixEnable == Enable_State.TRUE) ? true : false;
 					// LT9570 exports the inverse values as 0 and Micro QR as false. Its import
 					// branch writes neither of them.
 					def.mSymbology.DataMatrixInverse = 0;
 					def.mSymbology.DecodeMirrorImages = mData.DecodeMirrorImages;
-					def.mSymbology.MaxiCodeEnable = (mData.MaxiCodeEnable == Enable_State.Enable) ? true : false;
-					def.mSymbology.QRCodeEnable = (mData.QRCodeEnable == Enable_State.Enable) ? true : false;
+					def.mSymbology.MaxiCodeEnable = (mData.MaxiCodeEnable == Enable_State.TRUE) ? true : false;
+					def.mSymbology.QRCodeEnable = (mData.QRCodeEnable == Enable_State.TRUE) ? true : false;
 					def.mSymbology.QRCodeInverse = 0;
 					def.mSymbology.MicroQREnable = false;
 
-					def.mSymbology.AzTechEnable = (mData.AztecEnable == Enable_State.Enable) ? true : false;
+					def.mSymbology.AzTechEnable = (mData.AztecEnable == Enable_State.TRUE) ? true : false;
 					def.mSymbology.AzTechInverse = 0;
 					mData = null;
 					break;
@@ -1340,23 +1341,23 @@ namespace ReaderConfig.Setting
 		{
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT9570:
-				case ReaderModule.LT3800S:
-				case ReaderModule.LT5300S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.IntermecEX25:
+				case ReaderModule.MotoSE1524:
+				case ReaderModule.TalvaVelSM1:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
 					def.mSymbology.Korean3Of5Enable = false;
 					break;
 
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					Korean3Of5 mData = new Korean3Of5(mManager);
 					mData.ReadValue();
 
-					def.mSymbology.Korean3Of5Enable = (mData.Enable == Enable_State.Enable) ? true : false;
+					def.mSymbology.Korean3Of5Enable = (mData.Enable == Enable_State.TRUE) ? true : false;
 					mData = null;
 					break;
 			}
@@ -1370,19 +1371,19 @@ namespace ReaderConfig.Setting
 		{
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT9570:
-				case ReaderModule.LT3800S:
-				case ReaderModule.LT5300S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.IntermecEX25:
+				case ReaderModule.MotoSE1524:
+				case ReaderModule.TalvaVelSM1:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
 					def.mSymbology.InverseEnable = 0;
 					break;
 
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					Inverse mInverse = new Inverse(mManager);
 					mInverse.ReadValue();
 
@@ -1400,17 +1401,17 @@ namespace ReaderConfig.Setting
 		{
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT5300S:
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT3800S:
-				case ReaderModule.LT9570:
+				case ReaderModule.TalvaVelSM1:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.MotoSE1524:
+				case ReaderModule.IntermecEX25:
 					def.mPreference.IIlluminationPowerLevel = 10;
 					def.mPreference.AdaptiveScanning = false;
 					break;
 
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					ConfigureExtend mData = new ConfigureExtend(mManager);
 					mData.ReadValue();
 
@@ -1419,16 +1420,16 @@ namespace ReaderConfig.Setting
 					def.mPreference.AdaptiveScanning = false;
 					break;
 
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
 					// These models export a fixed illumination of 10 and read only
 					// AdaptiveScanning, which ImportExtend writes back for them.
 					def.mPreference.IIlluminationPowerLevel = 10;
 					ConfigureExtend mExtend = new ConfigureExtend(mManager);
 					mExtend.ReadValue();
 
-					def.mPreference.AdaptiveScanning = (mExtend.AdaptiveScanning == Enable_State.Enable) ? true : false;
+					def.mPreference.AdaptiveScanning = (mExtend.AdaptiveScanning == Enable_State.TRUE) ? true : false;
 					break;
 			}
 		}
@@ -1442,14 +1443,14 @@ namespace ReaderConfig.Setting
 		private static void ExportPlessey(ref ReaderDefinition def)
 		{
 			ReaderModule ReaderId = mManager.getDeviceModule;
-			if (ReaderId != ReaderModule.LT9570)//ONLY LT1300/LT2300 SUPPORT
+			if (ReaderId != ReaderModule.IntermecEX25)//ONLY LT1300/LT2300 SUPPORT
 			{
 				return;
 			}
 			Plessey mPlessey = new Plessey(mManager);
 			mPlessey.ReadValue();
 
-			if (mPlessey.Enable == Enable_State.Enable)
+			if (mPlessey.Enable == Enable_State.TRUE)
 			{
 				def.mSymbology.PlesseyEnable = true;
 			}
@@ -1470,14 +1471,14 @@ namespace ReaderConfig.Setting
 		private static void ExportTelepen(ref ReaderDefinition def)
 		{
 			ReaderModule ReaderId = mManager.getDeviceModule;
-			if (ReaderId != ReaderModule.LT9570)//ONLY LT1300/LT2300 SUPPORT
+			if (ReaderId != ReaderModule.IntermecEX25)//ONLY LT1300/LT2300 SUPPORT
 			{
 				return;
 			}
 			Telepen mTelepen = new Telepen(mManager);
 			mTelepen.ReadValue();
 
-			if (mTelepen.Enable == Enable_State.Enable)
+			if (mTelepen.Enable == Enable_State.TRUE)
 			{
 				def.mSymbology.TelepenEnable = true;
 			}
@@ -1504,7 +1505,7 @@ namespace ReaderConfig.Setting
 			ConfigureModule_1D config1D;
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT5300S:
+				case ReaderModule.TalvaVelSM1:
 					ConfigureModule_1D mData5300S = new ConfigureModule_1D(mManager);
 
 					mData5300S.LaserSustaining = def.mPreference.DecodeTimeout;
@@ -1528,7 +1529,7 @@ namespace ReaderConfig.Setting
 					mData5300S.WriteValue();
 					break;
 
-				case ReaderModule.LT3600S:
+				case ReaderModule.MotoSE955:
 					ConfigureModule_1D mData3600S = new ConfigureModule_1D(mManager);
 
 					mData3600S.LaserSustaining = def.mPreference.DecodeTimeout;
@@ -1552,9 +1553,9 @@ namespace ReaderConfig.Setting
 					mData3600S.WriteValue();
 					break;
 
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9568:
-				case ReaderModule.LT9520:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_I:
+				case ReaderModule.MotoSE965_E:
 					ConfigureModule_1D mData5600S = new ConfigureModule_1D(mManager);
 
 					mData5600S.LaserSustaining = def.mPreference.DecodeTimeout;
@@ -1578,9 +1579,9 @@ namespace ReaderConfig.Setting
 					mData5600S.WriteValue();
 					break;
 
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					config2D = new ConfigureModule_2D(mManager);
 					config2D.LaserTime = def.mPreference.DecodeTimeout;
 					config2D.RedundancyLevel = def.mPreference.Redundancy;
@@ -1610,7 +1611,7 @@ namespace ReaderConfig.Setting
 					config2D.WriteValue();
 					break;
 
-				case ReaderModule.LT3800S:
+				case ReaderModule.MotoSE1524:
 					config1D = new ConfigureModule_1D(mManager);
 					config1D.LaserSustaining = def.mPreference.DecodeTimeout;
 					config1D.RedundancyLevel = def.mPreference.Redundancy;
@@ -1631,7 +1632,7 @@ namespace ReaderConfig.Setting
 					config1D.WriteValue();
 					break;
 
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					config = new ConfigureModule_2D(mManager);
 					// LT9570 writes the trigger, aiming, centre-decoding, tolerance and
 					// illumination fields. Redundancy and security are not written for it.
@@ -1653,11 +1654,11 @@ namespace ReaderConfig.Setting
 					config.AimMode = def.mPreference.AimMode;
 					if (def.mPreference.CenterDecodingEnable)
 					{
-						config.CenterDecodingEnable = Enable_State.Enable;
+						config.CenterDecodingEnable = Enable_State.TRUE;
 					}
 					else
 					{
-						config.CenterDecodingEnable = Enable_State.Disable;
+						config.CenterDecodingEnable = Enable_State.FLASE;
 					}
 					config.Tolerance = def.mPreference.Tolerance;
 					config.DecodingIllumination = def.mPreference.DecodingIllumination;
@@ -1765,11 +1766,11 @@ namespace ReaderConfig.Setting
 			CodaBar mCodaBar = new CodaBar(mManager);
 			if (def.mSymbology.CodaBarEnable)
 			{
-				mCodaBar.Enable = Enable_State.Enable;
+				mCodaBar.Enable = Enable_State.TRUE;
 			}
 			else
 			{
-				mCodaBar.Enable = Enable_State.Disable;
+				mCodaBar.Enable = Enable_State.FLASE;
 			}
 			mCodaBar.Length1 = def.mSymbology.CodaBarLength1;
 			mCodaBar.Length2 = def.mSymbology.CodaBarLength2;
@@ -1787,24 +1788,24 @@ namespace ReaderConfig.Setting
 		{
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
-				case ReaderModule.LT3800G:
-				case ReaderModule.LT9570:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
+				case ReaderModule.MotoMR4750:
+				case ReaderModule.IntermecEX25:
 
 					Code11 mData = new Code11(mManager);
 
 					if (def.mSymbology.Code11Enable)
 					{
-						mData.Enable = Enable_State.Enable;
+						mData.Enable = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.Enable = Enable_State.Disable;
+						mData.Enable = Enable_State.FLASE;
 					}
 					mData.Length1 = def.mSymbology.Code11Length1;
 					mData.Length2 = def.mSymbology.Code11Length2;
@@ -1819,29 +1820,29 @@ namespace ReaderConfig.Setting
 			Code39 data39 = new Code39(mManager);
 			if (def.mSymbology.Code39Enable)
 			{
-				data39.Enable = Enable_State.Enable;
+				data39.Enable = Enable_State.TRUE;
 			}
 			else
 			{
-				data39.Enable = Enable_State.Disable;
+				data39.Enable = Enable_State.FLASE;
 			}
 			data39.Length1 = def.mSymbology.Code39Length1;
 			data39.Length2 = def.mSymbology.Code39Length2;
 
 			if (def.mSymbology.Code39QuietZone)
 			{
-				data39.EnableQuietZone = Enable_State.Enable;
+				data39.EnableQuietZone = Enable_State.TRUE;
 			}
 			else
 			{
-				data39.EnableQuietZone = Enable_State.Disable;
+				data39.EnableQuietZone = Enable_State.FLASE;
 			}
 
 			// Full ASCII, check digit and transmit settings are written for every model in these
 			// three cases. The Code32 fields are skipped for LT9570.
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT5300S:
+				case ReaderModule.TalvaVelSM1:
 					data39.ConvertCode32 = def.mSymbology.Code39ToCode32;
 					data39.TransmitCheckDigit = def.mSymbology.Code39TransmitCheckDigit;
 					data39.SupportFullAscii = def.mSymbology.Code39FullASCII;
@@ -1849,21 +1850,21 @@ namespace ReaderConfig.Setting
 					data39.Code32Prefix = def.mSymbology.Code39Code32Prefix;
 					break;
 
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
-				case ReaderModule.LT3800S:
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
+				case ReaderModule.MotoSE1524:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
 					if (def.mSymbology.Code39Trioptic)
 					{
-						data39.EnableTrioptic = Enable_State.Enable;
+						data39.EnableTrioptic = Enable_State.TRUE;
 					}
 					else
 					{
-						data39.EnableTrioptic = Enable_State.Disable;
+						data39.EnableTrioptic = Enable_State.FLASE;
 					}
 					data39.ConvertCode32 = def.mSymbology.Code39ToCode32;
 					data39.TransmitCheckDigit = def.mSymbology.Code39TransmitCheckDigit;
@@ -1871,14 +1872,14 @@ namespace ReaderConfig.Setting
 					data39.VerifyCheckDigit = def.mSymbology.Code39CheckDigitVerification;
 					data39.Code32Prefix = def.mSymbology.Code39Code32Prefix;
 					break;
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					if (def.mSymbology.Code39Trioptic)
 					{
-						data39.EnableTrioptic = Enable_State.Enable;
+						data39.EnableTrioptic = Enable_State.TRUE;
 					}
 					else
 					{
-						data39.EnableTrioptic = Enable_State.Disable;
+						data39.EnableTrioptic = Enable_State.FLASE;
 					}
 
 					data39.TransmitCheckDigit = def.mSymbology.Code39TransmitCheckDigit;
@@ -1895,11 +1896,11 @@ namespace ReaderConfig.Setting
 			Code93 mCode93 = new Code93(mManager);
 			if (def.mSymbology.Code93Enable)
 			{
-				mCode93.Enable = Enable_State.Enable;
+				mCode93.Enable = Enable_State.TRUE;
 			}
 			else
 			{
-				mCode93.Enable = Enable_State.Disable;
+				mCode93.Enable = Enable_State.FLASE;
 			}
 			mCode93.Length1 = def.mSymbology.Code93Length1;
 			mCode93.Length2 = def.mSymbology.Code93Length2;
@@ -1917,59 +1918,59 @@ namespace ReaderConfig.Setting
 			Code128 data128 = new Code128(mManager);
 			if (def.mSymbology.Code128Enable)
 			{
-				data128.Code128Enable = Enable_State.Enable;
+				data128.Code128Enable = Enable_State.TRUE;
 			}
 			else
 			{
-				data128.Code128Enable = Enable_State.Disable;
+				data128.Code128Enable = Enable_State.FLASE;
 			}
 
 			if (def.mSymbology.GS1128Enable)
 			{
-				data128.GS1128Enable = Enable_State.Enable;
+				data128.GS1128Enable = Enable_State.TRUE;
 			}
 			else
 			{
-				data128.GS1128Enable = Enable_State.Disable;
+				data128.GS1128Enable = Enable_State.FLASE;
 			}
 
 			if (def.mSymbology.ISBT128Enable)
 			{
-				data128.ISBT128Enable = Enable_State.Enable;
+				data128.ISBT128Enable = Enable_State.TRUE;
 			}
 			else
 			{
-				data128.ISBT128Enable = Enable_State.Disable;
+				data128.ISBT128Enable = Enable_State.FLASE;
 			}
 
 			// ISBT redundancy is written only for the 2D group. LT9570 gets concatenation only,
 			// and the models left out of the switch get neither.
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					data128.ISBTConcatenation = def.mSymbology.ISBT128Concatenation;
 					data128.ISBTRedundancy = def.mSymbology.ISBT128Redundancy;
 					break;
 
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					data128.ISBTConcatenation = def.mSymbology.ISBT128Concatenation;
 					break;
 
-				case ReaderModule.LT5300SR:
-				case ReaderModule.LT3300SR:
+				case ReaderModule.TalvaVelSM1:
+				case ReaderModule.MotoSR4750:
 					//NONE
 					break;
 			}
 
 			if (def.mSymbology.GS1128EnableFormat)
 			{
-				data128.GS1128EnableFormat = Enable_State.Enable;
+				data128.GS1128EnableFormat = Enable_State.TRUE;
 			}
 			else
 			{
-				data128.GS1128EnableFormat = Enable_State.Disable;
+				data128.GS1128EnableFormat = Enable_State.FLASE;
 			}
 
 			if (!string.IsNullOrEmpty(def.mSymbology.GS1128LeftMask))
@@ -2000,18 +2001,18 @@ namespace ReaderConfig.Setting
 
 			if (def.mSymbology.Code128QuietZone)
 			{
-				data128.EnableQuietZone = Enable_State.Enable;
+				data128.EnableQuietZone = Enable_State.TRUE;
 			}
 			else
 			{
-				data128.EnableQuietZone = Enable_State.Disable;
+				data128.EnableQuietZone = Enable_State.FLASE;
 			}
 
 			data128.WriteValue();
 			#endregion
 
 			#region Code128Affix
-			Affix af = new Affix(SymbologyType.CODE128);
+			Affix af = new Affix(SymbologyType.SYM_Code128);
 			// An empty or missing affix string is written as null.
 			if (!string.IsNullOrEmpty(def.mSymbology.Code128Prefix))
 			{
@@ -2034,7 +2035,7 @@ namespace ReaderConfig.Setting
 			#endregion
 
 			#region GS1128Affix
-			Affix af2 = new Affix(SymbologyType.GS1128);
+			Affix af2 = new Affix(SymbologyType.SYM_GS1128);
 			if (!string.IsNullOrEmpty(def.mSymbology.GS1128Prefix))
 			{
 				af2.Prefix = Transfer.StringToByteArray(def.mSymbology.GS1128Prefix);
@@ -2062,21 +2063,21 @@ namespace ReaderConfig.Setting
 		{
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
+				case ReaderModule.MotoMR4750:
 					Chinese2Of5 mData = new Chinese2Of5(mManager);
 					if (def.mSymbology.Chinese25Enable)
 					{
-						mData.Enable = Enable_State.Enable;
+						mData.Enable = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.Enable = Enable_State.Disable;
+						mData.Enable = Enable_State.FLASE;
 					}
 					mData.WriteValue();
 					break;
@@ -2088,11 +2089,11 @@ namespace ReaderConfig.Setting
 			Industrial2Of5 mIndustrial25 = new Industrial2Of5(mManager);
 			if (def.mSymbology.Industrial25Enable)
 			{
-				mIndustrial25.Enable = Enable_State.Enable;
+				mIndustrial25.Enable = Enable_State.TRUE;
 			}
 			else
 			{
-				mIndustrial25.Enable = Enable_State.Disable;
+				mIndustrial25.Enable = Enable_State.FLASE;
 			}
 			mIndustrial25.Length1 = def.mSymbology.Industrial25Length1;
 			mIndustrial25.Length2 = def.mSymbology.Industrial25Length2;
@@ -2105,11 +2106,11 @@ namespace ReaderConfig.Setting
 			Interleaved2Of5 mInterleaved = new Interleaved2Of5(mManager);
 			if (def.mSymbology.Interleaved25Enable)
 			{
-				mInterleaved.Enable = Enable_State.Enable;
+				mInterleaved.Enable = Enable_State.TRUE;
 			}
 			else
 			{
-				mInterleaved.Enable = Enable_State.Disable;
+				mInterleaved.Enable = Enable_State.FLASE;
 			}
 			mInterleaved.Length1 = def.mSymbology.Interleaved25Length1;
 			mInterleaved.Length2 = def.mSymbology.Interleaved25Length2;
@@ -2119,18 +2120,18 @@ namespace ReaderConfig.Setting
 
 			if (def.mSymbology.Interleaved25QuietZone)
 			{
-				mInterleaved.EnableQuietZone = Enable_State.Enable;
+				mInterleaved.EnableQuietZone = Enable_State.TRUE;
 			}
 			else
 			{
-				mInterleaved.EnableQuietZone = Enable_State.Disable;
+				mInterleaved.EnableQuietZone = Enable_State.FLASE;
 			}
 
 			// The security level is written only for LT3600G and LT3800G, matching the export.
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					mInterleaved.SecurityLevel = def.mSymbology.Interleaved25SecurityLevel;
 					break;
 			}
@@ -2146,17 +2147,17 @@ namespace ReaderConfig.Setting
 		{
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					Matrix2Of5 mMatrix = new Matrix2Of5(mManager);
 					if (def.mSymbology.Matrix25Enable)
 					{
-						mMatrix.Enable = Enable_State.Enable;
+						mMatrix.Enable = Enable_State.TRUE;
 					}
 					else
 					{
-						mMatrix.Enable = Enable_State.Disable;
+						mMatrix.Enable = Enable_State.FLASE;
 					}
 					mMatrix.Length1 = def.mSymbology.Matrix25Length1;
 					mMatrix.Length2 = def.mSymbology.Matrix25Length2;
@@ -2166,15 +2167,15 @@ namespace ReaderConfig.Setting
 					mMatrix.WriteValue();
 					break;
 
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					Matrix2Of5 mData = new Matrix2Of5(mManager);
 					if (def.mSymbology.Matrix25Enable)
 					{
-						mData.Enable = Enable_State.Enable;
+						mData.Enable = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.Enable = Enable_State.Disable;
+						mData.Enable = Enable_State.FLASE;
 					}
 					mData.Length1 = def.mSymbology.Matrix25Length1;
 					mData.Length2 = def.mSymbology.Matrix25Length2;
@@ -2191,11 +2192,11 @@ namespace ReaderConfig.Setting
 			MSI mMSI = new MSI(mManager);
 			if (def.mSymbology.MSIEnable)
 			{
-				mMSI.Enable = Enable_State.Enable;
+				mMSI.Enable = Enable_State.TRUE;
 			}
 			else
 			{
-				mMSI.Enable = Enable_State.Disable;
+				mMSI.Enable = Enable_State.FLASE;
 			}
 			mMSI.Length1 = def.mSymbology.MSILength1;
 			mMSI.Length2 = def.mSymbology.MSILength2;
@@ -2214,57 +2215,57 @@ namespace ReaderConfig.Setting
 		{
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					Composite mComposite = new Composite(mManager);
 					if (def.mSymbology.CompositeABEnable)
 					{
-						mComposite.EnableCc_AB = Enable_State.Enable;
+						mComposite.EnableCc_AB = Enable_State.TRUE;
 					}
 					else
 					{
-						mComposite.EnableCc_AB = Enable_State.Disable;
+						mComposite.EnableCc_AB = Enable_State.FLASE;
 					}
 					if (def.mSymbology.CompositeCEnable)
 					{
-						mComposite.EnableCc_C = Enable_State.Enable;
+						mComposite.EnableCc_C = Enable_State.TRUE;
 					}
 					else
 					{
-						mComposite.EnableCc_C = Enable_State.Disable;
+						mComposite.EnableCc_C = Enable_State.FLASE;
 					}
 					if (def.mSymbology.CompositeTLC39Enable)
 					{
-						mComposite.EnableTlc39 = Enable_State.Enable;
+						mComposite.EnableTlc39 = Enable_State.TRUE;
 					}
 					else
 					{
-						mComposite.EnableTlc39 = Enable_State.Disable;
+						mComposite.EnableTlc39 = Enable_State.FLASE;
 					}
 					mComposite.EmulationMode = def.mSymbology.CompositeEmulationMode;
 					mComposite.UpcMode = def.mSymbology.CompositeUpcMode;
 					mComposite.WriteValue();
 					break;
 
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					Composite mData = new Composite(mManager);
 					if (def.mSymbology.CompositeABEnable)
 					{
-						mData.EnableCc_AB = Enable_State.Enable;
+						mData.EnableCc_AB = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.EnableCc_AB = Enable_State.Disable;
+						mData.EnableCc_AB = Enable_State.FLASE;
 					}
 
 					if (def.mSymbology.CompositeCEnable)
 					{
-						mData.EnableCc_C = Enable_State.Enable;
+						mData.EnableCc_C = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.EnableCc_C = Enable_State.Disable;
+						mData.EnableCc_C = Enable_State.FLASE;
 					}
 					mData.WriteValue();
 					break;
@@ -2279,108 +2280,108 @@ namespace ReaderConfig.Setting
 		{
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					PostalCode postalcode = new PostalCode(mManager);
 					if (def.mSymbology.PostalCodeAustralianPostalEnable)
 					{
-						postalcode.EnableAustralianPostal = Enable_State.Enable;
+						postalcode.EnableAustralianPostal = Enable_State.TRUE;
 					}
 					else
 					{
-						postalcode.EnableAustralianPostal = Enable_State.Disable;
+						postalcode.EnableAustralianPostal = Enable_State.FLASE;
 					}
 					if (def.mSymbology.PostalCodeDutchPostalEnable)
 					{
-						postalcode.EnableDutchPostal = Enable_State.Enable;
+						postalcode.EnableDutchPostal = Enable_State.TRUE;
 					}
 					else
 					{
-						postalcode.EnableDutchPostal = Enable_State.Disable;
+						postalcode.EnableDutchPostal = Enable_State.FLASE;
 					}
 					if (def.mSymbology.PostalCodeUsPostnetEnable)
 					{
-						postalcode.EnableUSPostnet = Enable_State.Enable;
+						postalcode.EnableUSPostnet = Enable_State.TRUE;
 					}
 					else
 					{
-						postalcode.EnableUSPostnet = Enable_State.Disable;
+						postalcode.EnableUSPostnet = Enable_State.FLASE;
 					}
 					if (def.mSymbology.PostalCodeUsPlanetEnable)
 					{
-						postalcode.EnableUSPlanet = Enable_State.Enable;
+						postalcode.EnableUSPlanet = Enable_State.TRUE;
 					}
 					else
 					{
-						postalcode.EnableUSPlanet = Enable_State.Disable;
+						postalcode.EnableUSPlanet = Enable_State.FLASE;
 					}
 					if (def.mSymbology.PostalCodeJapanPostalEnable)
 					{
-						postalcode.EnableJapanPostal = Enable_State.Enable;
+						postalcode.EnableJapanPostal = Enable_State.TRUE;
 					}
 					else
 					{
-						postalcode.EnableJapanPostal = Enable_State.Disable;
+						postalcode.EnableJapanPostal = Enable_State.FLASE;
 					}
 
 					if (def.mSymbology.PostalCodeUkPostalEnable)
 					{
-						postalcode.EnableUKPostal = Enable_State.Enable;
+						postalcode.EnableUKPostal = Enable_State.TRUE;
 					}
 					else
 					{
-						postalcode.EnableUKPostal = Enable_State.Disable;
+						postalcode.EnableUKPostal = Enable_State.FLASE;
 					}
-					postalcode.setTransmitCheckDigit(PostalCode.PostalType.UKPOSTAL, def.mSymbology.PostalCodeTransmitUkCheckDigit);
-					postalcode.setTransmitCheckDigit(PostalCode.PostalType.USPLANET, def.mSymbology.PostalCodeTransmitUsCheckDigit);
+					postalcode.setTransmitCheckDigit(PostalCode.PostalType.UK_Postal, def.mSymbology.PostalCodeTransmitUkCheckDigit);
+					postalcode.setTransmitCheckDigit(PostalCode.PostalType.US_Planet, def.mSymbology.PostalCodeTransmitUsCheckDigit);
 					postalcode.WriteValue();
 					break;
 
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					PostalCode mData = new PostalCode(mManager);
 					if (def.mSymbology.PostalCodeAustralianPostalEnable)
 					{
-						mData.EnableAustralianPostal = Enable_State.Enable;
+						mData.EnableAustralianPostal = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.EnableAustralianPostal = Enable_State.Disable;
+						mData.EnableAustralianPostal = Enable_State.FLASE;
 					}
 					if (def.mSymbology.PostalCodeDutchPostalEnable)
 					{
-						mData.EnableDutchPostal = Enable_State.Enable;
+						mData.EnableDutchPostal = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.EnableDutchPostal = Enable_State.Disable;
+						mData.EnableDutchPostal = Enable_State.FLASE;
 					}
 					if (def.mSymbology.PostalCodeUsPostnetEnable)
 					{
-						mData.EnableUSPostnet = Enable_State.Enable;
+						mData.EnableUSPostnet = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.EnableUSPostnet = Enable_State.Disable;
+						mData.EnableUSPostnet = Enable_State.FLASE;
 					}
 					if (def.mSymbology.PostalCodeUsPlanetEnable)
 					{
-						mData.EnableUSPlanet = Enable_State.Enable;
+						mData.EnableUSPlanet = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.EnableUSPlanet = Enable_State.Disable;
+						mData.EnableUSPlanet = Enable_State.FLASE;
 					}
 					if (def.mSymbology.PostalCodeJapanPostalEnable)
 					{
-						mData.EnableJapanPostal = Enable_State.Enable;
+						mData.EnableJapanPostal = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.EnableJapanPostal = Enable_State.Disable;
+						mData.EnableJapanPostal = Enable_State.FLASE;
 					}
 
-					mData.setTransmitCheckDigit(PostalCode.PostalType.USPLANET, def.mSymbology.PostalCodeTransmitUsCheckDigit);
+					mData.setTransmitCheckDigit(PostalCode.PostalType.US_Planet, def.mSymbology.PostalCodeTransmitUsCheckDigit);
 					mData.WriteValue();
 					break;
 			}
@@ -2394,39 +2395,39 @@ namespace ReaderConfig.Setting
 			GS1_DataBar mGS1 = new GS1_DataBar(mManager);
 			if (def.mSymbology.GS1DataBarEnableOmndirectional)
 			{
-				mGS1.EnableOmndirectional = Enable_State.Enable;
+				mGS1.EnableOmndirectional = Enable_State.TRUE;
 			}
 			else
 			{
-				mGS1.EnableOmndirectional = Enable_State.Disable;
+				mGS1.EnableOmndirectional = Enable_State.FLASE;
 			}
 			if (def.mSymbology.GS1DataBarEnableLimited)
 			{
-				mGS1.EnableLimited = Enable_State.Enable;
+				mGS1.EnableLimited = Enable_State.TRUE;
 			}
 			else
 			{
-				mGS1.EnableLimited = Enable_State.Disable;
+				mGS1.EnableLimited = Enable_State.FLASE;
 			}
 			if (def.mSymbology.GS1DataBarEnableExpanded)
 			{
-				mGS1.EnableExpanded = Enable_State.Enable;
+				mGS1.EnableExpanded = Enable_State.TRUE;
 			}
 			else
 			{
-				mGS1.EnableExpanded = Enable_State.Disable;
+				mGS1.EnableExpanded = Enable_State.FLASE;
 			}
 
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800S:
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoSE1524:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
+				case ReaderModule.MotoMR4750:
 					mGS1.ConvertUpcEan = def.mSymbology.GS1DataBarConvertToUpcEan;
 					break;
 			}
@@ -2443,31 +2444,31 @@ namespace ReaderConfig.Setting
 			Ean mEAN = new Ean(mManager);
 			if (def.mSymbology.Ean8Enable)
 			{
-				mEAN.Ean8Enable = Enable_State.Enable;
+				mEAN.Ean8Enable = Enable_State.TRUE;
 			}
 			else
 			{
-				mEAN.Ean8Enable = Enable_State.Disable;
+				mEAN.Ean8Enable = Enable_State.FLASE;
 			}
 			if (def.mSymbology.Ean13Enable)
 			{
-				mEAN.Ean13Enable = Enable_State.Enable;
+				mEAN.Ean13Enable = Enable_State.TRUE;
 			}
 			else
 			{
-				mEAN.Ean13Enable = Enable_State.Disable;
+				mEAN.Ean13Enable = Enable_State.FLASE;
 			}
 
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT5300S:
+				case ReaderModule.TalvaVelSM1:
 					if (def.mSymbology.BooklandEanEnable)
 					{
-						mEAN.BooklandEnable = Enable_State.Enable;
+						mEAN.BooklandEnable = Enable_State.TRUE;
 					}
 					else
 					{
-						mEAN.BooklandEnable = Enable_State.Disable;
+						mEAN.BooklandEnable = Enable_State.FLASE;
 					}
 					mEAN.Redundancy = def.mSymbology.EanSupplementalsRedundancy;
 					mEAN.AddonOption = def.mSymbology.EanDecodeSupplementals;
@@ -2477,17 +2478,17 @@ namespace ReaderConfig.Setting
 					mEAN.Ean13TransmitCheckDigit = def.mSymbology.Ean13TransmitCheckDigit;
 					break;
 
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
 					if (def.mSymbology.BooklandEanEnable)
 					{
-						mEAN.BooklandEnable = Enable_State.Enable;
+						mEAN.BooklandEnable = Enable_State.TRUE;
 					}
 					else
 					{
-						mEAN.BooklandEnable = Enable_State.Disable;
+						mEAN.BooklandEnable = Enable_State.FLASE;
 					}
 					mEAN.Redundancy = def.mSymbology.EanSupplementalsRedundancy;
 					mEAN.AddonOption = def.mSymbology.EanDecodeSupplementals;
@@ -2498,16 +2499,16 @@ namespace ReaderConfig.Setting
 					mEAN.Ean13TransmitCheckDigit = def.mSymbology.Ean13TransmitCheckDigit;
 					break;
 
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					if (def.mSymbology.BooklandEanEnable)
 					{
-						mEAN.BooklandEnable = Enable_State.Enable;
+						mEAN.BooklandEnable = Enable_State.TRUE;
 					}
 					else
 					{
-						mEAN.BooklandEnable = Enable_State.Disable;
+						mEAN.BooklandEnable = Enable_State.FLASE;
 					}
 					mEAN.Redundancy = def.mSymbology.EanSupplementalsRedundancy;
 					mEAN.AddonOption = def.mSymbology.EanDecodeSupplementals;
@@ -2518,14 +2519,14 @@ namespace ReaderConfig.Setting
 					mEAN.Ean13TransmitCheckDigit = def.mSymbology.Ean13TransmitCheckDigit;
 					break;
 
-				case ReaderModule.LT3800S:
+				case ReaderModule.MotoSE1524:
 					if (def.mSymbology.BooklandEanEnable)
 					{
-						mEAN.BooklandEnable = Enable_State.Enable;
+						mEAN.BooklandEnable = Enable_State.TRUE;
 					}
 					else
 					{
-						mEAN.BooklandEnable = Enable_State.Disable;
+						mEAN.BooklandEnable = Enable_State.FLASE;
 					}
 					mEAN.Redundancy = def.mSymbology.EanSupplementalsRedundancy;
 					mEAN.AddonOption = def.mSymbology.EanDecodeSupplementals;
@@ -2535,7 +2536,7 @@ namespace ReaderConfig.Setting
 					mEAN.Ean13TransmitCheckDigit = def.mSymbology.Ean13TransmitCheckDigit;
 					break;
 
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					mEAN.EnableIssnEan = def.mSymbology.IssnEanEnable;
 					mEAN.Ean13TransmitCheckDigit = def.mSymbology.Ean13TransmitCheckDigit;
 					break;
@@ -2554,102 +2555,102 @@ namespace ReaderConfig.Setting
 			UPC mUPC = new UPC(mManager);
 			if (def.mSymbology.UpcAEnable)
 			{
-				mUPC.EnableUpcA = Enable_State.Enable;
+				mUPC.EnableUpcA = Enable_State.TRUE;
 			}
 			else
 			{
-				mUPC.EnableUpcA = Enable_State.Disable;
+				mUPC.EnableUpcA = Enable_State.FLASE;
 			}
 			if (def.mSymbology.UpcEEnable)
 			{
-				mUPC.EnableUpcE = Enable_State.Enable;
+				mUPC.EnableUpcE = Enable_State.TRUE;
 			}
 			else
 			{
-				mUPC.EnableUpcE = Enable_State.Disable;
+				mUPC.EnableUpcE = Enable_State.FLASE;
 			}
 
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT5300S:
+				case ReaderModule.TalvaVelSM1:
 					if (def.mSymbology.UpcE1Enable)
 					{
-						mUPC.EnableUpcE1 = Enable_State.Enable;
+						mUPC.EnableUpcE1 = Enable_State.TRUE;
 					}
 					else
 					{
-						mUPC.EnableUpcE1 = Enable_State.Disable;
+						mUPC.EnableUpcE1 = Enable_State.FLASE;
 					}
-					mUPC.setPreamble(UPC.UpcType.UPCE1, def.mSymbology.UpcE1Preamble);
-					mUPC.setTransmitCheckDigit(UPC.UpcType.UPCE1, def.mSymbology.UpcE1TransmitCheckDigit);
+					mUPC.setPreamble(UPC.UpcType.UPC_E1, def.mSymbology.UpcE1Preamble);
+					mUPC.setTransmitCheckDigit(UPC.UpcType.UPC_E1, def.mSymbology.UpcE1TransmitCheckDigit);
 					mUPC.Redundancy = def.mSymbology.UpcSupplementalsRedundancy;
 					mUPC.AddonOption = def.mSymbology.UpcDecodeSupplementals;
-					mUPC.SupportUpcE1ConvertToA = def.mSymbology.UpcConvertUpcE1ToA;
+					mUPC.SupportUpcE1ConvertToA = def.mSymbology.UpcConvertUPCE1ToA;
 					mUPC.SecurityLevel = def.mSymbology.UpcEanSecurityLevel;
 					break;
 
-				case ReaderModule.LT3600S:
-				case ReaderModule.LT3800S:
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
+				case ReaderModule.MotoSE955:
+				case ReaderModule.MotoSE1524:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
 					if (def.mSymbology.UpcE1Enable)
 					{
-						mUPC.EnableUpcE1 = Enable_State.Enable;
+						mUPC.EnableUpcE1 = Enable_State.TRUE;
 					}
 					else
 					{
-						mUPC.EnableUpcE1 = Enable_State.Disable;
+						mUPC.EnableUpcE1 = Enable_State.FLASE;
 					}
-					mUPC.setPreamble(UPC.UpcType.UPCE1, def.mSymbology.UpcE1Preamble);
-					mUPC.setTransmitCheckDigit(UPC.UpcType.UPCE1, def.mSymbology.UpcE1TransmitCheckDigit);
+					mUPC.setPreamble(UPC.UpcType.UPC_E1, def.mSymbology.UpcE1Preamble);
+					mUPC.setTransmitCheckDigit(UPC.UpcType.UPC_E1, def.mSymbology.UpcE1TransmitCheckDigit);
 					mUPC.Redundancy = def.mSymbology.UpcSupplementalsRedundancy;
 					mUPC.CouponExtend = def.mSymbology.UpcCouponExtendedCode;
 					mUPC.AddonOption = def.mSymbology.UpcDecodeSupplementals;
-					mUPC.SupportUpcE1ConvertToA = def.mSymbology.UpcConvertUpcE1ToA;
+					mUPC.SupportUpcE1ConvertToA = def.mSymbology.UpcConvertUPCE1ToA;
 					mUPC.SecurityLevel = def.mSymbology.UpcEanSecurityLevel;
 					break;
 
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					if (def.mSymbology.UpcE1Enable)
 					{
-						mUPC.EnableUpcE1 = Enable_State.Enable;
+						mUPC.EnableUpcE1 = Enable_State.TRUE;
 					}
 					else
 					{
-						mUPC.EnableUpcE1 = Enable_State.Disable;
+						mUPC.EnableUpcE1 = Enable_State.FLASE;
 					}
-					mUPC.setPreamble(UPC.UpcType.UPCE1, def.mSymbology.UpcE1Preamble);
-					mUPC.setTransmitCheckDigit(UPC.UpcType.UPCE1, def.mSymbology.UpcE1TransmitCheckDigit);
+					mUPC.setPreamble(UPC.UpcType.UPC_E1, def.mSymbology.UpcE1Preamble);
+					mUPC.setTransmitCheckDigit(UPC.UpcType.UPC_E1, def.mSymbology.UpcE1TransmitCheckDigit);
 					mUPC.Redundancy = def.mSymbology.UpcSupplementalsRedundancy;
 					mUPC.CouponExtend = def.mSymbology.UpcCouponExtendedCode;
 					mUPC.AddonOption = def.mSymbology.UpcDecodeSupplementals;
-					mUPC.SupportUpcE1ConvertToA = def.mSymbology.UpcConvertUpcE1ToA;
+					mUPC.SupportUpcE1ConvertToA = def.mSymbology.UpcConvertUPCE1ToA;
 					break;
 			}
 			if (def.mSymbology.UpcConvertUpcAToEan13)
 			{
-				mUPC.UpcAConvertToEan13 = Enable_State.Enable;
+				mUPC.UpcAConvertToEan13 = Enable_State.TRUE;
 			}
 			else
 			{
-				mUPC.UpcAConvertToEan13 = Enable_State.Disable;
+				mUPC.UpcAConvertToEan13 = Enable_State.FLASE;
 			}
-			mUPC.setPreamble(UPC.UpcType.UPCA, def.mSymbology.UpcAPreamble);
-			mUPC.setPreamble(UPC.UpcType.UPCE, def.mSymbology.UpcEPreamble);
-			mUPC.setTransmitCheckDigit(UPC.UpcType.UPCA, def.mSymbology.UpcATransmitCheckDigit);
-			mUPC.setTransmitCheckDigit(UPC.UpcType.UPCE, def.mSymbology.UpcETransmitCheckDigit);
-			mUPC.SupportUpcEConvertToA = def.mSymbology.UpcConvertUpcEToA;
+			mUPC.setPreamble(UPC.UpcType.UPC_A, def.mSymbology.UpcAPreamble);
+			mUPC.setPreamble(UPC.UpcType.UPC_E, def.mSymbology.UpcEPreamble);
+			mUPC.setTransmitCheckDigit(UPC.UpcType.UPC_A, def.mSymbology.UpcATransmitCheckDigit);
+			mUPC.setTransmitCheckDigit(UPC.UpcType.UPC_E, def.mSymbology.UpcETransmitCheckDigit);
+			mUPC.SupportUpcEConvertToA = def.mSymbology.UpcConvertUPCEtoA;
 
 			if (def.mSymbology.UpcQuietZone)
 			{
-				mUPC.EnableQuietZone = Enable_State.Enable;
+				mUPC.EnableQuietZone = Enable_State.TRUE;
 			}
 			else
 			{
-				mUPC.EnableQuietZone = Enable_State.Disable;
+				mUPC.EnableQuietZone = Enable_State.FLASE;
 			}
 
 			mUPC.WriteValue();
@@ -2663,125 +2664,125 @@ namespace ReaderConfig.Setting
 			ReaderModule ReaderId = mManager.getDeviceModule;
 			switch (ReaderId)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					Symbologies_2D mSymbologies = new Symbologies_2D(mManager);
 					if (def.mSymbology.AzTechEnable)
 					{
-						mSymbologies.AztecEnable = Enable_State.Enable;
+						mSymbologies.AztecEnable = Enable_State.TRUE;
 					}
 					else
 					{
-						mSymbologies.AztecEnable = Enable_State.Disable;
+						mSymbologies.AztecEnable = Enable_State.FLASE;
 					}
 					if (def.mSymbology.DataMatrixEnable)
 					{
-						mSymbologies.DataMatrixEnable = Enable_State.Enable;
+						mSymbologies.DataMatrixEnable = Enable_State.TRUE;
 					}
 					else
 					{
-						mSymbologies.DataMatrixEnable = Enable_State.Disable;
+						mSymbologies.DataMatrixEnable = Enable_State.FLASE;
 					}
 					if (def.mSymbology.MaxiCodeEnable)
 					{
-						mSymbologies.MaxiCodeEnable = Enable_State.Enable;
+						mSymbologies.MaxiCodeEnable = Enable_State.TRUE;
 					}
 					else
 					{
-						mSymbologies.MaxiCodeEnable = Enable_State.Disable;
+						mSymbologies.MaxiCodeEnable = Enable_State.FLASE;
 					}
 					if (def.mSymbology.MicroPDF417Enable)
 					{
-						mSymbologies.MicroPDF417Enable = Enable_State.Enable;
+						mSymbologies.MicroPDF417Enable = Enable_State.TRUE;
 					}
 					else
 					{
-						mSymbologies.MicroPDF417Enable = Enable_State.Disable;
+						mSymbologies.MicroPDF417Enable = Enable_State.FLASE;
 					}
 					if (def.mSymbology.MicroQREnable)
 					{
-						mSymbologies.MicroQREnable = Enable_State.Enable;
+						mSymbologies.MicroQREnable = Enable_State.TRUE;
 					}
 					else
 					{
-						mSymbologies.MicroQREnable = Enable_State.Disable;
+						mSymbologies.MicroQREnable = Enable_State.FLASE;
 					}
 					if (def.mSymbology.PDF417Enable)
 					{
-						mSymbologies.PDF417Enable = Enable_State.Enable;
+						mSymbologies.PDF417Enable = Enable_State.TRUE;
 					}
 					else
 					{
-						mSymbologies.PDF417Enable = Enable_State.Disable;
+						mSymbologies.PDF417Enable = Enable_State.FLASE;
 					}
 					if (def.mSymbology.QRCodeEnable)
 					{
-						mSymbologies.QRCodeEnable = Enable_State.Enable;
+						mSymbologies.QRCodeEnable = Enable_State.TRUE;
 					}
 					else
 					{
-						mSymbologies.QRCodeEnable = Enable_State.Disable;
+						mSymbologies.QRCodeEnable = Enable_State.FLASE;
 					}
 
-					mSymbologies.SetInverse(Symbologies_2D.SymbologyType.QRCODE, def.mSymbology.QRCodeInverse);
-					mSymbologies.SetInverse(Symbologies_2D.SymbologyType.DATAMATRIX, def.mSymbology.DataMatrixInverse);
-					mSymbologies.SetInverse(Symbologies_2D.SymbologyType.AZTEC, def.mSymbology.AzTechInverse);
+					mSymbologies.SetInverse(Symbologies_2D.SymbologyType.Barcode_qrCode, def.mSymbology.QRCodeInverse);
+					mSymbologies.SetInverse(Symbologies_2D.SymbologyType.Barcode_dataMatrix, def.mSymbology.DataMatrixInverse);
+					mSymbologies.SetInverse(Symbologies_2D.SymbologyType.Barcode_azTech, def.mSymbology.AzTechInverse);
 					mSymbologies.DecodeMirrorImages = def.mSymbology.DecodeMirrorImages;
 					mSymbologies.EmulationCode128 = def.mSymbology.Code128Emulation;
 					mSymbologies.WriteValue();
 					break;
 
 				// LT9570 writes neither the inverse settings nor Micro QR.
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					Symbologies_2D mData = new Symbologies_2D(mManager);
 					if (def.mSymbology.AzTechEnable)
 					{
-						mData.AztecEnable = Enable_State.Enable;
+						mData.AztecEnable = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.AztecEnable = Enable_State.Disable;
+						mData.AztecEnable = Enable_State.FLASE;
 					}
 					if (def.mSymbology.DataMatrixEnable)
 					{
-						mData.DataMatrixEnable = Enable_State.Enable;
+						mData.DataMatrixEnable = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.DataMatrixEnable = Enable_State.Disable;
+						mData.DataMatrixEnable = Enable_State.FLASE;
 					}
 					if (def.mSymbology.MaxiCodeEnable)
 					{
-						mData.MaxiCodeEnable = Enable_State.Enable;
+						mData.MaxiCodeEnable = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.MaxiCodeEnable = Enable_State.Disable;
+						mData.MaxiCodeEnable = Enable_State.FLASE;
 					}
 					if (def.mSymbology.MicroPDF417Enable)
 					{
-						mData.MicroPDF417Enable = Enable_State.Enable;
+						mData.MicroPDF417Enable = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.MicroPDF417Enable = Enable_State.Disable;
+						mData.MicroPDF417Enable = Enable_State.FLASE;
 					}
 					if (def.mSymbology.QRCodeEnable)
 					{
-						mData.QRCodeEnable = Enable_State.Enable;
+						mData.QRCodeEnable = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.QRCodeEnable = Enable_State.Disable;
+						mData.QRCodeEnable = Enable_State.FLASE;
 					}
 					if (def.mSymbology.PDF417Enable)
 					{
-						mData.PDF417Enable = Enable_State.Enable;
+						mData.PDF417Enable = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.PDF417Enable = Enable_State.Disable;
+						mData.PDF417Enable = Enable_State.FLASE;
 					}
 					mData.DecodeMirrorImages = def.mSymbology.DecodeMirrorImages;
 					mData.EmulationCode128 = def.mSymbology.Code128Emulation;
@@ -2807,17 +2808,17 @@ namespace ReaderConfig.Setting
 		{
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					Korean3Of5 mData = new Korean3Of5(mManager);
 					if (def.mSymbology.Korean3Of5Enable)
 					{
-						mData.Enable = Enable_State.Enable;
+						mData.Enable = Enable_State.TRUE;
 					}
 					else
 					{
-						mData.Enable = Enable_State.Disable;
+						mData.Enable = Enable_State.FLASE;
 					}
 
 					mData.WriteValue();
@@ -2829,9 +2830,9 @@ namespace ReaderConfig.Setting
 		{
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					Inverse mInverse = new Inverse(mManager);
 					mInverse.Enable = def.mSymbology.InverseEnable;
 					mInverse.WriteValue();
@@ -2848,7 +2849,7 @@ namespace ReaderConfig.Setting
 		{
 			switch (mManager.getDeviceModule)
 			{
-				case ReaderModule.LT9570:
+				case ReaderModule.IntermecEX25:
 					ConfigureExtend imagerData = new ConfigureExtend(mManager);
 					// ReadValue comes first, so DecodeMode and SearchArea replace only those two
 					// fields in what the engine already holds.
@@ -2861,26 +2862,26 @@ namespace ReaderConfig.Setting
 					imagerData.WriteValue();
 					break;
 
-				case ReaderModule.LT5600S:
-				case ReaderModule.LT9520:
-				case ReaderModule.LT9568:
+				case ReaderModule.MotoSE965:
+				case ReaderModule.MotoSE965_E:
+				case ReaderModule.MotoSE965_I:
 					ConfigureExtend mExtend = new ConfigureExtend(mManager);
 					mExtend.ReadValue();
 
 					if (def.mPreference.AdaptiveScanning)
 					{
-						mExtend.AdaptiveScanning = Enable_State.Enable;
+						mExtend.AdaptiveScanning = Enable_State.TRUE;
 					}
 					else
 					{
-						mExtend.AdaptiveScanning = Enable_State.Disable;
+						mExtend.AdaptiveScanning = Enable_State.FLASE;
 					}
 					mExtend.WriteValue();
 					break;
 
-				case ReaderModule.LT3300S:
-				case ReaderModule.LT3600G:
-				case ReaderModule.LT3800G:
+				case ReaderModule.MotoSE4500:
+				case ReaderModule.MotoSE4507:
+				case ReaderModule.MotoMR4750:
 					ConfigureExtend mData = new ConfigureExtend(mManager);
 					mData.ReadValue();
 
@@ -2896,7 +2897,7 @@ namespace ReaderConfig.Setting
 		private static void ImportPlessey(ReaderDefinition def)
 		{
 			ReaderModule ReaderId = mManager.getDeviceModule;
-			if (ReaderId != ReaderModule.LT9570)//ONLY LT1300/LT2300 SUPPORT
+			if (ReaderId != ReaderModule.IntermecEX25)//ONLY LT1300/LT2300 SUPPORT
 			{
 				return;
 			}
@@ -2904,11 +2905,11 @@ namespace ReaderConfig.Setting
 
 			if (def.mSymbology.PlesseyEnable)
 			{
-				mPlessey.Enable = Enable_State.Enable;
+				mPlessey.Enable = Enable_State.TRUE;
 			}
 			else
 			{
-				mPlessey.Enable = Enable_State.Disable;
+				mPlessey.Enable = Enable_State.FLASE;
 			}
 
 			mPlessey.Length1 = def.mSymbology.PlesseyLength1;
@@ -2925,7 +2926,7 @@ namespace ReaderConfig.Setting
 		private static void ImportTelepen(ReaderDefinition def)
 		{
 			ReaderModule ReaderId = mManager.getDeviceModule;
-			if (ReaderId != ReaderModule.LT9570)//ONLY LT1300/LT2300 SUPPORT
+			if (ReaderId != ReaderModule.IntermecEX25)//ONLY LT1300/LT2300 SUPPORT
 			{
 				return;
 			}
@@ -2933,11 +2934,11 @@ namespace ReaderConfig.Setting
 
 			if (def.mSymbology.TelepenEnable)
 			{
-				mTelepen.Enable = Enable_State.Enable;
+				mTelepen.Enable = Enable_State.TRUE;
 			}
 			else
 			{
-				mTelepen.Enable = Enable_State.Disable;
+				mTelepen.Enable = Enable_State.FLASE;
 			}
 
 			mTelepen.Length1 = def.mSymbology.TelepenLength1;

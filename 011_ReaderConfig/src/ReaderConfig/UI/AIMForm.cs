@@ -100,7 +100,7 @@ namespace ReaderConfig.UI
             int startY = 10;
 
             // Define the layout location
-            if (pid == Platform.PlatformID.pid2700E || pid == Platform.PlatformID.pid2700T || pid == Platform.PlatformID.pid2700N)
+            if (pid == Platform.PlatformID.PID_CE_5 || pid == Platform.PlatformID.PID_CE_6 || pid == Platform.PlatformID.PID_CE_7)
             {
                 // On these models a configuration bar takes the top of the screen, so content
                 // starts 20 pixels, scaled by the ratio, lower down. With a ratio of 2 the first

@@ -27,13 +27,13 @@ namespace ReaderConfig.UI
         public void InitializeUIConrols()
         {
             TaltaTo.Mobile.Utility.Platform.PlatformID platformType = TaltaTo.Mobile.Utility.Platform.GetID();
-            TaltaTo.Mobile.Utility.Platform.PlatformModelID platformModelType = TaltaTo.Mobile.Utility.Platform.GetModelID();
+            TaltaTo.Mobile.Utility.DeviceModel platformModelType = TaltaTo.Mobile.Utility.Platform.GetModelID();
             ReaderLayout layout = Global.getInstance().GetLayout;
             // Running y position for controls; each row moves it down by layout.Space.
             int topY = 10;
 
-            if (platformType == TaltaTo.Mobile.Utility.Platform.PlatformID.PocketPC2000 || platformType == TaltaTo.Mobile.Utility.Platform.PlatformID.PocketPC2002 ||
-                platformType == TaltaTo.Mobile.Utility.Platform.PlatformID.CE)
+            if (platformType == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_5 || platformType == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_6 ||
+                platformType == TaltaTo.Mobile.Utility.Platform.PlatformID.PID_CE_7)
             {
                 this.WindowState = FormWindowState.Maximized;
                 // On full-screen platforms content starts 20 units lower per layout ratio, e.g. 10

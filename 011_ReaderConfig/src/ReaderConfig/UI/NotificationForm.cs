@@ -116,7 +116,7 @@ namespace ReaderConfig.UI
 
             int vPos = 0;
             //CK0 don't use SIP,so it need to move the position of windows down.
-            if ((pf == Platform.PlatformID.PocketPC_2003) || (pf == Platform.PlatformID.PocketPC_2005) || (pf == Platform.PlatformID.CPR_v4))
+            if ((pf == Platform.PlatformID.PID_CE_5) || (pf == Platform.PlatformID.PID_CE_6) || (pf == Platform.PlatformID.PID_CE_7))
             {
                 this.WindowState = FormWindowState.Maximized;
                 // On these platforms the form is maximized and its content shifted down. A
@@ -133,9 +133,9 @@ namespace ReaderConfig.UI
             }
             else
             {
-                if (dm == DeviceModel.ADC_7900)
+                if (dm == DeviceModel.TalvaVel_CP55)
                 { newSize = new System.Drawing.Size(layout.Title.Width - 20, layout.Title.Height); }
-                else if (dm == DeviceModel.ADC_7970)
+                else if (dm == DeviceModel.TalvaVel_CP60)
                 { newSize = new System.Drawing.Size(layout.Title.Width - 15, layout.Title.Height); }
                 else
                 { newSize = new System.Drawing.Size(layout.Title.Width - 15, layout.Title.Height); }
@@ -312,11 +312,11 @@ namespace ReaderConfig.UI
                 
                 if (chk_wav.Checked)
                 {
-                    mNotify.RepeatReminder = Enable_State.Enable;
+                    mNotify.RepeatReminder = Enable_State.TRUE;
                 }
                 else
                 {
-                    mNotify.RepeatReminder = Enable_State.Disable;
+                    mNotify.RepeatReminder = Enable_State.FLASE;
                 }
 
                 // The trimmed path is stored even when the reminder is unchecked, so it is kept
@@ -416,12 +416,12 @@ namespace ReaderConfig.UI
                 // CheckStateChanged only on a change, and the button starts enabled.
                 switch (mNotify.RepeatReminder)
                 {
-                    case Enable_State.Disable :
+                    case Enable_State.FLASE :
                         chk_wav.Checked = false;
                         btn_path.Enabled = false;
                         break;
 
-                    case Enable_State.Enable :
+                    case Enable_State.TRUE :
                         chk_wav.Checked = true;
                         btn_path.Enabled = true;
                         break;

@@ -32,7 +32,7 @@ namespace ReaderConfig.UI
         {
             InitializeComponent();
             this.MaximizeBox = false;
-            msg = new TaltaTo.Reader.Barcode._BarcodeMessage();
+            msg = new _BarcodeMessage();
             // The handler is removed again in Closed so the message source stops calling into a
             // closed form.
             msg.DataDelegate += new _BarcodeMessage.BarcodeDataCallBack(OnReadBarcode);
@@ -122,8 +122,8 @@ namespace ReaderConfig.UI
             mnu_exit.Text = language.STR_Exit;
 
             Platform.PlatformID pid = Platform.GetID();
-            if (pid == Platform.PlatformID.CE_5_0 || pid == Platform.PlatformID.CE_6_0
-                 || pid == Platform.PlatformID.CPT9XXX)
+            if (pid == Platform.PlatformID.PID_CE_5 || pid == Platform.PlatformID.PID_CE_6
+                 || pid == Platform.PlatformID.PID_CE_7)
             {
                 WindowState = FormWindowState.Maximized;
             }

@@ -44,6 +44,12 @@ namespace ShareLib.CoAP.Udf
             m_Value = value;
         }
 
+        /// <summary>An object or object instance node: no value of its own, its children are its content.</summary>
+        public Lwm2mNode(string name, string description)
+            : this(name, description, null)
+        {
+        }
+
         byte[] EncodeTLV(Lwm2mNode node)
         {
             System.Collections.Generic.List<byte> resultLst = new System.Collections.Generic.List<byte>();

@@ -1,7 +1,8 @@
 namespace ButtonAssignment.ButtonControl.Default
 {
     /// <summary>
-    /// Indicates a ButtonType
+    /// Indicates a ButtonType. 007's members with their values, and the names the desktop front end
+    /// (002) uses for two of them: LaunchApp and KeyAssignment.
     /// </summary>
     public enum EButtonType
     {
@@ -20,6 +21,10 @@ namespace ButtonAssignment.ButtonControl.Default
         /// <summary>
         /// Using BroadcastEvent funtion to open a Control Panel Application
         /// </summary>
-        BroadcastEvent
+        BroadcastEvent,
+        /// <summary>The desktop's name of LaunchApplication.</summary>
+        LaunchApp = LaunchApplication,
+        /// <summary>The desktop's name of Custom (a key assigned to the button).</summary>
+        KeyAssignment = Custom,
     }
 }

@@ -1,0 +1,124 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using MobileDeployment.Helper.File;
+
+namespace MobileDeployment.Control
+{
+    /// <summary>
+    /// Interaction logic for Preference1D.xaml: the scanner preferences of the 1D readers
+    /// (ReaderID 1, 4, 8, 9, 12, 13), part of BarcodeReader.xml (Global's ReaderDefinition,
+    /// mPreference). The rows are the preferences the device agent sends to a 1D engine (021
+    /// SetSettings: UserPreferences_1D, AimMode_1D, QuietZone, code ID options, and the imager
+    /// block of DevCFG 4); the values follow the tables beside ReaderPreference's properties.
+    /// </summary>
+    public partial class Preference1D : UserControl
+    {
+        private Global CYVATRAHelper = Global.getInstance();
+        private SettingForm form;
+        private bool loaded;
+
+        public Preference1D()
+        {
+            InitializeComponent();
+            form = new SettingForm(Client);
+            form.Group("Decoding");
+            form.Number(nameof(ReaderPreference.DecodeTimeout), "Decode Timeout", 0, 255);
+            form.Number(nameof(ReaderPreference.TimeoutBetweenSameSymbol), "Timeout Between Same Symbol", 0, 250);
+            form.Choice(nameof(ReaderPreference.Redundancy), "Redundancy",
+                new int[] { 1, 2, 3, 4 }, new string[] { "Level 1", "Level 2", "Level 3", "Level 4" });
+            form.Choice(nameof(ReaderPreference.Security), "Security Level",
+                new int[] { 0, 1, 2, 3 }, new string[] { "Disable", "Level 1", "Level 2", "Level 3" });
+            form.Choice(nameof(ReaderPreference.ScanMode), "Scan Mode",
+                new int[] { 0, 1, 2, 4, 5, 7, 8 },
+                new string[] { "Continuous", "Level", "Pulse", "Sense", "LED On Time", "Alternate Flash", "Two Flash" });
+            form.Number(nameof(ReaderPreference.ScanAngle), "Scan Angle", 0, 255);
+            form.Number(nameof(ReaderPreference.QuietZoneLevel), "Quiet Zone Level", 0, 10);
+            form.Group("Aiming");
+            form.Choice(nameof(ReaderPreference.AimMode), "Aim Mode", new int[] { 0, 1, 2 }, new string[] { "0", "1", "2" });
+            form.Number(nameof(ReaderPreference.AimModeTimeout), "Aim Mode Timeout", 0, 255);
+            form.Group("Code ID");
+            form.Bool(nameof(ReaderPreference.AIMCodeID), "AIM Symbol ID");
+            form.Bool(nameof(ReaderPreference.CustomizeCodeID), "Customize Symbol ID");
+            form.Text(nameof(ReaderPreference.ModifierChar), "Modifier Character", 1);
+            form.Group("Imager");
+            form.Number(nameof(ReaderPreference.IIlluminationPowerLevel), "Illumination Power Level", 0, 10);
+            form.Bool(nameof(ReaderPreference.AdaptiveScanning), "Adaptive Scanning");
+            form.Choice(nameof(ReaderPreference.ImagerDecodeMode), "Imager Decode Mode",
+                new int[] { 0, 2, 3 }, new string[] { "Disable", "Slow decode", "Fast decode" });
+            form.Choice(nameof(ReaderPreference.Initial1DSearchArea), "Initial 1D Search Area",
+                new int[] { 0, 1, 3, 4 }, new string[] { "0", "1", "3", "4" });
+        }
+
+        /// <summary>Writes the rows into Global's reader preferences.</summary>
+        public bool SaveData()
+        {
+            try
+            {
+                ReaderDefinition definition = CYVATRAHelper.GetReader();
+                if (loaded && definition != null)
+                {
+                    form.Store(definition.mPreference);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
+                MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
+                return false;
+            }
+        }
+
+        /// <summary>Shows the defaults of the project's reader; saved by SaveData.</summary>
+        public void ResetData()
+        {
+            SetControlValue(new ReaderPreference(CYVATRAHelper.GetDescribe().ReaderID));
+        }
+
+        /// <summary>Shows the preferences read from the device; may be called from a worker thread.</summary>
+        public void SyncDeviceData()
+        {
+            Dispatcher.Invoke(new Action(() =>
+            {
+                try
+                {
+                    ReaderDefinition sync = CYVATRAHelper.GetSyncReader();
+                    if (sync != null)
+                    {
+                        SetControlValue(sync.mPreference);
+                        Logger.WriteToLogFile(CYVATRAHelper.LogFile, "Preference1D update ok");
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
+                    MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
+                }
+            }));
+        }
+
+        private void SetControlValue(ReaderPreference preference)
+        {
+            form.Show(preference);
+            loaded = true;
+        }
+
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ReaderDefinition definition = CYVATRAHelper.GetReader();
+                if (definition != null)
+                {
+                    SetControlValue(definition.mPreference);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
+                MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
+            }
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using System.Linq;
+using System.Threading;
+using ShareLib.CDSDefine;
+using ShareLib.DeviceClient;
+using ShareLib.Info;
+using ShareLib.Talvavel.InfoProvider;
+using Xunit;
+
+public class Lwm2mTests
+{
+    [Fact]
+    public void RegistersServesTheDeviceObjectAndDeregisters()
+    {
+        Loopback.Use();
+        var info = new InfoServer();
+        Assert.True(info.ReadInfo(Loopback.SettingsFile("http://127.0.0.1:" + Loopback.FreePort() + "/")));
+        Assert.True(info.Start());
+        try
+        {
+            using (var peer = new Lwm2mPeer())
+            {
+                // the device finds the server (InfoServer on 3333) and registers at its host's port 5683
+                var provider = new InfoProvider_CP55();
+                Assert.True(provider.Open());
+                var client = new LWM2MClient();
+                client.SetInfoProvider(provider);
+                var registered = new ManualResetEvent(false);
+                client.SetRegisterSuccessHandler(() => registered.Set());
+                client.UpdateProgress(SubJob.Download, Station.SW_DOWNLOAD, 3, 10);
+                Assert.True(client.Register());
+                CoapMsg register = peer.WaitFor(m => m.Code == Lwm2mPeer.POST, 3000);
+                Assert.Equal("rd", register.Path);
+                Assert.Equal(new[] { "ep=CP60A1234567", "lt=85671", "lwm2m=1.0", "b=SQ" }, register.Strings(15));
+                Assert.True(registered.WaitOne(3000));
+
+                // the server sets the notification period (pmin, s) and observes /3/0/0
+                Assert.Equal(68, peer.Request(Lwm2mPeer.PUT, "3/0/0", "pmin=1").Code);
+                CoapMsg first = peer.Request(Lwm2mPeer.GET, "3/0/0", observe: 0);
+                Assert.Equal(69, first.Code);
+                Assert.True(first.Uint(6).HasValue);
+                CoapMsg n1 = peer.WaitFor(m => m.Token.SequenceEqual(first.Token) && m.Type == Lwm2mPeer.CON, 3000);
+                CoapMsg n2 = peer.WaitFor(m => m.Token.SequenceEqual(first.Token) && m.Type == Lwm2mPeer.CON, 3000);
+                Assert.True(n2.Uint(6) > n1.Uint(6));
+                Assert.InRange((n2.Time - n1.Time).TotalMilliseconds, 700, 2000);
+                // the device status, a tab, then the job progress
+                Assert.Contains("21|CP60A1234567;0;1=6.0.3122;2=Windows CE;", n2.Text);
+                Assert.Contains("\t21|CP60A1234567;15;15=1,3,10", n2.Text);
+
+                // a GET of the instance /3/0: a TLV holding resource 0 with the same data
+                CoapMsg instance = peer.Request(Lwm2mPeer.GET, "3/0");
+                Assert.Equal(69, instance.Code);
+                Assert.Equal(0, instance.Payload[1]);
+                Assert.Contains("\t21|CP60A1234567;15;15=1,3,10", instance.Text);
+
+                // a notification the server rejects ends the observation
+                peer.RejectNotifications = true;
+                Assert.NotNull(peer.WaitFor(m => m.Token.SequenceEqual(first.Token), 3000));
+                Thread.Sleep(300);
+                peer.WaitFor(m => m.Token.SequenceEqual(first.Token), 0);
+                Assert.Null(peer.WaitFor(m => m.Token.SequenceEqual(first.Token), 2500));
+
+                // deregistration deletes the location the server gave
+                Assert.True(client.DeRegister());
+                CoapMsg delete = peer.WaitFor(m => m.Code == Lwm2mPeer.DELETE, 3000);
+                Assert.Equal("rd/5a3f", delete.Path);
+            }
+        }
+        finally { info.Stop(); }
+    }
+}
