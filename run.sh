@@ -11,6 +11,8 @@ export DEVICE_INI="$ROOT/stubs/device/device.ini"
 export DEVICE_STATE="$DEVICE_DATA/state.ini"
 export DEVICE_LOG="$DEVICE_DATA/device.log"
 export LD_LIBRARY_PATH="$ROOT/stubs/device/build${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
+# the device's own programs that others start by name (Unlock.exe)
+export PATH="$ROOT/bin/Unlock:$PATH"
 export MONO_IOMAP=all
 export MONO_REGISTRY_PATH="$DEVICE_DATA/registry"
 export LANG=en_US.UTF-8

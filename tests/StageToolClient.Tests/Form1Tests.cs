@@ -46,6 +46,13 @@ public class Form1Tests
         return form;
     }
 
+    /// The close is handled through the message loop: its handler stops the scanning thread.
+    static void Close(Form1 form)
+    {
+        form.Close();
+        Pump(() => form.IsDisposed);
+    }
+
     static void Scan(Form1 form, string[] codes)
     {
         var status = Device.Find<Label>(form, "scanStatus_lb");
@@ -60,7 +67,7 @@ public class Form1Tests
     public void AScannedProfileIsAppliedAndItsConnectionShown()
     {
         var form = Start();
-        try { Applied(form); } finally { form.Close(); }
+        try { Applied(form); } finally { Close(form); }
     }
 
     static void Applied(Form1 form)
@@ -87,7 +94,7 @@ public class Form1Tests
     public void ASetWithAWrongChecksumIsRefused()
     {
         var form = Start();
-        try { Refused(form); } finally { form.Close(); }
+        try { Refused(form); } finally { Close(form); }
     }
 
     static void Refused(Form1 form)

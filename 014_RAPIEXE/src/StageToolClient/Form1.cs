@@ -1232,7 +1232,7 @@ namespace StageToolClient
             {
                 if (CheckConnectStatusThread != null)
                 {
-                    if (CheckConnectStatusThread.IsBackground)
+                    if (CheckConnectStatusThread.IsAlive && CheckConnectStatusThread.IsBackground)
                     {
                         MessageBox.Show("Abort" + CheckConnectStatusThread.ToString());
                         CheckConnectStatusThread.Abort();
