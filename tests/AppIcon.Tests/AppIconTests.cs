@@ -30,13 +30,17 @@ public class AppIconTests
         Assert.Equal(0, Program.Run("AppIcon.exe", "23058518"));
 
         var icons = XDocument.Load(Dir + "icon/icon.xml").Descendants("IconInfo").ToList();
-        Assert.Equal(new[] { "Clock.png", "notes.png" }, icons.Select(i => i.Element("IconFilename").Value).OrderBy(n => n));
+        Assert.Equal(new[] { "Clock.png", "notes.png", "Tool.png" }, icons.Select(i => i.Element("IconFilename").Value).OrderBy(n => n));
         Assert.Equal("0", icons.Single(i => i.Element("IconFilename").Value == "Clock.png").Element("Type").Value);
         Assert.Equal(new Size(16, 16), Image.FromFile(Dir + "icon/notes.png").Size);
         Assert.Equal(new Size(32, 32), Image.FromFile(Dir + "icon/Clock.png").Size);
         Assert.False(File.Exists(Dir + "icon/stale.png"));
-        // the stand-in device has no shell icon for tool.exe, so it gets no entry
-        Assert.False(File.Exists(Dir + "icon/Tool.png"));
+        // tool.exe's shell icon, drawn on white through the device's GDI calls
+        using (var tool = new Bitmap(Dir + "icon/Tool.png"))
+        {
+            Assert.Equal(new Size(16, 16), tool.Size);
+            Assert.NotEqual(Color.White.ToArgb(), tool.GetPixel(8, 8).ToArgb());
+        }
     }
 
     [Fact]

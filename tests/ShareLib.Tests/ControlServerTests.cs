@@ -52,7 +52,7 @@ public class ControlServerTests
                     Assert.NotNull(status);
                     string[] args = status.Substring(3).Split(';');
                     Assert.Equal("CP60A1234567", args[0]);
-                    Assert.Contains("1=6.0.3122", args);
+                    Assert.Contains("1=" + Device.Ctl("get", "OsVer"), args);
                     Assert.Contains("5=37", args);
                     Assert.Contains("10=192.168.10.21", args);
                     Assert.Contains("12=StandInAP", args);

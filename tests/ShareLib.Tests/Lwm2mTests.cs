@@ -43,7 +43,7 @@ public class Lwm2mTests
                 Assert.True(n2.Uint(6) > n1.Uint(6));
                 Assert.InRange((n2.Time - n1.Time).TotalMilliseconds, 700, 2000);
                 // the device status, a tab, then the job progress
-                Assert.Contains("21|CP60A1234567;0;1=6.0.3122;2=Windows CE;", n2.Text);
+                Assert.Contains("21|CP60A1234567;0;1=" + Device.Ctl("get", "OsVer") + ";2=Windows CE;", n2.Text);
                 Assert.Contains("\t21|CP60A1234567;15;15=1,3,10", n2.Text);
 
                 // a GET of the instance /3/0: a TLV holding resource 0 with the same data

@@ -9,6 +9,7 @@
 #include <stdint.h>
 #include <stdio.h>
 #include <string.h>
+#include <dlfcn.h>
 
 #define ICON_BASE 0x5000
 #define DC_SCREEN 0x5800
@@ -20,6 +21,7 @@
 #define ICON_SIZE 16
 
 static uint32_t icons[MAX_ICONS];   /* 0x00BBGGRR | 1 << 24 while in use */
+static void *images[MAX_ICONS];     /* the icon as a libgdiplus image, where SHGetFileInfo made one */
 static struct { int used; uint32_t fill; int icon; } dcs[MAX_DCS];
 
 static uint32_t colour_of(FILE *f)
@@ -53,7 +55,36 @@ unsigned ExtractIconEx(const char *file, int index, intptr_t *large, intptr_t *s
 static int icon_slot(intptr_t h)
 {
     int i = (int)(h - ICON_BASE);
-    return i >= 0 && i < MAX_ICONS && icons[i] ? i : -1;
+    if (i >= 0 && i < MAX_ICONS && icons[i]) return i;
+    for (i = 0; h && i < MAX_ICONS; i++)
+        if (icons[i] && images[i] == (void *)h) return i;
+    return -1;
+}
+
+/* SHGetFileInfo's icon: a program's handle must be one Icon.FromHandle takes, and under Mono an
+ * HICON is a libgdiplus image, so the same icon is also drawn into one (0 when there is no file) */
+intptr_t stub_file_icon(const char *file)
+{
+    typedef int (*create_t)(int, int, int, int, void *, void **);
+    typedef int (*setpixel_t)(void *, int, int, uint32_t);
+    static void *gdiplus;
+    intptr_t large = 0;
+    void *image = NULL;
+    int i, x, y;
+    if (!gdiplus) gdiplus = dlopen("libgdiplus.so.0", RTLD_LAZY);
+    if (!gdiplus) gdiplus = dlopen("libgdiplus.so", RTLD_LAZY);
+    if (!gdiplus || !ExtractIconEx(file, 0, &large, NULL, 1)) return 0;
+    i = icon_slot(large);
+    if (((create_t)dlsym(gdiplus, "GdipCreateBitmapFromScan0"))(ICON_SIZE, ICON_SIZE, 0, 0x26200A, NULL, &image) != 0) return 0;
+    for (y = 0; y < ICON_SIZE; y++)
+        for (x = 0; x < ICON_SIZE; x++) {
+            uint32_t c = icons[i] & 0xFFFFFF;  /* 0x00BBGGRR */
+            if (x == 0 || y == 0 || x == ICON_SIZE - 1 || y == ICON_SIZE - 1) c = (c >> 1) & 0x7F7F7F;
+            ((setpixel_t)dlsym(gdiplus, "GdipBitmapSetPixel"))(image, x, y,
+                0xFF000000u | (c & 0xFF) << 16 | (c & 0xFF00) | (c >> 16 & 0xFF));
+        }
+    images[i] = image;
+    return (intptr_t)image;
 }
 
 /* ICONINFO: fIcon, xHotspot, yHotspot, hbmMask, hbmColor (the hotspot is the icon's centre) */
@@ -70,6 +101,7 @@ int DestroyIcon(intptr_t icon)
     int i = icon_slot(icon);
     if (i < 0) return 0;
     icons[i] = 0;
+    images[i] = NULL;
     return 1;
 }
 
