@@ -107,12 +107,12 @@ namespace MobileDeployment
         /// </summary>
         public bool SaveData()
         {
-            try
+            return SettingForm.Save(() =>
             {
                 AppLockOptionXml option = CYVATRAHelper.GetAppLockOption();
                 if (!loaded || option == null)
                 {
-                    return true;
+                    return;
                 }
                 form.Store(option);
                 option.EnableBackgroundImage = chk_background.IsChecked == true;
@@ -146,14 +146,7 @@ namespace MobileDeployment
                     string folder = CYVATRAHelper.GetFolderLocation(2006, false);
                     System.IO.File.WriteAllText(Path.Combine(folder, APPLOCK_LANGUAGE), index.ToString());
                 }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-                return false;
-            }
+            });
         }
 
         /// <summary>Shows default options; saved by SaveData. The language list is kept.</summary>
@@ -168,23 +161,7 @@ namespace MobileDeployment
         /// </summary>
         public void SyncDeviceData()
         {
-            Dispatcher.Invoke(new Action(() =>
-            {
-                try
-                {
-                    AppLockOptionXml option = CYVATRAHelper.GetSyncAppLockOption();
-                    if (option != null)
-                    {
-                        SetControlValue(option);
-                        Logger.WriteToLogFile(CYVATRAHelper.LogFile, "AppLockOptionPage update ok");
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                    MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-                }
-            }));
+            SettingForm.Sync(Dispatcher, "AppLockOptionPage", CYVATRAHelper.GetSyncAppLockOption, SetControlValue);
         }
 
         private void SetControlValue(AppLockOptionXml option)

@@ -112,7 +112,7 @@ namespace ComPortMappingNet
         {
             ComMapping cm = new ComMapping();
             cm.Initial_CP60_ComPort();
-            ComPortRegistry.RegistryToArray(ref cm);
+            RAPI_EXE.Program.RegistryToArray(ref cm);
             shown = cm.Comport;
 
             List<string> peripherals = Peripherals();
@@ -136,7 +136,7 @@ namespace ComPortMappingNet
         /// </summary>
         private static List<string> Peripherals()
         {
-            string cfg = ComPortRegistry.GetDeviceId();
+            string cfg = RAPI_EXE.Program.GetDeviceId();
             List<string> list = new List<string>();
             if (Convert.ToInt32(cfg[0].ToString(), 16) > 0) list.Add("Scanner");
             if (Convert.ToInt32(cfg[2].ToString()) > 0) list.Add("Bluetooth");
@@ -188,7 +188,7 @@ namespace ComPortMappingNet
         {
             List<string> mapping = new List<string>();
             foreach (ComboBox box in portBoxes) mapping.Add((string)box.SelectedItem);
-            ComPortRegistry.RegMapping(mapping);
+            SetSettings.RegMapping(mapping);
 
             List<string> before = shown;
             ShowMapping();

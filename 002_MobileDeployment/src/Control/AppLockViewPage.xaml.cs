@@ -48,23 +48,16 @@ namespace MobileDeployment.Control
         /// <summary>Writes both lists into Global's ProgramContainer2.</summary>
         public bool SaveData()
         {
-            try
+            return SettingForm.Save(() =>
             {
                 ProgramContainer2 container = CYVATRAHelper.GetAppLockProgram();
                 if (!loaded || container == null)
                 {
-                    return true;
+                    return;
                 }
                 container.Applications = new List<ProgramInfo>(applications);
                 container.Settings = new List<ProgramInfo>(settings);
-                return true;
-            }
-            catch (Exception ex)
-            {
-                Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-                return false;
-            }
+            });
         }
 
         /// <summary>Shows empty lists, as a new project has; saved by SaveData.</summary>
@@ -79,23 +72,11 @@ namespace MobileDeployment.Control
         /// </summary>
         public void SetSyncList(ProgramContainer2 container)
         {
-            Dispatcher.Invoke(new Action(() =>
+            SettingForm.Sync(Dispatcher, "AppLockViewPage", () => container, sync =>
             {
-                try
-                {
-                    if (container != null)
-                    {
-                        RestoreDisplay();
-                        SetControlValue(container);
-                        Logger.WriteToLogFile(CYVATRAHelper.LogFile, "AppLockViewPage update ok");
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                    MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-                }
-            }));
+                RestoreDisplay();
+                SetControlValue(sync);
+            });
         }
 
         private void SetControlValue(ProgramContainer2 container)

@@ -34,12 +34,12 @@ namespace MobileDeployment.Control
         /// <summary>Writes the controls into Global's backlight settings.</summary>
         public bool SaveData()
         {
-            try
+            return SettingForm.Save(() =>
             {
                 SystemSetting settings = CYVATRAHelper.GetSettings();
                 if (!loaded || settings == null)
                 {
-                    return true;
+                    return;
                 }
                 BacklightSetting light = settings.Backlight;
                 light.ManualLCDLevel = Convert.ToInt32(slider_lcd.Value);
@@ -56,14 +56,7 @@ namespace MobileDeployment.Control
                 light.KeypadExternal.Enable = chk_external_keypad_turnoff.IsChecked == true;
                 light.KeypadExternal.TurnOffTime = SettingForm.ToInt(txt_external_keypad.Text, 0, int.MaxValue);
                 light.KeypadExternal.TurnOnByPressed = chk_external_keypad_turnon.IsChecked == true;
-                return true;
-            }
-            catch (Exception ex)
-            {
-                Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-                return false;
-            }
+            });
         }
 
         /// <summary>Shows the model's default backlight (BacklightSetting.InitialValue); saved by SaveData.</summary>
@@ -77,23 +70,7 @@ namespace MobileDeployment.Control
         /// <summary>Shows the backlight read from the device; may be called from a worker thread.</summary>
         public void SyncDeviceData()
         {
-            Dispatcher.Invoke(new Action(() =>
-            {
-                try
-                {
-                    SystemSetting current = CYVATRAHelper.GetSyncSetting();
-                    if (current != null)
-                    {
-                        SetControlValue(current);
-                        Logger.WriteToLogFile(CYVATRAHelper.LogFile, "BackLightPage9200 update ok");
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                    MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-                }
-            }));
+            SettingForm.Sync(Dispatcher, "BackLightPage9200", CYVATRAHelper.GetSyncSetting, SetControlValue);
         }
 
         private void SetControlValue(SystemSetting current)

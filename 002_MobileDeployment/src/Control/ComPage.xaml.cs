@@ -63,26 +63,19 @@ namespace MobileDeployment.Control
         /// <summary>Writes the nine ports into Global's ComMapping.</summary>
         public bool SaveData()
         {
-            try
+            return SettingForm.Save(() =>
             {
                 ComMapping data = CYVATRAHelper.GetCom();
                 if (!loaded || data == null)
                 {
-                    return true;
+                    return;
                 }
                 data.Comport.Clear();
                 foreach (ComboBox box in ports)
                 {
                     data.Comport.Add((box.SelectedItem as string) ?? NotMapped);
                 }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-                return false;
-            }
+            });
         }
 
         /// <summary>Shows the default mapping (every port N/A); saved by SaveData.</summary>
@@ -96,23 +89,7 @@ namespace MobileDeployment.Control
         /// <summary>Shows the mapping read from the device; may be called from a worker thread.</summary>
         public void SyncDeviceData()
         {
-            Dispatcher.Invoke(new Action(() =>
-            {
-                try
-                {
-                    ComMapping data = CYVATRAHelper.GetSyncCom();
-                    if (data != null)
-                    {
-                        SetControlValue(data);
-                        Logger.WriteToLogFile(CYVATRAHelper.LogFile, "ComPage update ok");
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                    MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-                }
-            }));
+            SettingForm.Sync(Dispatcher, "ComPage", CYVATRAHelper.GetSyncCom, SetControlValue);
         }
 
         /// <summary>

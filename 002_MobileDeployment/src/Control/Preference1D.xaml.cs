@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using MobileDeployment.Helper.File;
 
 namespace MobileDeployment.Control
 {
@@ -16,7 +15,6 @@ namespace MobileDeployment.Control
     {
         private Global CYVATRAHelper = Global.getInstance();
         private SettingForm form;
-        private bool loaded;
 
         public Preference1D()
         {
@@ -53,72 +51,24 @@ namespace MobileDeployment.Control
         /// <summary>Writes the rows into Global's reader preferences.</summary>
         public bool SaveData()
         {
-            try
-            {
-                ReaderDefinition definition = CYVATRAHelper.GetReader();
-                if (loaded && definition != null)
-                {
-                    form.Store(definition.mPreference);
-                }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-                return false;
-            }
+            return form.StoreReader(definition => definition.mPreference);
         }
 
         /// <summary>Shows the defaults of the project's reader; saved by SaveData.</summary>
         public void ResetData()
         {
-            SetControlValue(new ReaderPreference(CYVATRAHelper.GetDescribe().ReaderID));
+            form.Show(new ReaderPreference(CYVATRAHelper.GetDescribe().ReaderID));
         }
 
         /// <summary>Shows the preferences read from the device; may be called from a worker thread.</summary>
         public void SyncDeviceData()
         {
-            Dispatcher.Invoke(new Action(() =>
-            {
-                try
-                {
-                    ReaderDefinition sync = CYVATRAHelper.GetSyncReader();
-                    if (sync != null)
-                    {
-                        SetControlValue(sync.mPreference);
-                        Logger.WriteToLogFile(CYVATRAHelper.LogFile, "Preference1D update ok");
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                    MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-                }
-            }));
-        }
-
-        private void SetControlValue(ReaderPreference preference)
-        {
-            form.Show(preference);
-            loaded = true;
+            form.SyncReader(Dispatcher, "Preference1D", definition => definition.mPreference);
         }
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            try
-            {
-                ReaderDefinition definition = CYVATRAHelper.GetReader();
-                if (definition != null)
-                {
-                    SetControlValue(definition.mPreference);
-                }
-            }
-            catch (Exception ex)
-            {
-                Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-            }
+            form.ShowReader(definition => definition.mPreference);
         }
     }
 }

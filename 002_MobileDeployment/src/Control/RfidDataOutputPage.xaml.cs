@@ -32,12 +32,12 @@ namespace MobileDeployment.Control
         /// <summary>Writes the controls into Global's RFID output settings.</summary>
         public bool SaveData()
         {
-            try
+            return SettingForm.Save(() =>
             {
                 RfidDefinition definition = CYVATRAHelper.GetRfid();
                 if (!loaded || definition == null)
                 {
-                    return true;
+                    return;
                 }
                 RfidOutput output = definition.mOutput;
                 output.Keyboard = SettingForm.SelectedValue(cbo_key, output.Keyboard);
@@ -46,14 +46,7 @@ namespace MobileDeployment.Control
                 // No bytes is saved as an empty string, as SetControlValue reads it.
                 output.Prefix = strPrefix == null ? string.Empty : table.ByteArrayToHexString(strPrefix);
                 output.Suffix = strSuffix == null ? string.Empty : table.ByteArrayToHexString(strSuffix);
-                return true;
-            }
-            catch (Exception ex)
-            {
-                Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-                return false;
-            }
+            });
         }
 
         /// <summary>Shows a default RfidOutput; saved by SaveData.</summary>
@@ -65,23 +58,7 @@ namespace MobileDeployment.Control
         /// <summary>Shows the output settings read from the device; may be called from a worker thread.</summary>
         public void SyncDeviceData()
         {
-            Dispatcher.Invoke(new Action(() =>
-            {
-                try
-                {
-                    RfidDefinition sync = CYVATRAHelper.GetSyncRfid();
-                    if (sync != null)
-                    {
-                        SetControlValue(sync.mOutput);
-                        Logger.WriteToLogFile(CYVATRAHelper.LogFile, "RfidDataOutputPage update ok");
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                    MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-                }
-            }));
+            SettingForm.Sync(Dispatcher, "RfidDataOutputPage", CYVATRAHelper.GetSyncRfid, sync => SetControlValue(sync.mOutput));
         }
 
         private void SetControlValue(RfidOutput output)

@@ -4,6 +4,8 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Threading;
+using MobileDeployment.Helper.File;
 
 namespace MobileDeployment.Control
 {
@@ -86,6 +88,9 @@ namespace MobileDeployment.Control
             return box;
         }
 
+        /// <summary>True once Show has filled the rows.</summary>
+        public bool Loaded { get; private set; }
+
         /// <summary>The control of a property's row, or null.</summary>
         public FrameworkElement Find(string name)
         {
@@ -125,6 +130,7 @@ namespace MobileDeployment.Control
                         break;
                 }
             }
+            Loaded = true;
         }
 
         /// <summary>
@@ -205,7 +211,93 @@ namespace MobileDeployment.Control
             return property;
         }
 
+        #region The pages of a part of Global's reader definition (Preference1D, PreferenceEX25, Symbology1DPage)
+
+        /// <summary>Writes the rows into part of Global's reader, once they were shown.</summary>
+        public bool StoreReader(Func<ReaderDefinition, object> part)
+        {
+            return Save(() =>
+            {
+                ReaderDefinition definition = Global.getInstance().GetReader();
+                if (Loaded && definition != null)
+                {
+                    Store(part(definition));
+                }
+            });
+        }
+
+        /// <summary>Shows part of Global's reader.</summary>
+        public void ShowReader(Func<ReaderDefinition, object> part)
+        {
+            try
+            {
+                ReaderDefinition definition = Global.getInstance().GetReader();
+                if (definition != null)
+                {
+                    Show(part(definition));
+                }
+            }
+            catch (Exception ex)
+            {
+                ShowError(ex);
+            }
+        }
+
+        /// <summary>Shows part of the reader read from the device; may be called from a worker thread.</summary>
+        public void SyncReader(Dispatcher dispatcher, string page, Func<ReaderDefinition, object> part)
+        {
+            Sync(dispatcher, page, Global.getInstance().GetSyncReader, sync => Show(part(sync)));
+        }
+
+        #endregion
+
         #region Shared helpers of the pages
+
+        /// <summary>Logs a page's error and shows it.</summary>
+        public static void ShowError(Exception ex)
+        {
+            Logger.WriteToLogFile(Global.getInstance().LogFile, ex.Message);
+            MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
+        }
+
+        /// <summary>A page's SaveData: runs store; an error is logged, shown and gives false.</summary>
+        public static bool Save(Action store)
+        {
+            try
+            {
+                store();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ShowError(ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// A page's SyncDeviceData: on the page's thread, shows what read returns from the device
+        /// (nothing when it returns null) and logs "page update ok"; an error is logged and shown.
+        /// </summary>
+        public static void Sync<T>(Dispatcher dispatcher, string page, Func<T> read, Action<T> show) where T : class
+        {
+            dispatcher.Invoke(new Action(() =>
+            {
+                try
+                {
+                    T sync = read();
+                    if (sync != null)
+                    {
+                        show(sync);
+                        Logger.WriteToLogFile(Global.getInstance().LogFile, page + " update ok");
+                    }
+                }
+                catch (Exception ex)
+                {
+                    ShowError(ex);
+                }
+            }));
+        }
 
         /// <summary>Fills a combo box with values (kept in each item's Tag) and their labels.</summary>
         public static void Fill(ComboBox box, int[] values, string[] labels)

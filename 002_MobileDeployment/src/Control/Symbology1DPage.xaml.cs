@@ -16,7 +16,6 @@ namespace MobileDeployment.Control
         private const int MaxLength = 255;
         private Global CYVATRAHelper = Global.getInstance();
         private SettingForm form;
-        private bool loaded;
 
         public Symbology1DPage()
         {
@@ -198,7 +197,7 @@ namespace MobileDeployment.Control
         /// </summary>
         public CYVATRAErr PreCheck()
         {
-            if (!loaded)
+            if (!form.Loaded)
             {
                 return CYVATRAErr.NONE;
             }
@@ -216,72 +215,24 @@ namespace MobileDeployment.Control
         /// <summary>Writes the rows into Global's reader symbologies.</summary>
         public bool SaveData()
         {
-            try
-            {
-                ReaderDefinition definition = CYVATRAHelper.GetReader();
-                if (loaded && definition != null)
-                {
-                    form.Store(definition.mSymbology);
-                }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-                return false;
-            }
+            return form.StoreReader(definition => definition.mSymbology);
         }
 
         /// <summary>Shows the defaults of the project's reader; saved by SaveData.</summary>
         public void ResetData()
         {
-            SetControlValue(new ReaderSymbology(CYVATRAHelper.GetDescribe().ReaderID));
+            form.Show(new ReaderSymbology(CYVATRAHelper.GetDescribe().ReaderID));
         }
 
         /// <summary>Shows the symbologies read from the device; may be called from a worker thread.</summary>
         public void SyncDeviceData()
         {
-            Dispatcher.Invoke(new Action(() =>
-            {
-                try
-                {
-                    ReaderDefinition sync = CYVATRAHelper.GetSyncReader();
-                    if (sync != null)
-                    {
-                        SetControlValue(sync.mSymbology);
-                        Logger.WriteToLogFile(CYVATRAHelper.LogFile, "Symbology1DPage update ok");
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                    MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-                }
-            }));
-        }
-
-        private void SetControlValue(ReaderSymbology symbology)
-        {
-            form.Show(symbology);
-            loaded = true;
+            form.SyncReader(Dispatcher, "Symbology1DPage", definition => definition.mSymbology);
         }
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            try
-            {
-                ReaderDefinition definition = CYVATRAHelper.GetReader();
-                if (definition != null)
-                {
-                    SetControlValue(definition.mSymbology);
-                }
-            }
-            catch (Exception ex)
-            {
-                Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-            }
+            form.ShowReader(definition => definition.mSymbology);
         }
     }
 }

@@ -156,12 +156,12 @@ namespace MobileDeployment.Control
         /// </summary>
         public bool SaveData()
         {
-            try
+            return SettingForm.Save(() =>
             {
                 TE_setting setting = Session(CYVATRAHelper.GetTESetting());
                 if (!loaded || setting == null)
                 {
-                    return true;
+                    return;
                 }
                 setting.HostIPorName = txt_host.Text.Trim();
                 if (setting.TelnetPort == null || setting.TelnetPort.Length == 0)
@@ -202,14 +202,7 @@ namespace MobileDeployment.Control
                         wavs.Add(path, wav);
                     }
                 }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-                return false;
-            }
+            });
         }
 
         /// <summary>
@@ -229,24 +222,11 @@ namespace MobileDeployment.Control
         /// </summary>
         public void SetSyncList()
         {
-            Dispatcher.Invoke(new Action(() =>
+            SettingForm.Sync(Dispatcher, "TerminalPage", () => Session(CYVATRAHelper.GetSyncTESetting()), setting =>
             {
-                try
-                {
-                    TE_setting setting = Session(CYVATRAHelper.GetSyncTESetting());
-                    if (setting != null)
-                    {
-                        RememberCustomWav();
-                        SetControlValue(setting);
-                        Logger.WriteToLogFile(CYVATRAHelper.LogFile, "TerminalPage update ok");
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
-                    MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
-                }
-            }));
+                RememberCustomWav();
+                SetControlValue(setting);
+            });
         }
 
         /// <summary>Reloads the SSH key list, keeping the key selected if it is still there.</summary>
