@@ -61,7 +61,7 @@ namespace RAPI_EXE
 			// Named .ico but written as PNG data; two targets with the same base name overwrite
 			// each other.
 			string s = @"\USER_DATA\CYVATRA\AppInfo\icon\" + filename + ".ico";		     
-			bitmap.Save(s, ImageFormat.Png);
+			bitmap.Save(Path.GetFullPath(s), ImageFormat.Png);
 			
 			g.Dispose();
 			bitmap.Dispose();
@@ -88,7 +88,7 @@ namespace RAPI_EXE
 			g.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, SmallIcon.Width, SmallIcon.Height));
 			g.DrawIcon(SmallIcon, 0, 0);
 			string s = @"\USER_DATA\CYVATRA\Program\icon\" + filename + ".ico";		     
-			bitmap.Save(s, ImageFormat.Png);
+			bitmap.Save(Path.GetFullPath(s), ImageFormat.Png);
 			
 			g.Dispose();
 			bitmap.Dispose();

@@ -70,4 +70,20 @@ public class GetSettingsTests
         var names = Agent.Xml("Wav").Descendants("Filename").Select(e => e.Value).OrderBy(n => n).ToArray();
         Assert.Equal(new[] { "/tmp/rapi-wav/beep.wav", "/tmp/rapi-wav/sub/alarm.wav" }, names);
     }
+
+    [Fact]
+    public void GetProgramListsTheShortcutsWithTheirProgramsIcons()
+    {
+        Agent.FreshDevice();
+        Directory.CreateDirectory("/tmp/rapi-programs/sub");
+        File.WriteAllText("/Windows/rapitool.exe", "tool");
+        File.WriteAllText("/tmp/rapi-programs/sub/Tool.lnk", @"22#\Windows\rapitool.exe");
+        File.WriteAllText("/tmp/rapi-programs/readme.txt", "");
+        Agent.Run("GetProgram", "/tmp/rapi-programs");
+        var app = System.Xml.Linq.XDocument.Load("/USER_DATA/CYVATRA/Program/Program.xml").Descendants("AppInfo").Single();
+        Assert.Equal(@"\Windows\rapitool.exe", app.Element("Filename").Value);
+        Assert.Equal("Tool.lnk", app.Element("Shortcut").Value);
+        using (var icon = new System.Drawing.Bitmap(Path.GetFullPath(app.Element("IconPath").Value)))
+            Assert.Equal(16, icon.Width);
+    }
 }

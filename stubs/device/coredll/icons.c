@@ -74,6 +74,12 @@ intptr_t stub_file_icon(const char *file)
     if (!gdiplus) gdiplus = dlopen("libgdiplus.so.0", RTLD_LAZY);
     if (!gdiplus) gdiplus = dlopen("libgdiplus.so", RTLD_LAZY);
     if (!gdiplus || !ExtractIconEx(file, 0, &large, NULL, 1)) return 0;
+    {   /* GDI+ may not be started yet in this process (the program has drawn nothing so far) */
+        typedef int (*startup_t)(uintptr_t *, const void *, void *);
+        struct { uint32_t version; void *callback; int noThread, noCodecs; } input = {1, NULL, 0, 0};
+        static uintptr_t token;
+        if (!token) ((startup_t)dlsym(gdiplus, "GdiplusStartup"))(&token, &input, NULL);
+    }
     i = icon_slot(large);
     if (((create_t)dlsym(gdiplus, "GdipCreateBitmapFromScan0"))(ICON_SIZE, ICON_SIZE, 0, 0x26200A, NULL, &image) != 0) return 0;
     for (y = 0; y < ICON_SIZE; y++)
