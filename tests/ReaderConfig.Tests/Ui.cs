@@ -60,7 +60,7 @@ static class Ui
     }
 
     /// Answers the next message boxes, one answer each (the button labelled Yes, No, OK); the
-    /// result gives their texts.
+    /// result gives their texts (message|buttons).
     public static Func<string[]> OnMessageBox(params string[] answers)
     {
         var texts = new System.Collections.Generic.List<string>();
@@ -71,7 +71,7 @@ static class Ui
             var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != last);
             if (box == null) return;
             last = box;
-            texts.Add(string.Join("|", box.Controls.Cast<Control>().Select(c => c.Text)));
+            texts.Add(F<string>(box, "msgbox_text") + "|" + string.Join("|", box.Controls.Cast<Control>().Select(c => c.Text)));
             if (texts.Count == answers.Length) timer.Stop();
             box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == answers[texts.Count - 1]).PerformClick();
         };
