@@ -7,29 +7,10 @@
 #include <stdlib.h>
 #include <string.h>
 
-static int rec1d(const char *name, int rw, int **v, int n)
-{
-    char k[160], buf[512];
-    int i, len = 0;
-    const char *p;
-    if (rw != 0x72 && rw != 0x77) return 2;
-    for (i = 0; i < n; i++) if (!v[i]) return 2;
-    snprintf(k, sizeof k, "Reader.%s", name);
-    if (rw == 0x72) {
-        state_get(k, buf, sizeof buf);
-        for (i = 0, p = buf; i < n; i++) {
-            *v[i] = *p ? (int)strtol(p, NULL, 0) : 0;
-            p = strchr(p, ',');
-            p = p ? p + 1 : "";
-        }
-        return 0;
-    }
-    buf[0] = 0;
-    for (i = 0; i < n; i++) len += snprintf(buf + len, sizeof buf - len, i ? ",%d" : "%d", *v[i]);
-    state_set(k, buf);
-    stub_log("Reader %s=%s", name, buf);
-    return 0;
-}
+/* settings.c's record of the call's values */
+int reader_record(const char *key, int rw, int **v, int n, int total);
+
+static int rec1d(const char *name, int rw, int **v, int n) { return reader_record(name, rw, v, n, n); }
 
 int UserPreferences_1D_SE965(int rw, int *a0, int *a1, int *a2, int *a3, int *a4, int *a5, int *a6)
 {

@@ -16,53 +16,38 @@
 #define READ_PARAM 0x72
 #define WRITE_PARAM 0x77
 #define ERR_PARAM 2
-#define MAX_VALUES 32
 
 /* n values of the record key (the first n of total), read or written through the pointers */
-static int record(const char *key, int rw, int **v, int n, int total)
+int reader_record(const char *key, int rw, int **v, int n, int total)
 {
     char k[160], buf[512];
-    int vals[MAX_VALUES] = {0};
-    int i, len = 0;
-    const char *p;
     if (rw != READ_PARAM && rw != WRITE_PARAM) return ERR_PARAM;
-    for (i = 0; i < n; i++) if (!v[i]) return ERR_PARAM;
     snprintf(k, sizeof k, "Reader.%s", key);
-    state_get(k, buf, sizeof buf);
-    for (i = 0, p = buf; i < total && *p; i++) {
-        vals[i] = (int)strtol(p, NULL, 0);
-        p = strchr(p, ',');
-        if (!p) break;
-        p++;
+    if (state_record(k, rw == WRITE_PARAM, v, n, total) < 0) return ERR_PARAM;
+    if (rw == WRITE_PARAM) {
+        state_get(k, buf, sizeof buf);
+        stub_log("Reader %s=%s", key, buf);
     }
-    if (rw == READ_PARAM) {
-        for (i = 0; i < n; i++) *v[i] = vals[i];
-        return 0;
-    }
-    for (i = 0; i < n; i++) vals[i] = *v[i];
-    for (i = 0; i < total; i++) len += snprintf(buf + len, sizeof buf - len, i ? ",%d" : "%d", vals[i]);
-    state_set(k, buf);
-    stub_log("Reader %s=%s", key, buf);
     return 0;
 }
 
 /* a settings call: rw, then n int pointers, stored as the record key of total values */
 #define P(i) int *a##i
-#define REC1(name, key, total) int name(int rw, P(0)) { int *v[] = {a0}; return record(#key, rw, v, 1, total); }
-#define REC2(name, key, total) int name(int rw, P(0), P(1)) { int *v[] = {a0, a1}; return record(#key, rw, v, 2, total); }
-#define REC3(name, key, total) int name(int rw, P(0), P(1), P(2)) { int *v[] = {a0, a1, a2}; return record(#key, rw, v, 3, total); }
-#define REC4(name, key, total) int name(int rw, P(0), P(1), P(2), P(3)) { int *v[] = {a0, a1, a2, a3}; return record(#key, rw, v, 4, total); }
-#define REC5(name, key, total) int name(int rw, P(0), P(1), P(2), P(3), P(4)) { int *v[] = {a0, a1, a2, a3, a4}; return record(#key, rw, v, 5, total); }
+#define REC1(name, key, total) int name(int rw, P(0)) { int *v[] = {a0}; return reader_record(#key, rw, v, 1, total); }
+#define REC2(name, key, total) int name(int rw, P(0), P(1)) { int *v[] = {a0, a1}; return reader_record(#key, rw, v, 2, total); }
+#define REC3(name, key, total) int name(int rw, P(0), P(1), P(2)) { int *v[] = {a0, a1, a2}; return reader_record(#key, rw, v, 3, total); }
+#define REC4(name, key, total) int name(int rw, P(0), P(1), P(2), P(3)) { int *v[] = {a0, a1, a2, a3}; return reader_record(#key, rw, v, 4, total); }
+#define REC5(name, key, total) int name(int rw, P(0), P(1), P(2), P(3), P(4)) { int *v[] = {a0, a1, a2, a3, a4}; return reader_record(#key, rw, v, 5, total); }
 #define REC6(name, key, total) int name(int rw, P(0), P(1), P(2), P(3), P(4), P(5)) \
-    { int *v[] = {a0, a1, a2, a3, a4, a5}; return record(#key, rw, v, 6, total); }
+    { int *v[] = {a0, a1, a2, a3, a4, a5}; return reader_record(#key, rw, v, 6, total); }
 #define REC7(name, key, total) int name(int rw, P(0), P(1), P(2), P(3), P(4), P(5), P(6)) \
-    { int *v[] = {a0, a1, a2, a3, a4, a5, a6}; return record(#key, rw, v, 7, total); }
+    { int *v[] = {a0, a1, a2, a3, a4, a5, a6}; return reader_record(#key, rw, v, 7, total); }
 #define REC8(name, key, total) int name(int rw, P(0), P(1), P(2), P(3), P(4), P(5), P(6), P(7)) \
-    { int *v[] = {a0, a1, a2, a3, a4, a5, a6, a7}; return record(#key, rw, v, 8, total); }
+    { int *v[] = {a0, a1, a2, a3, a4, a5, a6, a7}; return reader_record(#key, rw, v, 8, total); }
 #define REC9(name, key, total) int name(int rw, P(0), P(1), P(2), P(3), P(4), P(5), P(6), P(7), P(8)) \
-    { int *v[] = {a0, a1, a2, a3, a4, a5, a6, a7, a8}; return record(#key, rw, v, 9, total); }
+    { int *v[] = {a0, a1, a2, a3, a4, a5, a6, a7, a8}; return reader_record(#key, rw, v, 9, total); }
 #define REC10(name, key, total) int name(int rw, P(0), P(1), P(2), P(3), P(4), P(5), P(6), P(7), P(8), P(9)) \
-    { int *v[] = {a0, a1, a2, a3, a4, a5, a6, a7, a8, a9}; return record(#key, rw, v, 10, total); }
+    { int *v[] = {a0, a1, a2, a3, a4, a5, a6, a7, a8, a9}; return reader_record(#key, rw, v, 10, total); }
 
 /* SE955 family (1D laser engines) */
 REC7(UserPreferences_1D_SE955, UserPreferences_1D_SE955, 7)
@@ -84,7 +69,7 @@ REC6(Msi_1D_SE955, Msi_1D_SE955, 6)
 int Upc_1D_SE955(int rw, P(0), P(1), P(2), P(3), P(4), P(5), P(6), P(7), P(8), P(9), P(10), P(11), P(12), P(13), P(14))
 {
     int *v[] = {a0, a1, a2, a3, a4, a5, a6, a7, a8, a9, a10, a11, a12, a13, a14};
-    return record("Upc_1D_SE955", rw, v, 15, 15);
+    return reader_record("Upc_1D_SE955", rw, v, 15, 15);
 }
 
 /* SE4500 family (2D imagers) */
@@ -117,20 +102,20 @@ REC2(CenterDecoding, CenterDecoding, 2)
 int Upc_2D_SE4500(int rw, P(0), P(1), P(2), P(3), P(4), P(5), P(6), P(7), P(8), P(9), P(10), P(11), P(12), P(13))
 {
     int *v[] = {a0, a1, a2, a3, a4, a5, a6, a7, a8, a9, a10, a11, a12, a13};
-    return record("Upc_2D_SE4500", rw, v, 14, 14);
+    return reader_record("Upc_2D_SE4500", rw, v, 14, 14);
 }
 
 int Symbologies_2D_SE4500(int rw, P(0), P(1), P(2), P(3), P(4), P(5), P(6), P(7), P(8), P(9), P(10), P(11))
 {
     int *v[] = {a0, a1, a2, a3, a4, a5, a6, a7, a8, a9, a10, a11};
-    return record("Symbologies_2D_SE4500", rw, v, 12, 12);
+    return reader_record("Symbologies_2D_SE4500", rw, v, 12, 12);
 }
 
 int ImageOptions_2D_SE4500(int rw, P(0), P(1), P(2), P(3), P(4), P(5), P(6), P(7), P(8), P(9), P(10), P(11),
                            P(12), P(13), P(14), P(15), P(16), P(17))
 {
     int *v[] = {a0, a1, a2, a3, a4, a5, a6, a7, a8, a9, a10, a11, a12, a13, a14, a15, a16, a17};
-    return record("ImageOptions_2D_SE4500", rw, v, 18, 18);
+    return reader_record("ImageOptions_2D_SE4500", rw, v, 18, 18);
 }
 
 /* other settings */
@@ -141,13 +126,13 @@ REC2(SeparatorEan128, SeparatorEan128, 2)
 int Plessey(int rw, P(0), P(1), P(2), P(3), P(4), P(5), P(6), void *codeMark, void *udsi)
 {
     int *v[] = {a0, a1, a2, a3, a4, a5, a6};
-    return record("Plessey", rw, v, 7, 7);
+    return reader_record("Plessey", rw, v, 7, 7);
 }
 
 int Telepen(int rw, P(0), P(1), P(2), P(3), P(4), P(5), void *codeMark, void *udsi)
 {
     int *v[] = {a0, a1, a2, a3, a4, a5};
-    return record("Telepen", rw, v, 6, 6);
+    return reader_record("Telepen", rw, v, 6, 6);
 }
 
 /* per code type (the SymbologyType value; 10000 = all 1D, 10001 = UPC) */
@@ -156,7 +141,7 @@ int CodeLength(int rw, int codeType, int *length1, int *length2)
     char key[64];
     int *v[] = {length1, length2};
     snprintf(key, sizeof key, "CodeLength.%d", codeType);
-    return record(key, rw, v, 2, 2);
+    return reader_record(key, rw, v, 2, 2);
 }
 
 int QuietZone(int rw, int codeType, int *state)
@@ -164,7 +149,7 @@ int QuietZone(int rw, int codeType, int *state)
     char key[64];
     int *v[] = {state};
     snprintf(key, sizeof key, "QuietZone.%d", codeType);
-    return record(key, rw, v, 1, 1);
+    return reader_record(key, rw, v, 1, 1);
 }
 
 int Symbologies_Extend(int rw, int codeType, int param, int *value)
@@ -172,30 +157,21 @@ int Symbologies_Extend(int rw, int codeType, int param, int *value)
     char key[64];
     int *v[] = {value};
     snprintf(key, sizeof key, "Symbologies_Extend.%d.%d", codeType, param);
-    return record(key, rw, v, 1, 1);
+    return reader_record(key, rw, v, 1, 1);
 }
 
 /* a byte string setting: read fills buf (zero padded to len), write keeps the bytes before the
  * first zero (at most len); returns the length kept/read */
 static int bytes(const char *key, int rw, unsigned char *buf, int len)
 {
-    char k[160];
-    unsigned char tmp[1024];
-    int n = 0;
-    if (!buf || len <= 0) return 0;
-    if (len > (int)sizeof tmp) len = sizeof tmp;
+    char k[160], kept[2100];
+    int n;
     snprintf(k, sizeof k, "Reader.%s", key);
-    if (rw == READ_PARAM) {
-        n = (int)state_get_bytes(k, tmp, sizeof tmp);
-        if (n >= len) n = len - 1;
-        memset(buf, 0, len);
-        memcpy(buf, tmp, n);
-        return n;
+    n = state_byte_string(k, rw != READ_PARAM, buf, len);
+    if (rw != READ_PARAM && buf && len > 0) {
+        state_get(k, kept, sizeof kept);
+        stub_log("Reader %s=%s", key, kept);
     }
-    while (n < len && buf[n]) n++;
-    state_set_bytes(k, buf, n);
-    state_get(k, (char *)tmp, sizeof tmp);
-    stub_log("Reader %s=%s", key, (char *)tmp);
     return n;
 }
 
@@ -212,7 +188,7 @@ int Prefix_Suffix(int rw, int codeType, unsigned char *prefix, int prefixLen, un
 
 static int output(int rw, int **v, int n, unsigned char *prefix, int prefixLen, unsigned char *suffix, int suffixLen)
 {
-    int ret = record("DataOutputSettings", rw, v, n, 6);
+    int ret = reader_record("DataOutputSettings", rw, v, n, 6);
     if (ret) return ret;
     bytes("DataOutputSettings.Prefix", rw, prefix, prefixLen);
     bytes("DataOutputSettings.Suffix", rw, suffix, suffixLen);
@@ -241,13 +217,13 @@ int DataOutputSetting_Extend(int rw, int tag, void *data, int size)
     int *v[] = {(int *)data};
     if (!data || size < 4) return ERR_PARAM;
     snprintf(key, sizeof key, "DataOutputSetting_Extend.%d", tag);
-    return record(key, rw, v, 1, 1);
+    return reader_record(key, rw, v, 1, 1);
 }
 
 int NotificationSound(int rw, int count, int *enableWav, unsigned char *path, int pathLen)
 {
     int *v[] = {enableWav};
-    int ret = record("NotificationSound", rw, v, 1, 1);
+    int ret = reader_record("NotificationSound", rw, v, 1, 1);
     if (ret) return ret;
     bytes("NotificationSound.Path", rw, path, pathLen);
     return 0;
@@ -268,7 +244,7 @@ int FormattingEan128(int rw, int *enable, unsigned char *mark1, unsigned char *m
     int ret;
     if (!mark1 || !mark2) return ERR_PARAM;
     m[0] = *mark1; m[1] = *mark2;
-    ret = record("FormattingEan128", rw, v, 1, 1);
+    ret = reader_record("FormattingEan128", rw, v, 1, 1);
     if (ret) return ret;
     if (rw == READ_PARAM) {
         m[0] = m[1] = 0;
@@ -289,5 +265,5 @@ int UserPreferences_Extend(int rw, int *param)
     n = param[1] / 4 - 2;
     if (n < 1 || n > 4) n = param[0] >= 3 ? 4 : param[0] == 2 ? 2 : 1;
     for (int i = 0; i < n; i++) v[i] = &param[2 + i];
-    return record("UserPreferences_Extend", rw, v, n, 4);
+    return reader_record("UserPreferences_Extend", rw, v, n, 4);
 }

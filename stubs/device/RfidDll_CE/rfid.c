@@ -29,23 +29,13 @@ static int last_data_len, last_uid_len, last_type;
 static int record(const char *key, int rw, int **v, int n)
 {
     char k[128], buf[256];
-    const char *p = buf;
-    int i, len = 0;
     if (rw != READ_PARAM && rw != WRITE_PARAM) return ERR_PARAM;
-    for (i = 0; i < n; i++) if (!v[i]) return ERR_PARAM;
     snprintf(k, sizeof k, "Rfid.%s", key);
-    if (rw == READ_PARAM) {
+    if (state_record(k, rw == WRITE_PARAM, v, n, n) < 0) return ERR_PARAM;
+    if (rw == WRITE_PARAM) {
         state_get(k, buf, sizeof buf);
-        for (i = 0; i < n; i++) {
-            *v[i] = *p ? (int)strtol(p, NULL, 0) : 0;
-            p = strchr(p, ',');
-            p = p ? p + 1 : "";
-        }
-        return 0;
+        stub_log("Rfid %s=%s", key, buf);
     }
-    for (i = 0; i < n; i++) len += snprintf(buf + len, sizeof buf - len, i ? ",%d" : "%d", *v[i]);
-    state_set(k, buf);
-    stub_log("Rfid %s=%s", key, buf);
     return 0;
 }
 
@@ -53,19 +43,8 @@ static int record(const char *key, int rw, int **v, int n)
 static void bytes(const char *key, int rw, unsigned char *buf, int len)
 {
     char k[128];
-    unsigned char tmp[256];
-    int n = 0;
-    if (!buf || len <= 0) return;
     snprintf(k, sizeof k, "Rfid.%s", key);
-    if (rw == READ_PARAM) {
-        n = (int)state_get_bytes(k, tmp, sizeof tmp);
-        if (n >= len) n = len - 1;
-        memset(buf, 0, len);
-        memcpy(buf, tmp, n);
-        return;
-    }
-    while (n < len && n < (int)sizeof tmp && buf[n]) n++;
-    state_set_bytes(k, buf, n);
+    state_byte_string(k, rw != READ_PARAM, buf, len);
 }
 
 int RfidSettings(int rw, int *readUid, int *readUserData, int *startByte, int *readLen, int *useDelim, int *timeout,

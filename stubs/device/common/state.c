@@ -124,6 +124,49 @@ void state_set_bytes(const char *key, const void *data, size_t len)
     free(hex);
 }
 
+int state_record(const char *key, int write, int **v, int n, int total)
+{
+    char buf[512];
+    int vals[32] = {0};
+    int i, len = 0;
+    const char *p = buf;
+    if (total > 32) total = 32;
+    for (i = 0; i < n; i++) if (!v[i]) return -1;
+    state_get(key, buf, sizeof buf);
+    for (i = 0; i < total && *p; i++) {
+        vals[i] = (int)strtol(p, NULL, 0);
+        p = strchr(p, ',');
+        if (!p) break;
+        p++;
+    }
+    if (!write) {
+        for (i = 0; i < n; i++) *v[i] = vals[i];
+        return 0;
+    }
+    for (i = 0; i < n; i++) vals[i] = *v[i];
+    for (i = 0; i < total; i++) len += snprintf(buf + len, sizeof buf - len, i ? ",%d" : "%d", vals[i]);
+    state_set(key, buf);
+    return 0;
+}
+
+int state_byte_string(const char *key, int write, unsigned char *buf, int len)
+{
+    unsigned char tmp[1024];
+    int n = 0;
+    if (!buf || len <= 0) return 0;
+    if (len > (int)sizeof tmp) len = sizeof tmp;
+    if (!write) {
+        n = (int)state_get_bytes(key, tmp, sizeof tmp);
+        if (n >= len) n = len - 1;
+        memset(buf, 0, len);
+        memcpy(buf, tmp, n);
+        return n;
+    }
+    while (n < len && buf[n]) n++;
+    state_set_bytes(key, buf, n);
+    return n;
+}
+
 void stub_log(const char *fmt, ...)
 {
     FILE *f = fopen(env_or("DEVICE_LOG", "/tmp/device/device.log"), "a");

@@ -17,6 +17,12 @@ void state_set_int(const char *key, long value);
 /* binary values, stored as hex; returns the number of bytes read */
 size_t state_get_bytes(const char *key, void *out, size_t len);
 void state_set_bytes(const char *key, const void *data, size_t len);
+/* a record of `total` comma-separated ints: read fills the n pointers (0 where none is kept),
+ * write replaces the first n values and keeps the rest; -1 for a null pointer */
+int state_record(const char *key, int write, int **v, int n, int total);
+/* a byte string: read fills buf zero padded (len - 1 bytes at most), write keeps the bytes before
+ * the first zero; returns the length read or kept */
+int state_byte_string(const char *key, int write, unsigned char *buf, int len);
 /* a line in the device log */
 void stub_log(const char *fmt, ...);
 /* UTF-16LE (wchar_t of the device) <-> UTF-8 */
