@@ -64,7 +64,7 @@ public class MainFormTests : IDisposable
     void Edit(EButtonID id, Action<UpdateButtonForm> answer)
     {
         var dataGrid = Select(Grid("dataGridNormalMode"), id, 1);
-        Ui.OnDialog<UpdateButtonForm>(d => { answer(d); Ui.Click(d, "toolBarMain", "butOK"); });
+        Ui.OnDialog<UpdateButtonForm>(d => { answer(d); Ui.Press(d, "toolBarMain", "butOK"); });
         Ui.Raise(dataGrid, "OnKeyPress", new KeyPressEventArgs('\r'));
     }
 
@@ -129,7 +129,7 @@ public class MainFormTests : IDisposable
             {
                 Device.Find<ComboBox>(browse, "cobFolderList").SelectedItem = "Windows";
                 Device.Find<ListView>(browse, "listView").Items.Cast<ListViewItem>().First(i => i.Text == "calc.exe").Selected = true;
-                Ui.Click(browse, "toolBarMain", "btnOk");
+                Ui.Press(browse, "toolBarMain", "btnOk");
             });
             Device.Find<Button>(d, "btnBrowseApplication").PerformClick();
         });
@@ -204,8 +204,8 @@ public class MainFormTests : IDisposable
         Device.Ctl("set", "Button.A.0", "0,33,0,0,");
         Start();
 
-        Ui.OnDialog<UpdateUserProfileNameForm>(d => { d.txtNewProfileName.Text = "Work"; Ui.Click(d, "toolBarMain", "btnOK"); });
-        Ui.Click(form, "toolBarMain", "btnOK");
+        Ui.OnDialog<UpdateUserProfileNameForm>(d => { d.txtNewProfileName.Text = "Work"; Ui.Press(d, "toolBarMain", "btnOK"); });
+        Ui.Press(form, "toolBarMain", "btnOK");
         Assert.True(File.Exists(path));
         Assert.Equal("Work", Device.Find<Label>(form, "labProfileName").Text);
 
@@ -217,14 +217,14 @@ public class MainFormTests : IDisposable
         {
             Assert.Contains("Work", Device.Find<ListBox>(d, "listBoxProfile").Items.Cast<string>());
             Device.Find<ListBox>(d, "listBoxProfile").SelectedItem = "Work";
-            Ui.Click(d, "toolBarMain", "btnOK");
+            Ui.Press(d, "toolBarMain", "btnOK");
         });
         Menu("muiUserProfile");
         Assert.Equal("Work", Device.Find<Label>(form, "labProfileName").Text);
         Assert.Equal(ButtonKey.PageUp, Row(Grid("dataGridNormalMode"), EButtonID.Up).Name);
 
         Row(Grid("dataGridNormalMode"), EButtonID.Up).ChangeLockeState();
-        Ui.Click(form, "toolBarMain", "btnRefresh");   // reloads the named profile
+        Ui.Press(form, "toolBarMain", "btnRefresh");   // reloads the named profile
         Assert.False(Row(Grid("dataGridNormalMode"), EButtonID.Up).KeyLock);
         Assert.Equal(ButtonKey.PageUp, Row(Grid("dataGridNormalMode"), EButtonID.Up).Name);
     }
@@ -247,23 +247,23 @@ public class MainFormTests : IDisposable
             var list = Device.Find<ListBox>(d, "listBoxProfile");
             list.SelectedItem = "Work";
             Ui.OnFileDialog(Path.Combine(dir, "Home.xml"));
-            Ui.Click(d, "toolBarMain", "btnExport");
+            Ui.Press(d, "toolBarMain", "btnExport");
             Assert.True(File.Exists(Path.Combine(dir, "Home.xml")));
 
             Ui.OnMessageBox("Yes");
-            Ui.Click(d, "toolBarMain", "btnDel");
+            Ui.Press(d, "toolBarMain", "btnDel");
             Assert.DoesNotContain("Work", list.Items.Cast<string>());
             Assert.False(control.Exists("Work"));
 
             Ui.OnFileDialog(Path.Combine(dir, "Home.xml"));
-            Ui.Click(d, "toolBarMain", "btnImport");
+            Ui.Press(d, "toolBarMain", "btnImport");
             Assert.Contains("Home", list.Items.Cast<string>());
 
             Ui.OnFileDialog(Path.Combine(dir, "Bad.xml"));
             Ui.OnMessageBox("OK");   // keypad type / product do not match
-            Ui.Click(d, "toolBarMain", "btnImport");
+            Ui.Press(d, "toolBarMain", "btnImport");
             Assert.DoesNotContain("Bad", list.Items.Cast<string>());
-            Ui.Click(d, "toolBarMain", "btnCancel");
+            Ui.Press(d, "toolBarMain", "btnCancel");
         });
         Menu("muiUserProfile");
         Assert.True(control.Exists("Home"));
@@ -275,7 +275,7 @@ public class MainFormTests : IDisposable
     {
         Start();
         Device.Ctl("set", "Button.B.0", "0,34,0,0,");
-        Ui.Click(form, "toolBarMain", "btnRefresh");
+        Ui.Press(form, "toolBarMain", "btnRefresh");
         Assert.Equal(ButtonKey.PageDown, Row(Grid("dataGridNormalMode"), EButtonID.Down).Name);
     }
 
@@ -296,7 +296,7 @@ public class MainFormTests : IDisposable
     {
         Start();
         string text = null;
-        Ui.OnDialog<AboutForm>(d => { text = Device.Find<Label>(d, "labAppInfo").Text; Ui.Click(d, "mToolBar", "btnCancel"); });
+        Ui.OnDialog<AboutForm>(d => { text = Device.Find<Label>(d, "labAppInfo").Text; Ui.Press(d, "mToolBar", "btnCancel"); });
         Menu("muiAbout");
         Assert.Equal("ButtonAssignment v" + typeof(MainForm).Assembly.GetName().Version, text);
     }
@@ -318,7 +318,7 @@ public class MainFormTests : IDisposable
             {
                 Assert.True(Device.Find<CheckBox>(d, "chkSendBlueOEMCode").Checked);
                 Device.Find<CheckBox>(d, "chkSendBlueOEMCode").Checked = false;
-                Ui.Click(d, "toolBarMain", "btnOK");
+                Ui.Press(d, "toolBarMain", "btnOK");
             });
             Menu("muiSendOEMCode");
             Menu("muiWrite2Device");
