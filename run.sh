@@ -26,6 +26,7 @@ if [ "$1" = reset ] || [ ! -d "$DEVICE_DATA/registry" ]; then
 fi
 # the device's own folders (MONO_IOMAP maps \Windows\x to /Windows/x)
 mkdir -p /Windows "/Program Files/SignatureDotNet" 2>/dev/null
+cp -u "$ROOT/bin/Unlock/Unlock.exe" /Windows/ 2>/dev/null    # \Windows\Unlock.exe, as on the device
 # the device user's registry (HKCU) lives under HOME in Mono
 export HOME="$DEVICE_DATA/home"
 

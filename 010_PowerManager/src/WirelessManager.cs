@@ -163,6 +163,7 @@ namespace PowerManager
                      if (0 == phonePower)
                      {
                          phone_rb.Checked = false;
+                         if (this.gprsConnect.Exists)
                          {
                              // If the GPRS-Connect window is open, only WM_CLOSE is sent and power
                              // is not set here. Power is switched off directly only when no such

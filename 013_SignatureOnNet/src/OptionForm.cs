@@ -79,7 +79,7 @@ namespace SignatureOnNet
 
         void AddLabel(string text, int top)
         {
-            Controls.Add(new Label { Text = text, Bounds = new Rectangle(10, top, 220, 18) });
+            Controls.Add(new Label { Text = text, Location = new Point(10, top), AutoSize = true });
         }
 
         static void Select(Color color, ComboBox r, ComboBox g, ComboBox b)

@@ -905,7 +905,7 @@ namespace SystemInformation
 			{
 				System.Diagnostics.Process pr=new System.Diagnostics.Process();
 				System.Diagnostics.ProcessStartInfo pri=new System.Diagnostics.ProcessStartInfo();
-				pr.StartInfo.FileName = filePath;
+				pr.StartInfo.FileName = Path.GetFullPath(filePath);
 				pr.StartInfo.UseShellExecute= false;
 				pr.StartInfo.Arguments=arg;
 				pr.Start();

@@ -525,6 +525,8 @@ namespace USBConnectionApplet
             // The struct is marshalled into unmanaged memory so it can be passed as a raw input
             // buffer. Its size is Marshal.SizeOf, the same value given to DeviceIoControl.
             IntPtr inbuf = Marshal.AllocHGlobal(Marshal.SizeOf(ufnClientName));
+            // The buffer is cleared first: the marshalled name brings no terminator of its own.
+            Marshal.Copy(new byte[Marshal.SizeOf(ufnClientName)], 0, inbuf, Marshal.SizeOf(ufnClientName));
             Marshal.StructureToPtr(ufnClientName, inbuf, false);
 
             DeviceIoControl(hUfn, IOCTL_UFN_CHANGE_CURRENT_CLIENT,

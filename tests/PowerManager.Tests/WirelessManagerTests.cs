@@ -71,6 +71,15 @@ public class WirelessManagerTests : IDisposable
         Pump(300);
     }
 
+    /// Puts the device program stand-in (it logs its start) at /Windows/<name>; returns its path.
+    static string Started(string name)
+    {
+        string root = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "run.sh"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+        File.Copy(Path.Combine(root, "stubs/device/programs/started.sh"), "/Windows/" + name, true);
+        return "/Windows/" + name;
+    }
+
     /// Runs act and closes the message box it shows; returns the box's text (null when none came up).
     static string MessageBoxOf(Action act)
     {
@@ -130,13 +139,26 @@ public class WirelessManagerTests : IDisposable
     [Fact]
     public void TogglingWwanSwitchesTheRadioStateInTheRegistry()
     {
+        string gprsConnect = Started("GPRSConnect.exe");
+        try
+        {
+            Open();
+            Assert.False(On("phone_rb"));
+            Tap("phone_rb");
+            Assert.Equal(2, Wwan());
+            Assert.True(On("phone_rb"));
+            Tap("phone_rb");
+            Assert.Equal(1, Wwan());
+            Assert.False(On("phone_rb"));
+            form.Close();
+        }
+        finally { File.Delete(gprsConnect); }
+
+        // without GPRSConnect.exe the switch is cleared and the radio left on
+        SetWwan(2);
         Open();
-        Assert.False(On("phone_rb"));
         Tap("phone_rb");
         Assert.Equal(2, Wwan());
-        Assert.True(On("phone_rb"));
-        Tap("phone_rb");
-        Assert.Equal(1, Wwan());
         Assert.False(On("phone_rb"));
     }
 
@@ -161,14 +183,11 @@ public class WirelessManagerTests : IDisposable
     [Fact]
     public void ManagerButtonStartsTheRadiosProgramOrSaysItIsMissing()
     {
-        string manager = "/Windows/GPRSManager.exe";
-        string root = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "run.sh"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
         Open();
         Assert.False(File.Exists("/Windows/scu.exe"));
         Assert.Equal("Can not find SCU", MessageBoxOf(() => Tap("wifi_btn")));
 
-        File.Copy(Path.Combine(root, "stubs/device/programs/started.sh"), manager, true);
+        string manager = Started("GPRSManager.exe");
         try
         {
             long mark = Device.LogMark();

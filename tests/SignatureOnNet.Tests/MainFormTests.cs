@@ -131,8 +131,10 @@ public class MainFormTests : IDisposable
     {
         Start();
         var options = Ui.F<OptionForm>(form, "optionForm");
+        Control tapped = null;
         Ui.OnDialog<OptionForm>(d =>
         {
+            tapped = d.GetChildAtPoint(new Point(d.penWidthComboBox.Left + 30, d.penWidthComboBox.Top + 10));
             d.penWidthComboBox.SelectedIndex = 4;
             d.bPenColorComboBox.SelectedItem = 255;
             d.gBgColorComboBox.SelectedItem = 0;   // white to magenta
@@ -140,6 +142,7 @@ public class MainFormTests : IDisposable
             d.okButton.PerformClick();
         });
         Menu("menuItem_Option");
+        Assert.Same(options.penWidthComboBox, tapped);   // the width box shows and takes a tap
         Assert.Equal(Color.FromArgb(0, 0, 255), form.penColor);
         Assert.Equal(Color.FromArgb(255, 0, 255), form.getBgColor());
 

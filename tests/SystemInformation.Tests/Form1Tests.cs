@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -6,7 +7,8 @@ using Microsoft.Win32;
 using SystemInformation;
 using Xunit;
 
-// Each Form1 waits ~7.5 s for \CAB (GetHpInfor polls for the mount that \Windows\Unlock.exe would do).
+// Each Form1 waits 1.5 s for \CAB, which GetHpInfor mounts with \Windows\Unlock.exe (the stand-in keeps
+// the partition's files in $DEVICE_DATA/partitions/CAB).
 public class Form1Tests : IDisposable
 {
     static readonly string[] Touched = { "DeviceIdItem7", "SimLockedState", "UhfModuleVersion", "DeviceCode" };
@@ -34,6 +36,9 @@ public class Form1Tests : IDisposable
     [Fact]
     public void ShowsTheDeviceInformationOfTheDeviceAndTheRegistry()
     {
+        string hp = Path.Combine(Environment.GetEnvironmentVariable("DEVICE_DATA"), "partitions/CAB/Default");
+        Directory.CreateDirectory(hp);
+        File.WriteAllText(Path.Combine(hp, "Version.xml"), "<HP><version>HP-1.2.3</version><API><version>API 4.5</version></API></HP>");
         long mark = Device.LogMark();
         TreeView tree = ShowTree();
 
@@ -54,6 +59,10 @@ public class Form1Tests : IDisposable
         Assert.Equal(Device.Ctl("get", "SimIMSI"), Value(tree, "WWAN", "IMSI"));
         Assert.Equal(Device.Ctl("get", "RilRevision"), Value(tree, "Version", "Radio"));
         Assert.Equal("SP2", Value(tree, "Version", "Service Pack"));
+        // the hidden partition's versions: service, API, utility, TaltaTo under HP-<version>
+        TreeNode hpNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Version").Nodes[5];
+        Assert.Equal("HP-1.2.3", hpNode.Text);
+        Assert.Equal("API 4.5", hpNode.Nodes[1].Text);
         // the module version is the text before "||"
         Assert.Equal(Device.Ctl("get", "UhfModuleVersion").Split('|')[0], Value(tree, "UHF", "Version"));
 

@@ -13,19 +13,26 @@ public class Form1Tests
     [Fact]
     public void ShowsTheClientSetAndSwitchesItOnClose()
     {
-        SetDriver("Mass_Storage_Class");
+        SetDriver("Serial_Class");
         long mark = Device.LogMark();
         var form = new Form1();
         form.Show();
-        Assert.True(Device.Find<RadioButton>(form, "storage_rb").Checked);
-        Assert.False(Device.Find<RadioButton>(form, "serial_rb").Checked);
+        Assert.True(Device.Find<RadioButton>(form, "serial_rb").Checked);
+        Assert.False(Device.Find<RadioButton>(form, "storage_rb").Checked);
 
-        Device.Find<RadioButton>(form, "serial_rb").Checked = true;
+        Device.Find<RadioButton>(form, "storage_rb").Checked = true;
         form.Close();
 
-        Assert.Equal("Serial_Class", Registry.LocalMachine.OpenSubKey(@"Drivers\USB\FunctionDrivers").GetValue("DefaultClientDriver"));
-        Assert.Equal("Serial_Class", Device.Ctl("get", "UsbClient"));
+        Assert.Equal("Mass_Storage_Class", Registry.LocalMachine.OpenSubKey(@"Drivers\USB\FunctionDrivers").GetValue("DefaultClientDriver"));
+        Assert.Equal("Mass_Storage_Class", Device.Ctl("get", "UsbClient"));
         Assert.Contains(Device.LogSince(mark), l => l.StartsWith("DeviceIoControl UFN1: 0x00220010"));
+
+        // and back: the driver gets the shorter name alone, nothing of the one before
+        form = new Form1();
+        form.Show();
+        Device.Find<RadioButton>(form, "serial_rb").Checked = true;
+        form.Close();
+        Assert.Equal("Serial_Class", Device.Ctl("get", "UsbClient"));
     }
 
     [Fact]
