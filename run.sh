@@ -25,7 +25,7 @@ if [ "$1" = reset ] || [ ! -d "$DEVICE_DATA/registry" ]; then
     [ "$1" = reset ] && exit 0
 fi
 # the device's own folders (MONO_IOMAP maps \Windows\x to /Windows/x)
-mkdir -p /Windows "/Program Files/SignatureDotNet" 2>/dev/null
+mkdir -p /Windows /USER_DATA "/Program Files/SignatureDotNet" 2>/dev/null
 # the device user's registry (HKCU) lives under HOME in Mono
 export HOME="$DEVICE_DATA/home"
 

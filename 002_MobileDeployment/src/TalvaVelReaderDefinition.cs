@@ -416,7 +416,7 @@ namespace MobileDeployment
         /// Generic symbology defaults that do not depend on the model. Several 2D and inverse
         /// properties are not assigned here, so they stay false or 0: Aztec, DataMatrix, MaxiCode,
         /// QR, MicroQR, PDF417, MicroPDF417 and Code128Emulation. Prefix, suffix and mask strings
-        /// stay null.
+        /// are empty.
         /// </summary>
         public ReaderSymbology()
         {
@@ -445,6 +445,7 @@ namespace MobileDeployment
             Code128Enable = true;
             GS1128Enable = true;
             ISBT128Enable = true;
+            Code128Prefix = Code128Suffix = GS1128Prefix = GS1128Suffix = GS1128LeftMask = GS1128RightMask = string.Empty;
 
             ISBT128Concatenation = 0;
             ISBT128Redundancy = 10;
@@ -629,6 +630,7 @@ namespace MobileDeployment
             //GS1-128 (UCC/EAN-128)
             Code128Enable = true;
             GS1128Enable = true;
+            Code128Prefix = Code128Suffix = GS1128Prefix = GS1128Suffix = GS1128LeftMask = GS1128RightMask = string.Empty;
             ISBT128Concatenation = 0;
             ISBT128Redundancy = 10;
             switch (ID)

@@ -50,21 +50,21 @@ public class ComportMappingTests : IDisposable
     public void ShowsThePeripheralOfEachPort()
     {
         var form = Open();
-        Assert.Equal("N/A", Port(form, 1).SelectedItem);
+        Assert.Equal("Scanner", Port(form, 1).SelectedItem);
         Assert.Equal("Bluetooth", Port(form, 2).SelectedItem);
         Assert.Equal("EXTUART", Port(form, 3).SelectedItem);
         Assert.Equal("BT DUN", Port(form, 5).SelectedItem);
         Assert.Equal("BT SPP", Port(form, 6).SelectedItem);
-        // this configuration (DevCFG) has no scanner, RFID or GPS: they are neither shown nor offered
-        Assert.Equal("N/A", Port(form, 8).SelectedItem);
-        Assert.DoesNotContain("Scanner", Port(form, 4).Items.Cast<string>());
-        form.Close();
-
-        Device.Ctl("set", "DevCFG", "1011000110000000");
-        form = Open();
-        Assert.Equal("Scanner", Port(form, 1).SelectedItem);
         Assert.Equal("GPS", Port(form, 8).SelectedItem);
         Assert.Contains("Scanner", Port(form, 4).Items.Cast<string>());
+        form.Close();
+
+        // a configuration (DevCFG) without scanner, RFID or GPS: they are neither shown nor offered
+        Device.Ctl("set", "DevCFG", "0011000100000000");
+        form = Open();
+        Assert.Equal("N/A", Port(form, 1).SelectedItem);
+        Assert.Equal("N/A", Port(form, 8).SelectedItem);
+        Assert.DoesNotContain("Scanner", Port(form, 4).Items.Cast<string>());
     }
 
     [Fact]

@@ -10,7 +10,7 @@ using Xunit;
 
 public class ConnectManagerTests
 {
-    const string Settings = "/USER_DATA/CYVATRA/Settings/";
+    const string Settings = "/USER_DATA/CYVATRA/Settings/", AgentLog = "/USER_DATA/CYVATRA/Log/CYVATRAClient.log";
 
     static ConnectManager Connect()
     {
@@ -54,23 +54,31 @@ public class ConnectManagerTests
         mgr.DisconnectDevice();
     }
 
+    /// The upload worker with a new, unedited project: its files to the device, TimeSync, then All.
     [Fact]
-    public void ADeployedDescriptionSetsTheDeviceClockThroughTimeSync()
+    public void AnUploadedNewProjectSetsTheDeviceClockAndReader()
     {
         ConnectManager mgr = Connect();
         Project.New("Clock");
         Description d = Project.G.GetDescribe();
-        d.TimeSync = d.CustomDefine = true;
+        d.TimeSync = d.CustomDefine = d.BarcodeReader = true;
         d.SyncValue = "2031/05/06 07:08:09";
         CopyInfo info = Project.Save();
         info.DestinationPath = Project.G.GetFolderLocation((int)FileSystem.TemporaryUpload, false);
 
         long mark = Device.LogMark();
         Assert.True(mgr.CheckDeviceFolderExist(info));
-        Assert.True(mgr.CopyFileToDevice(Path.Combine(info.SourcePath, "Description.xml"), info.DestinationPath + @"\Description.xml"));
+        foreach (string file in new[] { "Description.xml", "BarcodeReader.xml" })
+            Assert.True(mgr.CopyFileToDevice(Path.Combine(info.SourcePath, file), info.DestinationPath + @"\" + file));
         Assert.Equal(0, mgr.SetSettings("TimeSync"));
         Assert.Contains(Device.LogSince(mark), l => l.StartsWith("SetLocalTime 2031-05-06 07:08:09"));
         Assert.True(Directory.Exists("/USER_DATA/CYVATRA/AppInfo") && Directory.Exists("/USER_DATA/ssh"));
+
+        Assert.Equal(0, mgr.SetSettings("All"));
+        string log = File.ReadAllText(AgentLog), run = log.Substring(log.LastIndexOf("SetSettings All, Start"));
+        Assert.Contains("SetSettings All, End", run);
+        Assert.DoesNotContain("SetSettings BarcodeReader", run);
+        Assert.Equal("0", Device.Ctl("get", "Reader.FormattingEan128"));
         mgr.DisconnectDevice();
     }
 
