@@ -355,9 +355,10 @@ namespace TaltaTo.Reader.Barcode
 					Logger.WriteToLogFile(_logFile, String.Format("[DataOutputSettings] 0x{0:X} result={1}", io, ret));
 				}
 
-				// Four bytes are allocated but IntPtr.Size is passed as the length; the delay
-				// itself uses only the low two bytes.
+				// Four bytes are allocated (cleared) but IntPtr.Size is passed as the length; the
+				// delay itself uses only the low two bytes.
 				IntPtr cptr = Marshal.AllocHGlobal(4);
+				Marshal.WriteInt32(cptr, 0);
 				byte[] buf = new byte[2];
 				try
 				{
@@ -432,6 +433,7 @@ namespace TaltaTo.Reader.Barcode
 				}
 
 				IntPtr cptr = Marshal.AllocHGlobal(4);
+				Marshal.WriteInt32(cptr, 0);
 				byte[] buf = new byte[2];
 				try
 				{

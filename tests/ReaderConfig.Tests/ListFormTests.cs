@@ -90,24 +90,25 @@ public class ListFormTests : IDisposable
     }
 
     [Fact]
-    public void ScanTestShowsAQueuedBarcodeAndSavesIt()
+    public void ScanTestShowsAQueuedBarcodeAsOutputAndSavesIt()
     {
+        Device.Ctl("set", "Reader.DataOutputSettings.Prefix", "41422e");   // "AB."
         form = Ui.Start();
         string file = Path.Combine(Path.GetTempPath(), "readerconfig-scan-" + Guid.NewGuid().ToString("N"));
         string shown = null;
         Ui.OnDialog<TestScanForm>(test =>
         {
             var text = Ui.F<TextBox>(test, "txt_scan");
-            Device.Ctl("set", "ReaderScan", "4711ABC");
-            Ui.Until(() => text.Text.Contains("4711ABC"));
+            Device.Ctl("set", "ReaderScan", "CODE39-ABC123");
+            Ui.Until(() => text.Text.Contains("ABC123"));
             shown = text.Text;
             Ui.OnFileDialog(file);
             Ui.Menu(test, "mnu_save");
             test.Close();
         });
         Ui.Menu(form, "mnu_test");
-        Assert.Contains("4711ABC", shown);
-        Assert.Contains("4711ABC", File.ReadAllText(file + ".txt"));
+        Assert.Contains("AB.CODE39-ABC123", shown);
+        Assert.Contains("AB.CODE39-ABC123", File.ReadAllText(file + ".txt"));
         File.Delete(file + ".txt");
     }
 }

@@ -46,6 +46,9 @@ public class ProfileTests : IDisposable
         Device.Ctl("set", "Reader.Code11_2D_SE4500", "1,2,1,6,12");
         Device.Ctl("set", "Reader.Symbologies_2D_SE4500", "1,0,0,1,0,0,1,0,0,1,1,0");
         Device.Ctl("set", "Reader.DataOutputSettings", "3,2,2,1,0,59");
+        Device.Ctl("set", "Reader.UserPreferences_2D_SE4500", "50,10,0");
+        string[] kept = { "UserPreferences_2D_SE4500", "ImageOptions_2D_SE4500", "Interleaved2Of5_2D_SE4500" };
+        string[] before = kept.Select(k => Device.Ctl("get", "Reader." + k)).ToArray();
         Ui.F<CheckBox>(form, "chk_aim").Checked = true;
         Profiles(profiles =>
         {
@@ -69,6 +72,8 @@ public class ProfileTests : IDisposable
         Assert.Equal("1,2,1,6,12", Device.Ctl("get", "Reader.Code11_2D_SE4500"));
         Assert.Equal("1,0,0,1,0,0,1,0,0,1,1,0", Device.Ctl("get", "Reader.Symbologies_2D_SE4500"));
         Assert.StartsWith("3,2,2,1,0,", Device.Ctl("get", "Reader.DataOutputSettings"));
+        // these come back whole, also the values that the profile does not carry
+        Assert.Equal(before, kept.Select(k => Device.Ctl("get", "Reader." + k)));
         Assert.True(Ui.F<CheckBox>(form, "chk_aim").Checked);
     }
 

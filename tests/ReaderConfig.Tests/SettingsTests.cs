@@ -96,7 +96,7 @@ public class SettingsTests : IDisposable
         });
         Assert.Equal("3,2,2,1,0,59", Device.Ctl("get", "Reader.DataOutputSettings"));
         Assert.Equal("4142", Device.Ctl("get", "Reader.DataOutputSettings.Prefix"));
-        Assert.Equal(120, int.Parse(Device.Ctl("get", "Reader.DataOutputSetting_Extend.0")) & 0xFFFF);
+        Assert.Equal("120", Device.Ctl("get", "Reader.DataOutputSetting_Extend.0"));
         // keyboard emulation off switches the other output options off
         Open<DataOutputForm>("btn_output", output =>
         {

@@ -1,6 +1,7 @@
-// Test helper (with tests/Common/Ui.cs): menus, grid taps and the list screen started as the
-// program does.
+// Test helper (with tests/Common/Ui.cs): menus, grid taps, taps at a point and the list screen
+// started as the program does.
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -19,6 +20,21 @@ static partial class Ui
         {
             grid.CurrentCell = new DataGridCell(cells[i], cells[i + 1]);
             Raise(grid, "OnClick", EventArgs.Empty);
+        }
+    }
+
+    /// Taps a point of a control as the pointer does: the button messages go to the visible
+    /// control under the point (an edit box over a grid cell takes them), twice for a double tap.
+    public static void Tap(Control control, Point point, bool twice)
+    {
+        for (Control child; (child = control.Controls.Cast<Control>().FirstOrDefault(c => c.Visible && c.Bounds.Contains(point))) != null; control = child)
+            point = child.PointToClient(control.PointToScreen(point));
+        MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+        IntPtr at = (IntPtr)((point.Y << 16) | point.X);
+        foreach (int msg in twice ? new[] { 0x201, 0x202, 0x203, 0x202 } : new[] { 0x201, 0x202 })   // button down, up, double click
+        {
+            wndProc.Invoke(control, new object[] { Message.Create(control.Handle, msg, (IntPtr)1, at) });
+            Application.DoEvents();
         }
     }
 

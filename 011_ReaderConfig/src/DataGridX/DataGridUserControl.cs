@@ -53,11 +53,10 @@ namespace DataGridX
             tableStyle.RowHeadersVisible = false;
             tableStyle.ColumnHeadersVisible = false;
             tableStyle.PreferredRowHeight = PreferredRowHeight;
-            DataGridTextBoxColumn name = new DataGridTextBoxColumn();
-            name.MappingName = "Name";
-            name.Width = ColumnWidth1;
-            name.ReadOnly = true;
-            tableStyle.GridColumnStyles.Add(name);
+            // the columns fit beside the vertical scroll bar: a wider set makes the grid scroll
+            // sideways to a tapped column past the range of its horizontal scroll bar
+            int fit = dataGrid.ClientSize.Width - SystemInformation.VerticalScrollBarWidth - ColumnWidth2 - ColumnWidth3 - 1;
+            tableStyle.GridColumnStyles.Add(new TextColumn { MappingName = "Name", Width = Math.Min(ColumnWidth1, fit) });
             tableStyle.GridColumnStyles.Add(new CheckColumn { MappingName = "Enable", Width = ColumnWidth2 });
             tableStyle.GridColumnStyles.Add(new IconColumn { MappingName = "Img", Width = ColumnWidth3 });
             dataGrid.PreferredRowHeight = PreferredRowHeight;
@@ -105,6 +104,18 @@ namespace DataGridX
             if (bindingSource.Count == 0) return;
             if ((Column)dataGrid.CurrentCell.ColumnNumber != Column.Enable && DataGridDoubleClick != null)
                 DataGridDoubleClick(this, e);
+        }
+
+        /// <summary>The name, as text only: no edit box covers it, so a double tap reaches the grid.</summary>
+        private class TextColumn : CfDataGridColumnStyle
+        {
+            protected override void Paint(Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, Brush backBrush, Brush foreBrush, bool alignToRight)
+            {
+                g.FillRectangle(backBrush, bounds);
+                string text = Convert.ToString(PropertyDescriptor.GetValue(source.List[rowNum]));
+                using (StringFormat format = new StringFormat { LineAlignment = StringAlignment.Center })
+                    g.DrawString(text, DataGridTableStyle.DataGrid.Font, foreBrush, bounds, format);
+            }
         }
 
         /// <summary>The on/off box: Enable 1 checked, 0 empty, other values no box.</summary>

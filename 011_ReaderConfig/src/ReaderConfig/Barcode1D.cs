@@ -159,7 +159,7 @@ namespace ReaderConfig
                 // if screen 480x640 or 640x480
                 if (screenWidth == 640 || screenWidth == 480)
                 {
-                    // Column widths 280 + 90 + 90 = 460, which fits inside the 480-wide grid.
+                    // Column widths 280 + 90 + 90 = 460; the grid narrows the first beside its scroll bar.
                     dataGridCtrl.Width = 480;
                     dataGridCtrl.ColumnWidth1 = 280;
                     dataGridCtrl.ColumnWidth2 = 90;

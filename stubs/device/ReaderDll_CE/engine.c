@@ -2,9 +2,10 @@
  * the engine calls (init, module type, on/off, versions, handles, factory reset) and scanning.
  * A scan is played from outside like the trigger: `devctl set ReaderScan <data>` (optionally
  * ReaderScanType <code type> first). While a program has the reader initialised, a poller takes
- * the scan (when the reader is on), keeps it as the last decode (GetDecodeData, GetOutputRecord,
- * GetDecodeType, ReadBarcodeData) and broadcasts the registered message WM_DECODEDATA
- * (wParam = length, lParam = code type) with coredll's PostMessage to the program's windows. */
+ * the scan (when the reader is on), keeps it as the last decode (GetDecodeData, GetDecodeType,
+ * ReadBarcodeData; GetOutputRecord with the data output settings) and broadcasts the registered
+ * message WM_DECODEDATA (wParam = length, lParam = code type) with coredll's PostMessage to the
+ * program's windows. */
 #include "../common/state.h"
 #include <stdint.h>
 #include <stdio.h>
@@ -18,6 +19,10 @@
 #define HWND_BROADCAST 0xFFFF
 #define POLL_MS 50
 #define MAX_DATA 4096
+
+/* the data output settings (settings.c) */
+int DataOutputSettingsEx(int rw, int *emulation, int *enterWay, int *enterChar, int *showType, int *showLength,
+                         unsigned char *prefix, int prefixLen, unsigned char *suffix, int suffixLen, int *useDelim);
 
 /* coredll (libcoredll) */
 uint32_t RegisterWindowMessage(const char *name);
@@ -244,7 +249,30 @@ static int copy_last(unsigned char *buf, int len)
 
 /* the last decode: its length (0 = none) */
 int GetDecodeData(unsigned char *buf, int len) { return copy_last(buf, len); }
-int GetOutputRecord(int target, unsigned char *buf, int len) { return copy_last(buf, len); }
+
+/* the output record: the last decode as the reader sends it out, shaped by its data output
+ * settings (settings.c): the prefix; the code type (GetDecodeType's number) and the code length,
+ * each followed by the field delimiter, where they are shown; the data; the suffix. Returns its
+ * length (0 = no decode) */
+int GetOutputRecord(int target, unsigned char *buf, int len)
+{
+    unsigned char data[MAX_DATA], prefix[64], suffix[64];
+    char record[MAX_DATA + 160], delim[2] = {0};
+    int emulation, enterWay, enterChar, showType, showLength, useDelim, n;
+    int dataLen = copy_last(data, sizeof data - 1);
+    if (!buf || !dataLen) return 0;
+    DataOutputSettingsEx(READ_PARAM, &emulation, &enterWay, &enterChar, &showType, &showLength,
+                         prefix, sizeof prefix, suffix, sizeof suffix, &useDelim);
+    delim[0] = (char)useDelim;
+    n = snprintf(record, sizeof record, "%s", (char *)prefix);
+    if (showType) n += snprintf(record + n, sizeof record - n, "%d%s", last_type, delim);
+    if (showLength) n += snprintf(record + n, sizeof record - n, "%d%s", dataLen, delim);
+    n += snprintf(record + n, sizeof record - n, "%s%s", (char *)data, (char *)suffix);
+    if (n > len) n = len;
+    memcpy(buf, record, n);
+    if (n < len) buf[n] = 0;
+    return n;
+}
 int GetDecodeType(void) { take_scan(); return last_type; }
 
 /* waits up to timeout seconds for a new scan */

@@ -1496,7 +1496,7 @@ namespace ReaderConfig.Setting
 
 		/// <summary>
 		/// Writes def.mPreference to the engine's configuration object for the current model. It
-		/// does not call ReadValue first, so only the properties set here come from the file.
+		/// calls ReadValue first, so the properties not set here keep the engine's current values.
 		/// </summary>
 		private static void ImportConfigure(ReaderDefinition def)
 		{
@@ -1507,6 +1507,7 @@ namespace ReaderConfig.Setting
 			{
 				case ReaderModule.TalvaVelSM1:
 					ConfigureModule_1D mData5300S = new ConfigureModule_1D(mManager);
+					mData5300S.ReadValue();
 
 					mData5300S.LaserSustaining = def.mPreference.DecodeTimeout;
 					mData5300S.RedundancyLevel = def.mPreference.Redundancy;
@@ -1531,6 +1532,7 @@ namespace ReaderConfig.Setting
 
 				case ReaderModule.MotoSE955:
 					ConfigureModule_1D mData3600S = new ConfigureModule_1D(mManager);
+					mData3600S.ReadValue();
 
 					mData3600S.LaserSustaining = def.mPreference.DecodeTimeout;
 					mData3600S.RedundancyLevel = def.mPreference.Redundancy;
@@ -1557,6 +1559,7 @@ namespace ReaderConfig.Setting
 				case ReaderModule.MotoSE965_I:
 				case ReaderModule.MotoSE965_E:
 					ConfigureModule_1D mData5600S = new ConfigureModule_1D(mManager);
+					mData5600S.ReadValue();
 
 					mData5600S.LaserSustaining = def.mPreference.DecodeTimeout;
 					mData5600S.RedundancyLevel = def.mPreference.Redundancy;
@@ -1583,6 +1586,7 @@ namespace ReaderConfig.Setting
 				case ReaderModule.MotoSE4507:
 				case ReaderModule.MotoMR4750:
 					config2D = new ConfigureModule_2D(mManager);
+					config2D.ReadValue();
 					config2D.LaserTime = def.mPreference.DecodeTimeout;
 					config2D.RedundancyLevel = def.mPreference.Redundancy;
 					config2D.SecurityLevel = def.mPreference.Security;
@@ -1613,6 +1617,7 @@ namespace ReaderConfig.Setting
 
 				case ReaderModule.MotoSE1524:
 					config1D = new ConfigureModule_1D(mManager);
+					config1D.ReadValue();
 					config1D.LaserSustaining = def.mPreference.DecodeTimeout;
 					config1D.RedundancyLevel = def.mPreference.Redundancy;
 					switch (def.mPreference.ScanMode)
@@ -1634,6 +1639,7 @@ namespace ReaderConfig.Setting
 
 				case ReaderModule.IntermecEX25:
 					config = new ConfigureModule_2D(mManager);
+					config.ReadValue();
 					// LT9570 writes the trigger, aiming, centre-decoding, tolerance and
 					// illumination fields. Redundancy and security are not written for it.
 					config.LaserTime = def.mPreference.DecodeTimeout;
@@ -2104,6 +2110,7 @@ namespace ReaderConfig.Setting
 		private static void ImportInterleaved25(ReaderDefinition def)
 		{
 			Interleaved2Of5 mInterleaved = new Interleaved2Of5(mManager);
+			mInterleaved.ReadValue();
 			if (def.mSymbology.Interleaved25Enable)
 			{
 				mInterleaved.Enable = Enable_State.TRUE;
