@@ -85,6 +85,7 @@ public class SetSettingsTests
         Agent.Save("AutoInstallation", XElement.Parse(@"<ArrayOfInstallation><Installation><Filename>App.cab</Filename><FilePath>\USER_DATA\CAB\App.cab</FilePath></Installation></ArrayOfInstallation>"));
         Agent.Run("SetSettings", "AutoInstallation");
         Assert.Contains(Device.LogSince(mark), l => l.Contains("wceload.exe") && l.Contains(@"\USER_DATA\CAB\App.cab"));
+        Assert.Contains("Installed [App.cab] Fail", Agent.AgentLog());   // no such CAB on the device
         File.Delete(Agent.Settings + "AutoInstallation.xml");
         Agent.Run("GetSettings", "AutoInstallation");
         Assert.Equal("App.cab", Agent.Val(Agent.Xml("AutoInstallation"), "Filename"));

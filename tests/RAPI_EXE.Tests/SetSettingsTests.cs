@@ -132,6 +132,8 @@ public class SetSettingsTests
             "<DestinationPath>/tmp/rapi-ft/out</DestinationPath></Transfer></ArrayOfTransfer>"));
         Directory.CreateDirectory("/USER_DATA/CDSAgent");
         File.WriteAllText("/USER_DATA/CDSAgent/UpdateResult.txt", "");
+        Directory.CreateDirectory("/USER_DATA/CAB");
+        File.WriteAllText("/USER_DATA/CAB/App.cab", "cab");
         Device.Ctl("reset", "Installed.");
 
         Agent.Run("SetSettings", "All", "Invisible");
@@ -141,6 +143,7 @@ public class SetSettingsTests
         Assert.StartsWith("2026-03-04 05:06:07", Device.Ctl("get", "LocalTime"));
         Assert.Equal("Package=1", File.ReadAllText("/USER_DATA/CDSAgent/CDSInstallStationResult.txt").Trim());
         File.Delete("/USER_DATA/CDSAgent/UpdateResult.txt");
+        File.Delete("/USER_DATA/CAB/App.cab");
     }
 
     [Fact]

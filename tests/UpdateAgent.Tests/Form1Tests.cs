@@ -23,6 +23,7 @@ public class Form1Tests : IDisposable
     static readonly string Root = FindRoot();
     readonly long mark;
     Form1 form;
+    string wceload;
 
     static bool IsLink(string path)
     {
@@ -63,6 +64,7 @@ public class Form1Tests : IDisposable
         Thread.Sleep(300);                      // an Unlock.exe the form started last
         unlink("/SYSTEM");
         unlink("/CAB");
+        if (wceload != null) File.Delete(wceload);
     }
 
     string Card_(string path) { return Path.Combine(Card, path); }
@@ -75,14 +77,18 @@ public class Form1Tests : IDisposable
         File.WriteAllBytes(Card_("_TALVAVEL_/OS/NK.bin"), Enumerable.Range(0, 100000).Select(i => (byte)i).ToArray());
     }
 
-    // the HP package; its AutoLoader.exe is a program that only logs its start (a copy of the Unlock stand-in)
+    // the HP package: two CABs and the suite's AutoLoader.exe, alone as the device has it; the
+    // device's installer \Windows\wceload.exe only logs its start here
     void HpPackage()
     {
+        if (!File.Exists("/Windows/wceload.exe"))
+            File.Copy(Path.Combine(Root, "stubs/device/programs/started.sh"), wceload = "/Windows/wceload.exe");
         Directory.CreateDirectory(Card_("_TALVAVEL_/HP"));
         File.WriteAllText(Card_("_TALVAVEL_/HP/Version.xml"), "<HP><version>HP 2.0.1</version></HP>");
         File.WriteAllText(Card_("_TALVAVEL_/HP/app.cab"), "cab");
-        File.WriteAllText(Card_("_TALVAVEL_/HP/LoaderBackground.png"), "png");
-        File.Copy(Path.Combine(Root, "bin/Unlock/Unlock.exe"), Card_("_TALVAVEL_/HP/AutoLoader.exe"));
+        File.WriteAllText(Card_("_TALVAVEL_/HP/lib.cab"), "cab");
+        new System.Drawing.Bitmap(240, 320).Save(Card_("_TALVAVEL_/HP/LoaderBackground.png"), System.Drawing.Imaging.ImageFormat.Png);
+        File.Copy(Path.Combine(Root, "bin/AutoLoader/AutoLoader.exe"), Card_("_TALVAVEL_/HP/AutoLoader.exe"));
     }
 
     string[] Log() { return Device.LogSince(mark); }
@@ -188,7 +194,7 @@ public class Form1Tests : IDisposable
     }
 
     [Fact]
-    public void HpUpdateCopiesThePackageToCabAndStartsItsAutoLoader()
+    public void HpUpdateCopiesThePackageToCabAndItsAutoLoaderInstallsIt()
     {
         HpPackage();
         Open();
@@ -199,7 +205,10 @@ public class Form1Tests : IDisposable
         Assert.True(File.Exists(Path.Combine(Cab, "LoaderBackground.png")));
         Assert.False(File.Exists(Path.Combine(Cab, "Default/AutoLoader.exe")));
         Assert.Equal("FINISH", Ctl<Label>("msgLabel").Text);
-        WaitFor(() => Count("Started AutoLoader.exe Direct") == 1);
+        // \CAB\AutoLoader.exe Direct installs both CABs, then hides the partitions again
+        WaitFor(() => Count("Started Unlock.exe UNMOUNT SYSTEM") == 2 && !IsLink("/CAB"), 30);
+        Assert.Equal(1, Count(@"Started wceload.exe /delete 0 /noui \CAB\Default\app.cab"));
+        Assert.Equal(1, Count(@"Started wceload.exe /delete 0 /noui \CAB\Default\lib.cab"));
     }
 
     [Fact]
@@ -215,7 +224,7 @@ public class Form1Tests : IDisposable
         Assert.Equal("cab", File.ReadAllText(Path.Combine(Cab, "Default/app.cab")));
         Assert.True(File.Exists(Path.Combine(Cab, "AutoLoader.exe")));
         WaitFor(() => Count("Started Unlock.exe COLDBOOT") == 1);
-        Assert.Equal(0, Count("Started AutoLoader.exe Direct"));
+        Assert.False(File.Exists(Path.Combine(Cab, "Log.txt")));               // the loader's log: not started
     }
 
     [Fact]

@@ -2,8 +2,9 @@
  * full screen (FullScreenClass, 021/027): ShowWindow (the taskbar hidden or shown: Window.Shown.<hwnd>),
  * SystemParametersInfo's work area (SPI_GETWORKAREA / SPI_SETWORKAREA: WorkArea=left,top,right,bottom,
  * the whole 480x640 screen minus a 26-pixel taskbar until set), CreateProcess / GetExitCodeProcess
- * for the programs the agent starts (\Windows\wceload.exe installing a CAB records Installed.<cab>=1;
- * every start is logged and ends at once with exit code 0), and the NDIS driver "NDS0:" (its adapter
+ * for the programs the agent starts (\Windows\wceload.exe installing a CAB records Installed.<cab>=1,
+ * or ends with exit code 1 and records nothing when the CAB is not on the device, as wceload fails;
+ * every start is logged and ends at once, else with exit code 0), and the NDIS driver "NDS0:" (its adapter
  * names, NdisAdapters in device.ini, and the rebind of an adapter after its TCP/IP settings changed). */
 #include "../common/state.h"
 #include <stdio.h>
@@ -49,13 +50,18 @@ int SystemParametersInfoW(unsigned action, unsigned param, int32_t *area, unsign
 }
 
 #define PROCESS_BASE 0x7000
+#define PROCESS_FAILED 0x7002  /* a run that ends with an error (its thread is 0x7003) */
+
+/* version.c: the machine path of a device path; 0 when there is no such file */
+int host_path(const char *device, char *out, size_t len);
 
 /* PROCESS_INFORMATION as the caller passes it: hProcess, hThread, process id, thread id */
 int CreateProcess(const char *image, const char *cmdLine, void *pa, void *ta, int inherit, int flags, void *env,
                   void *dir, void *si, intptr_t *pi)
 {
-    char key[600];
+    char key[600], path[1024];
     const char *base;
+    intptr_t process = PROCESS_BASE;
     stub_log("CreateProcess %s%s", image ? image : "", cmdLine ? cmdLine : "");
     if (!image || !*image) return 0;
     base = strrchr(image, '\\');
@@ -65,10 +71,11 @@ int CreateProcess(const char *image, const char *cmdLine, void *pa, void *ta, in
         const char *q = strchr(cmdLine, '"'), *e = q ? strchr(q + 1, '"') : NULL;
         if (q && e && e > q + 1) {
             snprintf(key, sizeof key, "Installed.%.*s", (int)(e - q - 1), q + 1);
-            state_set(key, "1");
+            if (host_path(key + strlen("Installed."), path, sizeof path)) state_set(key, "1");
+            else process = PROCESS_FAILED;
         }
     }
-    if (pi) { pi[0] = PROCESS_BASE; pi[1] = PROCESS_BASE + 1; pi[2] = PROCESS_BASE; pi[3] = PROCESS_BASE + 1; }
+    if (pi) { pi[0] = process; pi[1] = process + 1; pi[2] = process; pi[3] = process + 1; }
     return 1;
 }
 int CreateProcessW(const char *image, const char *cmdLine, void *pa, void *ta, int inherit, int flags, void *env,
@@ -80,7 +87,7 @@ int CreateProcessW(const char *image, const char *cmdLine, void *pa, void *ta, i
 int GetExitCodeProcess(intptr_t process, int *exitCode)
 {
     if (!exitCode) return 0;
-    *exitCode = 0;
+    *exitCode = process == PROCESS_FAILED ? 1 : 0;
     return 1;
 }
 

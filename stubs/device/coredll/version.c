@@ -17,8 +17,9 @@
 #define FIXED_SIZE 52
 #define BLOCK_SIZE (FIXED_OFFSET + FIXED_SIZE)
 
-/* the machine path of a device path, each part matched without case; 0 when there is no such file */
-static int host_path(const char *device, char *out, size_t len)
+/* the machine path of a device path, each part matched without case; 0 when there is no such file
+ * (also rapi.c's wceload) */
+int host_path(const char *device, char *out, size_t len)
 {
     char part[256];
     const char *p = device;

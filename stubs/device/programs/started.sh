@@ -4,4 +4,4 @@
 # name (/Windows/<name>, the machine's root standing for the device's), it only logs its start.
 line="Started $(basename "$0")"
 [ $# -gt 0 ] && line="$line $*"
-echo "$line" >> "${DEVICE_LOG:-/tmp/device/device.log}"
+printf '%s\n' "$line" >> "${DEVICE_LOG:-/tmp/device/device.log}"
