@@ -14,14 +14,8 @@ public class HpPartition : IDisposable
 
     public HpPartition()
     {
-        string root = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "run.sh"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-        foreach (string program in new[] { "/Windows/wceload.exe", "/Windows/Unlock.exe" })
-            if (!File.Exists(program))
-            {
-                File.Copy(Path.Combine(root, "stubs/device/programs/started.sh"), program);
-                m_Added.Add(program);
-            }
+        foreach (string program in new[] { "wceload.exe", "Unlock.exe" })
+            if (!File.Exists("/Windows/" + program)) m_Added.Add(Device.AddProgram(program));
         Directory.CreateDirectory("/CAB/Default");
         foreach (string file in new[] { "/CAB/Default/AlTest_Scanner.cab", "/CAB/Default/AlTest_Utility.cab", "/CAB/Default/HPVer.txt" })
         {

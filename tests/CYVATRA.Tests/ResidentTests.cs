@@ -35,7 +35,7 @@ public class ResidentTests
     public void CleanBootKeepDeploysStartsAutoRunOnceAndSignalsTheBoot()
     {
         Agent.FreshDevice();
-        File.Copy(Path.Combine(Root(), "stubs/device/programs/started.sh"), "/Windows/CyvAuto.exe", true);
+        Device.AddProgram("CyvAuto.exe");
         try
         {
             Agent.Description("Wireless");
@@ -56,12 +56,5 @@ public class ResidentTests
             Assert.DoesNotContain("EventModify CYVATRA_BOOT_WAIT_EVENT SET", Device.LogSince(mark));
         }
         finally { File.Delete("/Windows/CyvAuto.exe"); }
-    }
-
-    static string Root()
-    {
-        string root = System.AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "run.sh"))) root = Path.GetDirectoryName(root);
-        return root;
     }
 }

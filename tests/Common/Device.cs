@@ -28,12 +28,27 @@ static class Device
 
     public static long LogMark() { return File.Exists(LogPath) ? new FileInfo(LogPath).Length : 0; }
 
-    /// devctl get/set/reset on the stand-in device's state.
-    public static string Ctl(params string[] args)
+    /// The checkout's root (the folder of run.sh).
+    public static readonly string Root = FindRoot();
+
+    static string FindRoot()
     {
         string root = AppDomain.CurrentDomain.BaseDirectory;
         while (root != null && !File.Exists(Path.Combine(root, "run.sh"))) root = Path.GetDirectoryName(root);
-        var p = Process.Start(new ProcessStartInfo(Path.Combine(root, "stubs/device/build/devctl"),
+        return root;
+    }
+
+    /// Puts the device program stand-in (it logs its start) at /Windows/<name>; returns its path.
+    public static string AddProgram(string name)
+    {
+        File.Copy(Path.Combine(Root, "stubs/device/programs/started.sh"), "/Windows/" + name, true);
+        return "/Windows/" + name;
+    }
+
+    /// devctl get/set/reset on the stand-in device's state.
+    public static string Ctl(params string[] args)
+    {
+        var p = Process.Start(new ProcessStartInfo(Path.Combine(Root, "stubs/device/build/devctl"),
             string.Join(" ", args.Select(a => "\"" + a + "\"")))
         { UseShellExecute = false, RedirectStandardOutput = true });
         string output = p.StandardOutput.ReadToEnd().Trim();

@@ -57,10 +57,8 @@ public class TrayTests : IDisposable
     void Start(string platform)
     {
         SetPlatform(platform);
-        string root = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "run.sh"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
         start = Device.LogMark();
-        program = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(root, "bin/KeyStatusMix/KeyStatusMix.exe") + "\"") { UseShellExecute = false });
+        program = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Device.Root, "bin/KeyStatusMix/KeyStatusMix.exe") + "\"") { UseShellExecute = false });
         WaitFor(() => program.HasExited || Device.LogSince(start).Contains("CreateEvent ChangeKeyStatus"), 20000);
     }
 

@@ -71,15 +71,6 @@ public class WirelessManagerTests : IDisposable
         Pump(300);
     }
 
-    /// Puts the device program stand-in (it logs its start) at /Windows/<name>; returns its path.
-    static string Started(string name)
-    {
-        string root = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "run.sh"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-        File.Copy(Path.Combine(root, "stubs/device/programs/started.sh"), "/Windows/" + name, true);
-        return "/Windows/" + name;
-    }
-
     /// Runs act and closes the message box it shows; returns the box's text (null when none came up).
     static string MessageBoxOf(Action act)
     {
@@ -139,7 +130,7 @@ public class WirelessManagerTests : IDisposable
     [Fact]
     public void TogglingWwanSwitchesTheRadioStateInTheRegistry()
     {
-        string gprsConnect = Started("GPRSConnect.exe");
+        string gprsConnect = Device.AddProgram("GPRSConnect.exe");
         try
         {
             Open();
@@ -187,7 +178,7 @@ public class WirelessManagerTests : IDisposable
         Assert.False(File.Exists("/Windows/scu.exe"));
         Assert.Equal("Can not find SCU", MessageBoxOf(() => Tap("wifi_btn")));
 
-        string manager = Started("GPRSManager.exe");
+        string manager = Device.AddProgram("GPRSManager.exe");
         try
         {
             long mark = Device.LogMark();

@@ -20,7 +20,6 @@ public class Form1Tests : IDisposable
     static readonly string Data = Environment.GetEnvironmentVariable("DEVICE_DATA") ?? "/tmp/device";
     static readonly string Card = Path.Combine(Data, "card"), Parts = Path.Combine(Data, "partitions");
     static readonly string Sys = Part("SYSTEM"), Cab = Part("CAB");
-    static readonly string Root = FindRoot();
     readonly long mark;
     Form1 form;
     string wceload;
@@ -35,13 +34,6 @@ public class Form1Tests : IDisposable
     {
         string dev = "/" + name;
         return Directory.Exists(dev) && !IsLink(dev) ? dev : Path.Combine(Parts, name);
-    }
-
-    static string FindRoot()
-    {
-        string d = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(d, "run.sh"))) d = Path.GetDirectoryName(d);
-        return d;
     }
 
     public Form1Tests()
@@ -82,13 +74,13 @@ public class Form1Tests : IDisposable
     void HpPackage()
     {
         if (!File.Exists("/Windows/wceload.exe"))
-            File.Copy(Path.Combine(Root, "stubs/device/programs/started.sh"), wceload = "/Windows/wceload.exe");
+            wceload = Device.AddProgram("wceload.exe");
         Directory.CreateDirectory(Card_("_TALVAVEL_/HP"));
         File.WriteAllText(Card_("_TALVAVEL_/HP/Version.xml"), "<HP><version>HP 2.0.1</version></HP>");
         File.WriteAllText(Card_("_TALVAVEL_/HP/app.cab"), "cab");
         File.WriteAllText(Card_("_TALVAVEL_/HP/lib.cab"), "cab");
         new System.Drawing.Bitmap(240, 320).Save(Card_("_TALVAVEL_/HP/LoaderBackground.png"), System.Drawing.Imaging.ImageFormat.Png);
-        File.Copy(Path.Combine(Root, "bin/AutoLoader/AutoLoader.exe"), Card_("_TALVAVEL_/HP/AutoLoader.exe"));
+        File.Copy(Path.Combine(Device.Root, "bin/AutoLoader/AutoLoader.exe"), Card_("_TALVAVEL_/HP/AutoLoader.exe"));
     }
 
     string[] Log() { return Device.LogSince(mark); }
@@ -245,7 +237,7 @@ public class Form1Tests : IDisposable
         Directory.CreateDirectory(Card_("CYVATRA/Settings"));
         File.WriteAllText(Card_("CYVATRA/Settings/Description.xml"),
             "<?xml version=\"1.0\"?><Description><ProjectName>Proj27</ProjectName></Description>");
-        File.Copy(Path.Combine(Root, "stubs/device/build/libCYVATRAClient.so"), "/Windows/CYVATRAClient.dll", true);
+        File.Copy(Path.Combine(Device.Root, "stubs/device/build/libCYVATRAClient.so"), "/Windows/CYVATRAClient.dll", true);
     }
 
     [Fact]
