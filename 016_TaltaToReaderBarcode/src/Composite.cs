@@ -23,28 +23,6 @@ namespace TaltaTo.Reader.Barcode
             mModule = manager.getDeviceModule;
         }
 
-        static Enable_State ToState(int value)
-        {
-            switch (value)
-            {
-                case 0:
-                    return Enable_State.FLASE;
-                case 1:
-                    return Enable_State.TRUE;
-                default:
-                    return Enable_State.NotSupport;
-            }
-        }
-
-        static void FromState(Enable_State value, ref int field)
-        {
-            // NotSupport leaves the value unchanged.
-            if (value == Enable_State.FLASE)
-                field = 0;
-            else if (value == Enable_State.TRUE)
-                field = 1;
-        }
-
         public Enable_State EnableCc_AB
         {
             get { return ToState(_cc_ab); }

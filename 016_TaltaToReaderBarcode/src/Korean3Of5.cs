@@ -19,25 +19,8 @@ namespace TaltaTo.Reader.Barcode
 
         public Enable_State Enable
         {
-            get
-            {
-                switch (_enable)
-                {
-                    case 0:
-                        return Enable_State.FLASE;
-                    case 1:
-                        return Enable_State.TRUE;
-                    default:
-                        return Enable_State.NotSupport;
-                }
-            }
-            set
-            {
-                if (value == Enable_State.FLASE)
-                    _enable = 0;
-                else if (value == Enable_State.TRUE)
-                    _enable = 1;
-            }
+            get { return ToState(_enable); }
+            set { FromState(value, ref _enable); }
         }
 
         public override ClResult ReadValue()

@@ -20,6 +20,30 @@ namespace TaltaTo.Reader.Barcode
         {
         }
 
+        /// <summary>A driver value as a state: 0 off, 1 on, any other value not supported.</summary>
+        protected static Enable_State ToState(int value)
+        {
+            switch (value)
+            {
+                case 0:
+                    return Enable_State.FLASE;
+                case 1:
+                    return Enable_State.TRUE;
+                default:
+                    return Enable_State.NotSupport;
+            }
+        }
+
+        /// <summary>A state into a driver value.</summary>
+        protected static void FromState(Enable_State value, ref int field)
+        {
+            // NotSupport leaves the value unchanged.
+            if (value == Enable_State.FLASE)
+                field = 0;
+            else if (value == Enable_State.TRUE)
+                field = 1;
+        }
+
         public virtual ClResult ReadValue()
         {
             return ClResult.S_OK;
