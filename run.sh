@@ -37,6 +37,6 @@ case "$1" in
     *) prog="$1"; shift; cmd=(mono --debug "$ROOT/bin/$prog/$prog.exe" "$@") ;;
 esac
 if [ -z "$DISPLAY" ]; then
-    exec xvfb-run -a -s "-screen 0 480x640x24" "${cmd[@]}"
+    exec xvfb-run -a -s "-screen 0 240x320x24" "${cmd[@]}"
 fi
 exec "${cmd[@]}"

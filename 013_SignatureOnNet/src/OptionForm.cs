@@ -27,9 +27,11 @@ namespace SignatureOnNet
         public int newPenLine = 1;
         public Color newPenColor;
         public Color newBgColor;
+        readonly MainForm mainForm;
 
         public OptionForm(MainForm mainForm)
         {
+            this.mainForm = mainForm;
             Text = "Option";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             ControlBox = false;
@@ -99,6 +101,9 @@ namespace SignatureOnNet
             newPenLine = penWidthComboBox.SelectedIndex + 1;
             newPenColor = ColorOf(rPenColorComboBox, gPenColorComboBox, bPenColorComboBox);
             newBgColor = ColorOf(rBgColorComboBox, gBgColorComboBox, bBgColorComboBox);
+            // the same R, G, B hands back MainForm's own colour (Color.White is named and does not
+            // equal FromArgb(255, 255, 255)), so MainForm sees no change
+            if (newBgColor.ToArgb() == mainForm.getBgColor().ToArgb()) newBgColor = mainForm.getBgColor();
             DialogResult = DialogResult.OK;
         }
     }

@@ -153,27 +153,31 @@ public class MainFormTests : IDisposable
     }
 
     [Fact]
-    public void ABackgroundNotConfirmedIsNotChanged()
+    public void TheBackgroundIsAskedForOnlyWhenChangedAndNotChangedUnconfirmed()
     {
         Start();
+        var asked = Ui.OnMessageBox("No");
+        Ui.OnDialog<OptionForm>(d => d.okButton.PerformClick());
+        Menu("menuItem_Option");
+        Assert.Empty(asked());   // OK with the same colour asks nothing
         Ui.OnDialog<OptionForm>(d =>
         {
             d.gBgColorComboBox.SelectedItem = 0;
-            Ui.OnMessageBox("No");
             d.okButton.PerformClick();
         });
         Menu("menuItem_Option");
+        Assert.Single(asked());
         Assert.Equal(Color.White, form.getBgColor());
         Assert.Equal(Color.White.ToArgb(), Pixel(Save("sig.bmp", 1), 70, 200).ToArgb());
     }
 
     [Fact]
-    public void AboutShowsTheCP60BoxOnTheVgaScreen()
+    public void AboutShowsTheGenericBoxOnTheDeviceScreen()
     {
         Start();
         Menu("menuItem_About");
         var about = Application.OpenForms.OfType<AboutForm>().Single();
-        Assert.IsType<CP60AboutForm>(about);   // the stand-in screen is 480 wide
+        Assert.IsType<AboutForm>(about);   // the stand-in screen is 240 wide; 480 shows the CP60 box
         Assert.StartsWith("SignatureOnNet v", about.labAppInfo.Text);
         about.okButton.PerformClick();
         Assert.True(about.IsDisposed);

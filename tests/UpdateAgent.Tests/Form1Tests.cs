@@ -134,7 +134,7 @@ public class Form1Tests : IDisposable
         finally { File.Delete(xml); }
 
         Assert.Equal("997,", Device.Ctl("get", "ButtonAssignment.1B"));        // keypad locked
-        Assert.Equal("0,0,480,640", Device.Ctl("get", "WorkArea"));            // full screen
+        Assert.Equal("0,0,240,320", Device.Ctl("get", "WorkArea"));            // full screen
         Assert.Equal("CP60_6.0.3122.60.1", Ctl<Label>("deviceOSLabel").Text);
         Assert.Equal("CP60_6.0.3122.60.2", Ctl<Label>("updateOSLabel").Text);
         Assert.Equal("HP 1.0.0", Ctl<Label>("deviceHPLabel").Text);

@@ -1,7 +1,7 @@
 /* Stand-in for the coredll.dll calls of the settings agent (021 RAPI_EXE) and the forms that go
  * full screen (FullScreenClass, 021/027): ShowWindow (the taskbar hidden or shown: Window.Shown.<hwnd>),
  * SystemParametersInfo's work area (SPI_GETWORKAREA / SPI_SETWORKAREA: WorkArea=left,top,right,bottom,
- * the whole 480x640 screen minus a 26-pixel taskbar until set), CreateProcess / GetExitCodeProcess
+ * the whole 240x320 screen minus a 26-pixel taskbar until set), CreateProcess / GetExitCodeProcess
  * for the programs the agent starts (\Windows\wceload.exe installing a CAB records Installed.<cab>=1,
  * or ends with exit code 1 and records nothing when the CAB is not on the device, as wceload fails;
  * every start is logged and ends at once, else with exit code 0), and the NDIS driver "NDS0:" (its adapter
@@ -32,7 +32,7 @@ int SystemParametersInfo(unsigned action, unsigned param, int32_t *area, unsigne
     if (action == SPI_GETWORKAREA) {
         if (!state_get("WorkArea", value, sizeof value) ||
             sscanf(value, "%d,%d,%d,%d", &area[0], &area[1], &area[2], &area[3]) != 4) {
-            area[0] = 0; area[1] = 26; area[2] = 480; area[3] = 640;
+            area[0] = 0; area[1] = 26; area[2] = 240; area[3] = 320;
         }
         return 1;
     }
