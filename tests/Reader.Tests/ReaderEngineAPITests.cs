@@ -111,14 +111,18 @@ public class ReaderEngineAPITests
     [Fact]
     public void ScanIsIgnoredWhileTheReaderIsOff()
     {
+        ReaderEngineAPI.InitReader();
         Assert.Equal(0, ReaderEngineAPI.SetActiveBcReader(false));
         Device.Ctl("set", "ReaderScan", "NOPE");
         int codeType = 0;
         string data = null;
         Assert.Equal(0, ReaderEngineAPI.ReadBarcodeData(ref codeType, ref data, 100, 0));
         ReaderEngineAPI.SetActiveBcReader(true);
-        Device.Ctl("set", "ReaderScan", "YES");
-        Assert.Equal(1, ReaderEngineAPI.ReadBarcodeData(ref codeType, ref data, 100, 1));
+        // the scan is played while the read waits
+        var scan = System.Threading.Tasks.Task.Run(() => { System.Threading.Thread.Sleep(300); Device.Ctl("set", "ReaderScan", "YES"); });
+        Assert.Equal(1, ReaderEngineAPI.ReadBarcodeData(ref codeType, ref data, 100, 2));
+        scan.Wait();
         Assert.Equal("YES", data);
+        Assert.Equal(6, codeType);
     }
 }

@@ -35,7 +35,7 @@ static intptr_t decode_event;
 
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static unsigned char last[MAX_DATA];
-static int last_len, last_type;
+static int last_len, last_type, scans; /* scans: how many were taken, by the poller or a read */
 static pthread_mutex_t take_lock = PTHREAD_MUTEX_INITIALIZER;
 static int polling, generation;
 static pthread_t poller;
@@ -62,6 +62,7 @@ static int take_scan(void)
     last_len = (int)strlen(data);
     memcpy(last, data, last_len);
     last_type = (int)state_get_int("ReaderScanType", 0);
+    scans++;
     pthread_mutex_unlock(&lock);
     stub_log("ReaderDll scan %s type %d", data, last_type);
     return 1;
@@ -275,12 +276,12 @@ int GetOutputRecord(int target, unsigned char *buf, int len)
 }
 int GetDecodeType(void) { take_scan(); return last_type; }
 
-/* waits up to timeout seconds for a new scan */
+/* waits up to timeout seconds for a new scan, whether it or the poller takes it */
 int ReadBarcodeData(int *codeType, unsigned char *buf, int len, int timeout)
 {
-    int waited;
+    int waited, seen = scans;
     for (waited = 0; waited <= timeout * 1000; waited += POLL_MS) {
-        if (take_scan()) {
+        if (take_scan() || scans != seen) {
             if (codeType) *codeType = last_type;
             return copy_last(buf, len);
         }
