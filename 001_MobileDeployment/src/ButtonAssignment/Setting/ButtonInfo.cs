@@ -168,7 +168,7 @@ namespace ButtonAssignment.Setting
         }
 
         /// <summary>
-        /// Copies every field except UserDefine, and shares the same Image reference. Returns false
+        /// Copies every field, and shares the same Image reference. Returns false
         /// only when the source is null.
         /// </summary>
         public bool SetButtonInfo(ButtonInfo button)
@@ -182,6 +182,7 @@ namespace ButtonAssignment.Setting
             CustomName = button.CustomName;
             LaunchApplication = button.LaunchApplication;
             BroadcastEvent = button.BroadcastEvent;
+            m_UserDefine = button.m_UserDefine;
             ScanKey = button.ScanKey;
             KeyMode = button.KeyMode;
             KeyFlag = button.KeyFlag;
