@@ -48,12 +48,13 @@ public class ResidentTests
             Assert.Contains("EventModify CYVATRA_BOOT_WAIT_EVENT SET", Device.LogSince(mark));
             Assert.Equal("1", Device.Ctl("get", "BTPower"));
 
-            // Reboot without a memory card only starts the AutoRun list (once more: the boot resets the gate)
+            // Reboot without a memory card starts the AutoRun list (once more: the boot resets the gate)
+            // and signals the boot as well
             mark = Device.LogMark();
             Agent.Run("Reboot");
             Thread.Sleep(500);
             Assert.Single(Device.LogSince(mark), l => l.StartsWith("Started CyvAuto.exe"));
-            Assert.DoesNotContain("EventModify CYVATRA_BOOT_WAIT_EVENT SET", Device.LogSince(mark));
+            Assert.Contains("EventModify CYVATRA_BOOT_WAIT_EVENT SET", Device.LogSince(mark));
         }
         finally { File.Delete("/Windows/CyvAuto.exe"); }
     }

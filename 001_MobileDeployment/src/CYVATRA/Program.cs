@@ -357,9 +357,12 @@ namespace CYVATRA
                             CYVATRATrans.WriteLog("[Reboot] Start<Run AutoRun>\r\n");
                             CYVATRATrans.RunAutoRun();
                             CYVATRATrans.WriteLog("[Reboot] OK<Run AutoRun>\r\n");
-                            // With no card this returns early, so the boot-wait event is never
-                            // signalled on this path, unlike every other Reboot and CleanBootKeep
+                            // With no card this returns early, so the boot-wait event is signalled
+                            // here before returning, as on every other Reboot and CleanBootKeep
                             // path.
+                            IntPtr hNoCardEvent = CreateEvent((IntPtr)0, false, false, "CYVATRA_BOOT_WAIT_EVENT");
+                            EventModify(hNoCardEvent, CYVATRATransform.EVENT_SET);
+                            CYVATRATrans.WriteLog("[Reboot] Send CYVATRAClient event\r\n");
                             return;
                         }
                     }
