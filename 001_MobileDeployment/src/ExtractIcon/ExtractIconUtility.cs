@@ -230,6 +230,8 @@ namespace ExtractIcon
                 IconInfo structIconInfo = new IconInfo();
 
                 GetIconInfo(smallIcon, ref structIconInfo);
+                DeleteObject(structIconInfo.hbmMask);
+                DeleteObject(structIconInfo.hbmColor);
 
                 // GetIconInfo's result is not checked, so a failed call leaves both hotspots at 0
                 // and the bitmap below gets zero size; a hotspot of 8, for example, becomes 16.
