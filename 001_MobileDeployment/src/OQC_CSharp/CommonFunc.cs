@@ -883,9 +883,9 @@ namespace OQC_CSharp
                         while (!myStreamReader.EndOfStream)
                         {
                             eachLine = myStreamReader.ReadLine();
-							// This is a substring match. Any line containing the name is replaced,
-							// including the header or another item whose name contains this one.
-							if (eachLine.IndexOf(sItemName) >= 0)
+							// A row matches only when it starts with the item name followed by the
+							// ",," column separator, so other items and the header are kept.
+							if (eachLine.StartsWith(sItemName + ",,"))
                             {
                                 if (bFirst)
                                 {
