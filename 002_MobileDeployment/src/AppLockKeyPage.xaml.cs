@@ -85,6 +85,10 @@ namespace MobileDeployment
             // SetControlValue always assigns a List<LockInfo>, so the cast holds. An unlisted
             // model gives an empty list, and nothing is written.
             List<LockInfo> KeyList = (List<LockInfo>)this.NormalList.ItemsSource;
+            if (KeyList == null || ButtonLockSettingData == null)
+            {
+                return true;
+            }
 
             foreach(LockInfo info in KeyList)
             {
