@@ -185,9 +185,8 @@ namespace MobileDeployment
         private void btn_down_Click(object sender, RoutedEventArgs e)
         {
             int index = wanlist.SelectedIndex;
-            // An index of -1 passes this check when the list has entries; Items[-1] would then
-            // throw.
-            if (index + 1 < wanlist.Items.Count)
+            // An index of -1 means nothing is selected, so nothing is moved.
+            if (index != -1 && index + 1 < wanlist.Items.Count)
             {
                 object swap_item = wanlist.Items[index];
                 wanlist.Items.RemoveAt(index);
