@@ -1551,6 +1551,8 @@ namespace MobileDeployment
                     CtrlSettings.ResetData();
                 if (CtrlBacklight != null)
                     CtrlBacklight.ResetData();
+                if (CtrlBacklight2 != null)
+                    CtrlBacklight2.ResetData();
                 // The terminal family may be missing from the list, so each label update checks
                 // root first.
                 List<Family> list = (List<Family>)NodeTree.ItemsSource;
@@ -1730,6 +1732,9 @@ namespace MobileDeployment
                     background.DoWork += background_GetSettingsFile;
                     background.RunWorkerCompleted += background_GetSettingsCompleted;
                     break;
+                default:
+                    DisappearProgressArea();
+                    return;
             }
             background.ProgressChanged += background_ProgressChanged;
             background.RunWorkerAsync(info);
@@ -2248,11 +2253,14 @@ namespace MobileDeployment
                     case 4:
                     case 8:
                     case 9:
+                    case 12:
+                    case 13:
                         if (CtrlPreference1D != null)
                             CtrlPreference1D.SyncDeviceData();
                         break;
                     case 3:
                     case 5:
+                    default:
                         if (CtrlPreference2D != null)
                             CtrlPreference2D.SyncDeviceData();
                         break;
