@@ -201,14 +201,14 @@ namespace MobileDeployment.Control
                 if (item.Value == current.Backlight.LCDBattery.TurnOffTime) break;
                 loop_count++;
             }
-            cbo_battery_lcd.SelectedIndex = loop_count;
+            cbo_battery_lcd.SelectedIndex = loop_count < cbo_battery_lcd.Items.Count ? loop_count : -1;
             loop_count = 0;
             foreach (CustomDefineItem item in cbo_battery_keypad.Items)
             {
                 if (item.Value == current.Backlight.KeypadBattery.TurnOffTime) break;
                 loop_count++;
             }
-            cbo_battery_keypad.SelectedIndex = loop_count;
+            cbo_battery_keypad.SelectedIndex = loop_count < cbo_battery_keypad.Items.Count ? loop_count : -1;
             // The turn-off box is set before the wake-on-key box. On the CP55, setting the
             // wake-on-key box to false then fires its Unchecked handler, which clears the turn-off
             // box that was just loaded.
@@ -223,14 +223,14 @@ namespace MobileDeployment.Control
                 if (item.Value == current.Backlight.LCDExternal.TurnOffTime) break;
                 loop_count++;
             }
-            cbo_external_lcd.SelectedIndex = loop_count;
+            cbo_external_lcd.SelectedIndex = loop_count < cbo_external_lcd.Items.Count ? loop_count : -1;
             loop_count = 0;
             foreach (CustomDefineItem item in cbo_external_keypad.Items)
             {
                 if (item.Value == current.Backlight.KeypadExternal.TurnOffTime) break;
                 loop_count++;
             }
-            cbo_external_keypad.SelectedIndex = loop_count;
+            cbo_external_keypad.SelectedIndex = loop_count < cbo_external_keypad.Items.Count ? loop_count : -1;
             chk_external_lcd_turnoff.IsChecked = current.Backlight.LCDExternal.Enable;
             chk_external_lcd_turnon.IsChecked = current.Backlight.LCDExternal.TurnOnByPressed;
             chk_external_keypad_turnoff.IsChecked = current.Backlight.KeypadExternal.Enable;
@@ -266,13 +266,13 @@ namespace MobileDeployment.Control
             Settings.Backlight.ManualLCDLevel = System.Convert.ToInt32(slider_lcd.Value);
             Settings.Backlight.ManualKeypadLevel = System.Convert.ToInt32(slider_keypad.Value);
             CustomDefineItem lcd_battery_item = (CustomDefineItem)cbo_battery_lcd.SelectedItem;
-            Settings.Backlight.LCDBattery.TurnOffTime = lcd_battery_item.Value;
+            if (lcd_battery_item != null) Settings.Backlight.LCDBattery.TurnOffTime = lcd_battery_item.Value;
             CustomDefineItem keypad_battery_item = (CustomDefineItem)cbo_battery_keypad.SelectedItem;
-            Settings.Backlight.KeypadBattery.TurnOffTime = keypad_battery_item.Value;
+            if (keypad_battery_item != null) Settings.Backlight.KeypadBattery.TurnOffTime = keypad_battery_item.Value;
             CustomDefineItem lcd_external_item = (CustomDefineItem)cbo_external_lcd.SelectedItem;
-            Settings.Backlight.LCDExternal.TurnOffTime = lcd_external_item.Value;
+            if (lcd_external_item != null) Settings.Backlight.LCDExternal.TurnOffTime = lcd_external_item.Value;
             CustomDefineItem keypad_external_item = (CustomDefineItem)cbo_external_keypad.SelectedItem;
-            Settings.Backlight.KeypadExternal.TurnOffTime = keypad_external_item.Value;
+            if (keypad_external_item != null) Settings.Backlight.KeypadExternal.TurnOffTime = keypad_external_item.Value;
             Settings.Backlight.LCDBattery.Enable = (bool)chk_battery_lcd_turnoff.IsChecked;
             Settings.Backlight.LCDBattery.TurnOnByPressed = (bool)chk_battery_lcd_turnon.IsChecked;
             Settings.Backlight.KeypadBattery.Enable = (bool)chk_battery_keypad_turnoff.IsChecked;
