@@ -38,8 +38,8 @@ namespace MobileDeployment.Control
         private bool                                    ActiveCtrl = false;
         private bool                                    ActiveCtrl2 = false;
         /// <summary>
-        /// Shared by both tabs. Only HideDetail and HideFunctionDetail reset it, so an error stays
-        /// flagged until a panel is closed.
+        /// Shared by both tabs. HideDetail, HideFunctionDetail and PreCheck reset it, so an error
+        /// stays flagged until a panel is closed or the next check.
         /// </summary>
         private bool                                    InputError = false;
         private ViewBehavior                            ViewHelp;
@@ -1200,6 +1200,7 @@ namespace MobileDeployment.Control
         public CYVATRAErr PreCheck()
         {
             CYVATRAErr Error = CYVATRAErr.NONE;
+            InputError = false;
 
             Style Normal_Style = Application.Current.FindResource("CYVATRATextBoxStyle") as Style;
             Style Error_Style = Application.Current.FindResource("CYVATRATextBoxErrorStyle") as Style;
