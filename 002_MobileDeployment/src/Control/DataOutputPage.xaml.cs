@@ -135,6 +135,7 @@ namespace MobileDeployment.Control
             cbo_char.SelectedIndex = output.AutoEnterChar;
             chk_type.IsChecked = (bool?)output.CodeType;
             chk_length.IsChecked = (bool?)output.CodeLength;
+            slider_delay.Value = output.InterCharacterDelay;
             if (string.IsNullOrEmpty(output.Prefix))
             {
                 strPrefix = null;
