@@ -238,7 +238,7 @@ namespace MobileDeployment.Control
         }
 
         /// <summary>
-        /// Removes the selected entry and every shared record with the same Filename, then moves
+        /// Removes the selected entry and its matching FROM_INSTALL shared records, then moves
         /// the selection to the same index, or to the last item when the removed entry was last.
         /// </summary>
         private void btn_del_Click(object sender, RoutedEventArgs e)
@@ -250,22 +250,16 @@ namespace MobileDeployment.Control
                 CYVATRAFileInfo rm = (CYVATRAFileInfo)InstallList.SelectedItem;
 
                 CyvatraFileRecordList mrl = CYVATRAHelper.GetTotalRecord();
-                List<CyvatraFileRecord> lmr = mrl.FindAll(
+                // RemoveAll drops the matched records themselves; Remove would drop the first record
+                // with the same Filename, as Equals compares Filename only.
+                mrl.RemoveAll(
                     delegate(CyvatraFileRecord ee)
                     {
-                        // Matches on file name only and ignores the record source, so records with
-                        // that name from other sources are removed too.
-                        return ee.Filename.Equals(rm.Name);
+                        // Matches only FROM_INSTALL records that point to this entry's PC file: Memo
+                        // when added on this page, LocalPath when built from the saved list.
+                        return ee.CurrentID == RecordSourceId.FROM_INSTALL && ee.Filename.Equals(rm.Name) && (ee.Memo == rm.PCLocation || ee.LocalPath == rm.PCLocation);
                     }
                  );
-
-                if (lmr.Count != 0)
-                {
-                    foreach (CyvatraFileRecord item in lmr)
-                    {
-                        mrl.Remove(item);
-                    }
-                }
 
                 this.InstallList.Items.Remove(rm);
 
@@ -352,9 +346,9 @@ namespace MobileDeployment.Control
         private void btn_down_Click(object sender, RoutedEventArgs e)
         {
             int i = InstallList.SelectedIndex;
-            // With no selection, i is -1, so this test passes and Items[-1] is read. The last item
+            // With no selection, i is -1 and nothing moves. The last item
             // is excluded by the upper bound.
-            if ((i + 1) < InstallList.Items.Count)
+            if (i >= 0 && (i + 1) < InstallList.Items.Count)
             {
                 var item = InstallList.Items[i];
                 InstallList.Items.RemoveAt(i);
