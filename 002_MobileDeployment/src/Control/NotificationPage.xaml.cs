@@ -40,7 +40,10 @@ namespace MobileDeployment.Control
             Boolean result = false;
 
             // definition is set only in the Loaded handler, so saving before the page has loaded,
-            // or when GetReader returned null, fails here.
+            // or when GetReader returned null, returns false here.
+            if (definition == null)
+                return result;
+
             definition.mNotification.DuplicateWarning = chk_warning.IsChecked.Value;
 
             definition.mNotification.CYVATRAWavPath = txt_path_pc.Text;
