@@ -511,9 +511,9 @@ namespace MobileDeployment.Control
         private void btn_down_Click(object sender, RoutedEventArgs e)
         {
             int index = AutoRunList.SelectedIndex;
-            // With no selection, index is -1, and this test still passes while the list has items.
+            // With no selection, index is -1, and the index >= 0 test stops the move.
             // The last row does nothing.
-            if (index + 1 < AutoRunList.Items.Count)
+            if (index >= 0 && index + 1 < AutoRunList.Items.Count)
             {
                 object item = AutoRunList.Items[index]; // remember current item 
                 AutoRunList.Items.RemoveAt(index);// remove current item from list 
