@@ -226,7 +226,7 @@ namespace MobileDeployment.Control
 		private void listView1_PreviewDrop(object sender, DragEventArgs e)
 		{
 			ListView view = sender as ListView;
-			if (null != view)
+			if (null != view && e.Data.GetDataPresent(DataFormats.FileDrop, true))
 			{
 				string[] fileName = (string[])e.Data.GetData(DataFormats.FileDrop, true);
 				foreach (string file in fileName)
@@ -308,7 +308,7 @@ namespace MobileDeployment.Control
             int index = this.TransferList.SelectedIndex;
 
             // Moves the selected row one place down and selects it again at its new position.
-            if (index + 1 < this.TransferList.Items.Count)
+            if (index != -1 && index + 1 < this.TransferList.Items.Count)
             {
                 Object obj = this.TransferList.Items[index];
                 this.TransferList.Items.RemoveAt(index);
