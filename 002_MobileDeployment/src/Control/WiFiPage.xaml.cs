@@ -285,8 +285,19 @@ namespace MobileDeployment.Control
                         }
                         else
                         {
-                            // Unlike Add, Update does not check for a name that clashes with
-                            // another profile, and it never renames the entry in cbo_active.
+                            // Like Add, Update rejects a name that clashes with another profile,
+                            // and it renames the profile's entry in cbo_active.
+                            foreach (ScuProfile item in SummitList.Items)
+                            {
+                                if (!object.ReferenceEquals(item, SummitList.SelectedItem) &&
+                                    string.Compare(item.ProfileName, txt_summit_name.Text) == 0)
+                                {
+                                    MessageBox.Show((string)Application.Current.FindResource("MSG_CreateProfileError"),
+                                        (string)Application.Current.FindResource("STR_AppName"),
+                                        MessageBoxButton.OK, MessageBoxImage.Exclamation, MessageBoxResult.OK);
+                                    return;
+                                }
+                            }
                             int tmpIndex = SummitList.SelectedIndex;
                             SummitList.Items.Remove((ScuProfile)SummitList.SelectedItem);
                             ScuProfile profile = new ScuProfile();
@@ -320,6 +331,11 @@ namespace MobileDeployment.Control
                             profile.AutoProfileSelect = CurrentProfile.AutoProfileSelect;
                             SummitList.Items.Insert(tmpIndex, profile);
                             SummitList.SelectedIndex = tmpIndex;
+                            // The profile's combo entry sits at its list position + 2, past
+                            // "None" and "Auto"; the combo selection is kept.
+                            int ActiveIndex = cbo_active.SelectedIndex;
+                            cbo_active.Items[tmpIndex + 2] = profile.ProfileName;
+                            cbo_active.SelectedIndex = ActiveIndex;
                         }
                     }
                     break;
@@ -784,6 +800,7 @@ namespace MobileDeployment.Control
 
                             int Index = 0;
                             int SyncIndex = 0;
+                            bool HasActive = false;
                             ScuProfileList SyncScuProfileData = CYVATRAHelper.GetSyncScuProfile();
 
                             foreach (ScuProfile item in SyncScuProfileData)
@@ -796,16 +813,17 @@ namespace MobileDeployment.Control
                                 // is also flagged active. With several active flags, the last one
                                 // seen wins.
                                 if (item.ActiveProfile)
+                                {
                                     Index = SyncIndex;
+                                    HasActive = true;
+                                }
                                 else
                                     SyncIndex++;
                             }
 
-                            // The combo always holds "None" and "Auto" after the two Add calls, so
-                            // its count is at least 2 and this branch never runs. Any synced list
-                            // therefore selects Index + 2, which is 2 (the first profile) when no
-                            // profile is active or when the list is empty.
-                            if (cbo_active.Items.Count == 1)
+                            // With no profile flagged active, or no profiles at all, "None" is
+                            // selected; otherwise the active profile's slot at Index + 2.
+                            if (!HasActive)
                                 cbo_active.SelectedIndex = 0;
                             else
                                 cbo_active.SelectedIndex = Index + 2;
@@ -1052,11 +1070,11 @@ namespace MobileDeployment.Control
                     cbo_config.Items.Add(items[0]);
                     cbo_config.Items.Add(items[2]);
 
+                    if (ZeroConfigData != null)
+                        foreach (ZeroConfig item in ZeroConfigData) ZeroList.Items.Add(item);
+
                     if (description.WiFiType == (int)WiFiConfigType.Microsoft)
                     {
-                        if (ZeroConfigData != null)
-                            foreach (ZeroConfig item in ZeroConfigData) ZeroList.Items.Add(item);
-
                         // cbo_config holds ZeroConfig at position 0 and Summit at 1 on this model;
                         // the saved WiFiType picks which one opens.
                         cbo_config.SelectedIndex = 0;
