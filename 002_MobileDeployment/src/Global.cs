@@ -1207,7 +1207,10 @@ namespace MobileDeployment
 
                 case XML_SETTING:
                                         SysDeviceSettings = null;
-                                        SysDeviceSettings = (SystemSetting)XMLSerializerHelper.OnlyDeserialize(typeof(SystemSetting), path);
+                                        if (SysDescribe.Encryped)
+                                            SysDeviceSettings = (SystemSetting)XMLSerializerHelper.DecryptAndDeserialize(typeof(SystemSetting), path);
+                                        else
+                                            SysDeviceSettings = (SystemSetting)XMLSerializerHelper.OnlyDeserialize(typeof(SystemSetting), path);
                                         if (SysDeviceSettings == null)
                                         {
                                             InitialModule(XML_SETTING);
@@ -1216,10 +1219,10 @@ namespace MobileDeployment
 
                 case XML_RESERVOIR:
                                         Reservoir.Clear();
-                                        // A JSON read that fails leaves Reservoir null, and later
-                                        // calls that use it, such as Count or Clear, will then
-                                        // throw.
+                                        // A JSON read that fails leaves an empty record list.
                                         Reservoir = (CyvatraFileRecordList)JSONSerializerHelper.OnlyDeserialize(typeof(CyvatraFileRecordList), path);
+                                        if (Reservoir == null)
+                                            Reservoir = new CyvatraFileRecordList();
                                         break;
             }
 
@@ -1670,7 +1673,8 @@ namespace MobileDeployment
         /// Makes sure the device has a client package at least as new as the one shipped with this
         /// tool. Returns NONE once checked for this project, MDSCLIENT_MUST_UPDATE after copying
         /// and starting an install, MDSCLIENT_CAB_LOST when the package is absent beside the
-        /// executable, and MDSCLIENT_COPY_FAIL when the device DLL cannot be read back.
+        /// executable, and MDSCLIENT_COPY_FAIL when the device DLL cannot be read back or the
+        /// package cannot be copied to a device that lacks the client.
         /// </summary>
         public CYVATRAErr CheckCYVATRAClientVersion(ref ConnectManager manager, CopyInfo info)
         {
@@ -1733,6 +1737,8 @@ namespace MobileDeployment
                     CheckFlag = true;
                     return CYVATRAErr.MDSCLIENT_MUST_UPDATE;
                 }
+
+                return CYVATRAErr.MDSCLIENT_COPY_FAIL;
             }
             else
             {
