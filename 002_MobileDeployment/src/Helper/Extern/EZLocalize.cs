@@ -157,7 +157,7 @@ namespace MobileDeployment.Helper.Extern
                 }
 
                 //Replace Old One
-                if (App.Current.MainWindow.Resources.MergedDictionaries.Count > 0)
+                if (App.Current.Resources.MergedDictionaries.Count > 0)
                 {
                     // Slot 0 of the application's merged dictionaries holds the language and is
                     // replaced in place, so other merged dictionaries must come after it.
