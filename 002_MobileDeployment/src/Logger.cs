@@ -27,7 +27,7 @@ namespace MobileDeployment
                 if (!string.IsNullOrEmpty(path))
                 {
                     string parent = Path.GetDirectoryName(path);
-                    if (!Directory.Exists(parent))
+                    if (!string.IsNullOrEmpty(parent) && !Directory.Exists(parent))
                     {
                         Directory.CreateDirectory(parent);
                     }
