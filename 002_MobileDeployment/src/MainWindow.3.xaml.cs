@@ -517,6 +517,7 @@ namespace MobileDeployment
                     Thread.Sleep(Duration);
 
                     FileInfo fi = new FileInfo(item.FullName);
+                    bool copied;
 
                     // Files of 50 MiB (52,428,800 bytes) or more use the callback copy, so the
                     // per-byte transfer detail is shown. RomSize holds the total for that display,
@@ -524,7 +525,7 @@ namespace MobileDeployment
                     if (fi.Length >= 50 * 1024 * 1024)
                     {
                         RomSize = fi.Length;
-                        this.Mgr.CopyFileToDevice(item.FullName, Path.Combine(path, obj.Dummy), new RAPI.ProcessStatus(this.UpdateDetail));
+                        copied = this.Mgr.CopyFileToDevice(item.FullName, Path.Combine(path, obj.Dummy), new RAPI.ProcessStatus(this.UpdateDetail));
                     }
                     else
                     {
@@ -534,8 +535,12 @@ namespace MobileDeployment
                             this.txt_transfer.Text = string.Empty;
                         }));
 
-                        this.Mgr.CopyFileToDevice(item.FullName, Path.Combine(path, obj.Dummy));
+                        copied = this.Mgr.CopyFileToDevice(item.FullName, Path.Combine(path, obj.Dummy));
                     }
+
+                    // A failed copy ends the installation with false before any original is replaced.
+                    if (!copied)
+                        return false;
 
                     list.Add(obj);
                 }
@@ -544,6 +549,7 @@ namespace MobileDeployment
                     Logger.WriteToLogFile(info.LogFile, string.Format("[Copy error] {0}", e.Message));
 
                     Thread.Sleep(100);
+                    return false;
                 }
             }
 
@@ -608,7 +614,7 @@ namespace MobileDeployment
                     // For any extension other than .exe, .txt or .xml, everything after the last
                     // underscore is replaced with .cab. For example, "Scanner_v2.bin" becomes
                     // \CAB\Default\Scanner.cab. A name with no underscore gets an empty
-                    // destination.
+                    // destination and is not copied, as on a card.
                     int pos = item.Name.LastIndexOf("_");
                     if (pos != -1)
                     {
@@ -627,13 +633,19 @@ namespace MobileDeployment
 
                 Thread.Sleep(Duration);
 
-                // A failed copy is retried once after 500 ms, and the result of that retry is not
-                // checked.
+                if (string.IsNullOrEmpty(deviceDestination))
+                    continue;
+
+                // A failed copy is retried once after 500 ms, and a failed retry ends the
+                // installation with false.
                 bool retVal = Mgr.CopyFileToDevice(item.FullName, deviceDestination);
                 if (!retVal)
                 {
                     Thread.Sleep(500);
-                    Mgr.CopyFileToDevice(item.FullName, deviceDestination);
+                    if (!Mgr.CopyFileToDevice(item.FullName, deviceDestination))
+                    {
+                        return false;
+                    }
                 }
             }
 
