@@ -146,9 +146,9 @@ namespace MobileDeployment
 
                     try
                     {
-                        // File.Copy without overwrite throws if the file is already on the card.
+                        // Overwrite is on, so a file left on the card from an earlier run is replaced.
                         // The catch logs the failure and the loop moves on to the next file.
-                        File.Copy(item.LocalPath, info.DestinationPath + "\\OEM\\File\\" + item.Filename);
+                        File.Copy(item.LocalPath, info.DestinationPath + "\\OEM\\File\\" + item.Filename, true);
                         Logger.WriteToLogFile(info.LogFile, string.Format("[{0}] {1}", (string)Application.Current.FindResource("STR_Copy"), item.Filename));
                     }
                     catch (Exception ex)
@@ -320,6 +320,18 @@ namespace MobileDeployment
                         Directory.Delete(path, true);
                     Directory.CreateDirectory(path);
 
+                    if (!string.IsNullOrEmpty(XmlData.SplashPath) && XmlData.UpdateSplash)
+                    {
+                        try
+                        {
+                            File.Copy(XmlData.SplashPath, path + "\\VLOGO.bmp", true);
+                        }
+                        catch
+                        {
+                            Logger.WriteToLogFile(info.LogFile, string.Format("[Copy error] {0}", "VLOGO.bmp"));
+                        }
+                    }
+
                     DirectoryInfo directory = new DirectoryInfo(osdir);
 
                     // FL lists the file names of the OS folder, one per line, plus VLOGO.bmp when
@@ -443,10 +455,10 @@ namespace MobileDeployment
 
                     try
                     {
-                        // The OS image keeps its source file name in the card root. Without
-                        // overwrite, an image already on the card makes this copy fail, and the
-                        // failure is only logged.
-                        File.Copy(XmlData.OSPath, Path.Combine(info.DestinationPath, fn));
+                        // The OS image keeps its source file name in the card root. Overwrite is
+                        // on, so an image already on the card is replaced; a failure is only
+                        // logged.
+                        File.Copy(XmlData.OSPath, Path.Combine(info.DestinationPath, fn), true);
                         Logger.WriteToLogFile(info.LogFile, string.Format("[{0}] {1}", (string)Application.Current.FindResource("STR_Copy"), fn));
                     }
                     catch (Exception ex)
