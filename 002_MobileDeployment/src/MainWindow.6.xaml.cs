@@ -323,6 +323,7 @@ namespace MobileDeployment {
             {
                 Console.WriteLine(ioe.Message);
             }
+            Directory.CreateDirectory(storedPath);
 
             // The device log is copied only when the device can be read and written. With no
             // device attached, the bundle holds just the local project and sync files.
