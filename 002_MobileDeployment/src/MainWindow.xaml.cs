@@ -459,6 +459,8 @@ namespace MobileDeployment
         {
             // Only the first dropped file is used; any further files in the drop are ignored.
             object obj = e.Data.GetData(DataFormats.FileDrop);
+            if (!(obj is string[]) || ((string[])obj).Length == 0)
+                return;
             TextBox tb = sender as TextBox;
             if (tb != null)
             {
