@@ -307,6 +307,7 @@ namespace MobileDeployment
                     this.cbo_os.Items.Add("CE");
 
                     this.chk_rfid.IsEnabled = false; 
+                    this.chk_rfid.IsChecked = false;
                     break;
                 case 5: //RS30
                     this.cbo_reader.Items.Add(Application.Current.FindResource("STR_None") as string);
