@@ -128,6 +128,10 @@ namespace MobileDeployment
                     {
                         Logger.WriteToLogFile(global.LogFile, string.Format("[Delete Project] Error={0}", ex.Message));
                     }
+                    catch (System.UnauthorizedAccessException ex)
+                    {
+                        Logger.WriteToLogFile(global.LogFile, string.Format("[Delete Project] Error={0}", ex.Message));
+                    }
 
                     if (list_project.Items.Count == 0)
                     {
