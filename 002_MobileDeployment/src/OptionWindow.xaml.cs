@@ -146,7 +146,7 @@ namespace MobileDeployment
                 return;
             }
 
-            CultureInfo info = SupportedCultures[cbo_language.SelectedIndex];
+            CultureInfo info = cbo_language.SelectedIndex >= 0 ? SupportedCultures[cbo_language.SelectedIndex] : Properties.Settings.Default.DefaultCulture;
             localize.ChangeLanguage(info);
 
             // Inverse of the mapping in Window_Loaded: index 3 gives 5000 + 3 * 5000 = 20000 ms.
@@ -155,7 +155,7 @@ namespace MobileDeployment
             Properties.Settings.Default.StoredPath = txt_path.Text;
             Properties.Settings.Default.QuickMenu = chk_clever.IsChecked.Value;
             Properties.Settings.Default.LogFile = chk_log.IsChecked.Value;
-            Properties.Settings.Default.DefaultCulture = SupportedCultures[this.cbo_language.SelectedIndex];
+            Properties.Settings.Default.DefaultCulture = info;
             // Settings are saved before the registry writes, so they persist if those fail.
             Properties.Settings.Default.Save();
             Global helper = Global.getInstance();
