@@ -162,11 +162,12 @@ namespace MobileDeployment
 
         private void btn_save_Click(object sender, RoutedEventArgs e)
         {
-            // The key is required only when it is not provided automatically. An empty key or one
-            // shorter than 10 characters shows the same message and keeps the dialog open.
+            // The key is required only when it is not provided automatically and the key field is
+            // enabled. An empty key or one shorter than the minimum for the selected encryption
+            // (5 characters for WEP, 8 otherwise) shows the same message and keeps the dialog open.
             if (chk_auto.IsChecked.HasValue)
             {
-                if (chk_auto.IsChecked.Value == false)
+                if (chk_auto.IsChecked.Value == false && txt_key.IsEnabled)
                 {
                     if (string.IsNullOrEmpty(txt_key.Text))
                     {
@@ -174,7 +175,8 @@ namespace MobileDeployment
                             (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
                         return;
                     }
-                    if (txt_key.Text.Length < 10)
+                    int minLength = ((int)cbo_encryption.SelectedValue == 0) ? 5 : 8;
+                    if (txt_key.Text.Length < minLength)
                     {
                         MessageBox.Show((string)Application.Current.FindResource("MSG_NetworkkeyError"),
                             (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Error);
