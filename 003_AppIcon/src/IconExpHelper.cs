@@ -258,7 +258,7 @@ namespace AppIcon
             height = 16;
             IntPtr hIconSmall = WinApi.LoadImage(hLibModule, icon_id, WinApi.IMAGE_ICON, width, height, WinApi.LR_DEFAULTCOLOR);
             if (hIconSmall != IntPtr.Zero) {
-                small_icon = System.Drawing.Icon.FromHandle(hIconSmall);
+                small_icon = (Icon)System.Drawing.Icon.FromHandle(hIconSmall).Clone();
                 WinApi.DestroyIcon(hIconSmall);
             }
 
@@ -267,7 +267,7 @@ namespace AppIcon
             height = 32;
             IntPtr hIconLarge = WinApi.LoadImage(hLibModule, icon_id, WinApi.IMAGE_ICON, width, height, WinApi.LR_DEFAULTCOLOR);
             if (hIconLarge != IntPtr.Zero) {
-                large_icon = System.Drawing.Icon.FromHandle(hIconLarge);
+                large_icon = (Icon)System.Drawing.Icon.FromHandle(hIconLarge).Clone();
                 WinApi.DestroyIcon(hIconLarge);
             }
 
