@@ -67,7 +67,7 @@ namespace ShareLib.CoAP.Udf
             else if (node.Value is int)
             {
                 int noOfBytes = System.Convert.ToInt32(node.Value);
-                if (noOfBytes <= 255)
+                if (noOfBytes >= 0 && noOfBytes <= 255)
                 {
                     tlvValue = new byte[1];
                     tlvValue[0] = System.Convert.ToByte(noOfBytes);
@@ -80,6 +80,10 @@ namespace ShareLib.CoAP.Udf
                 {
                     tlvValue = System.BitConverter.GetBytes(System.Convert.ToInt32(node.Value));
                 }
+                if (System.BitConverter.IsLittleEndian)
+                {
+                    System.Array.Reverse(tlvValue);
+                }
             }
             else
             {
@@ -90,7 +94,7 @@ namespace ShareLib.CoAP.Udf
             byte tlvType = 0;
 
             //set bit3 to 0
-            if (node.Description != (node.Parent as Lwm2mNode).Description)
+            if ((node.Parent as Lwm2mNode) == null || node.Description != (node.Parent as Lwm2mNode).Description)
             {
                 if (node.Children.Count() > 0)
                 {
@@ -109,7 +113,7 @@ namespace ShareLib.CoAP.Udf
             //set bit4 to 0
             if (tlvValue.Length >= 255)
             {
-                tlvType |= 0x20;//0010_0000
+                tlvType |= 0x00;//0000_0000
             }
 
             ////set bit5~bit6
@@ -137,6 +141,15 @@ namespace ShareLib.CoAP.Udf
 
             resultLst.Add(tlvType);
             resultLst.Add(tlvID);
+            if (tlvValue.Length >= 255 && tlvValue.Length < 65535)
+            {
+                resultLst.Add((byte)(tlvValue.Length >> 8));
+            }
+            else if (tlvValue.Length >= 65535)
+            {
+                resultLst.Add((byte)(tlvValue.Length >> 16));
+                resultLst.Add((byte)(tlvValue.Length >> 8));
+            }
             if (tlvValue.Length >= 8)
             {
                 resultLst.Add((byte)(tlvValue.Length));
