@@ -110,6 +110,7 @@ namespace ShareLib.Info
                 }
                 // With no remote endpoint the send fails inside Send, and this call returns false
                 // after the full timeout.
+                m_ResponseEvent.Reset();
                 m_LocalEP.Send(msg, m_RemoteEndPoint);
                 if (!m_ResponseEvent.WaitOne(timeout, false)) {
                     ShowMsg(string.Format("[{0}]->[{1}] {2}", "InfoClient", "WaitResponse", "WaitOne timeout"));
