@@ -40,7 +40,7 @@ namespace ShareLib.Info
                 {
                     // Opens with FileMode.Open and the default share mode, so this fails if
                     // another process holds the file open for writing.
-                    using (StreamReader sr = new StreamReader(new System.IO.FileStream(fullPath, System.IO.FileMode.Open)))
+                    using (StreamReader sr = new StreamReader(new System.IO.FileStream(fullPath, System.IO.FileMode.Open, System.IO.FileAccess.Read)))
                     { text = sr.ReadToEnd(); }
                 }
                 else { text = LoadDefaultInfo(); }
