@@ -5,6 +5,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Net;
 using System.Net.Sockets;
+using System.Security;
 using System.Xml;
 using System.Threading;
 
@@ -142,7 +143,8 @@ namespace ShareLib
             else
             {
                 // The first address DNS returns is used.
-                ip = Dns.GetHostEntry(addrList[0]).AddressList[0].ToString();
+                IPAddress[] hostAddrs = Dns.GetHostEntry(addrList[0]).AddressList;
+                ip = (hostAddrs.FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork) ?? hostAddrs[0]).ToString();
             }
             // With no port in the URL, 80 is used.
             port = (addrList.Length == 1) ? 80 : Convert.ToInt32(addrList[1]);
@@ -165,12 +167,14 @@ namespace ShareLib
             Socket remoteSocket = null;
             try
             {
-                remoteSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                remoteSocket = new Socket(m_RemoteInfo.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
                 remoteSocket.Connect(m_RemoteInfo);
             }
             catch (Exception ex)
             {
                 ShowMsg(string.Format("{0} Exception : {1}", "CreateSocket", ex.Message));
+                if (remoteSocket != null) remoteSocket.Close();
+                remoteSocket = null;
 
             }
 
@@ -183,6 +187,7 @@ namespace ShareLib
             int conLen = -1;    //Content-Length Header 內容
             int cntLen = 0;     //已接收到的Response長度
             int tryTime = Environment.TickCount + msTimeout;
+            Decoder decoder = Encoding.UTF8.GetDecoder();
             while (Environment.TickCount <= tryTime)
             {
                 if (remoteSocket.Available == 0)
@@ -193,8 +198,11 @@ namespace ShareLib
 
                 //有接到資料
                 byte[] b = new byte[remoteSocket.Available];
-                cntLen += remoteSocket.Receive(b);
-                sbRecv.Append(Encoding.UTF8.GetString(b, 0, b.Length));
+                int n = remoteSocket.Receive(b);
+                cntLen += n;
+                char[] chars = new char[decoder.GetCharCount(b, 0, n)];
+                decoder.GetChars(b, 0, n, chars, 0);
+                sbRecv.Append(chars);
 
                 //Get Content-Length
                 if (conLen == -1 && sbRecv.ToString().Contains("200 OK") && sbRecv.ToString().Contains("Content-Length"))
@@ -208,7 +216,7 @@ namespace ShareLib
                     // conLen is the header length plus the body. For example, headers whose final
                     // "\r\n\r\n" starts at index 120 give 124; with Content-Length 300 the target
                     // is 424.
-                    conLen = ValNum + lastHeaderStart;
+                    if (lastHeaderStart > 3) conLen = ValNum + lastHeaderStart;
                 }
 
                 //接收資料長度為Content-Length，完成接收
@@ -328,7 +336,7 @@ namespace ShareLib
                 </s:element>
 
                  */
-                XmlNodeList elmList = doc.SelectNodes("/wsdl:definitions/wsdl:types/s:schema/s:element", nsMgr);
+                XmlNodeList elmList = doc.SelectNodes("/wsdl:definitions/wsdl:types/*[local-name()='schema']/*[local-name()='element']", nsMgr);
 
                 //2012/6 依Input/Output成對
                 for (int i = 0; i < elmList.Count; i += 2)
@@ -475,7 +483,7 @@ namespace ShareLib
                 {
                     // args are matched to ArgList by index. args must hold at least ArgList.Count
                     // entries; extra entries are ignored.
-                    hbMessage.Append(string.Format("<{0}>{1}</{2}>\r\n", method.ArgList[i].ArgName, args[i].ToString(), method.ArgList[i].ArgName));
+                    hbMessage.Append(string.Format("<{0}>{1}</{2}>\r\n", method.ArgList[i].ArgName, SecurityElement.Escape(args[i].ToString()), method.ArgList[i].ArgName));
                 }
                 hbMessage.Append(string.Format("</{0}>\r\n", method.MethodName));
             }
