@@ -167,7 +167,7 @@ namespace ShareLib.Net.FTP
         #region GetRemoteIP //获取服务IP
         /// <summary>
         /// A dotted four-number host is parsed directly; any other host is resolved through DNS and
-        /// its first address is used. The dots in the pattern match any character, and the result
+        /// its first IPv4 address is used. The dots in the pattern match any character, and the result
         /// feeds an IPv4 socket.
         /// </summary>
         private string GetRemoteIP()
@@ -179,7 +179,7 @@ namespace ShareLib.Net.FTP
             }
             else
             {
-                remoteIp = Dns.GetHostEntry(Host).AddressList[0].ToString();
+                remoteIp = Dns.GetHostEntry(Host).AddressList.First((a) => { return a.AddressFamily == AddressFamily.InterNetwork; }).ToString();
             }
             return remoteIp;
         }
@@ -778,7 +778,7 @@ namespace ShareLib.Net.FTP
                 {
                     return false;
                 }
-                var totalBytes = 0;
+                long totalBytes = 0;
                 var waitTimeCount = 0;
                 // If no byte at all has arrived within about one second of this point, the loop
                 // gives up.
@@ -1084,7 +1084,8 @@ namespace ShareLib.Net.FTP
         #endregion
         #region GetListRecurive //递归获取文件列表
         /// <summary>
-        /// This parses LIST lines. The last whitespace-separated token is taken as the name, and a
+        /// This parses LIST lines. The text after the eighth field (else the last token) is taken
+        /// as the name, the "total" summary line is skipped, and a
         /// leading "-" in the permission field marks a plain file. Every other entry is recursed
         /// into. If listing an entry fails, the entry is added as it is.
         /// </summary>
@@ -1105,9 +1106,15 @@ namespace ShareLib.Net.FTP
             }
             foreach (var item in tempList)
             {
+                if (Regex.IsMatch(item, @"^total\s+\d+\s*$"))
+                {
+                    continue;
+                }
                 string[] array1 = item.Split(new char[] { ' ' });
                 string[] array2 = array1.Where((x) => { return x != ""; }).ToArray();
-                string tempStr = string.Format("{0}/{1}", remotePath, array2[array2.Length - 1]);
+                Match nameMatch = Regex.Match(item, @"^(?:\S+\s+){8}(.+)$");
+                string entryName = nameMatch.Success ? nameMatch.Groups[1].Value : array2[array2.Length - 1];
+                string tempStr = string.Format("{0}/{1}", remotePath, entryName);
                 if (array2[0].StartsWith("-"))
                 {
                     resultList.Add(tempStr);
