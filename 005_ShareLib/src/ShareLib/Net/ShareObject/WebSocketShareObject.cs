@@ -79,9 +79,15 @@ namespace ShareLib.Net.ShareObject
                 {
                     content[i] = (byte)(content[i] ^ mask_key[i % 4]);
                 }
-                if (IsDisconnected(content))
+                int opCode = source[0] & 0x0F;
+                if (opCode == 0x8)
                 {
                     recvString = "Disconnect";
+                    return recvString.Length;
+                }
+                if (opCode == 0x9 || opCode == 0xA)
+                {
+                    recvString = "";
                     return recvString.Length;
                 }
                 recvString = UTF8Encoding.UTF8.GetString(content, 0, content.Length);
