@@ -176,7 +176,7 @@ namespace ButtonAssignment.ButtonControl.Hardware
 
         public virtual List<ButtonInfo> ReadButtonsFromDevice()
         {
-            return ReadButtonsFromDevice();
+            throw new Exception("The method or operation is not implemented.");
         }
 
         public virtual int WriteButtons2Device(List<ButtonInfo> list)
