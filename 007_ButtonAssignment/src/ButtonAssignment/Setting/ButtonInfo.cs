@@ -271,6 +271,7 @@ namespace ButtonAssignment.Setting
             this.SetImage(button.Image);
             this.ButtonType = button.ButtonType;
             this.DefaultName = button.DefaultName;
+            this.UserDefine = button.UserDefine;
             this.CustomName = button.CustomName;
             this.LaunchApplication = button.LaunchApplication;
             this.BroadcastEvent = button.BroadcastEvent;
@@ -279,9 +280,10 @@ namespace ButtonAssignment.Setting
             this.KeyFlag = button.KeyFlag;
             this.KeyCode = button.KeyCode;
             this.KeyModifier = button.KeyModifier;
-            // KeyLock is set after ButtonType, so when the lock state changes its setter replaces
-            // the copied type with Custom or Default.
+            // When the lock state changes the KeyLock setter replaces the type with Custom or
+            // Default, so the copied type is assigned again afterwards.
             this.KeyLock = button.KeyLock;
+            this.ButtonType = button.ButtonType;
             this.KeyExt = button.KeyExt;
             return true;
         }
