@@ -56,9 +56,11 @@ namespace ButtonAssignment.UI.DataGridX
 
         private Color BackgroundImageColor(Image image)
         {
-            Bitmap bmp = new Bitmap(image);
-            Color color = bmp.GetPixel(1, 1);
-            return color;
+            using (Bitmap bmp = new Bitmap(image))
+            {
+                Color color = bmp.GetPixel(1, 1);
+                return color;
+            }
         }
 	}
 
