@@ -425,7 +425,8 @@ namespace ButtonAssignment.UI.DataGridX
                 //在DataGrid控件编辑状态下，禁止退出该窗口
                 DataGridCell cell = this.dataGrid.CurrentCell;
                 int editRow = cell.RowNumber;
-                this.UpdateLockedState(this.dataGrid, editRow);
+                if (editRow < this.bindingSource.Count)
+                    this.UpdateLockedState(this.dataGrid, editRow);
                 return;
             }
             else
