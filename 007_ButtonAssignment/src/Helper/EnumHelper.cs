@@ -17,8 +17,8 @@ namespace Helper
         /// <returns></returns>
         public static int GetSize(Type type)
         {
-            // Counts everything Type.GetMembers reports for the type, not only the declared names.
-            MemberInfo[] memberInfoArray = type.GetMembers();
+            // Counts the public static fields of the type, which are the declared enum names.
+            MemberInfo[] memberInfoArray = type.GetFields(BindingFlags.Public | BindingFlags.Static);
             if (memberInfoArray == null)
             {
                 return 0;
@@ -33,7 +33,7 @@ namespace Helper
         /// <returns></returns>
         public static string[] GetNames(Type type)
         {
-            MemberInfo[] memberInfoArray = type.GetMembers();
+            MemberInfo[] memberInfoArray = type.GetFields(BindingFlags.Public | BindingFlags.Static);
             if (memberInfoArray == null)
             {
                 return null;
@@ -53,18 +53,18 @@ namespace Helper
         /// <returns></returns>
         public static Enum[] GetEnums(Type type)
         {
-            MemberInfo[] memberInfoArray = type.GetMembers();
+            MemberInfo[] memberInfoArray = type.GetFields(BindingFlags.Public | BindingFlags.Static);
             if (memberInfoArray == null)
             {
                 return null;
             }
             List<System.Enum> list = new List<System.Enum>();
             int iLen = memberInfoArray.Length;
-            // Builds values by parsing the numbers 0, 1, 2 and so on as text, one for each member
-            // GetMembers reported.
+            // Builds values by parsing the name of each declared enum field
+            // GetFields reported.
             for (int i = 0; i < iLen; i++)
             {
-                string sIndex = Convert.ToString(i);
+                string sIndex = memberInfoArray[i].Name;
                 Enum enumItem = (Enum)Enum.Parse(type, sIndex, false);
                 list.Add(enumItem);
             }
