@@ -120,9 +120,9 @@ namespace Helper.GUI
             WinApi.SystemParametersInfo(WinApi.SPI_SETWORKAREA, 0, ref workingArea, WinApi.SPIF_UPDATEINIFILE);
             // Without Normal the later SetWindowPos has no effect.
             form.WindowState = FormWindowState.Normal; // 必须的，否则 MoveWindow 不生效
-            // The insert-after argument receives the SWP_SHOWWINDOW value and the last argument is
+            // The insert-after argument is 0 (top of the z-order) and the last argument is
             // false, as the local declaration takes them.
-            WinApi.SetWindowPos(form.Handle, WinApi.SWP_SHOWWINDOW, wX, wY, nWidth, nHeight, false);
+            WinApi.SetWindowPos(form.Handle, 0, wX, wY, nWidth, nHeight, false);
         }
 
         //设置根据Taskbar的状态来进行窗口尺寸的调整
@@ -169,7 +169,7 @@ namespace Helper.GUI
             }
             // Without Normal the window does not move.
             form.WindowState = FormWindowState.Normal; // 必须的，否则 MoveWindow 不生效
-            WinApi.SetWindowPos(form.Handle, WinApi.SWP_SHOWWINDOW, wX, wY, nWidth, nHeight, false);
+            WinApi.SetWindowPos(form.Handle, 0, wX, wY, nWidth, nHeight, false);
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace Helper.GUI
             IntPtr chWnd = WinApi.GetWindow(control.Handle, WinApi.GW_CHILD);
             uint oldStyle = WinApi.GetWindowLong(chWnd, WinApi.GWL_STYLE);
             //has a tab stop. So, not go to the Tab key
-            WinApi.SetWindowLong(chWnd, WinApi.GWL_STYLE, WinApi.TCS_TOOLTIPS);
+            WinApi.SetWindowLong(chWnd, WinApi.GWL_STYLE, ((ulong)oldStyle & ~WinApi.WS_TABSTOP) | WinApi.TCS_TOOLTIPS);
             int nHeight = Screen.PrimaryScreen.Bounds.Height;
             //Not really fixed height, is a reasonable estimate.
             //Should display all items, ensure the Keys list:  50 * 4 + 20 = 220
