@@ -49,9 +49,13 @@ namespace Helper.SystemEx
 
             if (null != owen)
             {
-                // The owner is only sent back when called off its UI thread; on the UI thread the
-                // form stays in front.
+                // The owner is sent back on its own UI thread, marshalling the call when made
+                // from another thread.
                 if (owen.InvokeRequired)
+                {
+                    owen.Invoke(new EventHandler(delegate { owen.SendToBack(); }));
+                }
+                else
                 {
                     owen.SendToBack();
                 }
