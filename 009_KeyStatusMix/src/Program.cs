@@ -1000,6 +1000,11 @@ namespace KeyStatusMix
                                 // and only the key-lock icon is drawn.
                                 if (BTNstate_ded[3] == 0)
                                 {
+                                    if (outbuf[3] > 0)
+                                    {
+                                        ceIcon.remove();
+                                        outbuf = exclusiveOR(BTNstate_ded, new byte[BTNstate_ded.Length]);
+                                    }
                                     if (outbuf[0] > 0)
                                     {
                                         if (BTNstate_ded[3] == 0)
