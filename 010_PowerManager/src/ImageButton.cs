@@ -104,7 +104,7 @@ namespace PowerManager
                 ImageAttributes imgAttr = new ImageAttributes();
                 imgAttr.SetColorKey(this.BackgroundImageColor(image),this.BackgroundImageColor(image));
                 
-               gdi.DrawImage(image, rectangle, rectangle,GraphicsUnit.Pixel);
+               gdi.DrawImage(image, rectangle, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imgAttr);
          
             }
 
@@ -118,6 +118,7 @@ namespace PowerManager
             
             
             e.Graphics.DrawImage(m_bmpOffscreen,0,0);
+            gdi.Dispose();
             
             base.OnPaint (e);
         }
@@ -151,7 +152,7 @@ namespace PowerManager
         private Color BackgroundImageColor(Image image)
         {
           
-           Bitmap bit = new Bitmap(image);
+           using (Bitmap bit = new Bitmap(image))
 
             return bit.GetPixel(0,0);  
 
