@@ -125,7 +125,7 @@ namespace PowerManager
                 {
                     currentImage = image1;
                 }
-                gdi.DrawImage(currentImage,rectangle,rectangle,GraphicsUnit.Pixel);
+                gdi.DrawImage(currentImage,rectangle,new Rectangle(0,0,currentImage.Width,currentImage.Height),GraphicsUnit.Pixel);
              }
 
 
@@ -144,6 +144,7 @@ namespace PowerManager
                 }
              }
             e.Graphics.DrawImage(m_bmpOffscreen,0,0);            
+            gdi.Dispose();
             base.OnPaint (e);          
         }       
       
