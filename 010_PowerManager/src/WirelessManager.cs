@@ -182,6 +182,14 @@ namespace PowerManager
                                  }
                              }
                          }
+                         else
+                         {
+                             b1 = Member.SetWWANPower(0);
+                             if (b1 != 1)
+                             {
+                                 MessageBox.Show("SetWWANPower off fail");
+                             }
+                         }
                      }
                  }
                  else if(0 == phonePower)//wwan power was off,change power value
@@ -666,6 +674,7 @@ namespace PowerManager
                             }
                         }
                     }
+                    timer1.Enabled = true;
                 }
             }
         }

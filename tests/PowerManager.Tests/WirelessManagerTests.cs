@@ -145,11 +145,11 @@ public class WirelessManagerTests : IDisposable
         }
         finally { File.Delete(gprsConnect); }
 
-        // without GPRSConnect.exe the switch is cleared and the radio left on
+        // without GPRSConnect.exe the switch is cleared and the radio powered down
         SetWwan(2);
         Open();
         Tap("phone_rb");
-        Assert.Equal(2, Wwan());
+        Assert.Equal(1, Wwan());
         Assert.False(On("phone_rb"));
     }
 
