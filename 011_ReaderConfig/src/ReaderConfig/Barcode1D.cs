@@ -1149,6 +1149,7 @@ namespace ReaderConfig
                     break;
 
                 case BarcodeType.Barcode_CompositeAB:
+                    mCompositeObject.ReadValue();
                     if (isEnableValue)
                     {
                         mCompositeObject.EnableCc_AB = Enable_State.TRUE;                        
@@ -1161,6 +1162,7 @@ namespace ReaderConfig
                     break;
 
                 case BarcodeType.Barcode_CompositeC:
+                    mCompositeObject.ReadValue();
                     if (isEnableValue)
                     {
                         mCompositeObject.EnableCc_C = Enable_State.TRUE;                        
@@ -1173,6 +1175,7 @@ namespace ReaderConfig
                     break;
 
                 case BarcodeType.Barcode_CompositeTLC39:
+                    mCompositeObject.ReadValue();
                     if (isEnableValue)
                     {
                         mCompositeObject.EnableTlc39 = Enable_State.TRUE;                        
@@ -1345,8 +1348,9 @@ namespace ReaderConfig
                     return;
 
                 case BarcodeType.Barcode_EAN8:
-                    // EAN and UPC are written without a fresh read. Their objects hold what was
-                    // last read here, which a detail page may have changed since.
+                    // EAN and UPC are re-read before each write, so changes made since on a
+                    // detail or preferences page are kept.
+                    mEanJanObject.ReadValue();
                     if (isEnableValue)
                     {
                         mEanJanObject.Ean8Enable = Enable_State.TRUE;                        
@@ -1359,6 +1363,7 @@ namespace ReaderConfig
                     break;
 
                 case BarcodeType.Barcode_EAN13:
+                    mEanJanObject.ReadValue();
                     if (isEnableValue)
                     {
                         mEanJanObject.Ean13Enable = Enable_State.TRUE;                    
@@ -1371,6 +1376,7 @@ namespace ReaderConfig
                     break;
 
                 case BarcodeType.Barcode_UPC_A:
+                    mUPCObject.ReadValue();
                     if (isEnableValue)
                     {
                         mUPCObject.EnableUpcA = Enable_State.TRUE;                        
@@ -1383,6 +1389,7 @@ namespace ReaderConfig
                     break;
 
                 case BarcodeType.Barcode_UPC_E:
+                    mUPCObject.ReadValue();
                     if (isEnableValue)
                     {
                         mUPCObject.EnableUpcE = Enable_State.TRUE;                        
@@ -1396,6 +1403,7 @@ namespace ReaderConfig
                     break;
 
                 case BarcodeType.Barcode_UPC_E1:
+                    mUPCObject.ReadValue();
                     if (isEnableValue)
                     {
                         mUPCObject.EnableUpcE1 = Enable_State.TRUE;                        
