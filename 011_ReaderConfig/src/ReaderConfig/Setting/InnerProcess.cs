@@ -236,8 +236,8 @@ namespace ReaderConfig.Setting
 					def.mPreference.DecodingAimingPattern = true;
 					def.mPreference.PicklistMode = false;
 					def.mPreference.DisplayMode = false;
-					// AimMode is exported as 0 here, but ImportConfigure for LT3600S writes the
-					// file's AimMode and AimModeTimeout to the engine.
+					// AimMode is exported as 0 here. ImportConfigure for LT3600S sets the file's AimMode
+					// and AimModeTimeout, but ConfigureModule_1D sends no aim mode to this engine.
 					def.mPreference.AimMode = 0;
 					def.mPreference.CenterDecodingEnable = false;
 					def.mPreference.Tolerance = 0;
@@ -293,8 +293,8 @@ namespace ReaderConfig.Setting
 					def.mPreference.CenterDecodingEnable = false;
 					def.mPreference.Tolerance = 0;
 
-					// Only the engine modes 0, 7 and 9 are copied to the file. For mode 8, and any
-					// mode not listed, ScanMode keeps the ReaderDefinition default.
+					// Only the engine modes 0, 7, 8 and 9 are copied to the file. For any mode not
+					// listed, ScanMode keeps the ReaderDefinition default.
 					switch (mData2.ScanMode)
 					{
 						case 0://MULTI_DECODE，連續掃描
@@ -307,6 +307,7 @@ namespace ReaderConfig.Setting
 							def.mPreference.ScanMode = 9;
 							break;
 						case 8://TRIGGER_PULSE，目前客戶端均適用這個模式，會拆成兩個指令，一個是TRIGGER_ON，一個是TRIGGER_OFF
+							def.mPreference.ScanMode = 8;
 							break;
 					}
 
@@ -1595,7 +1596,7 @@ namespace ReaderConfig.Setting
 					config2D.DecodeAimingPattern = def.mPreference.DecodingAimingPattern;
 					config2D.PicklistEnable = def.mPreference.PicklistMode;
 					config2D.DisplayEnable = def.mPreference.DisplayMode;
-					// The 2D mapping: 4 or 7 gives 7, 9 stays 9, and every other value gives 0.
+					// The 2D mapping: 4 or 7 gives 7, 8 stays 8, 9 stays 9, and every other value gives 0.
 					// The default label's position before case 9 does not change which value
 					// matches.
 					switch (def.mPreference.ScanMode)
@@ -1607,6 +1608,9 @@ namespace ReaderConfig.Setting
 
 						default:
 							config2D.ScanMode = 0;
+							break;
+						case 8:
+							config2D.ScanMode = 8;
 							break;
 						case 9:
 							config2D.ScanMode = 9;
@@ -1646,11 +1650,16 @@ namespace ReaderConfig.Setting
 
 					switch (def.mPreference.ScanMode)
 					{
-						// LT9570 has no hands-free branch, so 9 from the file falls to 0 here,
-						// unlike the 2D group above.
+						// 8 and 9 from the file are kept as they are, as in the 2D group above.
 						case 4:
 						case 7:
 							config.ScanMode = 7;
+							break;
+						case 8:
+							config.ScanMode = 8;
+							break;
+						case 9:
+							config.ScanMode = 9;
 							break;
 						default:
 							config.ScanMode = 0;
