@@ -103,6 +103,11 @@ namespace ReaderConfig.UI
                 MessageBox.Show(language.MSG_NameRequired, language.STR_Message, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                 return;
             }
+            if (this.txt_name.Text.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+            {
+                MessageBox.Show(language.MSG_ChangeName, language.STR_Message, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                return;
+            }
             // A profile is stored as "<name>.xml" under the user profile folder, so a name is
             // taken once that file exists.
             string filename = Path.Combine(Info.UserProfilePath, this.txt_name.Text + ".xml");
