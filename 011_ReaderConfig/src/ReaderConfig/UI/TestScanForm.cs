@@ -82,8 +82,7 @@ namespace ReaderConfig.UI
         private void mnu_save_Click(object sender, EventArgs e)
         {
             saveFileDialog.Filter = "TXT file|*.txt";
-            saveFileDialog.ShowDialog();
-            if (!string.IsNullOrEmpty(saveFileDialog.FileName))
+            if (saveFileDialog.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(saveFileDialog.FileName))
             {
                 string pathName;
                 // Any name containing ".txt" anywhere is kept as is; otherwise ".txt" is appended,
