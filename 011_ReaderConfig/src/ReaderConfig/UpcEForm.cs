@@ -241,9 +241,11 @@ namespace ReaderConfig
                 chk_enable.Checked = false;
             }
 
-            // This throws if the stored preamble is outside the items added, for example a value
-            // of 2 on MP7001.
-            cbo_preamble.SelectedIndex = mUPCObject.getPreamble(TaltaTo.Reader.Barcode.UPC.UpcType.UPC_E);
+            // A stored preamble outside the items added, for example a value of 2 on MP7001,
+            // leaves nothing selected.
+            int preamble = mUPCObject.getPreamble(TaltaTo.Reader.Barcode.UPC.UpcType.UPC_E);
+            if (preamble >= 0 && preamble < cbo_preamble.Items.Count)
+                cbo_preamble.SelectedIndex = preamble;
             chk_convert.Checked = mUPCObject.SupportUpcEConvertToA;
             chk_transmit.Checked = mUPCObject.getTransmitCheckDigit(TaltaTo.Reader.Barcode.UPC.UpcType.UPC_E);
 
