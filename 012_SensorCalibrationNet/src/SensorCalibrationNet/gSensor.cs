@@ -148,11 +148,12 @@ namespace SensorCalibrationNet
         }
         public override void onCalibrationClick(object sender, EventArgs e)
         {
-            // The button is disabled before the call, so a failed calibration request leaves it
-            // disabled.
+            // The button is disabled before the call and enabled again if the calibration
+            // request fails.
             m_bt_Calibration.Enabled = false;
             if (checkSuccess(warpAPI.CalibrateGSensor(), "CalibrateGSensor") == false)
             {
+                m_bt_Calibration.Enabled = true;
                 return;
             }
             m_Is_Calibration = true;
