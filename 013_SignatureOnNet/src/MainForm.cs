@@ -330,19 +330,18 @@ namespace SignatureOnNet
                 int idx = saveFileDialog.FilterIndex;
                 if (idx == 1)
                 {
-                    // Everything after the first '.' in the full path is dropped and the extension
-                    // is rebuilt from the chosen filter. For example "\My.Docs\sig.jpg" with
-                    // filter 1 becomes "\My.BMP". Filter indices are 1-based: 1 is BMP, 2 is JPG,
-                    // 3 is LOCUS.
-                    Member.SaveSigImage(CipherImageFormat.BMP, saveFileDialog.FileName.Split('.')[0] + "." + CipherImageFormat.BMP);
+                    // The file name's extension is replaced with one built from the chosen filter.
+                    // For example "\My.Docs\sig.jpg" with filter 1 becomes "\My.Docs\sig.BMP".
+                    // Filter indices are 1-based: 1 is BMP, 2 is JPG, 3 is LOCUS.
+                    Member.SaveSigImage(CipherImageFormat.BMP, Path.ChangeExtension(saveFileDialog.FileName, "." + CipherImageFormat.BMP));
                 }
                 else if (idx == 2)
                 {
-                    Member.SaveSigImage(CipherImageFormat.JPG, saveFileDialog.FileName.Split('.')[0] + "." + CipherImageFormat.JPG);
+                    Member.SaveSigImage(CipherImageFormat.JPG, Path.ChangeExtension(saveFileDialog.FileName, "." + CipherImageFormat.JPG));
                 }
                 else if (idx == 3)
                 {
-                    Member.SaveSigImage(CipherImageFormat.LOCUS, saveFileDialog.FileName.Split('.')[0] + "." + CipherImageFormat.LOCUS);
+                    Member.SaveSigImage(CipherImageFormat.LOCUS, Path.ChangeExtension(saveFileDialog.FileName, "." + CipherImageFormat.LOCUS));
                 }
             }
 
