@@ -187,8 +187,8 @@ namespace RAPI_EXE
         }
 
         /// <summary>
-        /// Reads or writes the code ID list through a 512-byte buffer. On success the buffer is
-        /// appended to CodeIdStr, not assigned to it.
+        /// Reads or writes the code ID list through a 512-byte buffer. On a successful read the
+        /// buffer is appended to CodeIdStr, not assigned to it.
         /// </summary>
         public static int CustomizeCodeIdSet(int rw, ref int ListType, ref string CodeIdStr)
         {
@@ -197,6 +197,10 @@ namespace RAPI_EXE
                 errCode = 0;
                 b1 = 0;
                 Byte[] wc = new Byte[512];
+                if (rw == WRITE_PARAM)
+                {
+                    System.Text.Encoding.Unicode.GetBytes(CodeIdStr, 0, CodeIdStr.Length, wc, 0);
+                }
                 if (opSys.Version.Major > 5)
                 {
                     b1 = ReaderCE._ReaderEngineAPI.CustomizeCodeIdSet(rw, ref ListType, wc);
@@ -209,13 +213,16 @@ namespace RAPI_EXE
                 {
                     // Only even-indexed bytes are taken, i.e. the low byte of each 16-bit char.
                     // The 512 bytes therefore yield at most 256 chars.
-                    for (int i = 0; i < wc.Length; i += 2)
+                    if (rw == READ_PARAM)
                     {
-                        CodeIdStr = CodeIdStr + System.Text.Encoding.ASCII.GetString(wc, i, 1);
+                        for (int i = 0; i < wc.Length; i += 2)
+                        {
+                            CodeIdStr = CodeIdStr + System.Text.Encoding.ASCII.GetString(wc, i, 1);
+                        }
+                        // Cuts at the first NUL, so any unused buffer space is dropped. The cut also
+                        // drops anything after an early terminator.
+                        getsubstring(ref CodeIdStr);
                     }
-                    // Cuts at the first NUL, so any unused buffer space is dropped. The cut also
-                    // drops anything after an early terminator.
-                    getsubstring(ref CodeIdStr);
                     return 0;
                 }
                 else
@@ -2886,8 +2893,7 @@ namespace RAPI_EXE
             }
     
             /// <summary>
-            /// iAdaptiveScanning is copied back on a read but is not copied in before the call. A
-            /// write therefore does not pass the caller's value for it.
+            /// iAdaptiveScanning is copied in before the call and copied back on a read.
             /// </summary>
             public static int UserPreferences_Extend(int rw, ref UserPreferencesV3 param)
             {
@@ -2902,6 +2908,7 @@ namespace RAPI_EXE
                     pAbcd.iVersion = param.version;
                     pAbcd.iInitial1DSearchArea = param.iInitial1DSearchArea;
                     pAbcd.iPredefinedImagerSettings = param.iPredefinedImagerSettings;
+                    pAbcd.iAdaptiveScanning = param.iAdaptiveScanning;
                     if (opSys.Version.Major > 5)
                     {
                         b1 = ReaderCE._other.UserPreferences_Extend(rw, ref pAbcd);
@@ -3109,15 +3116,14 @@ namespace RAPI_EXE
             public static int InitReader()
             {
 
-                // The native return value is not captured. The check below reads b1 as earlier
-                // calls in this class left it.
+                // The native return value is captured in b1 and checked below.
                 if (opSys.Version.Major > 5)
                 {
-                    ReaderCE._ReaderEngineAPI.InitReader();
+                    b1 = ReaderCE._ReaderEngineAPI.InitReader();
                 }
                 else
                 {
-                    ReaderWM._ReaderEngineAPI.InitReader();
+                    b1 = ReaderWM._ReaderEngineAPI.InitReader();
                 }
                 if (b1 == 0)
                     return 0;
