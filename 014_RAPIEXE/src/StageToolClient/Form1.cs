@@ -740,6 +740,8 @@ namespace StageToolClient
                     }
                     if (nRetval == 0)
                     {
+                        try
+                        {
                         string decodeData = string.Empty;
                         if (RAPI_EXE.ReaderTool.other.GetDecodeData(ref decodeData, 256) != 0)
                         {
@@ -1106,6 +1108,16 @@ namespace StageToolClient
                             wlog.WriteLog("GetDecodeData", "Fail", "");
                             MessageBox.Show("GetDecodeData fail");
                         }
+                        }
+                        catch
+                        {
+                            wlog.WriteLog("GetBarcodeData", "Exception", "");
+                            this.allData = string.Empty;
+                            barCodeCount = 0;
+                            barCodeCurrent = 0;
+                            this.barcodeList.Clear();
+                            SetText(scanStatus_Default, scanStatus_lb);
+                        }
                     }
                 }
                 SetEvent(this.ThreadExitEvent);
@@ -1243,7 +1255,7 @@ namespace StageToolClient
                 RAPI_EXE.Win32.WaitForSingleObject(ThreadExitEvent, -1);
                 RAPI_EXE.ReaderTool.other.FreeReaderHandle(decodeDataEvent[0]);
                 HandleRet = RAPI_EXE.ReaderTool.other.DataOutputSettings(119,
-                                                                   ref this.enableKeyboardEmulation,
+                                                                   ref this.enableKeyboardEmulation_Default,
                                                                    ref this.autoEnterWay,
                                                                    ref this.autoEnterChar,
                                                                    ref this.showCodeType,
@@ -1405,7 +1417,7 @@ namespace StageToolClient
                 else
                 {
                     HandleRet = RAPI_EXE.ReaderTool.other.DataOutputSettings(114,
-                                                                       ref this.enableKeyboardEmulation_Default,
+                                                                       ref this.enableKeyboardEmulation,
                                                                        ref this.autoEnterWay,
                                                                        ref this.autoEnterChar,
                                                                        ref this.showCodeType,
