@@ -366,12 +366,13 @@ namespace TaltaTo.Reader.Barcode
 					{
 						if (io == TagValue.IOCTL_DATAOUTPUT_READ)
 						{
-							ret = CEReader.DataOutputSetting_Extend(TagValue.IOCTL_DATAOUTPUT_READ, 0x0000, cptr, IntPtr.Size);
+							int exRet = CEReader.DataOutputSetting_Extend(TagValue.IOCTL_DATAOUTPUT_READ, 0x0000, cptr, IntPtr.Size);
 							Marshal.Copy(cptr, buf, 0, 2);
 							// Little-endian 16-bit value, low byte first: bytes 0x88,0x13 give
 							// 5000 ms.
 							_interCharacterDelay = (buf[1] << 8) + buf[0];
-							Logger.WriteToLogFile(_logFile, String.Format("[Read] value={0} result={1}", _interCharacterDelay, ret));
+							Logger.WriteToLogFile(_logFile, String.Format("[Read] value={0} result={1}", _interCharacterDelay, exRet));
+							if (ret == 0) ret = exRet;
 						}
 						else
 						{
@@ -380,8 +381,9 @@ namespace TaltaTo.Reader.Barcode
 							buf[1] = (byte)(_interCharacterDelay >> 8);
 							buf[0] = (byte)(_interCharacterDelay & 0xFF);
 							Marshal.Copy(buf, 0, cptr, 2);
-							ret = CEReader.DataOutputSetting_Extend(TagValue.IOCTL_DATAOUTPUT_WRITE, 0x0000, cptr, IntPtr.Size);
-							Logger.WriteToLogFile(_logFile, String.Format("[Write] value={0} result={1}", _interCharacterDelay, ret));
+							int exRet = CEReader.DataOutputSetting_Extend(TagValue.IOCTL_DATAOUTPUT_WRITE, 0x0000, cptr, IntPtr.Size);
+							Logger.WriteToLogFile(_logFile, String.Format("[Write] value={0} result={1}", _interCharacterDelay, exRet));
+							if (ret == 0) ret = exRet;
 						}
 					}
 					catch
@@ -441,18 +443,20 @@ namespace TaltaTo.Reader.Barcode
 					{
 						if (io == TagValue.IOCTL_DATAOUTPUT_READ)
 						{
-							ret = MobileReader.DataOutputSetting_Extend(TagValue.IOCTL_DATAOUTPUT_READ, 0x0000, cptr, IntPtr.Size);
+							int exRet = MobileReader.DataOutputSetting_Extend(TagValue.IOCTL_DATAOUTPUT_READ, 0x0000, cptr, IntPtr.Size);
 							Marshal.Copy(cptr, buf, 0, 2);
 							_interCharacterDelay = (buf[1] << 8) + buf[0];
-							Logger.WriteToLogFile(_logFile, String.Format("[Read] value={0} result={1}", _interCharacterDelay, ret));
+							Logger.WriteToLogFile(_logFile, String.Format("[Read] value={0} result={1}", _interCharacterDelay, exRet));
+							if (ret == 0) ret = exRet;
 						}
 						else
 						{
 							buf[1] = (byte)(_interCharacterDelay >> 8);
 							buf[0] = (byte)(_interCharacterDelay & 0xFF);
 							Marshal.Copy(buf, 0, cptr, 2);
-							ret = MobileReader.DataOutputSetting_Extend(TagValue.IOCTL_DATAOUTPUT_WRITE, 0x0000, cptr, IntPtr.Size);
-							Logger.WriteToLogFile(_logFile, String.Format("[Write] value={0} result={1}", _interCharacterDelay, ret));
+							int exRet = MobileReader.DataOutputSetting_Extend(TagValue.IOCTL_DATAOUTPUT_WRITE, 0x0000, cptr, IntPtr.Size);
+							Logger.WriteToLogFile(_logFile, String.Format("[Write] value={0} result={1}", _interCharacterDelay, exRet));
+							if (ret == 0) ret = exRet;
 						}
 					}
 					catch
@@ -467,8 +471,8 @@ namespace TaltaTo.Reader.Barcode
 				}
 			}
 
-			// ret holds the result of the last driver call made, so on supported platforms that is
-			// the delay call, not the main settings call.
+			// ret holds the result of the main settings call, or of the delay call when the main
+			// settings call succeeded.
 			if (ret == 0)
 			{
 				return ClResult.S_OK;
