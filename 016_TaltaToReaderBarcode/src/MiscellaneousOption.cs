@@ -96,9 +96,8 @@ namespace TaltaTo.Reader.Barcode
 				if (mStatus[0] == Enable_State.NotSupport)
 					return;
 
-				// Replacing the builder drops the 128 capacity, leaving only as much room as the
-				// new string.
-				_CodeId = new StringBuilder(value);
+				// Replacing the builder keeps the 128 capacity the native read expects.
+				_CodeId = new StringBuilder(value, 128);
 			}
 		}
 
@@ -180,9 +179,10 @@ namespace TaltaTo.Reader.Barcode
 						}
 						catch
 						{
-							// An exception is noted in mStatus[1], but result keeps the earlier
-							// value, so the return may still be S_OK.
+							// An exception is noted in mStatus[1] and the call is reported as
+							// S_ERR.
 							mStatus[1] = Enable_State.NotSupport;
+							return ClResult.S_ERR;
 						}
 					}
 					else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
@@ -195,6 +195,7 @@ namespace TaltaTo.Reader.Barcode
 						catch
 						{
 							mStatus[1] = Enable_State.NotSupport;
+							return ClResult.S_ERR;
 						}
 					}
 					break;
@@ -213,6 +214,7 @@ namespace TaltaTo.Reader.Barcode
 						catch
 						{
 							mStatus[1] = Enable_State.NotSupport;
+							return ClResult.S_ERR;
 						}
 					}
 					else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
@@ -225,6 +227,7 @@ namespace TaltaTo.Reader.Barcode
 						catch
 						{
 							mStatus[1] = Enable_State.NotSupport;
+							return ClResult.S_ERR;
 						}
 					}
 					break;
