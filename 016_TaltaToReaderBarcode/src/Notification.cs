@@ -146,6 +146,10 @@ namespace TaltaTo.Reader.Barcode
             {
                 // Decodes only up to the first zero byte, then trims surrounding whitespace.
                 // Example: "a.wav" followed by zeros gives "a.wav".
+                if (_WavPath == null)
+                {
+                    return string.Empty;
+                }
                 string str = Encoding.UTF8.GetString(_WavPath, 0, CheckContents(_WavPath));
                 return str.Trim();
             }
@@ -205,6 +209,7 @@ namespace TaltaTo.Reader.Barcode
         private ClResult IOControl(int io)
         {
             int result = 0x00;
+            int settingsResult = 0x00;
 
             if (this.id == Platform.PlatformID.PID_CE_5 ||
                 this.id == Platform.PlatformID.PID_CE_6 ||
@@ -220,10 +225,11 @@ namespace TaltaTo.Reader.Barcode
                     ref _ledDuration                /*LED Duration(sec)*/
                     );
                 Logger.WriteToLogFile(_logFile, string.Format("[Code11_2D_SE4500] 0x{0:X} result={1}", io, result));
+                settingsResult = result;
                 try
                 {
                     // The sound call runs after the settings call, and its result overwrites
-                    // result. A settings failure is not reported when the sound call returns 0.
+                    // result. The settings result is kept in settingsResult, so a settings failure is still reported.
                     if (io == 0x72)
                     {
                         _WavPath = null;
@@ -271,6 +277,7 @@ namespace TaltaTo.Reader.Barcode
                     ref _ledDuration                /*LED Duration(sec)*/
                     );
                 Logger.WriteToLogFile(_logFile, string.Format("[Code11_2D_SE4500] 0x{0:X} result={1}", io, result));
+                settingsResult = result;
                 try
                 {
                     if (io == 0x72)
@@ -303,7 +310,7 @@ namespace TaltaTo.Reader.Barcode
                     _enableWav = -1;
                 }
             }
-            if (result == 0x00)
+            if (result == 0x00 && settingsResult == 0x00)
             {
                 return ClResult.S_OK;
             }
