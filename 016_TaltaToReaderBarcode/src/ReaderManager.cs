@@ -236,7 +236,7 @@ namespace TaltaTo.Reader.Barcode
         {
             get
             {
-                byte[] buff = new byte[16];
+                byte[] buff = new byte[64];
                 int ret = 0;
 
                 if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
