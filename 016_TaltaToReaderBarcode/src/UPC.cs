@@ -432,7 +432,7 @@ namespace TaltaTo.Reader.Barcode
 
         /// <summary>
         /// First the main UPC block for the module, then the optional quiet zone and EAN-13 calls.
-        /// Only the last driver result decides the return value.
+        /// The main result and the last driver result decide the return value.
         /// </summary>
         private ClResult IOControl(int io)
         {
@@ -526,6 +526,8 @@ namespace TaltaTo.Reader.Barcode
 
 
 
+            int mainResult = Result;
+
             //QuitZone
             if (id == Platform.PlatformID.PID_CE_5 || id == Platform.PlatformID.PID_CE_6 || id == Platform.PlatformID.PID_CE_7)
             {
@@ -534,8 +536,7 @@ namespace TaltaTo.Reader.Barcode
                 // not fail the whole operation.
                 try
                 {
-                    // A successful QuietZone call replaces Result, so a failure from the main call
-                    // above can be hidden.
+                    // A QuietZone call replaces Result; the main call's result is kept in mainResult.
                     Result = CEReader.QuietZone(io, 10001, ref _quietzone);
                 }
                 catch
@@ -555,10 +556,20 @@ namespace TaltaTo.Reader.Barcode
 
                     //Parm修改, 要重新取值
                     if (io == Write)
-                        Result = CEReader.Upc_2D_SE4500(Read, ref _enableUPC_A, ref _enableUPC_E, ref _enableUPC_E1, ref _UPC_EAN_JAN_decodeSupplementals,
+                    {
+                        if (mModule == ReaderModule.MotoSE955 || mModule == ReaderModule.MotoSE965 || mModule == ReaderModule.MotoSE965_I ||
+                            mModule == ReaderModule.MotoSE965_E || mModule == ReaderModule.MotoSE1524 || mModule == ReaderModule.TalvaVelSM1)
+                            Result = CEReader.Upc_1D_SE955(Read, ref _enableUPC_A, ref _enableUPC_E, ref _enableUPC_E1, ref _UPC_EAN_JAN_decodeSupplementals,
+                                                              ref _UPC_EAN_JAN_supplementalsRedundancy, ref _transmitUPC_AcheckDigit, ref _transmitUPC_EcheckDigit,
+                                                              ref _transmitUPC_E1checkDigit, ref _preambleUPC_A, ref _preambleUPC_E, ref _preambleUPC_E1,
+                                                              ref _convertUPC_EtoA, ref _convertUPC_E1ToA, ref _uccCouponExtendedCode,
+                                                              ref _upcEanSecurityLevel);
+                        else
+                            Result = CEReader.Upc_2D_SE4500(Read, ref _enableUPC_A, ref _enableUPC_E, ref _enableUPC_E1, ref _UPC_EAN_JAN_decodeSupplementals,
                                                                ref _UPC_EAN_JAN_supplementalsRedundancy, ref _transmitUPC_AcheckDigit, ref _transmitUPC_EcheckDigit,
                                                                ref _transmitUPC_E1checkDigit, ref _preambleUPC_A, ref _preambleUPC_E, ref _preambleUPC_E1,
                                                                ref _convertUPC_EtoA, ref _convertUPC_E1ToA, ref _uccCouponExtendedCode);
+                    }
                 }
                 catch
                 {
@@ -596,8 +607,8 @@ namespace TaltaTo.Reader.Barcode
             }
 
 
-            // A 0 from the final driver call counts as success even when an earlier call failed.
-            if (Result == 0)
+            // Success needs a 0 from both the main call and the final driver call.
+            if (Result == 0 && mainResult == 0)
                 return ClResult.S_OK;
 
             return ClResult.S_ERR;
