@@ -23,6 +23,7 @@ namespace TimeSynchronization
 		public GPSControl()
 		{
 			serialPort1 = new SerialPort();
+			nmeaParser.gps = this;
 		}
 		
 		public bool Open()
@@ -79,10 +80,20 @@ namespace TimeSynchronization
 
 		public int GetGPSTime(ref SYSTEMTIME systemTime)
 		{
-			// Only "V" is treated as no fix; any other value returns the stored fields, even
-			// before any time was parsed.
+			// Only "V" is treated as no fix; without a parsed time and date the call fails as well.
 			if( m_PositionState == "V" )
 				return TimeSync.FAILTOGETDATA;
+
+			string t = m_UTCTime, d = m_Date;
+			if( t == null || t.Length < 6 || d == null || d.Length < 6 )
+				return TimeSync.FAILTOGETDATA;
+
+			day = Convert.ToInt32( d.Substring(0, 2) );
+			month = Convert.ToInt32( d.Substring(2, 2) );
+			year = Convert.ToInt32( d.Substring(4, 2) ) + 2000;
+			hour = Convert.ToInt32( t.Substring(0, 2) );
+			minute = Convert.ToInt32( t.Substring(2, 2) );
+			second = Convert.ToInt32( t.Substring(4, 2) );
 
 			systemTime.wYear = Convert.ToUInt16( year );
 			systemTime.wMonth = Convert.ToUInt16( month );
@@ -130,6 +141,7 @@ namespace TimeSynchronization
 		{
 			private const string _GPRMCSentenceId = "GPRMC" ;
 			public  string _time, _day;
+			public GPSControl gps;
 
 			// measure velocity m/s
 			public int velocity;
@@ -175,8 +187,8 @@ namespace TimeSynchronization
 			// 解析GPRMC文字串
 			private void ParseGPRMC(string[] fields)
 			{
-				// The parsed values go to a new GPSControl, not to the instance doing the reading.
-				GPSControl gps = new GPSControl();
+				// The parsed values go to the GPSControl instance doing the reading.
+				GPSControl gps = this.gps;
 
 				// 載運體經緯度，狀態資料
 				CheckField(fields[3],9);
@@ -185,19 +197,22 @@ namespace TimeSynchronization
 				gps.m_Longitude = fields[5] + fields[6];
 				CheckField(fields[2],11);
 				gps.m_PositionStatus = fields[2];
+				gps.m_PositionState = fields[2];
 
 				// 抓出速度資料
 				_groundvelocity = fields[7];
 				CheckField(fields[7],12);
 				// Only the integer part of the ground speed is kept; "12.5" gives 12.
-				this.velocity = Convert.ToInt32(_groundvelocity.Split(new Char[] {'.'})[0]);
+				int.TryParse(_groundvelocity.Split(new Char[] {'.'})[0], out this.velocity);
 
 				// 時間資料
 				CheckField(fields[1],13);
 				_time = fields[1];
+				gps.m_UTCTime = fields[1];
 
 				CheckField(fields[9],14);
 				_day = fields[9];
+				gps.m_Date = fields[9];
 			}
 			#endregion
 		}
@@ -209,9 +224,12 @@ namespace TimeSynchronization
 			string[] fields = data.Split(new char[] {','});
 			// The sentence id is cut to five characters, the id used in the switch.
 			fields[0] = fields[0].Substring(0, 5);
-			// The two hex digits after the first field are read as the expected checksum.
-			int sum = Convert.ToInt32( data.Substring( fields[0].Length + 1, 2), 16 );
-			data = data.Substring( 0, data.Length - 3 );
+			// The two hex digits after the "*" are read as the expected checksum.
+			int star = data.LastIndexOf('*');
+			if ( star < 0 || data.Length < star + 3 )
+				return null;
+			int sum = Convert.ToInt32( data.Substring( star + 1, 2), 16 );
+			data = data.Substring( 0, star );
 			int realsum = Xor8(data.ToCharArray());
 			// Commas are added one at a time until the XOR matches, with at most sum tries.
 			for ( int idx = 0; idx < sum; idx++ )
@@ -221,6 +239,8 @@ namespace TimeSynchronization
 				fields = data.Split(new Char[] {','});
 				realsum = Xor8(data.ToCharArray());
 			}
+			if ( realsum != sum )
+				return null;
 
 			return data.Split(new char[] {','});
 		}
