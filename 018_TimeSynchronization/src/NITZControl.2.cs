@@ -93,9 +93,8 @@ namespace TimeSynchronization
 			threadAT.Start();
             threadAT.Join();
 
-			// Only lines already buffered are read; if the NITZ line has not arrived yet, this
-			// returns FAILTOGETDATA.
-			while (ReadStr(ref strString))
+			// Each line is read as it arrives; ReadLine waits until the next line comes in.
+			while ((strString = this.GSMPort.ReadLine()) != null)
 			{
 				if (strString.Contains("^SIND: nitz"))
 				{
