@@ -110,6 +110,9 @@ namespace TimeSynchronization
             if (nBytes == 0)
             {
                 uint errno = GetLastError();
+                info = "ping " + ip + " failed, error " + errno.ToString() + ".";
+                IcmpCloseHandle(hIP);
+                return -1;
             }
 
             // Status 0 means an echo reply arrived; any other status is reported as a timeout.
