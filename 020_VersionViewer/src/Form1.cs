@@ -79,11 +79,21 @@ namespace VersionViewer
                 // other lists.
                 this.listView2.Columns.Add(ColumnsText[i].ToString(), Convert.ToInt32(this.listView1.Width * 0.3125), HorizontalAlignment.Center);
             }
+            if (this.listView2.Columns.Count == 0)
+            {
+                this.listView2.Columns.Add("Name", Convert.ToInt32(this.listView2.Width * 0.60), HorizontalAlignment.Center);
+                this.listView2.Columns.Add("Version", Convert.ToInt32(this.listView2.Width * 0.3125), HorizontalAlignment.Center);
+            }
 
             ColumnsText = Xmlfile.GetNodeTexts("Form1/ListView/listView3");
             for (int i = 0; i < ColumnsText.Count; i++)
             {
                 this.listView3.Columns.Add(ColumnsText[i].ToString(), Convert.ToInt32(this.listView1.Width * 0.3125), HorizontalAlignment.Center);
+            }
+            if (this.listView3.Columns.Count == 0)
+            {
+                this.listView3.Columns.Add("Name", Convert.ToInt32(this.listView3.Width * 0.60), HorizontalAlignment.Center);
+                this.listView3.Columns.Add("Version", Convert.ToInt32(this.listView3.Width * 0.3125), HorizontalAlignment.Center);
             }
 
 
@@ -337,6 +347,7 @@ namespace VersionViewer
 								string PATH1=rk.GetValue("C_PATH1").ToString().Substring(19);
 								string DLL1=rk.GetValue("C_DLL1").ToString();
 								RegistryKey  CERegkey=Registry.LocalMachine.OpenSubKey(PATH1);
+								if (CERegkey!=null)
 								try
 								{
 									item.Text=CERegkey.GetValue(DLL1).ToString();
@@ -516,7 +527,14 @@ namespace VersionViewer
 								else
 								{
 									//CAB publish may lead win32 API failed.
-									FileVersion=Assembly.LoadFrom(FileName).GetName().Version.ToString();
+									try
+									{
+										FileVersion=Assembly.LoadFrom(FileName).GetName().Version.ToString();
+									}
+									catch(Exception )
+									{
+										FileVersion="N/A";
+									}
 								}
 							}
 						}
