@@ -171,8 +171,16 @@ namespace RAPI_EXE
         public extern static int GetBTPower(ref byte onOff);
 
 
-        [DllImport("SystemCE.dll")]
-        public extern static int GetWWANPower(ref byte onoff);
+        [DllImport("SystemCE.dll", EntryPoint = "GetWWANPower")]
+        private extern static int GetWWANPowerNative(ref int onoff);
+
+        public static int GetWWANPower(ref byte onoff)
+        {
+            int value = onoff;
+            int result = GetWWANPowerNative(ref value);
+            onoff = (byte)value;
+            return result;
+        }
 
 
 
