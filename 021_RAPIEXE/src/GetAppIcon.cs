@@ -37,6 +37,9 @@ namespace RAPI_EXE
 			uint cbSizeFileInfo,
 			uint uFlags);
 
+		[DllImport("coredll.dll", EntryPoint = "DestroyIcon")]
+		private static extern bool DestroyIcon(IntPtr hIcon);
+
 		public string GetIcon(string path)
 		{
 			// Created on first use so the Save below has a target folder.
@@ -48,9 +51,10 @@ namespace RAPI_EXE
 			    
 			string filename = Path.GetFileNameWithoutExtension(path);
 			
-			// If SHGetFileInfo fails, SmallIcon stays null and the next line throws
-			// NullReferenceException.
+			// If SHGetFileInfo fails, SmallIcon stays null and no icon file is written.
 			GetLargeIconFormFile(path,ref SmallIcon);
+			if (SmallIcon == null)
+				return null;
 			
 			Bitmap bitmap = new Bitmap(SmallIcon.Width, SmallIcon.Height);
 			Graphics g = Graphics.FromImage(bitmap);
@@ -58,6 +62,7 @@ namespace RAPI_EXE
 			// saved image.
 			g.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, SmallIcon.Width, SmallIcon.Height));
 			g.DrawIcon(SmallIcon, 0, 0);
+			DestroyIcon(SmallIcon.Handle);
 			// Named .ico but written as PNG data; two targets with the same base name overwrite
 			// each other.
 			string s = @"\USER_DATA\CYVATRA\AppInfo\icon\" + filename + ".ico";		     
@@ -87,6 +92,7 @@ namespace RAPI_EXE
 			Graphics g = Graphics.FromImage(bitmap);
 			g.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, SmallIcon.Width, SmallIcon.Height));
 			g.DrawIcon(SmallIcon, 0, 0);
+			DestroyIcon(SmallIcon.Handle);
 			string s = @"\USER_DATA\CYVATRA\Program\icon\" + filename + ".ico";		     
 			bitmap.Save(Path.GetFullPath(s), ImageFormat.Png);
 			
