@@ -194,10 +194,17 @@ namespace RAPI_EXE
 						AppInfo app = new AppInfo();
 						
 						app.Filename = f;
-						// Saving the icon can throw, which aborts the rest of this folder through
-						// the catch below.
+						// A file without an icon, or whose icon save throws, is left out and the scan goes on.
+						try
+						{
 						app.IconPath = ga.GetIcon(f);					
+						if (app.IconPath != null)
 						infoList.Add(app);
+						}
+						catch(System.Exception iconExcpt)
+						{
+							Console.WriteLine(iconExcpt.Message);
+						}
 					}
 				}
 				
