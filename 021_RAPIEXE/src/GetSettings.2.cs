@@ -1442,7 +1442,7 @@ ref checkDigit, ref telepenFormat, ref telepenPrefix, ref telepenSuffix);
                 readerDef.mSymbology.TelepenLength2 = telepenDecodeLength2;
                 readerDef.mSymbology.TelepenFormat = telepenFormat;
                 //36.照明功率强度
-                if (Convert.ToInt32(info.DevCFG[0].ToString(), 16) == 3 || Convert.ToInt32(info.DevCFG[0].ToString(), 16) == 4 || Convert.ToInt32(info.DevCFG[0].ToString(), 16) == 7 ||
+                if (Convert.ToInt32(info.DevCFG[0].ToString(), 16) == 3 || Convert.ToInt32(info.DevCFG[0].ToString(), 16) == 5 || Convert.ToInt32(info.DevCFG[0].ToString(), 16) == 7 ||
                 Convert.ToInt32(info.DevCFG[0].ToString(), 16) == 11)//CM65 MDK IMG CM55E CM55
                 {
                     // This uses the same OsVer slicing as the 1D branch. It needs at least 9
