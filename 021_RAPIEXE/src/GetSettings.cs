@@ -132,15 +132,22 @@ namespace RAPI_EXE
             Log logObj = new Log();
             logObj.WriteLog("GetSettings All", "Start", " ");
             string deviceId = GetDeviceId();
-            int readerType, rfidType, wifiType;
+            int readerType = 0, rfidType = 0, wifiType = 0, keypad = 0, modem = 0;
             // The first character of the device ID is read as a hex digit, and the others used
             // below as decimal digits, so "A" gives readerType 10 but would throw at positions 1,
             // 3, 5 or 7.
-            readerType = Convert.ToInt32(deviceId[0].ToString(), 16);
-            rfidType = Convert.ToInt32(deviceId[1].ToString());
-            wifiType = Convert.ToInt32(deviceId[3].ToString());
-            int keypad = Convert.ToInt32(deviceId[5].ToString());
-            int modem = Convert.ToInt32(deviceId[7].ToString());
+            if (deviceId.Length > 7)
+            {
+                readerType = Convert.ToInt32(deviceId[0].ToString(), 16);
+                rfidType = Convert.ToInt32(deviceId[1].ToString());
+                wifiType = Convert.ToInt32(deviceId[3].ToString());
+                keypad = Convert.ToInt32(deviceId[5].ToString());
+                modem = Convert.ToInt32(deviceId[7].ToString());
+            }
+            else
+            {
+                logObj.WriteLog("GetSettings All", "GetDeviceId", "Error");
+            }
             // Description, AutoRun and ComPortMapping run on every device; the reader, WiFi and
             // RFID steps run only when their digit in the device ID is above zero.
             Description();
