@@ -487,9 +487,9 @@ namespace Reader
         {
             errCode = 0;
             b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.Beeper(mode, System.Text.Encoding.ASCII.GetBytes(path));
-            // A native 1 is success. The path is sent as ASCII bytes with no terminator added by
-            // this wrapper.
+            b1 = NativeDll._ReaderEngineAPI.Beeper(mode, System.Text.Encoding.ASCII.GetBytes(path + "\0"));
+            // A native 1 is success. The path is sent as ASCII bytes with a terminating zero added
+            // by this wrapper.
             if (b1 == 1)
                 return 1;
             else
