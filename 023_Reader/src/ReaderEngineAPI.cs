@@ -661,8 +661,9 @@ namespace Reader
                         {
                             str2[i] = str[i];
                         }
+                        int len = b1;
                         ConvertByteToWideChar(str2, ref outBuf);
-                        returnValue = b1;
+                        returnValue = len;
                     }
                     else
                     {
@@ -703,7 +704,7 @@ namespace Reader
                     errCode = 0;
                     returnValue = 0;
                     b1 = 0;
-                    b1 = NativeDll._ReaderEngineAPI.Beeper(mode, Encoding.ASCII.GetBytes(path));
+                    b1 = NativeDll._ReaderEngineAPI.Beeper(mode, path == null ? null : Encoding.ASCII.GetBytes(path));
                     if (b1 == 1)
                     {
                         returnValue = 0;
@@ -1027,7 +1028,7 @@ namespace Reader
                     returnValue = 0;
                     b1 = 0;
                     b1 = NativeDll._ReaderEngineAPI.GetDecodeTagType();
-                    if (b1 > 0) returnValue = 0;
+                    if (b1 > 0) returnValue = b1;
                     else
                     {
                         errCode = b1;
