@@ -419,7 +419,7 @@ namespace SystemAPI
 		public static extern int SetBTPower(byte onOff);
 
 		[DllImport("SystemMobile.dll")]
-		public static extern int GetBTPower(byte onOff);
+		public static extern int GetBTPower(ref byte onOff);
 
 		[DllImport("SystemMobile.dll")]
 		public static extern int QueryOID(uint ndis_oid, byte[] buffer, int bufSize);
