@@ -230,6 +230,8 @@ namespace AppIcon
 
             IconInfo info = new IconInfo();
             GetIconInfo(shinfo.hIcon, ref info);
+            DeleteObject(info.hbmMask);
+            DeleteObject(info.hbmColor);
 
             // 所望のサイズに変更
             info.xHotspot = (int)icon.Width;
