@@ -400,9 +400,9 @@ namespace CYVATRA
                 if (System.IO.File.Exists(CYVATRATrans.XMLpath + "\\Description.xml"))
                 {
                     XmlSerializer t = null;
-                    // The stream is opened read-write although it is only read, so another writer
-                    // holding the file makes the open fail and skip every group.
-                    System.IO.Stream FileStream = System.IO.File.Open(CYVATRATrans.XMLpath + "\\Description.xml", System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite);
+                    // The stream is opened for reading only; another writer holding the file
+                    // still makes the open fail and skip every group.
+                    System.IO.Stream FileStream = System.IO.File.Open(CYVATRATrans.XMLpath + "\\Description.xml", System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
                     MobileDeployment.Description deserialization = new MobileDeployment.Description();
                     t = new System.Xml.Serialization.XmlSerializer(deserialization.GetType());
