@@ -866,7 +866,7 @@ namespace CYVATRA
 					if (File.Exists(trans.XMLpath + "\\Description.xml"))
 					{
 						XmlSerializer xs = null;
-						System.IO.Stream stream = System.IO.File.Open(trans.XMLpath + "\\Description.xml", FileMode.Open);     // 讀取 XML 檔
+						System.IO.Stream stream = System.IO.File.Open(trans.XMLpath + "\\Description.xml", FileMode.Open, FileAccess.Read);     // 讀取 XML 檔
 						Description des = new Description();
 
 						xs = new XmlSerializer(des.GetType());
