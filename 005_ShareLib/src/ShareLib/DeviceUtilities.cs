@@ -53,7 +53,7 @@ namespace ShareLib
             {
                 // FileMode.Open throws on a missing file. That is caught below, so "" can mean
                 // missing, unreadable or empty.
-                using (StreamReader sReader = new StreamReader(File.Open(fullPath, FileMode.Open)))
+                using (StreamReader sReader = new StreamReader(File.Open(fullPath, FileMode.Open, FileAccess.Read)))
                 {
                     theText = sReader.ReadToEnd();
                 }
