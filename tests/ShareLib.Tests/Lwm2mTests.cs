@@ -51,6 +51,11 @@ public class Lwm2mTests
                 Assert.Equal(69, instance.Code);
                 Assert.Equal(0, instance.Payload[1]);
                 Assert.Contains("\t21|CP60A1234567;15;15=1,3,10", instance.Text);
+                // a GET of the object /3 (its parent is the server's root): a TLV of object 3 with the same data
+                CoapMsg obj = peer.Request(Lwm2mPeer.GET, "3");
+                Assert.Equal(69, obj.Code);
+                Assert.Equal(3, obj.Payload[1]);
+                Assert.Contains("\t21|CP60A1234567;15;15=1,3,10", obj.Text);
 
                 // a notification the server rejects ends the observation
                 peer.RejectNotifications = true;
