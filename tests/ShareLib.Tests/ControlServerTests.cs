@@ -94,4 +94,36 @@ public class ControlServerTests
         }
         finally { server.Stop(); }
     }
+
+    [Fact]
+    public void AControlClientThatClosesIsLoggedOff()
+    {
+        Loopback.Use();
+        var server = new ControlServer();
+        Assert.True(server.ReadInfo(Loopback.SettingsFile("http://127.0.0.1:" + Loopback.FreePort() + "/")));
+        Assert.True(server.Start());
+        string logFile = Path.Combine(Path.GetDirectoryName(typeof(ControlServer).Assembly.Location), "Log.txt");
+        try
+        {
+            using (var first = new ControlClient())
+            {
+                first.Send("4|ctl1");
+                Assert.Equal("5|1", first.WaitFor("5|", 3000));
+                first.Close();
+                Thread.Sleep(500);
+            }
+            long mark = new FileInfo(logFile).Length;
+            // the same id logs in again: no duplicate, it is the only control client
+            using (var second = new ControlClient())
+            {
+                second.Send("4|ctl1");
+                Assert.Equal("5|1", second.WaitFor("5|", 3000));
+            }
+            string log = File.ReadAllText(logFile).Substring((int)mark);
+            Assert.DoesNotContain("Ctrl Duplicate Login", log);
+            Assert.Contains("Ctrl OnLine, ID : ctl1", log);
+            Assert.Contains("Total OnLine Ctrl : 1", log);
+        }
+        finally { server.Stop(); }
+    }
 }

@@ -197,5 +197,11 @@ class ControlClient : IDisposable
         return null;
     }
 
+    /// A normal close (code 1000).
+    public void Close()
+    {
+        m_Socket.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, "", CancellationToken.None).Wait(5000);
+    }
+
     public void Dispose() { m_Socket.Abort(); m_Socket.Dispose(); }
 }
