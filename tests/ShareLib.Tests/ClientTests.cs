@@ -94,6 +94,25 @@ public class ClientTests
     }
 
     [Fact]
+    public void SoapClientReadsAWsdlWhoseSchemaHasNoPrefix()
+    {
+        // as Axis writes it: the schema in the default namespace, its types under xsd
+        string wsdl = Wsdl.Replace("xmlns:s=", "xmlns:xsd=").Replace("\"s:", "\"xsd:")
+            .Replace("<s:schema", "<schema xmlns=\"http://www.w3.org/2001/XMLSchema\"").Replace("<s:", "<").Replace("</s:", "</");
+        using (var peer = new HttpPeer((req, body) => req.HttpMethod == "GET" ? wsdl :
+            "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
+            "<GetSWResponse xmlns=\"http://tempuri.org/\"><GetSWResult><string>OS_1.2</string></GetSWResult></GetSWResponse></soap:Body></soap:Envelope>"))
+        {
+            var soap = new InvokeService();
+            Assert.True(soap.Initial(peer.Url + "WS_GetSW.asmx"));
+            string[] result = null;
+            Assert.True(soap.Invoke("GetSW", new[] { "CP60A1234567", "14" }, ref result));
+            Assert.Equal(new[] { "OS_1.2" }, result);
+            Assert.Contains("<strPN>CP60A1234567</strPN>", peer.Requests[1]);
+        }
+    }
+
+    [Fact]
     public void DatabaseRequestsGoToTheWebService()
     {
         string rows = "1";
