@@ -99,7 +99,7 @@ namespace MobileDeployment.Control
 
             DeviceModel model = CYVATRAHelper.GetModelID();
             // Setting rows 2 and 3 to zero height hides the unattended options; any model not
-            // listed gets empty combo boxes and later SaveData fails on the null selection.
+            // listed gets empty combo boxes, and SaveData keeps the stored times.
             switch (model)
             {
                 case DeviceModel.TalvaVel_9200:
@@ -158,8 +158,8 @@ namespace MobileDeployment.Control
         }
 
         /// <summary>
-        /// When no item matches, count equals the item count and the index lands past the end,
-        /// which leaves the combo box with no selection.
+        /// When no item matches, count equals the item count and the combo box is left with no
+        /// selection; SaveData then keeps the stored time.
         /// </summary>
         private void SetControlValue(SystemSetting current)
         {            
@@ -177,7 +177,7 @@ namespace MobileDeployment.Control
                 count++;
             }
 
-            cbo_battery.SelectedIndex = count;
+            cbo_battery.SelectedIndex = count < cbo_battery.Items.Count ? count : -1;
             count = 0;
             foreach (CustomDefineItem Item in cbo_external.Items)
             {
@@ -185,7 +185,7 @@ namespace MobileDeployment.Control
                     break;
                 count++;
             }
-            cbo_external.SelectedIndex = count;
+            cbo_external.SelectedIndex = count < cbo_external.Items.Count ? count : -1;
             chk_unattended.IsChecked = current.Power.UnattendedModeEnable;
             chk_Unattended_wifi.IsChecked = current.Power.UnattendedModeWithWiFiConnect;
         }
@@ -209,9 +209,9 @@ namespace MobileDeployment.Control
             Settings.Power.BatteryIdleEnable = (bool)chk_battery.IsChecked;
             Settings.Power.ExternalIdleEnable = (bool)chk_external.IsChecked;
             CustomDefineItem current_battery = cbo_battery.SelectedItem as CustomDefineItem;
-            Settings.Power.BatteryIdleTime = current_battery.Value;
+            if (current_battery != null) Settings.Power.BatteryIdleTime = current_battery.Value;
             CustomDefineItem current_external = cbo_external.SelectedItem as CustomDefineItem;
-            Settings.Power.ExternalIdleTime = current_external.Value;
+            if (current_external != null) Settings.Power.ExternalIdleTime = current_external.Value;
             Settings.Power.UnattendedModeEnable = (bool)chk_unattended.IsChecked;
             Settings.Power.UnattendedModeWithWiFiConnect = (bool)chk_Unattended_wifi.IsChecked;
 
