@@ -304,20 +304,12 @@ namespace MobileDeployment.Control
         public void ResetData()
         {
             CyvatraFileRecordList mrl = CYVATRAHelper.GetTotalRecord();
-            List<CyvatraFileRecord> lmr = mrl.FindAll(
+            mrl.RemoveAll(
                 delegate(CyvatraFileRecord ee)
                 {
                     return ee.CurrentID == RecordSourceId.FROM_INSTALL;
                 }
              );
-
-            if (lmr.Count != 0)
-            {
-                foreach (CyvatraFileRecord item in lmr)
-                {
-                    mrl.Remove(item);
-                }
-            }
 
             // The buttons are only disabled when there was something to clear; an already empty
             // list leaves them as they were.
