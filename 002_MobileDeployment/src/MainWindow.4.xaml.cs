@@ -193,7 +193,19 @@ namespace MobileDeployment
                         #region OS For CP60
                         if ((!string.IsNullOrEmpty(xml.OSPath)) && (xml.UpdateOS))
                         {
-                            DoCopyOSFileToDevice(info, ref progress, segment, ref item);
+                            if (!DoCopyOSFileToDevice(info, ref progress, segment, ref item))
+                            {
+                                Mgr.ControlCP60HiddenArea(ConnectManager.HiddenPart.File, false);
+                                Mgr.ControlCP60HiddenArea(ConnectManager.HiddenPart.System, false);
+
+                                RecordList.Add(new ErrorItem()
+                                {
+                                    File = Path.GetFileName(xml.OSPath),
+                                    Reason = (string)Application.Current.FindResource("MSG_DeployFileError")
+                                });
+                                e.Result = CYVATRAErr.DEPLOY_FILE_FAIL;
+                                goto EntryExit;
+                            }
 
                             Mgr.ForceOSUpdate();
                         }
@@ -821,7 +833,19 @@ namespace MobileDeployment
                         #region OS For CP60
                         if (xml.UpdateOS)
                         {
-                            DoCopyOSFileToDevice(info, ref progress, segment, ref item);
+                            if (!DoCopyOSFileToDevice(info, ref progress, segment, ref item))
+                            {
+                                Mgr.ControlCP60HiddenArea(ConnectManager.HiddenPart.File, false);
+                                Mgr.ControlCP60HiddenArea(ConnectManager.HiddenPart.System, false);
+
+                                RecordList.Add(new ErrorItem()
+                                {
+                                    File = Path.GetFileName(xml.OSPath),
+                                    Reason = (string)Application.Current.FindResource("MSG_DeployFileError")
+                                });
+                                e.Result = CYVATRAErr.DEPLOY_FILE_FAIL;
+                                goto EntryExit;
+                            }
                             IsChange = true;
                         }
                         #endregion
