@@ -180,9 +180,8 @@ namespace MobileDeployment
 
                     try
                     {
-                        // A transfer file with the same name as an install file copied above makes
-                        // this copy throw, and the failure is only logged.
-                        File.Copy(item.LocalPath, info.DestinationPath + "\\OEM\\File\\" + item.Filename);
+                        // Overwrite is on, so a file left on the card from an earlier run is replaced.
+                        File.Copy(item.LocalPath, info.DestinationPath + "\\OEM\\File\\" + item.Filename, true);
                         Logger.WriteToLogFile(info.LogFile, string.Format("[{0}] {1}", (string)Application.Current.FindResource("STR_Copy"), item.Filename));
                     }
                     catch (Exception ex)
