@@ -64,4 +64,40 @@ public class GlobalTests
         Assert.Equal(Project.G.GetFolderLocation((int)FileSystem.TemporaryHF, false), Project.G.GetFolderLocation((int)FileSystem.TemporaryCAB, false));
         Assert.EndsWith("Languages", Project.G.GetFolderLocation((int)EnumLocation.CYVATRA_APPLOCK, false));
     }
+
+    [Fact]
+    public void AnEncryptedProjectOpensBackWithItsDeviceSettings()
+    {
+        string folder = Project.New("Sealed");
+        Project.G.GetDescribe().Encryped = true;
+        Project.G.GetSettings().Power.BatteryIdleTime = 9;
+        Project.G.GetSettings().Backlight.Manual = true;
+        Project.Save();
+
+        Project.G.Release();
+        var info = new CopyInfo { OpenPath = folder };
+        for (int i = 0; i < 22; i++) Project.G.ReadSettingFile(i, info);
+
+        Assert.True(Project.G.GetDescribe().Encryped);
+        Assert.Equal(9, Project.G.GetSettings().Power.BatteryIdleTime);
+        Assert.True(Project.G.GetSettings().Backlight.Manual);
+    }
+
+    [Fact]
+    public void AnEmptyRecordFileOpensAsNoRecordsAndTheProjectOpensAgain()
+    {
+        string folder = Project.New("Records");
+        Project.Save();
+        File.WriteAllText(Path.Combine(folder, "AppRecord.json"), "");
+
+        var info = new CopyInfo { OpenPath = folder };
+        for (int i = 0; i < 22; i++) Project.G.ReadSettingFile(i, info);
+        Assert.Empty(Project.G.GetTotalRecord());
+
+        // btn_save, then btn_open again
+        Project.Save();
+        Project.G.Release();
+        for (int i = 0; i < 22; i++) Project.G.ReadSettingFile(i, info);
+        Assert.Empty(Project.G.GetTotalRecord());
+    }
 }
