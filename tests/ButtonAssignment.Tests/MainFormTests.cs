@@ -197,6 +197,26 @@ public class MainFormTests : IDisposable
     }
 
     [Fact]
+    public void AKeyTakesAllOfTheEditAppliedToIt()
+    {
+        Start();
+        var grid = Grid("dataGridNormalMode");
+        grid.UpdateButtonItem(new ButtonInfo { ButtonID = EButtonID.Up, ScanKey = "A", ButtonType = EButtonType.Custom,
+            CustomName = ButtonKey.UserDefine, UserDefine = "C0" });
+        Assert.Equal("UserDefine(0xC0)", Row(grid, EButtonID.Up).Name);
+
+        Row(grid, EButtonID.Down).ChangeLockeState();   // an edit applied to a locked key unlocks it
+        grid.UpdateButtonItem(new ButtonInfo { ButtonID = EButtonID.Down, ScanKey = "B", ButtonType = EButtonType.LaunchApplication,
+            LaunchApplication = @"\Windows\calc.exe" });
+        Assert.Equal(EButtonType.LaunchApplication, Row(grid, EButtonID.Down).ButtonType);
+        Assert.Equal(@"\Windows\calc.exe", Row(grid, EButtonID.Down).Name);
+
+        Menu("muiWrite2Device");
+        Assert.Equal("0,192,0,0,", Device.Ctl("get", "Button.A.0"));
+        Assert.Equal(@"1,0,0,0,\Windows\calc.exe", Device.Ctl("get", "Button.B.0"));
+    }
+
+    [Fact]
     public void ASavedProfileLoadsBackAndRefreshes()
     {
         string path = ButtonSettingControl.GetUserProfilePathName("Work");
