@@ -106,4 +106,42 @@ public class Form1Tests
         Assert.Equal("This profile verification is error", status.Text);
         Assert.DoesNotContain(Device.LogSince(mark), l => l.StartsWith("SDC AddConfig"));
     }
+
+    [Fact]
+    public void AStrayBarcodeLeavesScanningOnAndCloseGivesTheKeyboardOutputBack()
+    {
+        Device.Ctl("reset", "Reader.DataOutputSettings");
+        var form = Start();
+        try
+        {
+            Assert.StartsWith("0,", Device.Ctl("get", "Reader.DataOutputSettings"));   // no keyboard output while scanning
+            Device.Ctl("set", "ReaderScan", "4006381333931");   // a product code, not one of the set
+            Pump(() => Device.Ctl("get", "ReaderScan") == "");
+            Pump(() => false);
+            Assert.False(form.IsDisposed);
+            Applied(form);
+        }
+        finally { Close(form); }
+        Assert.StartsWith("1,", Device.Ctl("get", "Reader.DataOutputSettings"));
+    }
+
+    [Fact]
+    public void AProfileInOneTwoDimensionalCodeIsApplied()
+    {
+        var form = Start();
+        try
+        {
+            string profile = "Warehouse:TalvaVel-Office:2:2:8:secret-pass-9:::::1:True:False:False:0";
+            string all = "01" + (16 + profile.Length).ToString("0000") + "0100  0000" + profile;
+            var des = new DESCryptoServiceProvider { Key = Encoding.ASCII.GetBytes("12345678"), IV = Encoding.ASCII.GetBytes("87654321") };
+            byte[] b = Encoding.UTF8.GetBytes(all);
+            Device.Ctl("set", "ReaderScanType", "111");
+            Device.Ctl("set", "ReaderScan", Convert.ToBase64String(des.CreateEncryptor().TransformFinalBlock(b, 0, b.Length)));
+            var status = Device.Find<Label>(form, "scanStatus_lb");
+            Pump(() => status.Text.EndsWith(" is associated"));
+            Assert.Equal("Warehouse is associated", status.Text);
+            Assert.Equal("AP Name:TalvaVel-Office", Device.Find<Label>(form, "ssid_lb").Text);
+        }
+        finally { Close(form); }
+    }
 }
