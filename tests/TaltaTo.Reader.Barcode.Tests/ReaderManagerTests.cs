@@ -89,6 +89,21 @@ public class ReaderManagerTests
     }
 
     [Fact]
+    public void UpcWrittenOnALaserModuleKeepsItsValues()
+    {
+        Device.Ctl("set", "ReaderModule", "1");
+        var upc = new UPC(new ReaderManager());
+        Assert.Equal(ClResult.S_OK, upc.ReadValue());
+        Assert.Equal(Enable_State.TRUE, upc.EnableUpcA);
+        upc.EnableUpcA = Enable_State.FLASE;
+        upc.SecurityLevel = 3;
+        Assert.Equal(ClResult.S_OK, upc.WriteValue());
+        Assert.Equal(Enable_State.FLASE, upc.EnableUpcA);   // read back after the write from the 1D settings
+        Assert.Equal(3, upc.SecurityLevel);
+        Assert.StartsWith("0,", Device.Ctl("get", "Reader.Upc_1D_SE955"));
+    }
+
+    [Fact]
     public void UnlistedModuleCodeIsAnUnknownEngine()
     {
         Device.Ctl("set", "ReaderModule", "6");
