@@ -217,6 +217,7 @@ namespace TaltaTo.Reader.Barcode
 		private ClResult IOControl(int io)
 		{
 			int ret = 0;
+			int baseRet = 0;
 			// The LED and trigger values are required by the driver call, but they are local
 			// placeholders whose read results are thrown away; a write always sends 0.
 			int ledoff = 0;
@@ -240,6 +241,7 @@ namespace TaltaTo.Reader.Barcode
 						                                        ref trgoff,
 						                                        ref _triggerMode);
 						Logger.WriteToLogFile(_logFile, String.Format("[UserPreferences_1D_SE955] 0x{0:X} result={1}", io, ret));
+						baseRet = ret;
 
 						// The aim call can be missing in some drivers; when it throws, aim mode is
 						// marked -1 and the base result is kept.
@@ -259,8 +261,8 @@ namespace TaltaTo.Reader.Barcode
 						{
 							// Quiet Zone Limit
 							ret = CEReader.QuietZone(io, 10000, ref _quietzonelevel);
-							// ret is replaced by each later call, so the result returned is that
-							// of the last call that succeeded without throwing.
+							// ret is replaced by each later call; the base preferences result is
+							// kept in baseRet.
 							Logger.WriteToLogFile(_logFile, String.Format("[QuietZone] 0x{0:X} result={1}", io, ret));
 						}
 						catch
@@ -280,6 +282,7 @@ namespace TaltaTo.Reader.Barcode
 						                                            ref trgoff,
 						                                            ref _triggerMode);
 						Logger.WriteToLogFile(_logFile, String.Format("[UserPreferences_1D_SE955] 0x{0:X} result={1}", io, ret));
+						baseRet = ret;
 
 						try
 						{
@@ -319,6 +322,7 @@ namespace TaltaTo.Reader.Barcode
 						                                        ref trgoff,
 						                                        ref _triggerMode);
 						Logger.WriteToLogFile(_logFile, String.Format("[UserPreferences_1D_SE955] 0x{0:X} result={1}", io, ret));
+						baseRet = ret;
 
 						try
 						{
@@ -342,6 +346,7 @@ namespace TaltaTo.Reader.Barcode
 						                                            ref trgoff,
 						                                            ref _triggerMode);
 						Logger.WriteToLogFile(_logFile, String.Format("[UserPreferences_1D_SE955] 0x{0:X} result={1}", io, ret));
+						baseRet = ret;
 
 						try
 						{
@@ -388,9 +393,8 @@ namespace TaltaTo.Reader.Barcode
 					Logger.WriteToLogFile(_logFile, String.Format("[ConfigureModule_1D] 0x{0:X} Err_NotSupport", io));
 					return ClResult.Err_NotSupport;
 			}
-			// Only the final ret is checked, so an earlier failure in the base preferences call
-			// can be hidden by a later call that succeeds.
-			if (ret == 0)
+			// Both the base preferences call and the last call that ran must succeed.
+			if (ret == 0 && baseRet == 0)
 			{
 				return ClResult.S_OK;
 			}
