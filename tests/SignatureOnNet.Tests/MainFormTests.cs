@@ -127,6 +127,18 @@ public class MainFormTests : IDisposable
     }
 
     [Fact]
+    public void SavesIntoAFolderWithADotInItsName()
+    {
+        Start();
+        Stroke(new Point(20, 100), new Point(120, 100));
+        Directory.CreateDirectory(Path.Combine(Dir, "My.Docs"));
+        string bmp = Save(Path.Combine("My.Docs", "sig.jpg"), 1);
+        Assert.Equal(Path.Combine(Dir, "My.Docs", "sig.BMP"), bmp);
+        Assert.Equal(Color.Black.ToArgb(), Pixel(bmp, 70, 100).ToArgb());
+        Assert.False(File.Exists(Path.Combine(Dir, "My.BMP")));
+    }
+
+    [Fact]
     public void OptionsChangeThePenAndTheConfirmedBackground()
     {
         Start();
