@@ -118,6 +118,22 @@ public class SetSettingsTests
     }
 
     [Fact]
+    public void TheCustomCodeIdListIsWrittenToTheReaderAndReadBack()
+    {
+        Agent.FreshDevice();
+        Agent.Run("GetSettings", "All");
+        var b = Agent.Xml("BarcodeReader");
+        b.Descendants("ModifierChar").First().Value = "]C1]F0";
+        Agent.Save("BarcodeReader", b);
+
+        Agent.Run("SetSettings", "BarcodeReader", "Invisible");
+        Assert.Equal("]C1]F0", Device.Ctl("get", "Reader.CustomizeCodeIdSet.Text"));
+        File.Delete(Agent.Settings + "BarcodeReader.xml");
+        Agent.Run("GetSettings", "BarcodeReader");
+        Assert.Equal("]C1]F0", Agent.Val(Agent.Xml("BarcodeReader"), "ModifierChar"));
+    }
+
+    [Fact]
     public void InstallsTheCabsCopiesTheFilesSetsTheClockAndWritesTheResult()
     {
         Agent.FreshDevice();
