@@ -87,6 +87,8 @@ namespace RAPI_EXE
 			string filename = Path.GetFileNameWithoutExtension(path);
 			
 			GetLargeIconFormFile(path, ref SmallIcon);
+			if (SmallIcon == null)
+				return null;
 			
 			Bitmap bitmap = new Bitmap(SmallIcon.Width, SmallIcon.Height);
 			Graphics g = Graphics.FromImage(bitmap);

@@ -142,6 +142,8 @@ namespace RAPI_EXE
 							app.IconPath = ga.GetProgramIcon(lnkfi.Location);
 							app.Shortcut = lnkfi.Name;
 							
+							// A target without an icon (e.g. a missing program) is left out.
+							if (app.IconPath != null)
 							infoList.Add(app);
 						}
 					
