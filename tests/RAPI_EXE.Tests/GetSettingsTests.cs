@@ -86,4 +86,19 @@ public class GetSettingsTests
         using (var icon = new System.Drawing.Bitmap(Path.GetFullPath(app.Element("IconPath").Value)))
             Assert.Equal(16, icon.Width);
     }
+
+    [Fact]
+    public void GetProgramLeavesOutAShortcutWhoseProgramIsGoneAndListsTheOthers()
+    {
+        Agent.FreshDevice();
+        Directory.CreateDirectory("/tmp/rapi-gone/sub");
+        File.WriteAllText("/Windows/rapitool.exe", "tool");
+        File.Delete("/Windows/rapigone.exe");
+        File.WriteAllText("/tmp/rapi-gone/Gone.lnk", @"22#\Windows\rapigone.exe");
+        File.WriteAllText("/tmp/rapi-gone/sub/Tool.lnk", @"22#\Windows\rapitool.exe");
+        Agent.Run("GetProgram", "/tmp/rapi-gone");
+        var app = System.Xml.Linq.XDocument.Load("/USER_DATA/CYVATRA/Program/Program.xml").Descendants("AppInfo").Single();
+        Assert.Equal("Tool.lnk", app.Element("Shortcut").Value);
+        Assert.NotNull(app.Element("IconPath"));
+    }
 }
