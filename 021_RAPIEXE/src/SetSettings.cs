@@ -1384,10 +1384,9 @@ namespace RAPI_EXE
                                         log.WriteLog("SetSettings", "BarcodeReader Telepen", "Error:" + iErr.ToString());
                                     }
 
-                                    // This extended preference block is sent for DevCFG 3, 4, 7
-                                    // and 11. DevCFG 4 only reaches this code inside the 2D
-                                    // branch, so it does not get the block twice.
-                                    if (Convert.ToInt32(SysInfo.DevCFG[0].ToString(), 16) == 3 || Convert.ToInt32(SysInfo.DevCFG[0].ToString(), 16) == 4 || Convert.ToInt32(SysInfo.DevCFG[0].ToString(), 16) == 7 || Convert.ToInt32(SysInfo.DevCFG[0].ToString(), 16) == 11)
+                                    // This extended preference block is sent for DevCFG 3, 5, 7
+                                    // and 11, the readers of this 2D branch.
+                                    if (Convert.ToInt32(SysInfo.DevCFG[0].ToString(), 16) == 3 || Convert.ToInt32(SysInfo.DevCFG[0].ToString(), 16) == 5 || Convert.ToInt32(SysInfo.DevCFG[0].ToString(), 16) == 7 || Convert.ToInt32(SysInfo.DevCFG[0].ToString(), 16) == 11)
                                     {
                                         string strOsVer = SysInfo.OsVer.Substring(3, 6);
                                         if (strOsVer.ToUpper() == "C1.025" || strOsVer.ToUpper() == "C1.026" || strOsVer.ToUpper() == "C1.027")
