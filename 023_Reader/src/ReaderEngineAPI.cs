@@ -704,7 +704,7 @@ namespace Reader
                     errCode = 0;
                     returnValue = 0;
                     b1 = 0;
-                    b1 = NativeDll._ReaderEngineAPI.Beeper(mode, path == null ? null : Encoding.ASCII.GetBytes(path));
+                    b1 = NativeDll._ReaderEngineAPI.Beeper(mode, path == null ? null : Encoding.ASCII.GetBytes(path + "\0"));
                     if (b1 == 1)
                     {
                         returnValue = 0;
