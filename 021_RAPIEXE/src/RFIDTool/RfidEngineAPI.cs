@@ -289,7 +289,7 @@ namespace RFIDTool
         {
             errCode = 0;
             returnValue = 0;
-            returnValue = RFIDWM._RfidEngineAPI.Beeper(mode, ASCIIEncoding.ASCII.GetBytes(path));
+            returnValue = RFIDWM._RfidEngineAPI.Beeper(mode, ASCIIEncoding.ASCII.GetBytes(path + "\0"));
             if (returnValue == 0)
             {
                 return 0;
