@@ -14,8 +14,16 @@ namespace KeyStatusMix
         CharSet = CharSet.Auto)]
         public static extern int GetSysInfo( ref DataType.SYSINFO psysinfo );
 
-        [DllImport("SystemCE.dll")]
-        public static extern Int32 GetWWANPower( ref byte onoff );
+        [DllImport("SystemCE.dll", EntryPoint = "GetWWANPower")]
+        private extern static int GetWWANPowerNative(ref int onoff);
+
+        public static int GetWWANPower(ref byte onoff)
+        {
+            int value = onoff;
+            int result = GetWWANPowerNative(ref value);
+            onoff = (byte)value;
+            return result;
+        }
 
         [DllImport("SystemCE.dll")]
         public static extern Int32 SetWWANPower( Int32 onoff );
