@@ -14,8 +14,16 @@ namespace KeyStatusMix
         [DllImport("SystemMobile.dll", CharSet = CharSet.Auto)]
         public static extern int GetSysInfo(ref DataType.SYSINFO psysinfo);
 
-        [DllImport("SystemMobile.dll")]
-        public static extern int GetWWANPower(ref byte onoff);
+        [DllImport("SystemMobile.dll", EntryPoint = "GetWWANPower")]
+        private extern static int GetWWANPowerNative(ref int onoff);
+
+        public static int GetWWANPower(ref byte onoff)
+        {
+            int value = onoff;
+            int result = GetWWANPowerNative(ref value);
+            onoff = (byte)value;
+            return result;
+        }
 
         [DllImport("SystemMobile.dll")]
         public static extern int SetWWANPower(int onoff);
