@@ -188,8 +188,16 @@ namespace PowerManager
         /// The parameter is named onoff here but has the same meaning as onOff in the other power
         /// calls.
         /// </summary>
-        [DllImport("SystemMobile.dll")]
-        public static extern int GetWWANPower(ref byte onoff);
+        [DllImport("SystemMobile.dll", EntryPoint = "GetWWANPower")]
+        private extern static int GetWWANPowerNative(ref int onoff);
+
+        public static int GetWWANPower(ref byte onoff)
+        {
+            int value = onoff;
+            int result = GetWWANPowerNative(ref value);
+            onoff = (byte)value;
+            return result;
+        }
         [DllImport("SystemMobile.dll")]
         public static extern int SetWWANPower(byte onoff);
         #endregion
