@@ -180,8 +180,16 @@ namespace RAPI_EXE
         [DllImport("SystemMobile.dll")]
         public static extern int GetBTPower(ref byte onOff);
 
-        [DllImport("SystemMobile.dll")]
-        public static extern int GetWWANPower(ref byte onoff);
+        [DllImport("SystemMobile.dll", EntryPoint = "GetWWANPower")]
+        private extern static int GetWWANPowerNative(ref int onoff);
+
+        public static int GetWWANPower(ref byte onoff)
+        {
+            int value = onoff;
+            int result = GetWWANPowerNative(ref value);
+            onoff = (byte)value;
+            return result;
+        }
 
         /// <summary>
         /// Each string is forced to LPWStr, so it reaches native code as UTF-16 whatever the
