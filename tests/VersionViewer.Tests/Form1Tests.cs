@@ -19,6 +19,7 @@ public class Form1Tests : IDisposable
         Registry.CurrentUser.DeleteSubKeyTree(Svc + @"\vvtest", false);
         Registry.CurrentUser.DeleteSubKeyTree(Svc + @"\vvtest_gone", false);
         Registry.CurrentUser.DeleteSubKeyTree(Cpl + @"\vvtest", false);
+        Registry.LocalMachine.DeleteSubKeyTree(@"Drivers\BuiltIn\vvtest", false);
         File.Delete("/Windows/battdrvr.dll");
         Device.Ctl("reset", "FileVersion.vvtest");
     }
@@ -85,5 +86,17 @@ public class Form1Tests : IDisposable
         string[][] rows = Rows("listView3");
         Assert.Equal("2.3.0.11", VersionOf(rows, "vvtest_cpl.cpl"));
         Assert.Contains(rows, r => r[0] == "BacklightSettingNet.exe");       // seeded
+    }
+
+    [Fact]
+    public void ADriverWhoseDriverKeyIsGoneIsListedAndTheOtherTabsAreFilled()
+    {
+        RegistryKey driver = Registry.LocalMachine.CreateSubKey(@"Drivers\BuiltIn\vvtest");
+        driver.SetValue("C_BuiltIn", 0);
+        driver.SetValue("C_PATH1", @"HKEY_LOCAL_MACHINE\Comm\vvtest_gone");
+        driver.SetValue("C_DLL1", "ImagePath");
+
+        Assert.Equal("3.1.0", VersionOf(Rows("listView1"), "wlan.dll"));
+        Assert.Contains(Rows("listView3"), r => r[0] == "BacklightSettingNet.exe");
     }
 }
