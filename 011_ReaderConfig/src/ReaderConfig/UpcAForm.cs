@@ -205,9 +205,11 @@ namespace ReaderConfig
 			{
 				chk_enable.Checked=false;
 			}
-			// getPreamble must return a valid index for the items added above. On EX25 that is
-			// only 0 or 1.
-			cbo_preamble.SelectedIndex=mUPCObject.getPreamble(UPC.UpcType.UPC_A);
+			// A stored preamble outside the items added above, for example 2 on EX25, leaves
+			// nothing selected.
+			int preamble=mUPCObject.getPreamble(UPC.UpcType.UPC_A);
+			if (preamble>=0 && preamble<cbo_preamble.Items.Count)
+				cbo_preamble.SelectedIndex=preamble;
 
 			chk_transmit.Checked=mUPCObject.getTransmitCheckDigit(UPC.UpcType.UPC_A);
 			if (chk_convert!=null)
