@@ -290,9 +290,11 @@ namespace ReaderConfig
 			{
 				this.chk_enable.Checked = false;
 			}
-            // The stored preamble value is used directly as the list index. It must be below the
-            // item count, or setting it throws.
-            this.cbo_preamble.SelectedIndex = this.mUPCObject.getPreamble(UPC.UpcType.UPC_E1);
+            // The stored preamble value is used directly as the list index. One at or above the
+            // item count leaves nothing selected.
+            int preamble = this.mUPCObject.getPreamble(UPC.UpcType.UPC_E1);
+            if (preamble >= 0 && preamble < this.cbo_preamble.Items.Count)
+                this.cbo_preamble.SelectedIndex = preamble;
 
             this.chk_convert.Checked = this.mUPCObject.SupportUpcE1ConvertToA;
             this.chk_transmit.Checked = this.mUPCObject.getTransmitCheckDigit(UPC.UpcType.UPC_E1);
