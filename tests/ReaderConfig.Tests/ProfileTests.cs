@@ -78,6 +78,21 @@ public class ProfileTests : IDisposable
     }
 
     [Fact]
+    public void AProfileKeepsTheTriggerPulseScanMode()
+    {
+        string file = Path.Combine(Path.GetTempPath(), name + ".xml");
+        Device.Ctl("set", "Reader.UserPreferences_2D_SE4500", "50,10,8");
+        try
+        {
+            Assert.True(ReaderConfig.Setting.InnerProcess.Export(file));
+            Device.Ctl("set", "Reader.UserPreferences_2D_SE4500", "50,10,0");
+            Assert.True(ReaderConfig.Setting.InnerProcess.Import(file));
+            Assert.Equal("50,10,8", Device.Ctl("get", "Reader.UserPreferences_2D_SE4500"));
+        }
+        finally { File.Delete(file); }
+    }
+
+    [Fact]
     public void ProfilesAreExportedImportedAndDeleted()
     {
         string outside = Path.Combine(Path.GetTempPath(), name + "-copy");
