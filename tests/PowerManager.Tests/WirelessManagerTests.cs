@@ -172,6 +172,20 @@ public class WirelessManagerTests : IDisposable
     }
 
     [Fact]
+    public void AfterAllOffTheSwitchesStillFollowTheRadios()
+    {
+        Open();
+        Tap("all_rb");
+        Tap("all_rb");
+        Assert.False(On("wifi_rb") || On("phone_rb"));
+        Device.Ctl("set", "WiFiPower", "1");
+        SetWwan(2);
+        Pump(3500);
+        Assert.True(On("wifi_rb"));
+        Assert.True(On("phone_rb"));
+    }
+
+    [Fact]
     public void ManagerButtonStartsTheRadiosProgramOrSaysItIsMissing()
     {
         Open();
