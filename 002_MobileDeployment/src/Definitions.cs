@@ -189,7 +189,7 @@ namespace MobileDeployment.ODIN
 {
     public class ClientIni
     {
-        /// <summary>ScuProfile.Encrytion, as the device agent reads and writes it (021 GetSettings.7).</summary>
+        /// <summary>ScuProfile.Encrytion, as the device agent reads and writes it (021 GetSettings.Groups.cs).</summary>
         public enum ModeIni
         {
             Encrytion_None = 0,

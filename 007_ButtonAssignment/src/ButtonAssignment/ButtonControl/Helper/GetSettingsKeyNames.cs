@@ -2,9 +2,9 @@ namespace RAPI_EXE
 {
     /// <summary>
     /// The key-name logic that 021 (RAPI_EXE) already holds, joined into ButtonAssignment: this
-    /// piece of 021's GetSettings (GetSettings.3.cs and GetSettings.5.cs are linked into this
-    /// assembly) lets CP60MapHelper reach GetCustomName, the device's key table read back as a
-    /// ButtonKey name.
+    /// piece of 021's GetSettings (GetSettings.ButtonDefault.cs and GetSettings.CustomName.cs are
+    /// linked into this assembly) lets CP60MapHelper reach GetCustomName, the device's key table
+    /// read back as a ButtonKey name.
     /// </summary>
     partial class GetSettings
     {
