@@ -177,7 +177,7 @@ namespace ReaderConfig
             if (display)
             {
                 this.btn_prefix.Enabled = this.btn_suffix.Enabled = enable;
-                // Try to fix bug invisible issue of transparent button.
+                // Redraw the transparent buttons so that they show their new state.
                 this.btn_prefix.Invalidate();
                 this.btn_suffix.Invalidate();
             }

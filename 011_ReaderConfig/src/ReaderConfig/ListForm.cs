@@ -82,7 +82,7 @@ namespace ReaderConfig
             ReaderLayout mLayout = Global.getInstance().GetLayout;
             Int32 mY = 0;
 
-            // fix Bug#9681 not sort label on smart phone
+            // The size of the group header labels, narrowed on a device so that they fit its screen.
             Size mSmartPhoneSize;
             // Device platforms get a maximized form and extra top space. Each value of 29 * Ratio
             // leaves room above the first group header.
