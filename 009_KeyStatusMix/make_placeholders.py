@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-# Writes the blank placeholder icons that the first commit lacks (src/Resources/<name>.ico, 16x16,
+# Writes blank placeholder icons in place of the missing artwork (src/Resources/<name>.ico, 16x16,
 # one plain colour each) and src/Resources/ICONS.txt, the colour of each. The colour tells the icons
 # apart: the stand-in coredll's Shell_NotifyIcon logs the colour of the icon it is given.
 import os, struct

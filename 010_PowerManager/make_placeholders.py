@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-# Writes the blank placeholder bitmaps that the first commit lacks (src/Resources/<name>.png,
+# Writes blank placeholder bitmaps in place of the missing artwork (src/Resources/<name>.png,
 # 42x42, one plain colour each, so that a screenshot tells a switch that is on from one that is off).
 import os, struct, zlib
 
