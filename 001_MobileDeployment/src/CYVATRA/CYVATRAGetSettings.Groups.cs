@@ -132,13 +132,13 @@ namespace CYVATRA
                     network.EntryName = card;
                     network.DHCP = Convert.ToInt32(key.GetValue("EnableDHCP", 1)) != 0;
                     network.AutomaticDNS = Convert.ToInt32(key.GetValue("AutoCfg", 1)) != 0;
-                    network.IPAddress = First(key.GetValue("IpAddress"), 0);
-                    network.Mask = First(key.GetValue("Subnetmask"), 0);
-                    network.Gateway = First(key.GetValue("DefaultGateway"), 0);
-                    network.DNS1 = First(key.GetValue("DNS"), 0);
-                    network.DNS2 = First(key.GetValue("DNS"), 1);
-                    network.WINS1 = First(key.GetValue("WINS"), 0);
-                    network.WINS2 = First(key.GetValue("WINS"), 1);
+                    network.IPAddress = ValueAt(key.GetValue("IpAddress"), 0);
+                    network.Mask = ValueAt(key.GetValue("Subnetmask"), 0);
+                    network.Gateway = ValueAt(key.GetValue("DefaultGateway"), 0);
+                    network.DNS1 = ValueAt(key.GetValue("DNS"), 0);
+                    network.DNS2 = ValueAt(key.GetValue("DNS"), 1);
+                    network.WINS1 = ValueAt(key.GetValue("WINS"), 0);
+                    network.WINS2 = ValueAt(key.GetValue("WINS"), 1);
                 }
                 else trans.WriteLog("GetSettings Network, no TCP/IP settings of " + card + "\r\n");
             }
@@ -146,7 +146,7 @@ namespace CYVATRA
             Save("Network.xml", list);
         }
 
-        static string First(object value, int index)
+        static string ValueAt(object value, int index)
         {
             string[] values = value as string[];
             if (values == null) values = value == null ? new string[0] : new string[] { value.ToString() };
