@@ -361,13 +361,13 @@ namespace TaltaTo.Reader.Barcode
         public ClResult ReadSegment()
         {
             byte[] c1 = new byte[1];
-            return IOControl(114, ref c1, ref c1, false);
+            return IOControl(Read, ref c1, ref c1, false);
         }
 
         public ClResult WriteSegment()
         {
             byte[] c1 = new byte[1];
-            return IOControl(119, ref c1, ref c1, false);
+            return IOControl(Write, ref c1, ref c1, false);
         }
 
         /// <summary>
@@ -378,7 +378,7 @@ namespace TaltaTo.Reader.Barcode
         {
             byte[] c1 = new byte[1];
             byte[] c2 = new byte[1];
-            ClResult retval = IOControl(114, ref c1, ref c2, true);
+            ClResult retval = IOControl(Read, ref c1, ref c2, true);
 
             if (retval == ClResult.S_OK)
             {
@@ -430,7 +430,7 @@ namespace TaltaTo.Reader.Barcode
             else
                 c2 = cAIMark2;
 
-            return IOControl(119, ref c1, ref c2, true);
+            return IOControl(Write, ref c1, ref c2, true);
         }
         #endregion
 
