@@ -93,8 +93,8 @@ namespace TaltaTo.Reader.Barcode
                     // below uses the zero scan, not len.
                     int len = 8;
                     byte[] buf = new byte[len];
-                    result = CEReader.SeparatorStringEan128(0x72, buf, ref len);
-                    Logger.WriteToLogFile(_logFile, string.Format("[SeparatorStringEan128] 0x{0:X} result={1}", 0x72, result));
+                    result = CEReader.SeparatorStringEan128(Read, buf, ref len);
+                    Logger.WriteToLogFile(_logFile, string.Format("[SeparatorStringEan128] 0x{0:X} result={1}", Read, result));
                     // Example: a buffer of 0x41, 0, 0, ... gives 1; a buffer with no zero byte
                     // gives all 8.
                     int contentNum = CheckContents(buf);
@@ -114,8 +114,8 @@ namespace TaltaTo.Reader.Barcode
                 {
                     // The enable flag and the character are filled by reference from one call. Its
                     // result overwrites the string call's result.
-                    result = CEReader.SeparatorEan128(0x72, ref _enable, ref _separator);
-                    Logger.WriteToLogFile(_logFile, string.Format("[SeparatorEan128] 0x{0:X} result={1}", 0x72, result));
+                    result = CEReader.SeparatorEan128(Read, ref _enable, ref _separator);
+                    Logger.WriteToLogFile(_logFile, string.Format("[SeparatorEan128] 0x{0:X} result={1}", Read, result));
                 }
                 catch
                 {
@@ -132,8 +132,8 @@ namespace TaltaTo.Reader.Barcode
                 {
                     int len = 8;
                     byte[] buf = new byte[len];
-                    result = MobileReader.SeparatorStringEan128(0x72, buf, ref len);
-                    Logger.WriteToLogFile(_logFile, string.Format("[SeparatorStringEan128] 0x{0:X} result={1}", 0x72, result));
+                    result = MobileReader.SeparatorStringEan128(Read, buf, ref len);
+                    Logger.WriteToLogFile(_logFile, string.Format("[SeparatorStringEan128] 0x{0:X} result={1}", Read, result));
                     int contentNum = CheckContents(buf);
                     _separatorBuf = null;
                     _separatorBuf = new byte[contentNum];
@@ -147,8 +147,8 @@ namespace TaltaTo.Reader.Barcode
                 }
                 try
                 {
-                    result = MobileReader.SeparatorEan128(0x72, ref _enable, ref _separator);
-                    Logger.WriteToLogFile(_logFile, string.Format("[SeparatorEan128] 0x{0:X} result={1}", 0x72, result));
+                    result = MobileReader.SeparatorEan128(Read, ref _enable, ref _separator);
+                    Logger.WriteToLogFile(_logFile, string.Format("[SeparatorEan128] 0x{0:X} result={1}", Read, result));
                 }
                 catch
                 {
@@ -186,8 +186,8 @@ namespace TaltaTo.Reader.Barcode
                     if (_separatorBuf != null)
                     {
                         int len = _separatorBuf.Length;
-                        result = CEReader.SeparatorStringEan128((int)0x77, _separatorBuf, ref len);
-                        Logger.WriteToLogFile(_logFile, string.Format("[SeparatorStringEan128] 0x{0:X} result={1}", 0x77, result));
+                        result = CEReader.SeparatorStringEan128(Write, _separatorBuf, ref len);
+                        Logger.WriteToLogFile(_logFile, string.Format("[SeparatorStringEan128] 0x{0:X} result={1}", Write, result));
                     }
                     _exist = true;
                 }
@@ -199,8 +199,8 @@ namespace TaltaTo.Reader.Barcode
                 {
                     // The enable/character write runs even when the string write threw, so both
                     // settings are attempted independently.
-                    result = CEReader.SeparatorEan128(0x77, ref _enable, ref _separator);
-                    Logger.WriteToLogFile(_logFile, string.Format("[SeparatorEan128] 0x{0:X} result={1}", 0x77, result));
+                    result = CEReader.SeparatorEan128(Write, ref _enable, ref _separator);
+                    Logger.WriteToLogFile(_logFile, string.Format("[SeparatorEan128] 0x{0:X} result={1}", Write, result));
                 }
                 catch
                 {
@@ -215,8 +215,8 @@ namespace TaltaTo.Reader.Barcode
                     if (_separatorBuf != null)
                     {
                         int len = _separatorBuf.Length;
-                        result = MobileReader.SeparatorStringEan128((int)0x77, _separatorBuf, ref len);
-                        Logger.WriteToLogFile(_logFile, string.Format("[SeparatorStringEan128] 0x{0:X} result={1}", 0x77, result));
+                        result = MobileReader.SeparatorStringEan128(Write, _separatorBuf, ref len);
+                        Logger.WriteToLogFile(_logFile, string.Format("[SeparatorStringEan128] 0x{0:X} result={1}", Write, result));
                     }
                     _exist = true;
                 }
@@ -226,8 +226,8 @@ namespace TaltaTo.Reader.Barcode
                 }
                 try
                 {
-                    result = MobileReader.SeparatorEan128(0x77, ref _enable, ref _separator);
-                    Logger.WriteToLogFile(_logFile, string.Format("[SeparatorEan128] 0x{0:X} result={1}", 0x77, result));
+                    result = MobileReader.SeparatorEan128(Write, ref _enable, ref _separator);
+                    Logger.WriteToLogFile(_logFile, string.Format("[SeparatorEan128] 0x{0:X} result={1}", Write, result));
                 }
                 catch
                 {
