@@ -37,7 +37,7 @@ namespace CYVATRA
             Reader.UserPreferencesParameters ext = new Reader.UserPreferencesParameters();
             ext.iSize = 24;
             ext.iVersion = 3;
-            Reader.ReaderEngineAPI.UserPreferences_Extend(114, ref ext);
+            Reader.ReaderEngineAPI.UserPreferences_Extend(Reader.ReaderEngineAPI.READ_PARAM, ref ext);
             if ((type & trans.ID_MOD_1D_SM1) == trans.ID_MOD_1D_SM1)
             {
                 int timeout = rp.DecodeTimeout, same = rp.TimeoutBetweenSameSymbol, redundancy = rp.Redundancy, scanMode = rp.ScanMode;
@@ -54,7 +54,7 @@ namespace CYVATRA
                 {
                     // the security level and the gap the engine holds are kept
                     int t = 0, a = 0, s = 0, r = 0, m = 0;
-                    Reader.engine1D_SE965.UserPreferences_1D_SE965(114, ref t, ref a, ref s, ref r, ref security, ref gap, ref m);
+                    Reader.engine1D_SE965.UserPreferences_1D_SE965(Reader.ReaderEngineAPI.READ_PARAM, ref t, ref a, ref s, ref r, ref security, ref gap, ref m);
                     Check(Reader.engine1D_SE965.UserPreferences_1D_SE965(WRITE, ref timeout, ref angle, ref same, ref redundancy, ref security, ref gap, ref scanMode), 0, "UserPreferences_1D_SE965");
                     Check(Reader.engine1D_SE965.MiscellaneousOption_1D_SE965(WRITE, ref aim, ref modType), 0, "MiscellaneousOption_1D_SE965");
                     int aimMode = rp.AimMode, aimTimeout = rp.AimModeTimeout;
@@ -66,7 +66,7 @@ namespace CYVATRA
                 else
                 {
                     int t = 0, a = 0, s = 0, r = 0, m = 0;
-                    Reader.engine1D_SE955.UserPreferences_1D_SE955(114, ref t, ref a, ref s, ref r, ref security, ref gap, ref m);
+                    Reader.engine1D_SE955.UserPreferences_1D_SE955(Reader.ReaderEngineAPI.READ_PARAM, ref t, ref a, ref s, ref r, ref security, ref gap, ref m);
                     Check(Reader.engine1D_SE955.UserPreferences_1D_SE955(WRITE, ref timeout, ref angle, ref same, ref redundancy, ref security, ref gap, ref scanMode), 0, "UserPreferences_1D_SE955");
                     Check(Reader.engine1D_SE955.MiscellaneousOption_1D_SE955(WRITE, ref aim, ref modType), 0, "MiscellaneousOption_1D_SE955");
                 }
@@ -82,7 +82,7 @@ namespace CYVATRA
                 Check(Reader.engine2D_4500.DisplayMode_2D_SE4500(WRITE, ref display), 0, "DisplayMode_2D_SE4500");
                 // the image options: only illumination and the aiming pattern are in the file, the rest as the imager holds them
                 int[] o = new int[18];
-                Reader.engine2D_4500.ImageOptions_2D_SE4500(114, ref o[0], ref o[1], ref o[2], ref o[3], ref o[4], ref o[5], ref o[6], ref o[7], ref o[8],
+                Reader.engine2D_4500.ImageOptions_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM, ref o[0], ref o[1], ref o[2], ref o[3], ref o[4], ref o[5], ref o[6], ref o[7], ref o[8],
                     ref o[9], ref o[10], ref o[11], ref o[12], ref o[13], ref o[14], ref o[15], ref o[16], ref o[17]);
                 o[3] = trans.Bool2Int(rp.DecodingIllumination);
                 o[4] = trans.Bool2Int(rp.DecodingAimingPattern);
@@ -260,7 +260,7 @@ namespace CYVATRA
             Check(Reader.engine2D_4500.Chinese2Of5_2D_SE4500(WRITE, ref chinese), 0, "Chinese2Of5_2D_SE4500");
             // the composite option the imager holds is kept
             int cc = 0, cab = 0, ctlc = 0, cupc = 0, option = 0, cemu = 0;
-            Reader.engine2D_4500.Composite_2D_SE4500(114, ref cc, ref cab, ref ctlc, ref cupc, ref option, ref cemu);
+            Reader.engine2D_4500.Composite_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM, ref cc, ref cab, ref ctlc, ref cupc, ref option, ref cemu);
             cc = trans.Bool2Int(rs.CompositeCEnable); cab = trans.Bool2Int(rs.CompositeABEnable); ctlc = trans.Bool2Int(rs.CompositeTLC39Enable);
             cupc = rs.CompositeUpcMode; cemu = trans.Bool2Int(rs.CompositeEmulationMode);
             Check(Reader.engine2D_4500.Composite_2D_SE4500(WRITE, ref cc, ref cab, ref ctlc, ref cupc, ref option, ref cemu), 0, "Composite_2D_SE4500");
