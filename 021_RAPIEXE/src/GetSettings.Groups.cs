@@ -361,7 +361,7 @@ namespace RAPI_EXE
             {
                 RfidDefinition rfid = new RfidDefinition();
                 int beeper = 0, vibrator = 0, vibratorDuration = 0, led = 0;
-                if (RFIDTool.other.NotificationSettings(114, ref beeper, ref vibrator, ref vibratorDuration, ref led) != 0)
+                if (RFIDTool.other.NotificationSettings(RFIDTool.RfidEngineAPI.READ_PARAM, ref beeper, ref vibrator, ref vibratorDuration, ref led) != 0)
                 {
                     logObj.WriteLog("GetSettings", "RFIDReader NotificationSettings", "Fail");
                     errorList.Add("RFIDReader");
@@ -374,7 +374,7 @@ namespace RAPI_EXE
 
                 int kb = 0, autoEnter = 0, autoEnterChar = 0, baud = 0, parity = 0;
                 string prefix = string.Empty, suffix = string.Empty;
-                if (RFIDTool.other.DataOutputSettings(114, ref kb, ref autoEnter, ref autoEnterChar, ref baud, ref parity, ref prefix, ref suffix) != 0)
+                if (RFIDTool.other.DataOutputSettings(RFIDTool.RfidEngineAPI.READ_PARAM, ref kb, ref autoEnter, ref autoEnterChar, ref baud, ref parity, ref prefix, ref suffix) != 0)
                 {
                     logObj.WriteLog("GetSettings", "RFIDReader DataOutputSettings", "Fail");
                     errorList.Add("RFIDReader");
@@ -388,7 +388,7 @@ namespace RAPI_EXE
 
                 int readUid = 0, readUserData = 0, startByte = 0, userDataLen = 0, delim = 0, timeout = 0, keyType = 0;
                 string loginKey = string.Empty;
-                if (RFIDTool.other.RfidSettings(114, ref readUid, ref readUserData, ref startByte, ref userDataLen, ref delim, ref timeout, ref loginKey, ref keyType) != 0)
+                if (RFIDTool.other.RfidSettings(RFIDTool.RfidEngineAPI.READ_PARAM, ref readUid, ref readUserData, ref startByte, ref userDataLen, ref delim, ref timeout, ref loginKey, ref keyType) != 0)
                 {
                     logObj.WriteLog("GetSettings", "RFIDReader RfidSettings", "Fail");
                     errorList.Add("RFIDReader");
