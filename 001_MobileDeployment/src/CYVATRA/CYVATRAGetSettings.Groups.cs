@@ -85,7 +85,7 @@ namespace CYVATRA
         {
             RAPI_EXE.RfidDefinition rfid = new RAPI_EXE.RfidDefinition();
             int beeper = 0, vibrator = 0, vibratorTime = 0, led = 0;
-            if (RfidReader.other.NotificationSettings(114, ref beeper, ref vibrator, ref vibratorTime, ref led) != 0)
+            if (RfidReader.other.NotificationSettings(RfidReader.RFIDEngineAPI.READ_PARAM, ref beeper, ref vibrator, ref vibratorTime, ref led) != 0)
                 trans.WriteLog("GetSettings RFIDReader, NotificationSettings Fail\r\n");
             rfid.mNotification.BeeperIndex = beeper;
             rfid.mNotification.VibratorEnable = trans.Int2Bool(vibrator);
@@ -104,7 +104,7 @@ namespace CYVATRA
 
             int readUid = 0, readUserData = 0, startByte = 0, userDataLen = 0, delim = 0, timeout = 0, keyType = 0;
             string loginKey = string.Empty;
-            if (RfidReader.other.RfidSettings(114, ref readUid, ref readUserData, ref startByte, ref userDataLen, ref delim, ref timeout, ref loginKey, ref keyType) != 0)
+            if (RfidReader.other.RfidSettings(RfidReader.RFIDEngineAPI.READ_PARAM, ref readUid, ref readUserData, ref startByte, ref userDataLen, ref delim, ref timeout, ref loginKey, ref keyType) != 0)
                 trans.WriteLog("GetSettings RFIDReader, RfidSettings Fail\r\n");
             rfid.mSetting.ReadUID = trans.Int2Bool(readUid);
             rfid.mSetting.ReadUserData = trans.Int2Bool(readUserData);
