@@ -63,7 +63,7 @@ namespace RfidReader
             string text1 = new string(chArray1);
             // The count passed includes the trailing zero byte that callers append. The count
             // returned therefore includes the terminator, and it is removed below.
-            b1 = NativeDll._RFIDEngineAPI.MultiByteToWideChar(0, 1, input, input.Length, text1, text1.Length);
+            b1 = NativeDll._RFIDEngineAPI.MultiByteToWideChar(CP_ACP, 1, input, input.Length, text1, text1.Length);
             if (b1 <= 0)
             {
                 errCode = b1;
