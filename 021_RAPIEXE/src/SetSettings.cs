@@ -2293,7 +2293,7 @@ namespace RAPI_EXE
                         string[] sEthArr = IpHelper.GetEtherCardName();
                         foreach (string s in sEthArr)
                         {
-                            if (s == Convert.ToString("SDCSD40N1"))
+                            if (s == "SDCSD40N1")
                             {
                                 IpHelper.SetEtherCardName("SDCSD40N1");
                                 int iResult = IpHelper.SetNetworkConfig(Network);
