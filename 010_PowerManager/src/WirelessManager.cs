@@ -410,13 +410,13 @@ namespace PowerManager
         /// </summary>
         private void all_rb_Click(object sender, EventArgs e)//when click all_rb, must check wwan power and enable timer1
         {
-            // test1 uses Invoke, so the worker waits until the UI thread processes DisableForm.
+            // DisableFormOnUiThread uses Invoke, so the worker waits until the UI thread processes DisableForm.
             // The UI thread is busy in the switch call below until that returns.
-            ThreadStart t1 = new ThreadStart(test1);
+            ThreadStart t1 = new ThreadStart(DisableFormOnUiThread);
             Thread Thread1 = new Thread(t1);
             Thread1.Start();
             this.SwitchAllPowerStatus();
-            ThreadStart t2 = new ThreadStart(test2);
+            ThreadStart t2 = new ThreadStart(EnableFormOnUiThread);
             Thread Thread2 = new Thread(t2);
             Thread2.Start();
            
@@ -424,11 +424,11 @@ namespace PowerManager
 
         private void phone_rb_Click(object sender, EventArgs e)//when click phone_rb, must check wwan power and enable timer1
         {
-            ThreadStart t1 = new ThreadStart(test1);
+            ThreadStart t1 = new ThreadStart(DisableFormOnUiThread);
             Thread Thread1 = new Thread(t1);
             Thread1.Start();
             this.SwitchPhonePowerStatus();
-            ThreadStart t2 = new ThreadStart(test2);
+            ThreadStart t2 = new ThreadStart(EnableFormOnUiThread);
             Thread Thread2 = new Thread(t2);
             Thread2.Start();
             // Phone toggling does not refresh the cache or the All switch itself, so that is done
@@ -444,11 +444,11 @@ namespace PowerManager
             // Stops the timer for the whole toggle so the 3 s poll cannot overwrite bt_rb while
             // power is changing.
             timer1.Enabled = false;
-            ThreadStart t1 = new ThreadStart(test1);
+            ThreadStart t1 = new ThreadStart(DisableFormOnUiThread);
             Thread Thread1 = new Thread(t1);
             Thread1.Start();
             this.SwitchBTPowerStatus();
-            ThreadStart t2 = new ThreadStart(test2);
+            ThreadStart t2 = new ThreadStart(EnableFormOnUiThread);
             Thread Thread2 = new Thread(t2);
             Thread2.Start();
             timer1.Enabled = true;
@@ -457,11 +457,11 @@ namespace PowerManager
         private void wifi_rb_Click(object sender, EventArgs e)
         {
             timer1.Enabled = false;
-            ThreadStart t1 = new ThreadStart(test1);
+            ThreadStart t1 = new ThreadStart(DisableFormOnUiThread);
             Thread Thread1 = new Thread(t1);
             Thread1.Start();
             this.SwitchWiFiPowerStatus();
-            ThreadStart t2 = new ThreadStart(test2);
+            ThreadStart t2 = new ThreadStart(EnableFormOnUiThread);
             Thread Thread2 = new Thread(t2);
             Thread2.Start();
             timer1.Enabled = true;
@@ -476,12 +476,12 @@ namespace PowerManager
         /// <summary>
         /// Control.Invoke blocks the calling worker until the UI thread has run the delegate.
         /// </summary>
-        public void test1()//disable form ,so other thread can not operate other power
+        public void DisableFormOnUiThread()//disable form ,so other thread can not operate other power
         {
             disableF c = new disableF(DisableForm);
             Invoke(c);
         }
-        public void test2()//enable form again
+        public void EnableFormOnUiThread()//enable form again
         {
             enableF d = new enableF(EnableForm);
             Invoke(d);
@@ -685,7 +685,7 @@ namespace PowerManager
         /// </summary>
         private void phone_btn_Click(object sender, EventArgs e)
         {
-            ThreadStart t1 = new ThreadStart(test1);
+            ThreadStart t1 = new ThreadStart(DisableFormOnUiThread);
             Thread Thread1 = new Thread(t1);
             Thread1.Start();
             // Missing executable: a message box is shown instead of Process.Start, which would
@@ -698,14 +698,14 @@ namespace PowerManager
             {
                 MessageBox.Show("Can not find GPRS Manager");
             }
-            ThreadStart t2 = new ThreadStart(test2);
+            ThreadStart t2 = new ThreadStart(EnableFormOnUiThread);
             Thread Thread2 = new Thread(t2);
             Thread2.Start();
           }
 
         private void bt_btn_Click(object sender, EventArgs e)
         {
-            ThreadStart t1 = new ThreadStart(test1);
+            ThreadStart t1 = new ThreadStart(DisableFormOnUiThread);
             Thread Thread1 = new Thread(t1);
             Thread1.Start();
             // Checks for BT_Connect.exe but launches BTManager.cpl.
@@ -717,14 +717,14 @@ namespace PowerManager
             {
                 MessageBox.Show("Can not find BT Manager");
             }
-            ThreadStart t2 = new ThreadStart(test2);
+            ThreadStart t2 = new ThreadStart(EnableFormOnUiThread);
             Thread Thread2 = new Thread(t2);
             Thread2.Start();
         }
 
         private void wifi_btn_Click(object sender, EventArgs e)
         {
-            ThreadStart t1 = new ThreadStart(test1);
+            ThreadStart t1 = new ThreadStart(DisableFormOnUiThread);
             Thread Thread1 = new Thread(t1);
             Thread1.Start();
             // Existence is checked on the same path that is launched.
@@ -736,7 +736,7 @@ namespace PowerManager
             {
                 MessageBox.Show("Can not find SCU");
             }
-            ThreadStart t2 = new ThreadStart(test2);
+            ThreadStart t2 = new ThreadStart(EnableFormOnUiThread);
             Thread Thread2 = new Thread(t2);
             Thread2.Start();
         }
