@@ -112,7 +112,7 @@ namespace RAPI_EXE
                 String str = new String(cc);
                 
                 b1 = ReaderWM._ReaderEngineAPI.MultiByteToWideChar(
-                    0,
+                    CP_ACP,
                     0,
                     input,
                     input.Length,
@@ -2614,7 +2614,7 @@ namespace RAPI_EXE
                     String str = new String(cc);
 
                     b1 = ReaderWM._ReaderEngineAPI.MultiByteToWideChar(
-                        0,
+                        CP_ACP,
                         0,
                         input,
                         input.Length,

@@ -1254,7 +1254,7 @@ namespace StageToolClient
                 SetEvent(decodeDataEvent[1]);
                 RAPI_EXE.Win32.WaitForSingleObject(ThreadExitEvent, -1);
                 RAPI_EXE.ReaderTool.other.FreeReaderHandle(decodeDataEvent[0]);
-                HandleRet = RAPI_EXE.ReaderTool.other.DataOutputSettings(119,
+                HandleRet = RAPI_EXE.ReaderTool.other.DataOutputSettings(RAPI_EXE.ReaderTool.WRITE_PARAM,
                                                                    ref this.enableKeyboardEmulation_Default,
                                                                    ref this.autoEnterWay,
                                                                    ref this.autoEnterChar,
@@ -1388,7 +1388,7 @@ namespace StageToolClient
                                              false,
                                              false,
                                              "EV_THREADEXIT");
-                HandleRet = RAPI_EXE.ReaderTool.other.DataOutputSettings(114,
+                HandleRet = RAPI_EXE.ReaderTool.other.DataOutputSettings(RAPI_EXE.ReaderTool.READ_PARAM,
                                                                    ref this.enableKeyboardEmulation_Default,
                                                                    ref this.autoEnterWay,
                                                                    ref this.autoEnterChar,
@@ -1397,7 +1397,7 @@ namespace StageToolClient
                                                                    ref this.prefixCode,
                                                                    ref this.suffixCode);
                 this.enableKeyboardEmulation = 0;
-                HandleRet = RAPI_EXE.ReaderTool.other.DataOutputSettings(119,
+                HandleRet = RAPI_EXE.ReaderTool.other.DataOutputSettings(RAPI_EXE.ReaderTool.WRITE_PARAM,
                                                                    ref this.enableKeyboardEmulation,
                                                                    ref this.autoEnterWay,
                                                                    ref this.autoEnterChar,
@@ -1416,7 +1416,7 @@ namespace StageToolClient
                 }
                 else
                 {
-                    HandleRet = RAPI_EXE.ReaderTool.other.DataOutputSettings(114,
+                    HandleRet = RAPI_EXE.ReaderTool.other.DataOutputSettings(RAPI_EXE.ReaderTool.READ_PARAM,
                                                                        ref this.enableKeyboardEmulation,
                                                                        ref this.autoEnterWay,
                                                                        ref this.autoEnterChar,
@@ -1433,7 +1433,7 @@ namespace StageToolClient
                     }
 
                     this.enableKeyboardEmulation = 0;
-                    HandleRet = RAPI_EXE.ReaderTool.other.DataOutputSettings(119,
+                    HandleRet = RAPI_EXE.ReaderTool.other.DataOutputSettings(RAPI_EXE.ReaderTool.WRITE_PARAM,
                                                                        ref this.enableKeyboardEmulation,
                                                                        ref this.autoEnterWay,
                                                                        ref this.autoEnterChar,
