@@ -119,7 +119,7 @@ namespace ButtonAssignment.UI
             }
 
 
-            this.Text = "ButtonAssignment".ToString();
+            this.Text = "ButtonAssignment";
             
             dataGridNormalMode.SetColImageText(StringHelper.ToString(language.Icon));
             dataGridNormalMode.SetColNameText(StringHelper.ToString(language.Key));
