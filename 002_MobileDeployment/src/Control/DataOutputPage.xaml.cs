@@ -85,8 +85,8 @@ namespace MobileDeployment.Control
             }
             catch (Exception ex)
             {
-                Logger.WriteToLogFile((string)CYVATRAHelper.LogFile, (string)ex.Message);
-                MessageBox.Show(ex.Message, (string)(string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Hand);
+                Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
+                MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return false;
             }
         }
@@ -114,13 +114,13 @@ namespace MobileDeployment.Control
                     if (syncReader != null)
                     {
                         this.SetControlValue(syncReader.mOutput);
-                        Logger.WriteToLogFile((string)this.CYVATRAHelper.LogFile, (string)"DataOutputPage update ok");
+                        Logger.WriteToLogFile(this.CYVATRAHelper.LogFile, "DataOutputPage update ok");
                     }
                 }
                 catch (Exception ex)
                 {
-                    Logger.WriteToLogFile((string)this.CYVATRAHelper.LogFile, (string)ex.Message);
-                    MessageBox.Show(ex.Message, (string)(string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    Logger.WriteToLogFile(this.CYVATRAHelper.LogFile, ex.Message);
+                    MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
             }), new object[0]);
         }
@@ -233,8 +233,8 @@ namespace MobileDeployment.Control
             }
             catch (Exception ex)
             {
-                Logger.WriteToLogFile((string)CYVATRAHelper.LogFile, (string)ex.Message);
-                MessageBox.Show(ex.Message, (string)(string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Hand);
+                Logger.WriteToLogFile(CYVATRAHelper.LogFile, ex.Message);
+                MessageBox.Show(ex.Message, (string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Hand);
             }
         }
 
