@@ -73,7 +73,7 @@ namespace RAPI_EXE
                 // Results come back through the ref arguments. If the call fails, the zero and
                 // empty starting values are still copied into readerDef below. A failure therefore
                 // shows up in the XML as 0, false or an empty prefix, not as a missing setting.
-                iReturn = ReaderTool.other.DataOutputSettingsEx(114, ref keyboard, ref autoEnter, ref autoEnterChar,
+                iReturn = ReaderTool.other.DataOutputSettingsEx(ReaderTool.READ_PARAM, ref keyboard, ref autoEnter, ref autoEnterChar,
                     ref codeType, ref codeLength, ref Prefix, ref Suffix, ref delim);
                 if (iReturn == 1)
                 {
@@ -85,7 +85,7 @@ namespace RAPI_EXE
                 //2. NotificationSettings(VirBrateSettings)
                 int beeperIndex = 0;
                 int vibratorEnable = 0, vibratorDuration = 0, led = 0;
-                iReturn = ReaderTool.other.NotificationSettings(114, ref beeperIndex, ref vibratorEnable,
+                iReturn = ReaderTool.other.NotificationSettings(ReaderTool.READ_PARAM, ref beeperIndex, ref vibratorEnable,
                     ref vibratorDuration, ref led);
                 if (iReturn == 1)
                 {
@@ -98,7 +98,7 @@ namespace RAPI_EXE
                 int duplicateWarning = 0, volume = 0;
                 // volume is passed by value, so nothing is read back into it. Only
                 // duplicateWarning and WavPath are taken from this call.
-                iReturn = ReaderTool.other.NotificationSound(114, 0, ref duplicateWarning,
+                iReturn = ReaderTool.other.NotificationSound(ReaderTool.READ_PARAM, 0, ref duplicateWarning,
                     ref WavPath, volume);
                 if (iReturn == 1)
                 {
@@ -109,7 +109,7 @@ namespace RAPI_EXE
                 }
                 //3. SeparatorEan128(20) Separator128C1.027
                 int separatorEnable = 0, separatorReplaceChar = 0;
-                iReturn = ReaderTool.other.SeparatorEan128(114, ref separatorEnable, ref separatorReplaceChar);
+                iReturn = ReaderTool.other.SeparatorEan128(ReaderTool.READ_PARAM, ref separatorEnable, ref separatorReplaceChar);
                 if (iReturn == 1)
                 {
                     int intError;
@@ -144,7 +144,7 @@ namespace RAPI_EXE
                 // This step differs from most others: InterCharacterDelay is written only when the
                 // call succeeds. On failure the field keeps the value ReaderDefinition was built
                 // with.
-                iReturn = ReaderTool.other.DataOutputSetting_Extend(114, mode, ref interCharacterDelay,
+                iReturn = ReaderTool.other.DataOutputSetting_Extend(ReaderTool.READ_PARAM, mode, ref interCharacterDelay,
                     functionFlag);
                 if (iReturn == 1)
                 {
@@ -164,7 +164,7 @@ namespace RAPI_EXE
                 int iTIMMode = 0, iAimModeTimeout = 0;
                 // The first output is read here as iTIMMode. The same call at step 21 stores its
                 // first output as the AIM code ID instead.
-                iReturn = ReaderTool.engine1D_SE955.MiscellaneousOption_1D_SE955(114, ref iTIMMode, ref iAimModeTimeout);
+                iReturn = ReaderTool.engine1D_SE955.MiscellaneousOption_1D_SE955(ReaderTool.READ_PARAM, ref iTIMMode, ref iAimModeTimeout);
                 if (iReturn == 1)
                 {
                     int intError;
@@ -181,7 +181,7 @@ namespace RAPI_EXE
                     // CustomizeCodeIdSet is reached only if the misc option call succeeded. If
                     // that call failed, ModifierChar and CustomizeCodeID keep their constructed
                     // values.
-                    iReturn = ReaderTool.CustomizeCodeIdSet(114, ref codeID, ref MultiCharMod);
+                    iReturn = ReaderTool.CustomizeCodeIdSet(ReaderTool.READ_PARAM, ref codeID, ref MultiCharMod);
                     if (iReturn == 1)
                     {
                         int intError;
@@ -216,7 +216,7 @@ namespace RAPI_EXE
                         // given. They must match the struct type, so a new struct version must set
                         // both fields.
                         datastruct.size = Marshal.SizeOf(datastruct);
-                        iReturn = ReaderTool.other.UserPreferences_Extend(114, ref datastruct);
+                        iReturn = ReaderTool.other.UserPreferences_Extend(ReaderTool.READ_PARAM, ref datastruct);
                         if (iReturn == 1)
                         {
                             int intError;
@@ -234,7 +234,7 @@ namespace RAPI_EXE
                         ReaderTool.UserPreferencesV2 datastruct = new ReaderTool.UserPreferencesV2();
                         datastruct.version = 2;
                         datastruct.size = Marshal.SizeOf(datastruct);
-                        iReturn = ReaderTool.other.UserPreferences_Extend(114, ref datastruct);
+                        iReturn = ReaderTool.other.UserPreferences_Extend(ReaderTool.READ_PARAM, ref datastruct);
                         if (iReturn == 1)
                         {
                             int intError;
@@ -254,7 +254,7 @@ namespace RAPI_EXE
                         ReaderTool.UserPreferencesV3 datastruct = new ReaderTool.UserPreferencesV3();
                         datastruct.version = 3;
                         datastruct.size = Marshal.SizeOf(datastruct);
-                        iReturn = ReaderTool.other.UserPreferences_Extend(114, ref datastruct);
+                        iReturn = ReaderTool.other.UserPreferences_Extend(ReaderTool.READ_PARAM, ref datastruct);
                         if (iReturn == 1)
                         {
                             int intError;
@@ -272,7 +272,7 @@ namespace RAPI_EXE
                 //9. FormattingEan128
                 int enbaleFormat = 0;
                 string leftMask = string.Empty; string rightMask = string.Empty;
-                iReturn = ReaderTool.other.FormattingEan128(114, ref enbaleFormat, ref leftMask,
+                iReturn = ReaderTool.other.FormattingEan128(ReaderTool.READ_PARAM, ref enbaleFormat, ref leftMask,
                          ref rightMask);
                 if (iReturn == 1)
                 {
@@ -294,7 +294,7 @@ namespace RAPI_EXE
                     //10. Code11_1D_SE955 
                     int enCode11 = 0, numOfCheckDigits = 0, checkDigitVerify = 0,
                     decodeLength1 = 0, decodeLength2 = 0;
-                    iReturn = ReaderTool.engine1D_SE955.Code11_1D_SE955(114, ref enCode11,
+                    iReturn = ReaderTool.engine1D_SE955.Code11_1D_SE955(ReaderTool.READ_PARAM, ref enCode11,
                   ref numOfCheckDigits, ref checkDigitVerify, ref decodeLength1, ref decodeLength2);
                     if (iReturn == 1)
                     {
@@ -313,7 +313,7 @@ namespace RAPI_EXE
                 //11.Code39_1D_SE955
                 int enCode39 = 0, Code32Trioptic = 0, convertCode32 = 0, code32Prefix = 0, checkDigitVerify1 = 0,
                          transDigit = 0, FullASCII = 0, decodeLength3 = 0, decodeLength4 = 0;
-                iReturn = ReaderTool.engine1D_SE955.Code39_1D_SE955(114, ref enCode39, ref Code32Trioptic, ref convertCode32,
+                iReturn = ReaderTool.engine1D_SE955.Code39_1D_SE955(ReaderTool.READ_PARAM, ref enCode39, ref Code32Trioptic, ref convertCode32,
            ref code32Prefix, ref checkDigitVerify1, ref transDigit, ref FullASCII, ref decodeLength3,
                         ref decodeLength4);
                 if (iReturn == 1)
@@ -336,7 +336,7 @@ namespace RAPI_EXE
 
                 //12.Code93_1D_SE955
                 int enCode93 = 0, decodeLength5 = 0, decodeLength6 = 0;
-                iReturn = ReaderTool.engine1D_SE955.Code93_1D_SE955(114, ref enCode93,
+                iReturn = ReaderTool.engine1D_SE955.Code93_1D_SE955(ReaderTool.READ_PARAM, ref enCode93,
                     ref decodeLength5, ref decodeLength6);
                 if (iReturn == 1)
                 {
@@ -358,7 +358,7 @@ namespace RAPI_EXE
                 // as disabled.
                 try
                 {
-                    iReturn = ReaderTool.engine1D_SE955.Code128_1D_SE955(114, ref enCode128,
+                    iReturn = ReaderTool.engine1D_SE955.Code128_1D_SE955(ReaderTool.READ_PARAM, ref enCode128,
                 ref Gs128, ref ISBT128);
                     if (iReturn == 1)
                     {
@@ -386,7 +386,7 @@ namespace RAPI_EXE
                 // The second argument 6 selects Code 128 here, and 7 selects GS1-128 at step 28.
                 // The length arguments are passed by value, so only the prefix and suffix strings
                 // are read back.
-                iReturn = ReaderTool.other.Prefix_Suffix(114, 6, ref Code128Prefix, Code128Len,
+                iReturn = ReaderTool.other.Prefix_Suffix(ReaderTool.READ_PARAM, 6, ref Code128Prefix, Code128Len,
             ref Code128Suffix, Code128Len1);
                 if (iReturn == 1)
                 {
@@ -401,7 +401,7 @@ namespace RAPI_EXE
                 //15.Codabar_1D_SE955  CODABAR
                 int enCodabar = 0, Codabar_DecodeLength = 0, Codabar_DecodeLength1 = 0,
                 CLSI = 0, Notis = 0;
-                iReturn = ReaderTool.engine1D_SE955.Codabar_1D_SE955(114, ref enCodabar,
+                iReturn = ReaderTool.engine1D_SE955.Codabar_1D_SE955(ReaderTool.READ_PARAM, ref enCodabar,
                 ref Codabar_DecodeLength, ref Codabar_DecodeLength1, ref CLSI, ref Notis);
                 if (iReturn == 1)
                 {
@@ -418,7 +418,7 @@ namespace RAPI_EXE
                 readerDef.mSymbology.CodaBarNotisEditing = Notis;
                 //16. Industrial2Of5_1D_SE955  I 2 OF 5
                 int enIndustrial25 = 0, Indus25DeLength = 0, Indus25DeLength1 = 0;
-                iReturn = ReaderTool.engine1D_SE955.Industrial2Of5_1D_SE955(114, ref enIndustrial25,
+                iReturn = ReaderTool.engine1D_SE955.Industrial2Of5_1D_SE955(ReaderTool.READ_PARAM, ref enIndustrial25,
                 ref Indus25DeLength, ref Indus25DeLength1);
                 if (iReturn == 1)
                 {
@@ -434,7 +434,7 @@ namespace RAPI_EXE
                 //17.Interleaved2Of5_1D_SE955 I 2 OF 5
                 int enInterleaved25 = 0, Interlea25DeLen = 0, Interlea25DeLen1 = 0,
                 CheckDigitVerify = 0, transDigit1 = 0, EAN13 = 0;
-                iReturn = ReaderTool.engine1D_SE955.Interleaved2Of5_1D_SE955(114, ref enInterleaved25,
+                iReturn = ReaderTool.engine1D_SE955.Interleaved2Of5_1D_SE955(ReaderTool.READ_PARAM, ref enInterleaved25,
                 ref Interlea25DeLen, ref Interlea25DeLen1, ref CheckDigitVerify, ref transDigit1, ref EAN13);
                 if (iReturn == 1)
                 {
@@ -453,7 +453,7 @@ namespace RAPI_EXE
                 //18. MSI_1D_SE955 
                 int enMSI = 0, MSIDeLength = 0, MSIDeLength1 = 0, CheckDigitVerify1 = 0,
                 transDigit2 = 0, checkDigitAlg = 0;
-                iReturn = ReaderTool.engine1D_SE955.Msi_1D_SE955(114, ref enMSI, ref MSIDeLength,
+                iReturn = ReaderTool.engine1D_SE955.Msi_1D_SE955(ReaderTool.READ_PARAM, ref enMSI, ref MSIDeLength,
                 ref MSIDeLength1, ref CheckDigitVerify1, ref transDigit2, ref checkDigitAlg);
                 if (iReturn == 1)
                 {
@@ -474,7 +474,7 @@ namespace RAPI_EXE
                     //19. Chinese2Of5_1D_SE955 
                     int chineseEnable = 0;
 
-                    iReturn = ReaderTool.engine1D_SE955.Chinese2Of5_1D_SE955(114, ref chineseEnable);
+                    iReturn = ReaderTool.engine1D_SE955.Chinese2Of5_1D_SE955(ReaderTool.READ_PARAM, ref chineseEnable);
                     if (iReturn == 1)
                     {
                         int intError;
@@ -489,7 +489,7 @@ namespace RAPI_EXE
                 int en8 = 0, en13 = 0, enABookLand = 0, uPCSupply = 0, uPCRedundant = 0,
                 convertEan13 = 0, enExpandEan13 = 0, securityLevel = 0, enABookLand1 = 0,
                 transDig = 0;
-                iReturn = ReaderTool.engine1D_SE955.EanJan_1D_SE955_Ex(114, ref en8, ref en13,
+                iReturn = ReaderTool.engine1D_SE955.EanJan_1D_SE955_Ex(ReaderTool.READ_PARAM, ref en8, ref en13,
                 ref enABookLand, ref uPCSupply, ref uPCRedundant, ref convertEan13,
                 ref enExpandEan13, ref securityLevel, ref enABookLand1, ref transDig);
                 if (iReturn == 1)
@@ -522,7 +522,7 @@ namespace RAPI_EXE
                 int aimCode = 0, omniDirectionalScan = 0;
                 // This is the same call as step 7, with its first output now stored as AIMCodeID.
                 // omniDirectionalScan is read but not stored.
-                iReturn = ReaderTool.engine1D_SE955.MiscellaneousOption_1D_SE955(114, ref aimCode,
+                iReturn = ReaderTool.engine1D_SE955.MiscellaneousOption_1D_SE955(ReaderTool.READ_PARAM, ref aimCode,
                 ref omniDirectionalScan);
                 if (iReturn == 1)
                 {
@@ -535,7 +535,7 @@ namespace RAPI_EXE
                 readerDef.mPreference.AIMCodeID = Convert.ToBoolean(aimCode);
                 //22.GS1_DataBar_1D_SE955 GS1
                 int enOmniDirectional = 0, enLimited = 0, enExpanded = 0, convertUpcEan = 0;
-                iReturn = ReaderTool.engine1D_SE955.GS1_DataBar_1D_SE955(114, ref enOmniDirectional, ref enLimited,
+                iReturn = ReaderTool.engine1D_SE955.GS1_DataBar_1D_SE955(ReaderTool.READ_PARAM, ref enOmniDirectional, ref enLimited,
                    ref enExpanded, ref convertUpcEan);
 
                 if (iReturn == 1)
@@ -554,7 +554,7 @@ namespace RAPI_EXE
                 int enUPCA = 0, enUPCE = 0, enUPCE1 = 0, uPCSupplemental = 0, uPCSupplementalRedundancy = 0,
                 transUPCA = 0, transUPCE = 0, transUPCE1 = 0, pramble_A = 0, pramble_E = 0,
                 pramble_E1 = 0, convertUPCE = 0, convertUPCE1 = 0, upCext = 0, securityLevel1 = 0;
-                iReturn = ReaderTool.engine1D_SE955.Upc_1D_SE955(114, ref enUPCA, ref enUPCE, ref enUPCE1,
+                iReturn = ReaderTool.engine1D_SE955.Upc_1D_SE955(ReaderTool.READ_PARAM, ref enUPCA, ref enUPCE, ref enUPCE1,
                 ref uPCSupplemental, ref uPCSupplementalRedundancy, ref transUPCA, ref transUPCE, ref transUPCE1,
                 ref pramble_A, ref pramble_E, ref pramble_E1, ref convertUPCE, ref convertUPCE1,
                 ref upCext, ref securityLevel1);
@@ -585,7 +585,7 @@ namespace RAPI_EXE
                 int symEan13 = 0;
                 // The arguments 20 and 1 pick the UPC-A to EAN-13 setting. The result is stored
                 // only when the call succeeds.
-                iReturn = ReaderTool.Symbologies_Extend(114, 20
+                iReturn = ReaderTool.Symbologies_Extend(ReaderTool.READ_PARAM, 20
                 , 1, ref symEan13);
                 if (iReturn == 1)
                 {
@@ -602,7 +602,7 @@ namespace RAPI_EXE
                 //25.UserPreferences_1D_SE955 USER PREFERENCES
                 int decodeTimeOut = 0, scanAngle = 0, TimoutSameSym = 0, redundancy = 0, secuLevel = 0,
                 voice_Decode = 0, scanMode = 0;
-                iReturn = ReaderTool.engine1D_SE955.UserPreferences_1D_SE955(114,
+                iReturn = ReaderTool.engine1D_SE955.UserPreferences_1D_SE955(ReaderTool.READ_PARAM,
                 ref decodeTimeOut, ref scanAngle, ref TimoutSameSym, ref redundancy, ref secuLevel,
                 ref voice_Decode, ref scanMode);
                 if (iReturn == 1)
@@ -627,7 +627,7 @@ namespace RAPI_EXE
                 readerDef.mPreference.ScanMode = scanMode;
                 //26.AimMode_1D
                 int mode_1d = 0, aimModeTimeout_1D = 0;
-                iReturn = ReaderTool.engine1D_SE955.AimMode_1D(114, ref mode_1d,
+                iReturn = ReaderTool.engine1D_SE955.AimMode_1D(ReaderTool.READ_PARAM, ref mode_1d,
                 ref aimModeTimeout_1D);
                 if (iReturn == 1)
                 {
@@ -645,7 +645,7 @@ namespace RAPI_EXE
                 {
                     //27. QuietZone
                     int qZone = 0; int uint32Data = 0; uint32Data = 10000;
-                    iReturn = ReaderTool.other.QuietZone(114, uint32Data, ref qZone);
+                    iReturn = ReaderTool.other.QuietZone(ReaderTool.READ_PARAM, uint32Data, ref qZone);
                     if (iReturn == 1)
                     {
                         int intError;
@@ -660,7 +660,7 @@ namespace RAPI_EXE
                     // qZone is reset before each query. Without the reset, a failed call would
                     // save the previous symbology's value instead of false.
                     uint32Data = 3; qZone = 0;
-                    iReturn = ReaderTool.other.QuietZone(114, uint32Data, ref qZone);
+                    iReturn = ReaderTool.other.QuietZone(ReaderTool.READ_PARAM, uint32Data, ref qZone);
                     if (iReturn == 1)
                     {
                         int intError;
@@ -671,7 +671,7 @@ namespace RAPI_EXE
                     readerDef.mSymbology.Code39QuietZone = Convert.ToBoolean(qZone);
 
                     uint32Data = 6; qZone = 0;
-                    iReturn = ReaderTool.other.QuietZone(114, uint32Data, ref qZone);
+                    iReturn = ReaderTool.other.QuietZone(ReaderTool.READ_PARAM, uint32Data, ref qZone);
                     if (iReturn == 1)
                     {
                         int intError;
@@ -682,7 +682,7 @@ namespace RAPI_EXE
                     readerDef.mSymbology.Code128QuietZone = Convert.ToBoolean(qZone);
 
                     uint32Data = 11; qZone = 0;
-                    iReturn = ReaderTool.other.QuietZone(114, uint32Data, ref qZone);
+                    iReturn = ReaderTool.other.QuietZone(ReaderTool.READ_PARAM, uint32Data, ref qZone);
                     if (iReturn == 1)
                     {
                         int intError;
@@ -693,7 +693,7 @@ namespace RAPI_EXE
                     readerDef.mSymbology.Interleaved25QuietZone = Convert.ToBoolean(qZone);
 
                     uint32Data = 10001; qZone = 0;
-                    iReturn = ReaderTool.other.QuietZone(114, uint32Data, ref qZone);
+                    iReturn = ReaderTool.other.QuietZone(ReaderTool.READ_PARAM, uint32Data, ref qZone);
                     if (iReturn == 1)
                     {
                         int intError;
@@ -709,7 +709,7 @@ namespace RAPI_EXE
                 int gsL_Se = 0, gsL1_Se = 0;
                 // Selector 7 is used for the GS1-128 prefix and suffix, the same way selector 6 is
                 // used for Code 128.
-                iReturn = ReaderTool.other.Prefix_Suffix(114, 7, ref gsP_Se, gsL_Se, ref gsS_Se, gsL1_Se);
+                iReturn = ReaderTool.other.Prefix_Suffix(ReaderTool.READ_PARAM, 7, ref gsP_Se, gsL_Se, ref gsS_Se, gsL1_Se);
                 if (iReturn == 1)
                 {
                     int intError;
@@ -731,7 +731,7 @@ namespace RAPI_EXE
                 string Prefix = string.Empty; string Suffix = string.Empty;
                 int delim = 0;
                 int iReturn = 0;
-                iReturn = ReaderTool.other.DataOutputSettingsEx(114, ref keyboard, ref autoEnter, ref autoEnterChar, ref codeType, ref codeLength, ref Prefix, ref Suffix, ref delim);
+                iReturn = ReaderTool.other.DataOutputSettingsEx(ReaderTool.READ_PARAM, ref keyboard, ref autoEnter, ref autoEnterChar, ref codeType, ref codeLength, ref Prefix, ref Suffix, ref delim);
                 if (iReturn == 1)
                 {
                     int intError;
@@ -741,7 +741,7 @@ namespace RAPI_EXE
                 //3. DataOutputSetting_Extend FunctionFlag
                 int interCharacterDelay = 0, mode = 0, functionFlag = 0;
                 // As in the 1D branch, InterCharacterDelay is set only when the call succeeds.
-                iReturn = ReaderTool.other.DataOutputSetting_Extend(114, mode, ref interCharacterDelay, functionFlag);
+                iReturn = ReaderTool.other.DataOutputSetting_Extend(ReaderTool.READ_PARAM, mode, ref interCharacterDelay, functionFlag);
                 if (iReturn == 1)
                 {
                     int intError;
@@ -757,7 +757,7 @@ namespace RAPI_EXE
                 //2. NotificationSettings (VirBrateSettings)
                 int beeperIndex = 0;
                 int vibratorEnable = 0, vibratorDuration = 0, led = 0;
-                iReturn = ReaderTool.other.NotificationSettings(114, ref beeperIndex, ref vibratorEnable, ref vibratorDuration, ref led);
+                iReturn = ReaderTool.other.NotificationSettings(ReaderTool.READ_PARAM, ref beeperIndex, ref vibratorEnable, ref vibratorDuration, ref led);
                 if (iReturn == 1)
                 {
                     int intError;
@@ -767,7 +767,7 @@ namespace RAPI_EXE
 
                 string WavPath = string.Empty;
                 int duplicateWarning = 0, volume = 0;
-                iReturn = ReaderTool.other.NotificationSound(114, 0, ref duplicateWarning, ref WavPath, volume);
+                iReturn = ReaderTool.other.NotificationSound(ReaderTool.READ_PARAM, 0, ref duplicateWarning, ref WavPath, volume);
                 if (iReturn == 1)
                 {
                     int intError;
@@ -777,7 +777,7 @@ namespace RAPI_EXE
 
                 //4. SeparatorEan128 for data output
                 int separatorEnable = 0, separatorReplaceChar = 0;
-                iReturn = ReaderTool.other.SeparatorEan128(114, ref separatorEnable, ref separatorReplaceChar);
+                iReturn = ReaderTool.other.SeparatorEan128(ReaderTool.READ_PARAM, ref separatorEnable, ref separatorReplaceChar);
                 if (iReturn == 1)
                 {
                     int intError;
@@ -808,7 +808,7 @@ namespace RAPI_EXE
                 int iTIMMode = 0, iAimModeTimeout = 0;
                 // The log text names SE955, but the call made is the 2D SE4500 one. Search the log
                 // for that text when tracing this step.
-                iReturn = ReaderTool.engine2D_SE4500.MiscellaneousOption_2D_SE4500(114, ref iTIMMode, ref iAimModeTimeout);
+                iReturn = ReaderTool.engine2D_SE4500.MiscellaneousOption_2D_SE4500(ReaderTool.READ_PARAM, ref iTIMMode, ref iAimModeTimeout);
                 if (iReturn == 1)
                 {
                     int intError;
@@ -821,7 +821,7 @@ namespace RAPI_EXE
                     //8. CustomizeCodeIdSet
                     int codeID = 0;
                     string MultiCharMod = string.Empty;
-                    iReturn = ReaderTool.CustomizeCodeIdSet(114, ref codeID, ref MultiCharMod);
+                    iReturn = ReaderTool.CustomizeCodeIdSet(ReaderTool.READ_PARAM, ref codeID, ref MultiCharMod);
                     if (iReturn == 1)
                     {
                         int intError;
@@ -838,7 +838,7 @@ namespace RAPI_EXE
                 //6. FormattingEan128
                 int enableFormat = 0;
                 string leftMask = string.Empty; string rightMask = string.Empty;
-                iReturn = ReaderTool.other.FormattingEan128(114, ref enableFormat, ref leftMask,
+                iReturn = ReaderTool.other.FormattingEan128(ReaderTool.READ_PARAM, ref enableFormat, ref leftMask,
                          ref rightMask);
                 if (iReturn == 1)
                 {
@@ -852,7 +852,7 @@ namespace RAPI_EXE
                 readerDef.mSymbology.GS1128LeftMask = TenToHex(leftMask);
                 readerDef.mSymbology.GS1128RightMask = TenToHex(rightMask);
                 int enablePkL = 0;
-                iReturn = ReaderTool.engine2D_SE4500.PicklistMode_2D_SE4500(114, ref enablePkL);
+                iReturn = ReaderTool.engine2D_SE4500.PicklistMode_2D_SE4500(ReaderTool.READ_PARAM, ref enablePkL);
                 if (iReturn == 1)
                 {
                     int intError;
@@ -868,7 +868,7 @@ namespace RAPI_EXE
                     readerDef.mPreference.PicklistMode = false;
                 //7. DisplayMode_2D
                 int displayMode = 0;
-                iReturn = ReaderTool.engine2D_SE4500.DisplayMode_2D(114, ref displayMode);
+                iReturn = ReaderTool.engine2D_SE4500.DisplayMode_2D(ReaderTool.READ_PARAM, ref displayMode);
                 if (iReturn == 1)
                 {
                     int intError;
@@ -880,7 +880,7 @@ namespace RAPI_EXE
                 //8. Code11_2D_SE4500
                 int enCode11 = 0, numOfCheckDigits = 0, checkDigitVerify = 0,
         decodeLength1 = 0, decodeLength2 = 0;
-                iReturn = ReaderTool.engine2D_SE4500.Code11_2D_SE4500(114, ref enCode11,
+                iReturn = ReaderTool.engine2D_SE4500.Code11_2D_SE4500(ReaderTool.READ_PARAM, ref enCode11,
             ref numOfCheckDigits, ref checkDigitVerify, ref decodeLength1, ref decodeLength2);
                 if (iReturn == 1)
                 {
@@ -898,7 +898,7 @@ namespace RAPI_EXE
                 //9.Code39_2D_SE4500
                 int enCode39 = 0, Code32Trioptic = 0, convertCode32 = 0, code32Prefix = 0, checkDigitVerify1 = 0,
                          transDigit = 0, FullASCII = 0, decodeLength3 = 0, decodeLength4 = 0;
-                iReturn = ReaderTool.engine2D_SE4500.Code39_2D_SE4500(114, ref enCode39,
+                iReturn = ReaderTool.engine2D_SE4500.Code39_2D_SE4500(ReaderTool.READ_PARAM, ref enCode39,
                     ref Code32Trioptic, ref convertCode32,
            ref code32Prefix, ref checkDigitVerify1, ref transDigit, ref FullASCII, ref decodeLength3,
                         ref decodeLength4);
@@ -922,7 +922,7 @@ namespace RAPI_EXE
 
                 //10.Code93_2D_SE4500
                 int enCode93 = 0, decodeLength5 = 0, decodeLength6 = 0;
-                iReturn = ReaderTool.engine2D_SE4500.Code93_2D_SE4500(114, ref enCode93,
+                iReturn = ReaderTool.engine2D_SE4500.Code93_2D_SE4500(ReaderTool.READ_PARAM, ref enCode93,
                     ref decodeLength5, ref decodeLength6);
                 if (iReturn == 1)
                 {
@@ -939,7 +939,7 @@ namespace RAPI_EXE
                 //11.Code128_2D_SE4500
 
                 int enCode128 = 0, Gs128 = 0, ISBT128 = 0, iISBT128Concatenation = 0, ISBT128Redundancy = 0;
-                iReturn = ReaderTool.engine2D_SE4500.Code128_2D_SE4500(114, ref enCode128,
+                iReturn = ReaderTool.engine2D_SE4500.Code128_2D_SE4500(ReaderTool.READ_PARAM, ref enCode128,
           ref Gs128, ref ISBT128, ref iISBT128Concatenation, ref ISBT128Redundancy);
                 if (iReturn == 1)
                 {
@@ -958,7 +958,7 @@ namespace RAPI_EXE
                 int Code128Len = 0, Code128Len1 = 0;
                 // The Code 128 length limits are read only in the 2D branch, through CodeLength
                 // with selector 6.
-                iReturn = ReaderTool.other.CodeLength(114, 6, ref Code128Len, ref Code128Len1);
+                iReturn = ReaderTool.other.CodeLength(ReaderTool.READ_PARAM, 6, ref Code128Len, ref Code128Len1);
                 if (iReturn == 1)
                 {
                     int intError;
@@ -971,7 +971,7 @@ namespace RAPI_EXE
                 readerDef.mSymbology.Code128Length2 = Code128Len1;
                 string Code128Prefix = ""; string Code128Suffix = "";
                 int Code128Len_ = 0; int Code128Len1_ = 0;
-                iReturn = ReaderTool.other.Prefix_Suffix(114, 6, ref Code128Prefix, Code128Len_,
+                iReturn = ReaderTool.other.Prefix_Suffix(ReaderTool.READ_PARAM, 6, ref Code128Prefix, Code128Len_,
             ref Code128Suffix, Code128Len1_);
                 if (iReturn == 1)
                 {
@@ -986,7 +986,7 @@ namespace RAPI_EXE
                 //13.Codabar_2D_SE4500
                 int enCodabar = 0, Codabar_DecodeLength = 0, Codabar_DecodeLength1 = 0,
                 CLSI = 0, Notis = 0;
-                iReturn = ReaderTool.engine2D_SE4500.Codabar_2D_SE4500(114, ref enCodabar,
+                iReturn = ReaderTool.engine2D_SE4500.Codabar_2D_SE4500(ReaderTool.READ_PARAM, ref enCodabar,
                 ref Codabar_DecodeLength,
               ref Codabar_DecodeLength1, ref CLSI, ref Notis);
                 if (iReturn == 1)
@@ -1005,7 +1005,7 @@ namespace RAPI_EXE
                 //14.Composite_2D_SE4500
                 int composite_CCode128Emulation = 0, UpcAToEan13EanAddon = 0, composite_UPCAT = 0,
 upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
-                iReturn = ReaderTool.engine2D_SE4500.Composite_2D_SE4500(114, ref composite_CCode128Emulation,
+                iReturn = ReaderTool.engine2D_SE4500.Composite_2D_SE4500(ReaderTool.READ_PARAM, ref composite_CCode128Emulation,
                 ref UpcAToEan13EanAddon, ref composite_UPCAT, ref upCMode, ref transUpcAsEAN_128,
                 ref transAllEanUcc128);
                 if (iReturn == 1)
@@ -1025,7 +1025,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 readerDef.mSymbology.CompositeEmulationMode = Convert.ToBoolean(transAllEanUcc128);
                 //15.Industrial2Of5_2D_SE4500
                 int enIndustrial25 = 0, Indus25DeLength = 0, Indus25DeLength1 = 0;
-                iReturn = ReaderTool.engine2D_SE4500.Industrial2Of5_2D_SE4500(114, ref enIndustrial25,
+                iReturn = ReaderTool.engine2D_SE4500.Industrial2Of5_2D_SE4500(ReaderTool.READ_PARAM, ref enIndustrial25,
                 ref Indus25DeLength, ref Indus25DeLength1);
                 if (iReturn == 1)
                 {
@@ -1043,7 +1043,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 int en8 = 0, en13 = 0, enABookLand = 0, uPCSupply = 0, uPCRedundant = 0,
                 convertEan13 = 0, enExpandEan13 = 0, securityLevel = 0, enIsbn = 0,
                 transDig = 0;
-                iReturn = ReaderTool.engine2D_SE4500.EanJan_2D_SE4500_Ex(114, ref en8, ref en13,
+                iReturn = ReaderTool.engine2D_SE4500.EanJan_2D_SE4500_Ex(ReaderTool.READ_PARAM, ref en8, ref en13,
                 ref enABookLand, ref uPCSupply, ref uPCRedundant, ref convertEan13,
                 ref enExpandEan13, ref securityLevel, ref enIsbn, ref transDig);
                 if (iReturn == 1)
@@ -1071,7 +1071,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 int enInterleaved25 = 0, Interlea25DeLen = 0, Interlea25DeLen1 = 0,
                 CheckDigitVerify = 0, transDigit1 = 0, EAN13 = 0;
                 int securityLevel_Inter25 = 0;
-                iReturn = ReaderTool.engine2D_SE4500.Interleaved2Of5_2D_SE4500_Ex(114, ref enInterleaved25,
+                iReturn = ReaderTool.engine2D_SE4500.Interleaved2Of5_2D_SE4500_Ex(ReaderTool.READ_PARAM, ref enInterleaved25,
                 ref Interlea25DeLen, ref Interlea25DeLen1, ref CheckDigitVerify, ref transDigit1, ref EAN13, ref securityLevel_Inter25);
                 if (iReturn == 1)
                 {
@@ -1091,7 +1091,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 //18.MiscellaneousOption_2D_SE4500 2D AIMID
                 int aimCode = 0, omniDirectionalScan = 0;
                 // This is the same call as step 5, with its first output now stored as AIMCodeID.
-                iReturn = ReaderTool.engine2D_SE4500.MiscellaneousOption_2D_SE4500(114,
+                iReturn = ReaderTool.engine2D_SE4500.MiscellaneousOption_2D_SE4500(ReaderTool.READ_PARAM,
                     ref aimCode, ref omniDirectionalScan);
                 if (iReturn == 1)
                 {
@@ -1105,7 +1105,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 //19.Msi_2D_SE4500
                 int enMSI = 0, MSIDeLength = 0, MSIDeLength1 = 0, CheckDigitVerify1 = 0,
                 transDigit2 = 0, checkDigitAlg = 0;
-                iReturn = ReaderTool.engine2D_SE4500.Msi_2D_SE4500(114, ref enMSI,
+                iReturn = ReaderTool.engine2D_SE4500.Msi_2D_SE4500(ReaderTool.READ_PARAM, ref enMSI,
                     ref MSIDeLength, ref MSIDeLength1, ref CheckDigitVerify1, ref transDigit2,
                     ref checkDigitAlg);
                 if (iReturn == 1)
@@ -1126,7 +1126,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 int USPostnet = 0, PostalCode_USPlanet = 0, UKPostal = 0,
                     transUKCheckDigit = 0, JapanPostal = 0, AustralianPostal = 0,
                 dutchPostal = 0, transUSCheckDigit = 0;
-                iReturn = ReaderTool.engine2D_SE4500.PostalCode_2D_SE4500(114,
+                iReturn = ReaderTool.engine2D_SE4500.PostalCode_2D_SE4500(ReaderTool.READ_PARAM,
                      ref USPostnet, ref PostalCode_USPlanet, ref UKPostal,
                      ref transUKCheckDigit, ref JapanPostal, ref AustralianPostal,
                      ref dutchPostal, ref transUSCheckDigit);
@@ -1149,7 +1149,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 readerDef.mSymbology.PostalCodeTransmitUsCheckDigit = Convert.ToBoolean(transUSCheckDigit);
                 //21.GS1_DataBar_2D_SE4500 
                 int enOmniDirectional = 0, enLimited = 0, enExpanded = 0, convertUpcEan = 0;
-                iReturn = ReaderTool.engine2D_SE4500.GS1_DataBar_2D_SE4500(114,
+                iReturn = ReaderTool.engine2D_SE4500.GS1_DataBar_2D_SE4500(ReaderTool.READ_PARAM,
                       ref enOmniDirectional, ref enLimited, ref enExpanded,
                       ref convertUpcEan);
                 if (iReturn == 1)
@@ -1168,7 +1168,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 int enUPCA = 0, enUPCE = 0, enUPCE1 = 0, uPCSupplemental = 0, uPCSupplementalRedundancy = 0,
                 transUPCA = 0, transUPCE = 0, transUPCE1 = 0, pramble_A = 0, pramble_E = 0,
                 pramble_E1 = 0, convertUPCE = 0, convertUPCE1 = 0, upCext = 0;
-                iReturn = ReaderTool.engine2D_SE4500.Upc_2D_SE4500(114, ref enUPCA,
+                iReturn = ReaderTool.engine2D_SE4500.Upc_2D_SE4500(ReaderTool.READ_PARAM, ref enUPCA,
                     ref enUPCE, ref enUPCE1, ref uPCSupplemental, ref uPCSupplementalRedundancy,
                     ref transUPCA, ref transUPCE, ref transUPCE1, ref pramble_A,
                     ref pramble_E, ref pramble_E1, ref convertUPCE, ref convertUPCE1, ref upCext);
@@ -1198,7 +1198,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 readerDef.mSymbology.UpcCouponExtendedCode = Convert.ToBoolean(upCext);
                 //23.SymbologiesEx UpcAToEan13 
                 int symEan13 = 0;
-                iReturn = ReaderTool.Symbologies_Extend(114, 20
+                iReturn = ReaderTool.Symbologies_Extend(ReaderTool.READ_PARAM, 20
                 , 1, ref symEan13);
                 if (iReturn == 1)
                 {
@@ -1215,7 +1215,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 //24.Matrix2Of5_2D_SE4500
                 int enMatrix25 = 0, enMatrix25DeLen = 0, enMatrix25DeLen1 = 0,
                 checkDigitVerify_matrix25 = 0, checkDigitVerify_matrix251 = 0, transDig_matrix25 = 0;
-                iReturn = ReaderTool.engine2D_SE4500.Matrix2Of5_2D_SE4500(114,
+                iReturn = ReaderTool.engine2D_SE4500.Matrix2Of5_2D_SE4500(ReaderTool.READ_PARAM,
                     ref enMatrix25, ref enMatrix25DeLen, ref enMatrix25DeLen1,
                     ref checkDigitVerify_matrix25, ref checkDigitVerify_matrix251,
                     ref transDig_matrix25);
@@ -1235,7 +1235,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 readerDef.mSymbology.Matrix25TransmitCheckDigit = Convert.ToBoolean(transDig_matrix25);
                 //25.Chinese2Of5_2D_SE4500
                 int chineseEnable = 0;
-                iReturn = ReaderTool.engine2D_SE4500.Chinese2Of5_2D_SE4500(114,
+                iReturn = ReaderTool.engine2D_SE4500.Chinese2Of5_2D_SE4500(ReaderTool.READ_PARAM,
                     ref chineseEnable);
                 if (iReturn == 1)
                 {
@@ -1250,7 +1250,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 int enPdf417 = 0, enMicroPdf417 = 0, symbologies_CCode128Emulation = 0, enDataMatrix = 0,
                     inverDataMatrix = 0, decodeMirrorImages = 0, enMaxiCode = 0,
                     enQRCode = 0, inverQRCode = 0, enMicroQRCode = 0, enAztec = 0, inverAztec = 0;
-                iReturn = ReaderTool.engine2D_SE4500.Symbologies_2D_SE4500(114,
+                iReturn = ReaderTool.engine2D_SE4500.Symbologies_2D_SE4500(ReaderTool.READ_PARAM,
                     ref enPdf417, ref enMicroPdf417, ref symbologies_CCode128Emulation,
                     ref enDataMatrix, ref inverDataMatrix, ref decodeMirrorImages, ref enMaxiCode,
                     ref enQRCode, ref inverQRCode, ref enMicroQRCode, ref enAztec, ref inverAztec);
@@ -1275,7 +1275,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 readerDef.mSymbology.AzTechInverse = inverAztec;
                 //27.SymbologySecurityLevel_2D_SE4500
                 int redundancy2D = 0, securityLevel2D = 0, interCharGap = 0;
-                iReturn = ReaderTool.engine2D_SE4500.SymbologySecurityLevel_2D_SE4500(114,
+                iReturn = ReaderTool.engine2D_SE4500.SymbologySecurityLevel_2D_SE4500(ReaderTool.READ_PARAM,
                     ref redundancy2D, ref securityLevel2D, ref interCharGap);
                 if (iReturn == 1)
                 {
@@ -1290,7 +1290,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 readerDef.mPreference.InterCharGap = interCharGap;
                 //28.UserPreferences_2D_SE4500
                 int DecodeTimeout = 0, TimeoutBetweenSameSym = 0, mode_ = 0;
-                iReturn = ReaderTool.engine2D_SE4500.UserPreferences_2D_SE4500(114,
+                iReturn = ReaderTool.engine2D_SE4500.UserPreferences_2D_SE4500(ReaderTool.READ_PARAM,
                     ref DecodeTimeout, ref TimeoutBetweenSameSym, ref mode_);
                 if (iReturn == 1)
                 {
@@ -1306,7 +1306,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
 
                 //29.Korean3Of5_2D_SE4500
                 int korean3Of5Enable = 0;
-                iReturn = ReaderTool.engine2D_SE4500.Korean3Of5_2D_SE4500(114, ref korean3Of5Enable);
+                iReturn = ReaderTool.engine2D_SE4500.Korean3Of5_2D_SE4500(ReaderTool.READ_PARAM, ref korean3Of5Enable);
                 if (iReturn == 1)
                 {
                     int intError;
@@ -1318,7 +1318,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 readerDef.mSymbology.Korean3Of5Enable = Convert.ToBoolean(korean3Of5Enable);
                 //30.Inverse1D_2D_SE4500
                 int inverseMode = 0;
-                iReturn = ReaderTool.engine2D_SE4500.Inverse1D_2D_SE4500(114,
+                iReturn = ReaderTool.engine2D_SE4500.Inverse1D_2D_SE4500(ReaderTool.READ_PARAM,
                     ref inverseMode);
                 if (iReturn == 1)
                 {
@@ -1339,7 +1339,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 itMaxSizeRest = 0, itMinimumArea = 0;
                 int pixelNoiseLim = 0, randomSampleParam = 0;
                 int centerDecode = 0, rightExpo = 0, leftExpo = 0, imageOption1 = 0;
-                iReturn = ReaderTool.engine2D_SE4500.ImageOptions_2D_SE4500(114,
+                iReturn = ReaderTool.engine2D_SE4500.ImageOptions_2D_SE4500(ReaderTool.READ_PARAM,
                      ref edgeDetectionSensi, ref contrastSensitivity, ref imageOption,
                    ref Decode_Illumination,
             ref decode_AimingPat, ref decode_Illumination1,
@@ -1359,7 +1359,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 readerDef.mPreference.DecodingAimingPattern = Convert.ToBoolean(decode_AimingPat);
                 //32.AimMode
                 int mode_2d = 0;
-                iReturn = ReaderTool.engine2D_SE4500.AimMode(114,
+                iReturn = ReaderTool.engine2D_SE4500.AimMode(ReaderTool.READ_PARAM,
                 ref mode_2d);
                 if (iReturn == 1)
                 {
@@ -1371,7 +1371,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 readerDef.mPreference.AimMode = mode_2d;
                 //33.Tolerance
                 int zoneSize16 = 0, enableCenterDecode = 0;
-                iReturn = ReaderTool.engine2D_SE4500.CenterDecoding(114,
+                iReturn = ReaderTool.engine2D_SE4500.CenterDecoding(ReaderTool.READ_PARAM,
                     ref zoneSize16, ref enableCenterDecode);
                 if (iReturn == 1)
                 {
@@ -1387,7 +1387,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 string gsP_D2 = "";
                 string gsS_D2 = "";
                 int gsL_D2 = 0, gsL1_D2 = 0;
-                iReturn = ReaderTool.other.Prefix_Suffix(114, 7, ref gsP_D2, gsL_D2,
+                iReturn = ReaderTool.other.Prefix_Suffix(ReaderTool.READ_PARAM, 7, ref gsP_D2, gsL_D2,
                     ref gsS_D2, gsL1_D2);
                 if (iReturn == 1)
                 {
@@ -1409,7 +1409,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 int enTelepen = 0, telepenDecodeLength1 = 0, telepenDecodeLength2 = 0,
                 TelepenAscii = 0, checkDigit = 0, telepenFormat = 0;
                 string telepenPrefix = string.Empty; string telepenSuffix = string.Empty;
-                iReturn = ReaderTool.other.Plessey(114,
+                iReturn = ReaderTool.other.Plessey(ReaderTool.READ_PARAM,
              ref enPlessy, ref plessyEnUnconventional, ref plessyDeLendth1, ref plessyDeLendth2,
            ref plessyCheckDigit, ref plessyOption, ref plessyTransDigit, ref plessyPrefix, ref plessySuffix);
                 if (iReturn == 1)
@@ -1426,7 +1426,7 @@ upCMode = 0, transUpcAsEAN_128 = 0, transAllEanUcc128 = 0;
                 readerDef.mSymbology.PlesseyLength2 = plessyDeLendth2;
                 readerDef.mSymbology.PlesseyTransmitCheckDigit = Convert.ToBoolean(plessyTransDigit);
 
-                iReturn = ReaderTool.other.Telepen(114,
+                iReturn = ReaderTool.other.Telepen(ReaderTool.READ_PARAM,
 ref enTelepen, ref telepenDecodeLength1, ref telepenDecodeLength2, ref TelepenAscii,
 ref checkDigit, ref telepenFormat, ref telepenPrefix, ref telepenSuffix);
                 if (iReturn == 1)
@@ -1453,7 +1453,7 @@ ref checkDigit, ref telepenFormat, ref telepenPrefix, ref telepenSuffix);
                         ReaderTool.UserPreferencesV1 datastruct = new ReaderTool.UserPreferencesV1();
                         datastruct.version = 1;
                         datastruct.size = Marshal.SizeOf(datastruct);
-                        iReturn = ReaderTool.other.UserPreferences_Extend(114, ref datastruct);
+                        iReturn = ReaderTool.other.UserPreferences_Extend(ReaderTool.READ_PARAM, ref datastruct);
                         if (iReturn == 1)
                         {
                             int intError;
@@ -1469,7 +1469,7 @@ ref checkDigit, ref telepenFormat, ref telepenPrefix, ref telepenSuffix);
                         ReaderTool.UserPreferencesV2 datastruct = new ReaderTool.UserPreferencesV2();
                         datastruct.version = 2;
                         datastruct.size = Marshal.SizeOf(datastruct);
-                        iReturn = ReaderTool.other.UserPreferences_Extend(114, ref datastruct);
+                        iReturn = ReaderTool.other.UserPreferences_Extend(ReaderTool.READ_PARAM, ref datastruct);
                         if (iReturn == 1)
                         {
                             int intError;
@@ -1487,7 +1487,7 @@ ref checkDigit, ref telepenFormat, ref telepenPrefix, ref telepenSuffix);
                         ReaderTool.UserPreferencesV3 datastruct = new ReaderTool.UserPreferencesV3();
                         datastruct.version = 3;
                         datastruct.size = Marshal.SizeOf(datastruct);
-                        iReturn = ReaderTool.other.UserPreferences_Extend(114, ref datastruct);
+                        iReturn = ReaderTool.other.UserPreferences_Extend(ReaderTool.READ_PARAM, ref datastruct);
                         if (iReturn == 1)
                         {
                             int intError;
