@@ -321,7 +321,7 @@ namespace RAPI_EXE
                                     // is fetched right away with GetErrorCode, before any other
                                     // call can overwrite it. A failure is only logged, and the
                                     // next setting is still applied.
-                                    iResult = ReaderTool.other.DataOutputSettingsEx(119, ref iKB, ref iAutoEnter, ref iAutoEnterChar,
+                                    iResult = ReaderTool.other.DataOutputSettingsEx(ReaderTool.WRITE_PARAM, ref iKB, ref iAutoEnter, ref iAutoEnterChar,
                                     ref iCodeType, ref iCodeLength, ref sPrefix, ref sSuffix, ref iDelim);
                                     if (iResult == 1)
                                     {
@@ -332,7 +332,7 @@ namespace RAPI_EXE
                                     int iVibratorEnable = Convert.ToInt32(BarcodeReaderDefinition.mNotification.VibratorEnable);
                                     int iVibratorDuration = BarcodeReaderDefinition.mNotification.VibratorDuration;
                                     int iLED = Convert.ToInt32(BarcodeReaderDefinition.mNotification.LEDEnable);
-                                    iResult = ReaderTool.other.NotificationSettings(119, ref iBeeper,
+                                    iResult = ReaderTool.other.NotificationSettings(ReaderTool.WRITE_PARAM, ref iBeeper,
                                         ref iVibratorEnable, ref iVibratorDuration, ref iLED);
                                     if (iResult == 1)
                                     {
@@ -345,7 +345,7 @@ namespace RAPI_EXE
                                     // The length is taken from the string as is. An empty WavPath
                                     // passes 0.
                                     int nSize = str.Length;
-                                    iResult = ReaderTool.other.NotificationSound(119, 0,
+                                    iResult = ReaderTool.other.NotificationSound(ReaderTool.WRITE_PARAM, 0,
                                         ref iDuplicateWarning, ref str, nSize);
                                     if (iResult == 1)
                                     {
@@ -355,7 +355,7 @@ namespace RAPI_EXE
                                     int iSeparatorEnable = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.SeparatorEnable);
                                     int iSeparatorReplaceChar = BarcodeReaderDefinition.mSymbology.SeparatorReplaceChar;
 
-                                    iResult = ReaderTool.other.SeparatorEan128(119, ref iSeparatorEnable,
+                                    iResult = ReaderTool.other.SeparatorEan128(ReaderTool.WRITE_PARAM, ref iSeparatorEnable,
                                         ref iSeparatorReplaceChar);
                                     if (iResult == 1)
                                     {
@@ -367,7 +367,7 @@ namespace RAPI_EXE
                                     int iEncoding = 0;
                                     int iFunctionNo = 0;
 
-                                    iResult = ReaderTool.other.DataOutputSetting_Extend(119, iFunctionNo,
+                                    iResult = ReaderTool.other.DataOutputSetting_Extend(ReaderTool.WRITE_PARAM, iFunctionNo,
                                         ref iCharacterDelay, iEncoding);
                                     if (iResult == 1)
                                     {
@@ -384,7 +384,7 @@ namespace RAPI_EXE
                                         iCustomizeCodeID = 2;               
                                     }
                                     iResult = ReaderTool.engine1D_SE955.MiscellaneousOption_1D_SE955
-                                        (119, ref iCustomizeCodeID, ref iModifierChar);
+                                        (ReaderTool.WRITE_PARAM, ref iCustomizeCodeID, ref iModifierChar);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -395,7 +395,7 @@ namespace RAPI_EXE
                                         int iLevel = 0;
                                         string strModifierChar = BarcodeReaderDefinition.mPreference.ModifierChar;
                                         iResult = ReaderTool.CustomizeCodeIdSet
-                                            (119, ref iLevel, ref strModifierChar);
+                                            (ReaderTool.WRITE_PARAM, ref iLevel, ref strModifierChar);
                                         if (iResult == 1)
                                         {
                                             int iErr = Member.GetErrorCode();
@@ -428,7 +428,7 @@ namespace RAPI_EXE
                                             UP.illuminationPowerLevel =
                                                 BarcodeReaderDefinition.mPreference.IIlluminationPowerLevel;
 
-                                            iResult = ReaderTool.other.UserPreferences_Extend(119, ref UP);
+                                            iResult = ReaderTool.other.UserPreferences_Extend(ReaderTool.WRITE_PARAM, ref UP);
                                             if (iResult == 1)
                                             {
                                                 int iErr = Member.GetErrorCode();
@@ -445,7 +445,7 @@ namespace RAPI_EXE
                                                 BarcodeReaderDefinition.mPreference.IIlluminationPowerLevel;
                                             UP.iAdaptiveScanning =
                                                 Convert.ToInt32(BarcodeReaderDefinition.mPreference.AdaptiveScanning);
-                                            iResult = ReaderTool.other.UserPreferences_Extend(119, ref UP);
+                                            iResult = ReaderTool.other.UserPreferences_Extend(ReaderTool.WRITE_PARAM, ref UP);
                                             if (iResult == 1)
                                             {
                                                 int iErr = Member.GetErrorCode();
@@ -463,7 +463,7 @@ namespace RAPI_EXE
                                                 Convert.ToInt32(BarcodeReaderDefinition.mPreference.AdaptiveScanning);
                                             UP.iPredefinedImagerSettings = BarcodeReaderDefinition.mPreference.ImagerDecodeMode;
                                             UP.iInitial1DSearchArea = BarcodeReaderDefinition.mPreference.Initial1DSearchArea;
-                                            iResult = ReaderTool.other.UserPreferences_Extend(119, ref UP);
+                                            iResult = ReaderTool.other.UserPreferences_Extend(ReaderTool.WRITE_PARAM, ref UP);
                                             if (iResult == 1)
                                             {
                                                 int iErr = Member.GetErrorCode();
@@ -474,7 +474,7 @@ namespace RAPI_EXE
                                     int iEnableFormat = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.GS1128EnableFormat);
                                     string strLeftMask = HexToString(BarcodeReaderDefinition.mSymbology.GS1128LeftMask);
                                     string strRightMask = HexToString(BarcodeReaderDefinition.mSymbology.GS1128RightMask);
-                                    iResult = ReaderTool.other.FormattingEan128(119, ref iEnableFormat,
+                                    iResult = ReaderTool.other.FormattingEan128(ReaderTool.WRITE_PARAM, ref iEnableFormat,
                                         ref strLeftMask, ref strRightMask);
                                     if (iResult == 1)
                                     {
@@ -490,7 +490,7 @@ namespace RAPI_EXE
                                         int iCode11Length1 = BarcodeReaderDefinition.mSymbology.Code11Length1;
                                         int iCode11Length2 = BarcodeReaderDefinition.mSymbology.Code11Length2;
                                         
-                                        iResult = ReaderTool.engine1D_SE955.Code11_1D_SE955(119, ref iCode11Enable,
+                                        iResult = ReaderTool.engine1D_SE955.Code11_1D_SE955(ReaderTool.WRITE_PARAM, ref iCode11Enable,
                                             ref iCode11NumberOfCheckDigits, ref iCode11TransmitCheckDigit
                                             , ref iCode11Length1, ref iCode11Length2);
                                         if (iResult == 1)
@@ -509,7 +509,7 @@ namespace RAPI_EXE
                                     int iCode39Length1 = BarcodeReaderDefinition.mSymbology.Code39Length1;
                                     int iCode39Length2 = BarcodeReaderDefinition.mSymbology.Code39Length2;
 
-                                    iResult = ReaderTool.engine1D_SE955.Code39_1D_SE955(119, ref iCode39Enable,
+                                    iResult = ReaderTool.engine1D_SE955.Code39_1D_SE955(ReaderTool.WRITE_PARAM, ref iCode39Enable,
                                         ref iCode39Trioptic, ref iCode39ToCode32, ref iCode39Code32Prefix, ref iCode39CheckDigitVerification,
                                         ref iCode39TransmitCheckDigit, ref iCode39FullASCII, ref iCode39Length1, ref iCode39Length2);
                                     if (iResult == 1)
@@ -521,7 +521,7 @@ namespace RAPI_EXE
                                     int iCode93Length1 = BarcodeReaderDefinition.mSymbology.Code93Length1;
                                     int iCode93Length2 = BarcodeReaderDefinition.mSymbology.Code93Length2;
 
-                                    iResult = ReaderTool.engine1D_SE955.Code93_1D_SE955(119, ref iCode93Enable, ref iCode93Length1, ref iCode93Length2);
+                                    iResult = ReaderTool.engine1D_SE955.Code93_1D_SE955(ReaderTool.WRITE_PARAM, ref iCode93Enable, ref iCode93Length1, ref iCode93Length2);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -532,7 +532,7 @@ namespace RAPI_EXE
                                     int iCode128Enable = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Code128Enable);
                                     int iGS1128 = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.GS1128Enable);
                                     int iISBT_128 = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.ISBT128Enable);
-                                    iResult = ReaderTool.engine1D_SE955.Code128_1D_SE955(119, ref iCode128Enable, ref iGS1128, ref iISBT_128);
+                                    iResult = ReaderTool.engine1D_SE955.Code128_1D_SE955(ReaderTool.WRITE_PARAM, ref iCode128Enable, ref iGS1128, ref iISBT_128);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -550,7 +550,7 @@ namespace RAPI_EXE
                                     // suffix apply to. The value 6 is used here for Code 128 and 7
                                     // for GS1-128 further down. The same numbers are the symbology
                                     // IDs passed to CodeLength and QuietZone.
-                                    iResult = ReaderTool.other.Prefix_Suffix(119, 6, ref sCode128Prefix, iCode128PrefixNo, ref sCode128Suffix, iCode128SuffixNo);
+                                    iResult = ReaderTool.other.Prefix_Suffix(ReaderTool.WRITE_PARAM, 6, ref sCode128Prefix, iCode128PrefixNo, ref sCode128Suffix, iCode128SuffixNo);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -563,7 +563,7 @@ namespace RAPI_EXE
                                     int iCodaBar_Length2 = BarcodeReaderDefinition.mSymbology.CodaBarLength2;
                                     int iCodaBar_EnableEditting = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.CodaBarClsiEditing);
                                     int iCodaBar_StartStop = BarcodeReaderDefinition.mSymbology.CodaBarNotisEditing;
-                                    iResult = ReaderTool.engine1D_SE955.Codabar_1D_SE955(119, ref iCodaBarEnable, ref iCodaBar_Length1,
+                                    iResult = ReaderTool.engine1D_SE955.Codabar_1D_SE955(ReaderTool.WRITE_PARAM, ref iCodaBarEnable, ref iCodaBar_Length1,
                                         ref iCodaBar_Length2, ref iCodaBar_EnableEditting, ref iCodaBar_StartStop);
                                     if (iResult == 1)
                                     {
@@ -575,7 +575,7 @@ namespace RAPI_EXE
                                     int iIndustrial25Enable = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Industrial25Enable);
                                     int iIndustrial25Length1 = BarcodeReaderDefinition.mSymbology.Industrial25Length1;
                                     int iIndustrial25Length2 = BarcodeReaderDefinition.mSymbology.Industrial25Length2;
-                                    iResult = ReaderTool.engine1D_SE955.Industrial2Of5_1D_SE955(119, ref iIndustrial25Enable,
+                                    iResult = ReaderTool.engine1D_SE955.Industrial2Of5_1D_SE955(ReaderTool.WRITE_PARAM, ref iIndustrial25Enable,
                                         ref iIndustrial25Length1, ref iIndustrial25Length2);
                                     if (iResult == 1)
                                     {
@@ -590,7 +590,7 @@ namespace RAPI_EXE
                                     int iInterleaved25Check = BarcodeReaderDefinition.mSymbology.Interleaved25CheckDigitVerification;
                                     int iInterleaved25Transmit = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Interleaved25TransmitCheckDigit);
                                     int iInterleaved25Convert = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Interleaved25ConvertToEAN13);
-                                    iResult = ReaderTool.engine1D_SE955.Interleaved2Of5_1D_SE955(119, ref iInterleaved25Enable,
+                                    iResult = ReaderTool.engine1D_SE955.Interleaved2Of5_1D_SE955(ReaderTool.WRITE_PARAM, ref iInterleaved25Enable,
                                         ref iInterleaved25Length1, ref iInterleaved25Length2, ref iInterleaved25Check,
                                         ref iInterleaved25Transmit, ref iInterleaved25Convert);
                                     if (iResult == 1)
@@ -606,7 +606,7 @@ namespace RAPI_EXE
                                     int iMsiCheck = BarcodeReaderDefinition.mSymbology.MSICheckDigitVerification;
                                     int iMsiTransmit = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.MSITransmitCheckDigit);
                                     int iMsiCheckDigits = BarcodeReaderDefinition.mSymbology.MSICheckDigitAlgorithm;
-                                    iResult = ReaderTool.engine1D_SE955.Msi_1D_SE955(119, ref iMsiEnable, ref iMsiLength1, ref iMsiLength2,
+                                    iResult = ReaderTool.engine1D_SE955.Msi_1D_SE955(ReaderTool.WRITE_PARAM, ref iMsiEnable, ref iMsiLength1, ref iMsiLength2,
                                         ref iMsiCheck, ref iMsiTransmit, ref iMsiCheckDigits);
                                     if (iResult == 1)
                                     {
@@ -617,7 +617,7 @@ namespace RAPI_EXE
                                     if (Convert.ToInt32(SysInfo.DevCFG[0].ToString(), 16) != 8)
                                     {
                                         int iChinese25Enable = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Chinese25Enable);
-                                        iResult = ReaderTool.engine1D_SE955.Chinese2Of5_1D_SE955(119, ref iChinese25Enable);
+                                        iResult = ReaderTool.engine1D_SE955.Chinese2Of5_1D_SE955(ReaderTool.WRITE_PARAM, ref iChinese25Enable);
                                         if (iResult == 1)
                                         {
                                             int iErr = Member.GetErrorCode();
@@ -636,7 +636,7 @@ namespace RAPI_EXE
                                     int iEanSecurityLevel = BarcodeReaderDefinition.mSymbology.UpcEanSecurityLevel;
                                     int iBookConvert = BarcodeReaderDefinition.mSymbology.EanBooklandISBNFormat;
                                     int iEanJanTransmit = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Ean13TransmitCheckDigit);
-                                    iResult = ReaderTool.engine1D_SE955.EanJan_1D_SE955_Ex(119, ref iEanJanEan8, ref iEanJanEan13, ref iEanJanBookland,
+                                    iResult = ReaderTool.engine1D_SE955.EanJan_1D_SE955_Ex(ReaderTool.WRITE_PARAM, ref iEanJanEan8, ref iEanJanEan13, ref iEanJanBookland,
                                         ref iDecSupplemental, ref iSuppRedundancy, ref iEan8Extend, ref iCouponExtend,
                                         ref iEanSecurityLevel, ref iBookConvert, ref iEanJanTransmit);
                                     if (iResult == 1)
@@ -650,7 +650,7 @@ namespace RAPI_EXE
                                     // last value the engine receives.
                                     int iAiMCodeIDEnable = Convert.ToInt32(BarcodeReaderDefinition.mPreference.AIMCodeID);
                                     int iAimModifierChar = 0;
-                                    iResult = ReaderTool.engine1D_SE955.MiscellaneousOption_1D_SE955(119, ref iAiMCodeIDEnable, ref iAimModifierChar);
+                                    iResult = ReaderTool.engine1D_SE955.MiscellaneousOption_1D_SE955(ReaderTool.WRITE_PARAM, ref iAiMCodeIDEnable, ref iAimModifierChar);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -662,7 +662,7 @@ namespace RAPI_EXE
                                     int iGS1_DataBarLimitedEnable = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.GS1DataBarEnableLimited);
                                     int iGS1_DataBarExpandedEnable = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.GS1DataBarEnableExpanded);
                                     int iGS1_DataBarEanUpcEnable = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.GS1DataBarConvertToUpcEan);
-                                    iResult = ReaderTool.engine1D_SE955.GS1_DataBar_1D_SE955(119, ref iGS1_DataBarOmnidirectionalEnable,
+                                    iResult = ReaderTool.engine1D_SE955.GS1_DataBar_1D_SE955(ReaderTool.WRITE_PARAM, ref iGS1_DataBarOmnidirectionalEnable,
                                         ref iGS1_DataBarLimitedEnable, ref iGS1_DataBarExpandedEnable, ref iGS1_DataBarEanUpcEnable);
                                     if (iResult == 1)
                                     {
@@ -686,7 +686,7 @@ namespace RAPI_EXE
                                     int iConvertUPCE1ToA = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.UpcConvertUPCE1ToA);
                                     int iEnableUpcECoupon = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.UpcCouponExtendedCode);
                                     int iUpcSecurityLevel = BarcodeReaderDefinition.mSymbology.UpcEanSecurityLevel;
-                                    iResult = ReaderTool.engine1D_SE955.Upc_1D_SE955(119, ref iUpcA, ref iUpcE, ref iUpcE1, ref iDecSupplementals,
+                                    iResult = ReaderTool.engine1D_SE955.Upc_1D_SE955(ReaderTool.WRITE_PARAM, ref iUpcA, ref iUpcE, ref iUpcE1, ref iDecSupplementals,
                                         ref iSupplementalsRedundancy, ref iUpcACheckDigitTransmit,
                                         ref iUpcECheckDigitTransmit, ref iUpcE1CheckDigitTransmit,
                                         ref iUpcAPostamble, ref iUpcEPostamble, ref iUpcE1Postamble,
@@ -701,7 +701,7 @@ namespace RAPI_EXE
                                     // The two fixed arguments pick the UPC-A to EAN-13 conversion
                                     // option. The value travels by ref, so the engine may write
                                     // back into the local variable.
-                                    iResult = ReaderTool.Symbologies_Extend(119, 20, 1, ref iUpcConvertUpcAToEan13);
+                                    iResult = ReaderTool.Symbologies_Extend(ReaderTool.WRITE_PARAM, 20, 1, ref iUpcConvertUpcAToEan13);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -715,7 +715,7 @@ namespace RAPI_EXE
                                     int iS3_1d = BarcodeReaderDefinition.mPreference.Redundancy;
                                     int iScanMode = BarcodeReaderDefinition.mPreference.ScanMode;
                                     int iResetDefaults_1d = 0;
-                                    iResult = ReaderTool.engine1D_SE955.UserPreferences_1D_SE955(119, ref iDecodeTimeout_1d, ref iS0S1S2_1d,
+                                    iResult = ReaderTool.engine1D_SE955.UserPreferences_1D_SE955(ReaderTool.WRITE_PARAM, ref iDecodeTimeout_1d, ref iS0S1S2_1d,
                                     ref iTimeoutBetweenSameSymbol_1d, ref iS3_1d, ref iDecodeSecurityLevel_1d, ref iResetDefaults_1d,
                                     ref iScanMode);
                                     if (iResult == 1)
@@ -736,7 +736,7 @@ namespace RAPI_EXE
                                         {
                                             iAimModeTimeout = 3;
                                         }
-                                        iResult = ReaderTool.engine1D_SE955.AimMode_1D(119, ref iAimMode, ref iAimModeTimeout);
+                                        iResult = ReaderTool.engine1D_SE955.AimMode_1D(ReaderTool.WRITE_PARAM, ref iAimMode, ref iAimModeTimeout);
                                         if (iResult == 1)
                                         {
                                             int iErr = Member.GetErrorCode();
@@ -752,7 +752,7 @@ namespace RAPI_EXE
                                     {
                                         int iQuietZone = BarcodeReaderDefinition.mPreference.QuietZoneLevel;
                                         int iSymbologyID = 10000;
-                                        iResult = ReaderTool.other.QuietZone(119, iSymbologyID, ref iQuietZone);
+                                        iResult = ReaderTool.other.QuietZone(ReaderTool.WRITE_PARAM, iSymbologyID, ref iQuietZone);
                                         if (iResult == 1)
                                         {
                                             int iErr = Member.GetErrorCode();
@@ -764,7 +764,7 @@ namespace RAPI_EXE
 
                                         iSymbologyID = 3;
                                         iQuietZone = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Code39QuietZone);
-                                        iResult = ReaderTool.other.QuietZone(119, iSymbologyID, ref iQuietZone);
+                                        iResult = ReaderTool.other.QuietZone(ReaderTool.WRITE_PARAM, iSymbologyID, ref iQuietZone);
                                         if (iResult == 1)
                                         {
                                             int iErr = Member.GetErrorCode();
@@ -773,7 +773,7 @@ namespace RAPI_EXE
 
                                         iSymbologyID = 6;
                                         iQuietZone = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Code128QuietZone);
-                                        iResult = ReaderTool.other.QuietZone(119, iSymbologyID, ref iQuietZone);
+                                        iResult = ReaderTool.other.QuietZone(ReaderTool.WRITE_PARAM, iSymbologyID, ref iQuietZone);
                                         if (iResult == 1)
                                         {
                                             int iErr = Member.GetErrorCode();
@@ -782,7 +782,7 @@ namespace RAPI_EXE
 
                                         iSymbologyID = 11;
                                         iQuietZone = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Interleaved25QuietZone);
-                                        iResult = ReaderTool.other.QuietZone(119, iSymbologyID, ref iQuietZone);
+                                        iResult = ReaderTool.other.QuietZone(ReaderTool.WRITE_PARAM, iSymbologyID, ref iQuietZone);
                                         if (iResult == 1)
                                         {
                                             int iErr = Member.GetErrorCode();
@@ -792,7 +792,7 @@ namespace RAPI_EXE
 
                                         iSymbologyID = 10001;
                                         iQuietZone = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.UpcQuietZone);
-                                        iResult = ReaderTool.other.QuietZone(119, iSymbologyID, ref iQuietZone);
+                                        iResult = ReaderTool.other.QuietZone(ReaderTool.WRITE_PARAM, iSymbologyID, ref iQuietZone);
                                         if (iResult == 1)
                                         {
                                             int iErr = Member.GetErrorCode();
@@ -804,7 +804,7 @@ namespace RAPI_EXE
                                     int iGS1PrefixSize = BarcodeReaderDefinition.mSymbology.GS1128Prefix.Length;
                                     string sGS1Suffix = HexToString(BarcodeReaderDefinition.mSymbology.GS1128Suffix);
                                     int iGS1SuffixSize = BarcodeReaderDefinition.mSymbology.GS1128Suffix.Length;
-                                    iResult = ReaderTool.other.Prefix_Suffix(119, 7, ref sGS1Prefix, iGS1PrefixSize, ref sGS1Suffix, iGS1SuffixSize);
+                                    iResult = ReaderTool.other.Prefix_Suffix(ReaderTool.WRITE_PARAM, 7, ref sGS1Prefix, iGS1PrefixSize, ref sGS1Suffix, iGS1SuffixSize);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -825,7 +825,7 @@ namespace RAPI_EXE
                                     string sPrefix = HexToString(BarcodeReaderDefinition.mOutput.Prefix);
                                     string sSuffix = HexToString(BarcodeReaderDefinition.mOutput.Suffix);
                                     int iDelim = BarcodeReaderDefinition.mOutput.Delim;
-                                    iResult = ReaderTool.other.DataOutputSettingsEx(119, ref iKB, ref iAutoEnter, ref iAutoEnterChar,
+                                    iResult = ReaderTool.other.DataOutputSettingsEx(ReaderTool.WRITE_PARAM, ref iKB, ref iAutoEnter, ref iAutoEnterChar,
                                     ref iCodeType, ref iCodeLength, ref sPrefix, ref sSuffix, ref iDelim);
                                     if (iResult == 1)
                                     {
@@ -840,7 +840,7 @@ namespace RAPI_EXE
                                     int iCharacterDelay_2D = BarcodeReaderDefinition.mOutput.InterCharacterDelay;
                                     int iFunctionNo_2D = 0;
                                     int iEncoding_2D = 0;
-                                    iResult = ReaderTool.other.DataOutputSetting_Extend(119, iFunctionNo_2D,
+                                    iResult = ReaderTool.other.DataOutputSetting_Extend(ReaderTool.WRITE_PARAM, iFunctionNo_2D,
                                     ref iCharacterDelay_2D, iEncoding_2D);
                                     if (iResult == 1)
                                     {
@@ -848,7 +848,7 @@ namespace RAPI_EXE
                                         log.WriteLog("SetSettings", "BarcodeReader DataOutputSetting_Extend", "Error:" + iErr.ToString());
                                     }
 
-                                    iResult = ReaderTool.other.NotificationSettings(119, ref iBeeper, ref iVibratorEnable, ref iVibratorDuration, ref iLED);
+                                    iResult = ReaderTool.other.NotificationSettings(ReaderTool.WRITE_PARAM, ref iBeeper, ref iVibratorEnable, ref iVibratorDuration, ref iLED);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -858,7 +858,7 @@ namespace RAPI_EXE
                                     string str2 = BarcodeReaderDefinition.mNotification.WavPath;
                                     int iDuplicateWarning = Convert.ToInt32(BarcodeReaderDefinition.mNotification.DuplicateWarning);
                                     int nSize = str2.Length;
-                                    iResult = ReaderTool.other.NotificationSound(119, 0, ref iDuplicateWarning, ref str2, nSize);
+                                    iResult = ReaderTool.other.NotificationSound(ReaderTool.WRITE_PARAM, 0, ref iDuplicateWarning, ref str2, nSize);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -867,7 +867,7 @@ namespace RAPI_EXE
 
                                     int iSeparatorEnable = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.SeparatorEnable);
                                     int iSeparatorReplaceChar = BarcodeReaderDefinition.mSymbology.SeparatorReplaceChar;
-                                    iResult = ReaderTool.other.SeparatorEan128(119, ref iSeparatorEnable, ref iSeparatorReplaceChar);
+                                    iResult = ReaderTool.other.SeparatorEan128(ReaderTool.WRITE_PARAM, ref iSeparatorEnable, ref iSeparatorReplaceChar);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -877,7 +877,7 @@ namespace RAPI_EXE
                                     // In the 2D branch the customize code ID is sent as plain 0/1.
                                     int iCustomizeCodeID = Convert.ToInt32(BarcodeReaderDefinition.mPreference.CustomizeCodeID);
                                     int iModifierChar = 0;
-                                    iResult = ReaderTool.engine2D_SE4500.MiscellaneousOption_2D_SE4500(119, ref iCustomizeCodeID, ref iModifierChar);
+                                    iResult = ReaderTool.engine2D_SE4500.MiscellaneousOption_2D_SE4500(ReaderTool.WRITE_PARAM, ref iCustomizeCodeID, ref iModifierChar);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -887,7 +887,7 @@ namespace RAPI_EXE
                                     {
                                         int iLevel = 0;
                                         string strModifierChar = BarcodeReaderDefinition.mPreference.ModifierChar;
-                                        iResult = ReaderTool.CustomizeCodeIdSet(119, ref iLevel, ref strModifierChar);
+                                        iResult = ReaderTool.CustomizeCodeIdSet(ReaderTool.WRITE_PARAM, ref iLevel, ref strModifierChar);
                                         if (iResult == 1)
                                         {
                                             int iErr = Member.GetErrorCode();
@@ -898,7 +898,7 @@ namespace RAPI_EXE
                                     int iEnableFormat = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.GS1128EnableFormat);
                                     string strLeftMask = HexToString(BarcodeReaderDefinition.mSymbology.GS1128LeftMask);
                                     string strRightMask = HexToString(BarcodeReaderDefinition.mSymbology.GS1128RightMask);
-                                    iResult = ReaderTool.other.FormattingEan128(119, ref iEnableFormat, ref strLeftMask, ref strRightMask);
+                                    iResult = ReaderTool.other.FormattingEan128(ReaderTool.WRITE_PARAM, ref iEnableFormat, ref strLeftMask, ref strRightMask);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -911,7 +911,7 @@ namespace RAPI_EXE
                                     {
                                         iPicklistMode = 2;
                                     }
-                                    iResult = ReaderTool.engine2D_SE4500.PicklistMode_2D_SE4500(119, ref iPicklistMode);
+                                    iResult = ReaderTool.engine2D_SE4500.PicklistMode_2D_SE4500(ReaderTool.WRITE_PARAM, ref iPicklistMode);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -919,7 +919,7 @@ namespace RAPI_EXE
                                     }
 
                                     int iDisplayMode = Convert.ToInt32(BarcodeReaderDefinition.mPreference.DisplayMode);
-                                    iResult = ReaderTool.engine2D_SE4500.DisplayMode_2D(119, ref iDisplayMode);
+                                    iResult = ReaderTool.engine2D_SE4500.DisplayMode_2D(ReaderTool.WRITE_PARAM, ref iDisplayMode);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -931,7 +931,7 @@ namespace RAPI_EXE
                                     int iCode11TransmitCheckDigit_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Code11TransmitCheckDigit);
                                     int iCode11Length1_2D = BarcodeReaderDefinition.mSymbology.Code11Length1;
                                     int iCode11Length2_2D = BarcodeReaderDefinition.mSymbology.Code11Length2;
-                                    iResult = ReaderTool.engine2D_SE4500.Code11_2D_SE4500(119, ref iCode11Enable_2D, ref iCode11NumberOfCheckDigits_2D,
+                                    iResult = ReaderTool.engine2D_SE4500.Code11_2D_SE4500(ReaderTool.WRITE_PARAM, ref iCode11Enable_2D, ref iCode11NumberOfCheckDigits_2D,
                                                                        ref iCode11TransmitCheckDigit_2D, ref iCode11Length1_2D,
                                                                        ref iCode11Length2_2D);
                                     if (iResult == 1)
@@ -949,7 +949,7 @@ namespace RAPI_EXE
                                     int iCode39FullASCII_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Code39FullASCII);
                                     int iCode39Length1_2D = BarcodeReaderDefinition.mSymbology.Code39Length1;
                                     int iCode39Length2_2D = BarcodeReaderDefinition.mSymbology.Code39Length2;
-                                    iResult = ReaderTool.engine2D_SE4500.Code39_2D_SE4500(119, ref iCode39Enable_2D, ref iCode39Trioptic_2D,
+                                    iResult = ReaderTool.engine2D_SE4500.Code39_2D_SE4500(ReaderTool.WRITE_PARAM, ref iCode39Enable_2D, ref iCode39Trioptic_2D,
                                     ref iCode39ToCode32_2D, ref iCode39Code32Prefix_2D, ref iCode39CheckDigitVerification_2D,
                                     ref iCode39TransmitCheckDigit_2D, ref iCode39FullASCII_2D, ref iCode39Length1_2D, ref iCode39Length2_2D);
                                     if (iResult == 1)
@@ -961,7 +961,7 @@ namespace RAPI_EXE
                                     int iCode93Enable_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Code93Enable);
                                     int iCode93Length1_2D = BarcodeReaderDefinition.mSymbology.Code93Length1;
                                     int iCode93Length2_2D = BarcodeReaderDefinition.mSymbology.Code93Length2;
-                                    iResult = ReaderTool.engine2D_SE4500.Code93_2D_SE4500(119, ref iCode93Enable_2D, ref iCode93Length1_2D, ref iCode93Length2_2D);
+                                    iResult = ReaderTool.engine2D_SE4500.Code93_2D_SE4500(ReaderTool.WRITE_PARAM, ref iCode93Enable_2D, ref iCode93Length1_2D, ref iCode93Length2_2D);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -974,7 +974,7 @@ namespace RAPI_EXE
                                     int iISBT_128_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.ISBT128Enable);
                                     int iConcatenation_2D = BarcodeReaderDefinition.mSymbology.ISBT128Concatenation;
                                     int iRedundancy_2D = BarcodeReaderDefinition.mSymbology.ISBT128Redundancy;
-                                    iResult = ReaderTool.engine2D_SE4500.Code128_2D_SE4500(119, ref iCode128Enable_2D, ref iGS1128_2D,
+                                    iResult = ReaderTool.engine2D_SE4500.Code128_2D_SE4500(ReaderTool.WRITE_PARAM, ref iCode128Enable_2D, ref iGS1128_2D,
                                     ref iISBT_128_2D, ref iConcatenation_2D, ref iRedundancy_2D);
                                     if (iResult == 1)
                                     {
@@ -986,7 +986,7 @@ namespace RAPI_EXE
                                     int iCode128Length2_2D = BarcodeReaderDefinition.mSymbology.Code128Length2;
                                     // The 2D branch also sets the Code 128 length window, using
                                     // symbology ID 6. The 1D branch has no matching call.
-                                    iResult = ReaderTool.other.CodeLength(119, 6, ref iCode128Length1_2D,
+                                    iResult = ReaderTool.other.CodeLength(ReaderTool.WRITE_PARAM, 6, ref iCode128Length1_2D,
                                         ref iCode128Length2_2D);
                                     if (iResult == 1)
                                     {
@@ -998,7 +998,7 @@ namespace RAPI_EXE
                                     int iPrefixNo_2D = BarcodeReaderDefinition.mSymbology.Code128Prefix.Length;
                                     string sSuffix_2D = HexToString(BarcodeReaderDefinition.mSymbology.Code128Suffix);
                                     int iSuffixNo_2D = BarcodeReaderDefinition.mSymbology.Code128Suffix.Length;
-                                    iResult = ReaderTool.other.Prefix_Suffix(119, 6, ref sPrefix_2D, iPrefixNo_2D, ref sSuffix_2D, iSuffixNo_2D);
+                                    iResult = ReaderTool.other.Prefix_Suffix(ReaderTool.WRITE_PARAM, 6, ref sPrefix_2D, iPrefixNo_2D, ref sSuffix_2D, iSuffixNo_2D);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -1011,7 +1011,7 @@ namespace RAPI_EXE
                                     int iCodaBar_Length2_2D = BarcodeReaderDefinition.mSymbology.CodaBarLength2;
                                     int iCodaBar_EnableEditting_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.CodaBarClsiEditing);
                                     int iCodaBar_StartStop_2D = BarcodeReaderDefinition.mSymbology.CodaBarNotisEditing;
-                                    iResult = ReaderTool.engine2D_SE4500.Codabar_2D_SE4500(119, ref iCodaBarEnable_2D, ref iCodaBar_Length1_2D,
+                                    iResult = ReaderTool.engine2D_SE4500.Codabar_2D_SE4500(ReaderTool.WRITE_PARAM, ref iCodaBarEnable_2D, ref iCodaBar_Length1_2D,
                                     ref iCodaBar_Length2_2D, ref iCodaBar_EnableEditting_2D, ref iCodaBar_StartStop_2D);
                                     if (iResult == 1)
                                     {
@@ -1028,7 +1028,7 @@ namespace RAPI_EXE
                                     // The ISO 15434 / ISO code 128 option is always sent as 0, not
                                     // read from the package.
                                     int iISOCodes128 = 0;
-                                    iResult = ReaderTool.engine2D_SE4500.Composite_2D_SE4500(119, ref iCompositeCCC, ref iCompositeCABB, ref iCompositeTLC39,
+                                    iResult = ReaderTool.engine2D_SE4500.Composite_2D_SE4500(ReaderTool.WRITE_PARAM, ref iCompositeCCC, ref iCompositeCABB, ref iCompositeTLC39,
                                     ref iUpcMode, ref iISOCodes128, ref iEmulationMode);
                                     if (iResult == 1)
                                     {
@@ -1051,7 +1051,7 @@ namespace RAPI_EXE
                                     int iIndustrial25ChkLength2_2D =
                                         BarcodeReaderDefinition.mSymbology.Industrial25Length2;
                                     iResult =
-                                        ReaderTool.engine2D_SE4500.Industrial2Of5_2D_SE4500(119, ref iIndustrial25Enable_2D, ref iIndustrial25ChkLength1_2D,
+                                        ReaderTool.engine2D_SE4500.Industrial2Of5_2D_SE4500(ReaderTool.WRITE_PARAM, ref iIndustrial25Enable_2D, ref iIndustrial25ChkLength1_2D,
                                                                   ref iIndustrial25ChkLength2_2D);
                                     if (iResult == 1)
                                     {
@@ -1070,7 +1070,7 @@ namespace RAPI_EXE
                                     int iBookConvert_2D = BarcodeReaderDefinition.mSymbology.EanBooklandISBNFormat;
                                     int iBookISSNEan = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.IssnEanEnable);
                                     int iEanJanTransmit_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Ean13TransmitCheckDigit);
-                                    iResult = ReaderTool.engine2D_SE4500.EanJan_2D_SE4500_Ex(119, ref iEanJanEan8_2D, ref iEanJanEan13_2D, ref iEanJanBookland_2D, ref iDecSupplemental_2D,
+                                    iResult = ReaderTool.engine2D_SE4500.EanJan_2D_SE4500_Ex(ReaderTool.WRITE_PARAM, ref iEanJanEan8_2D, ref iEanJanEan13_2D, ref iEanJanBookland_2D, ref iDecSupplemental_2D,
                                                                           ref iSuppRedundancy_2D, ref iEan8Extend_2D, ref iCouponExtend_2D,
                                                                           ref iBookConvert_2D, ref iBookISSNEan, ref iEanJanTransmit_2D);
                                     if (iResult == 1)
@@ -1087,7 +1087,7 @@ namespace RAPI_EXE
                                     int iInterleaved25Transmit_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Interleaved25TransmitCheckDigit);
                                     int iInterleaved25Convert_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Interleaved25ConvertToEAN13);
                                     int iSecurityLevel = BarcodeReaderDefinition.mSymbology.Interleaved25SecurityLevel;
-                                    iResult = ReaderTool.engine2D_SE4500.Interleaved2Of5_2D_SE4500_Ex(119, ref iInterleaved25Enable_2D,
+                                    iResult = ReaderTool.engine2D_SE4500.Interleaved2Of5_2D_SE4500_Ex(ReaderTool.WRITE_PARAM, ref iInterleaved25Enable_2D,
                                                                    ref iInterleaved25ChkLength1_2D,
                                                                    ref iInterleaved25ChkLength2_2D, ref iInterleaved25Check_2D,
                                                                    ref iInterleaved25Transmit_2D, ref iInterleaved25Convert_2D,
@@ -1100,7 +1100,7 @@ namespace RAPI_EXE
 
                                     int iAiMCodeIDEnable = Convert.ToInt32(BarcodeReaderDefinition.mPreference.AIMCodeID);
                                     int iModifierChar_2D = 0;
-                                    iResult = ReaderTool.engine2D_SE4500.MiscellaneousOption_2D_SE4500(119, ref iAiMCodeIDEnable, ref iModifierChar_2D);
+                                    iResult = ReaderTool.engine2D_SE4500.MiscellaneousOption_2D_SE4500(ReaderTool.WRITE_PARAM, ref iAiMCodeIDEnable, ref iModifierChar_2D);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -1114,7 +1114,7 @@ namespace RAPI_EXE
                                     int iMsiCheck = BarcodeReaderDefinition.mSymbology.MSICheckDigitVerification;
                                     int iMsiTransmit = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.MSITransmitCheckDigit);
                                     int iMsiCheckDigits = BarcodeReaderDefinition.mSymbology.MSICheckDigitAlgorithm;
-                                    iResult = ReaderTool.engine2D_SE4500.Msi_2D_SE4500(119, ref iMsiEnable, ref iMsiLength1, ref iMsiLength2, ref iMsiCheck,
+                                    iResult = ReaderTool.engine2D_SE4500.Msi_2D_SE4500(ReaderTool.WRITE_PARAM, ref iMsiEnable, ref iMsiLength1, ref iMsiLength2, ref iMsiCheck,
                                                                    ref iMsiTransmit, ref iMsiCheckDigits);
                                     if (iResult == 1)
                                     {
@@ -1131,7 +1131,7 @@ namespace RAPI_EXE
                                     int iAustralianPostalEnable_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.PostalCodeAustralianPostalEnable);
                                     int iDutchPostalEnable_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.PostalCodeDutchPostalEnable);
                                     int iTransmitUSCheckDigit_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.PostalCodeTransmitUsCheckDigit);
-                                    iResult = ReaderTool.engine2D_SE4500.PostalCode_2D_SE4500(119, ref iUsPostalEnable_2D, ref iUSPlanetEnable_2D,
+                                    iResult = ReaderTool.engine2D_SE4500.PostalCode_2D_SE4500(ReaderTool.WRITE_PARAM, ref iUsPostalEnable_2D, ref iUSPlanetEnable_2D,
                                                                            ref iUKPostalEnable_2D,
                                                                            ref iUKPostalCheckDigitTransmit_2D, ref iJapanPostalEnable_2D,
                                                                            ref iAustralianPostalEnable_2D, ref iDutchPostalEnable_2D,
@@ -1147,7 +1147,7 @@ namespace RAPI_EXE
                                     int iGS1_DataBarLimitedEnable_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.GS1DataBarEnableLimited);
                                     int iGS1_DataBarExpandedEnable_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.GS1DataBarEnableExpanded);
                                     int iGS1_DataBarEanUpcEnable_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.GS1DataBarConvertToUpcEan);
-                                    iResult = ReaderTool.engine2D_SE4500.GS1_DataBar_2D_SE4500(119, ref iGS1_DataBarOmnidirectionalEnable_2D,
+                                    iResult = ReaderTool.engine2D_SE4500.GS1_DataBar_2D_SE4500(ReaderTool.WRITE_PARAM, ref iGS1_DataBarOmnidirectionalEnable_2D,
                                                                            ref iGS1_DataBarLimitedEnable_2D,
                                                                            ref iGS1_DataBarExpandedEnable_2D,
                                                                            ref iGS1_DataBarEanUpcEnable_2D);
@@ -1172,7 +1172,7 @@ namespace RAPI_EXE
                                     int iConvertUpcEtoA_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.UpcConvertUPCEtoA);
                                     int iConvertUPCE1ToA_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.UpcConvertUPCE1ToA);
                                     int iEnableUpcECoupon_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.UpcCouponExtendedCode);
-                                    iResult = ReaderTool.engine2D_SE4500.Upc_2D_SE4500(119, ref iUpcA_2D, ref iUpcE_2D, ref iUpcE1_2D, ref iDecSupplementals_2D,
+                                    iResult = ReaderTool.engine2D_SE4500.Upc_2D_SE4500(ReaderTool.WRITE_PARAM, ref iUpcA_2D, ref iUpcE_2D, ref iUpcE1_2D, ref iDecSupplementals_2D,
                                                                    ref iSupplementalsRedundancy_2D, ref iUpcACheckDigitTransmit_2D,
                                                                    ref iUpcECheckDigitTransmit_2D, ref iUpcE1CheckDigitTransmit_2D,
                                                                    ref iUpcAPostamble_2D, ref iUpcEPostamble_2D, ref iUpcE1Postamble_2D,
@@ -1184,7 +1184,7 @@ namespace RAPI_EXE
                                     }
 
                                     int iUpcConvertUpcAToEan13 = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.UpcConvertUpcAToEan13);
-                                    iResult = ReaderTool.Symbologies_Extend(119, 20, 1, ref iUpcConvertUpcAToEan13);
+                                    iResult = ReaderTool.Symbologies_Extend(ReaderTool.WRITE_PARAM, 20, 1, ref iUpcConvertUpcAToEan13);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -1198,7 +1198,7 @@ namespace RAPI_EXE
                                     int iMatrix25Redundancy = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Matrix25Redundancy);
                                     int iMatrix25Check = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Matrix25CheckDigitVerification);
                                     int iMatrix25Transmit = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Matrix25TransmitCheckDigit);
-                                    iResult = ReaderTool.engine2D_SE4500.Matrix2Of5_2D_SE4500(119, ref iMatrix25Enable, ref iMatrix25Length1,
+                                    iResult = ReaderTool.engine2D_SE4500.Matrix2Of5_2D_SE4500(ReaderTool.WRITE_PARAM, ref iMatrix25Enable, ref iMatrix25Length1,
                                         ref iMatrix25Length2, ref iMatrix25Redundancy, ref iMatrix25Check, ref iMatrix25Transmit);
                                     if (iResult == 1)
                                     {
@@ -1207,7 +1207,7 @@ namespace RAPI_EXE
                                     }
 
                                     int iChinese25Enable_2D = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Chinese25Enable);
-                                    iResult = ReaderTool.engine2D_SE4500.Chinese2Of5_2D_SE4500(119, ref iChinese25Enable_2D);
+                                    iResult = ReaderTool.engine2D_SE4500.Chinese2Of5_2D_SE4500(ReaderTool.WRITE_PARAM, ref iChinese25Enable_2D);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -1227,7 +1227,7 @@ namespace RAPI_EXE
                                     int iMicroQREnable = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.MicroQREnable);
                                     int iAzTechEnable = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.AzTechEnable);
                                     int iAzTechInverse = BarcodeReaderDefinition.mSymbology.AzTechInverse;
-                                    iResult = ReaderTool.engine2D_SE4500.Symbologies_2D_SE4500(119, ref iPDF417Enable, ref iMicroPDF417Enable,
+                                    iResult = ReaderTool.engine2D_SE4500.Symbologies_2D_SE4500(ReaderTool.WRITE_PARAM, ref iPDF417Enable, ref iMicroPDF417Enable,
                                         ref iCode128Emulation, ref iDataMatrixEnable, ref iDataMatrixInverse, ref iDecodeMirrorImages,
                                         ref iMaxiCodeEnable, ref iQRCodeEnable, ref iQRCodeInverse, ref iMicroQREnable,
                                         ref iAzTechEnable, ref iAzTechInverse);
@@ -1240,7 +1240,7 @@ namespace RAPI_EXE
                                     int iS3_2D = BarcodeReaderDefinition.mPreference.Redundancy;
                                     int iS0S1S2_2D = BarcodeReaderDefinition.mPreference.Security;
                                     int iInterCharGap_2D = BarcodeReaderDefinition.mPreference.InterCharGap;
-                                    iResult = ReaderTool.engine2D_SE4500.SymbologySecurityLevel_2D_SE4500(119, ref iS3_2D, ref iS0S1S2_2D, ref iInterCharGap_2D);
+                                    iResult = ReaderTool.engine2D_SE4500.SymbologySecurityLevel_2D_SE4500(ReaderTool.WRITE_PARAM, ref iS3_2D, ref iS0S1S2_2D, ref iInterCharGap_2D);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -1251,7 +1251,7 @@ namespace RAPI_EXE
                                     int iDecodeTimeout_2D = BarcodeReaderDefinition.mPreference.DecodeTimeout;
                                     int iTimeoutBetweenSameSymbol_2D = BarcodeReaderDefinition.mPreference.TimeoutBetweenSameSymbol;
                                     int iScanMode_2D = BarcodeReaderDefinition.mPreference.ScanMode;
-                                    iResult = ReaderTool.engine2D_SE4500.UserPreferences_2D_SE4500(119, ref iDecodeTimeout_2D, ref iTimeoutBetweenSameSymbol_2D, ref iScanMode_2D);
+                                    iResult = ReaderTool.engine2D_SE4500.UserPreferences_2D_SE4500(ReaderTool.WRITE_PARAM, ref iDecodeTimeout_2D, ref iTimeoutBetweenSameSymbol_2D, ref iScanMode_2D);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -1259,7 +1259,7 @@ namespace RAPI_EXE
                                     }
 
                                     int iKorean35Enable = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.Korean3Of5Enable);
-                                    iResult = ReaderTool.engine2D_SE4500.Korean3Of5_2D_SE4500(119, ref iKorean35Enable);
+                                    iResult = ReaderTool.engine2D_SE4500.Korean3Of5_2D_SE4500(ReaderTool.WRITE_PARAM, ref iKorean35Enable);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -1269,7 +1269,7 @@ namespace RAPI_EXE
                                     // InverseEnable is passed through as an integer, so it may
                                     // hold more than two states.
                                     int iInverseEnable = BarcodeReaderDefinition.mSymbology.InverseEnable;
-                                    iResult = ReaderTool.engine2D_SE4500.Inverse1D_2D_SE4500(119, ref iInverseEnable);
+                                    iResult = ReaderTool.engine2D_SE4500.Inverse1D_2D_SE4500(ReaderTool.WRITE_PARAM, ref iInverseEnable);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -1296,7 +1296,7 @@ namespace RAPI_EXE
                                     int iImageOption14 = 0;
                                     int iImageOption15 = 0;
                                     int iImageOption16 = 0;
-                                    iResult = ReaderTool.engine2D_SE4500.ImageOptions_2D_SE4500(119, ref iImageOption1, ref iImageOption2, ref iImageOption3,
+                                    iResult = ReaderTool.engine2D_SE4500.ImageOptions_2D_SE4500(ReaderTool.WRITE_PARAM, ref iImageOption1, ref iImageOption2, ref iImageOption3,
                                                                              ref iillumination, ref iaimmingPattern,
                                                                              ref iImageOption4, ref iImageOption5, ref iImageOption6,
                                                                              ref iImageOption7, ref iImageOption8, ref iImageOption9,
@@ -1311,7 +1311,7 @@ namespace RAPI_EXE
 
                                     // AIM
                                     int iAimMode1 = BarcodeReaderDefinition.mPreference.AimMode;
-                                    iResult = ReaderTool.engine2D_SE4500.AimMode(119, ref iAimMode1);
+                                    iResult = ReaderTool.engine2D_SE4500.AimMode(ReaderTool.WRITE_PARAM, ref iAimMode1);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -1320,7 +1320,7 @@ namespace RAPI_EXE
 
                                     int iTolerance = BarcodeReaderDefinition.mPreference.Tolerance;
                                     int iEnableCenter = Convert.ToInt32(BarcodeReaderDefinition.mPreference.CenterDecodingEnable);
-                                    iResult = ReaderTool.engine2D_SE4500.CenterDecoding(119, ref iTolerance, ref iEnableCenter);
+                                    iResult = ReaderTool.engine2D_SE4500.CenterDecoding(ReaderTool.WRITE_PARAM, ref iTolerance, ref iEnableCenter);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -1334,7 +1334,7 @@ namespace RAPI_EXE
                                     int iGS1PrefixSize_2D = 0;
                                     string sGS1Suffix_2D = HexToString(BarcodeReaderDefinition.mSymbology.GS1128Suffix);
                                     int iGS1SuffixSize_2D = 0;
-                                    iResult = ReaderTool.other.Prefix_Suffix(119, 7, ref sGS1Prefix_2D, iGS1PrefixSize_2D, ref sGS1Suffix_2D, iGS1SuffixSize_2D);
+                                    iResult = ReaderTool.other.Prefix_Suffix(ReaderTool.WRITE_PARAM, 7, ref sGS1Prefix_2D, iGS1PrefixSize_2D, ref sGS1Suffix_2D, iGS1SuffixSize_2D);
                                     if (iResult == 1)
                                     {
                                         int iErr = Member.GetErrorCode();
@@ -1354,7 +1354,7 @@ namespace RAPI_EXE
                                     int iPlesseyTransmitCheckDigit = Convert.ToInt32(BarcodeReaderDefinition.mSymbology.PlesseyTransmitCheckDigit);
                                     string strUkPostCountry = string.Empty;
                                     string strUkPostCity = string.Empty;
-                                    iResult = ReaderTool.other.Plessey(119, ref iPlesseyEnable, ref iPlesseyUnconventionalStop,
+                                    iResult = ReaderTool.other.Plessey(ReaderTool.WRITE_PARAM, ref iPlesseyEnable, ref iPlesseyUnconventionalStop,
                                                               ref iPlesseyLength1, ref iPlesseyLength2,
                                                               ref iPlesseyPostOneFcc, ref iPlesseyPostTwoFcc,
                                                               ref iPlesseyTransmitCheckDigit,
@@ -1374,7 +1374,7 @@ namespace RAPI_EXE
                                     int iTelepenOutput = BarcodeReaderDefinition.mSymbology.TelepenFormat;
                                     string strTelepenPostCountry = string.Empty;
                                     string strTelepenPostCity = string.Empty;
-                                    iResult = ReaderTool.other.Telepen(119, ref iTelepenEnable, ref iTelepenLength1,
+                                    iResult = ReaderTool.other.Telepen(ReaderTool.WRITE_PARAM, ref iTelepenEnable, ref iTelepenLength1,
                                                               ref iTelepenLength2, ref iTelepenAimid,
                                                               ref iTelepenCheckDigit, ref iTelepenOutput,
                                                               ref strTelepenPostCountry, ref strTelepenPostCity);
@@ -1395,7 +1395,7 @@ namespace RAPI_EXE
                                             UP.version = 1;
                                             UP.size = Marshal.SizeOf(UP);
                                             UP.illuminationPowerLevel = BarcodeReaderDefinition.mPreference.IIlluminationPowerLevel;
-                                            iResult = ReaderTool.other.UserPreferences_Extend(119, ref UP);
+                                            iResult = ReaderTool.other.UserPreferences_Extend(ReaderTool.WRITE_PARAM, ref UP);
                                             if (iResult == 1)
                                             {
                                                 int iErr = Member.GetErrorCode();
@@ -1409,7 +1409,7 @@ namespace RAPI_EXE
                                             UP.size = Marshal.SizeOf(UP);
                                             UP.illuminationPowerLevel = BarcodeReaderDefinition.mPreference.IIlluminationPowerLevel;
                                             UP.iAdaptiveScanning = Convert.ToInt32(BarcodeReaderDefinition.mPreference.AdaptiveScanning);
-                                            iResult = ReaderTool.other.UserPreferences_Extend(119, ref UP);
+                                            iResult = ReaderTool.other.UserPreferences_Extend(ReaderTool.WRITE_PARAM, ref UP);
                                             if (iResult == 1)
                                             {
                                                 int iErr = Member.GetErrorCode();
@@ -1425,7 +1425,7 @@ namespace RAPI_EXE
                                             // and only then are the V3 fields filled in and sent
                                             // with 119. The illumination power level is not set in
                                             // this V3 path.
-                                            iResult = ReaderTool.other.UserPreferences_Extend(114, ref UP);
+                                            iResult = ReaderTool.other.UserPreferences_Extend(ReaderTool.READ_PARAM, ref UP);
                                             if (iResult == 1)
                                             {
                                                 int iErr = Member.GetErrorCode();
@@ -1434,7 +1434,7 @@ namespace RAPI_EXE
                                             UP.iAdaptiveScanning = Convert.ToInt32(BarcodeReaderDefinition.mPreference.AdaptiveScanning);
                                             UP.iPredefinedImagerSettings = BarcodeReaderDefinition.mPreference.ImagerDecodeMode;
                                             UP.iInitial1DSearchArea = BarcodeReaderDefinition.mPreference.Initial1DSearchArea;
-                                            iResult = ReaderTool.other.UserPreferences_Extend(119, ref UP);
+                                            iResult = ReaderTool.other.UserPreferences_Extend(ReaderTool.WRITE_PARAM, ref UP);
                                             if (iResult == 1)
                                             {
                                                 int iErr = Member.GetErrorCode();
@@ -2355,7 +2355,7 @@ namespace RAPI_EXE
                         int iVibratorEnable = Convert.ToInt32(RfidReader.mNotification.VibratorEnable);
                         int iVibratorDuration = Convert.ToInt32(RfidReader.mNotification.VibratorDuration);
                         int iLED = Convert.ToInt32(RfidReader.mNotification.LEDEnable);
-                        iResult = RFIDTool.other.NotificationSettings(119, ref iBeeper,
+                        iResult = RFIDTool.other.NotificationSettings(RFIDTool.RfidEngineAPI.WRITE_PARAM, ref iBeeper,
                                                         ref iVibratorEnable,
                                                         ref iVibratorDuration, ref iLED);
                         if (iResult != 0)
@@ -2375,7 +2375,7 @@ namespace RAPI_EXE
                         int iParity = 0;
                         string sPrefix = HexToString(RfidReader.mOutput.Prefix);
                         string sSuffix = HexToString(RfidReader.mOutput.Suffix);
-                        iResult = RFIDTool.other.DataOutputSettings(119, ref iKB, ref iAutoEnter,
+                        iResult = RFIDTool.other.DataOutputSettings(RFIDTool.RfidEngineAPI.WRITE_PARAM, ref iKB, ref iAutoEnter,
                                                             ref iAutoEnterChar, ref iSerialBaud, ref iParity,
                                                             ref sPrefix, ref sSuffix);
                         if (iResult != 0)
@@ -2393,7 +2393,7 @@ namespace RAPI_EXE
                         string sLoginKey = RfidReader.mSetting.LoginKey;
                         int iKeyType = RfidReader.mSetting.KeyType;
 
-                        iResult = RFIDTool.other.RfidSettings(119, ref iReadUid, ref iReadUserData,
+                        iResult = RFIDTool.other.RfidSettings(RFIDTool.RfidEngineAPI.WRITE_PARAM, ref iReadUid, ref iReadUserData,
                             ref iStartByte, ref iUserdataLen, ref iDelim, ref iTimeout,
                             ref sLoginKey, ref iKeyType);
                         if (iResult != 0)
