@@ -40,7 +40,7 @@ namespace CYVATRA
             if ((nReaderType & trans.ID_MOD_1D_SM1) == trans.ID_MOD_1D_SM1)
             {
                 int nTimeout = 0, nTimeoutWithSame = 0, nRedundancy = 0, nScanMode = 0;
-                Reader.engine1D_SM1.UserPreferences_1D_SM1(114,
+                Reader.engine1D_SM1.UserPreferences_1D_SM1(Reader.ReaderEngineAPI.READ_PARAM,
                                                             ref nTimeout,
                                                             ref nTimeoutWithSame,
                                                             ref nRedundancy,
@@ -50,7 +50,7 @@ namespace CYVATRA
                 int nAimCodeIDType = 0;
                 int nModType = 0;
                 // This branch reads the AIM code ID setting through the SE955 call.
-                Reader.engine1D_SE955.MiscellaneousOption_1D_SE955(114, ref nAimCodeIDType, ref nModType);
+                Reader.engine1D_SE955.MiscellaneousOption_1D_SE955(Reader.ReaderEngineAPI.READ_PARAM, ref nAimCodeIDType, ref nModType);
                 // Mapping of the AIM code ID type: 0 means both flags are off, 1 turns on AIM
                 // only, and 2 turns on AIM plus the customized code ID. Any other value leaves
                 // both flags false.
@@ -73,7 +73,7 @@ namespace CYVATRA
                 string strModType = string.Empty;
                 // The modifier characters come back as a string through a ref parameter. The size
                 // output is not used afterwards.
-                Reader.ReaderEngineAPI.CustomizeCodeIdSet(114, ref nSize, ref strModType);
+                Reader.ReaderEngineAPI.CustomizeCodeIdSet(Reader.ReaderEngineAPI.READ_PARAM, ref nSize, ref strModType);
 
                 Reader.UserPreferencesParameters myNewSetting = new Reader.UserPreferencesParameters();
                 // The size and version fields are filled in before the call and passed in with the
@@ -81,7 +81,7 @@ namespace CYVATRA
                 // UserPreferencesParameters.
                 myNewSetting.iSize = 24;
                 myNewSetting.iVersion = 3;
-                Reader.ReaderEngineAPI.UserPreferences_Extend(114, ref myNewSetting);
+                Reader.ReaderEngineAPI.UserPreferences_Extend(Reader.ReaderEngineAPI.READ_PARAM, ref myNewSetting);
                 // These two values are not read from the engine. Every branch writes the same
                 // constants, so the XML always carries them.
                 int iImagerDecodeMode = 1;
@@ -118,7 +118,7 @@ namespace CYVATRA
                 int nScanMode = 0;
                 // The security level and inter-character delay are read here but not stored. The
                 // preference section below writes fixed values for them.
-                Reader.engine1D_SE955.UserPreferences_1D_SE955(114,
+                Reader.engine1D_SE955.UserPreferences_1D_SE955(Reader.ReaderEngineAPI.READ_PARAM,
                                 ref nDecodeTimeOut,
                                 ref nAngle,
                                 ref nDuplicateTimeout,
@@ -130,7 +130,7 @@ namespace CYVATRA
                 bool bAimEnable = false, bAimCodeIDEnable = false;
                 int nAimCodeIDType = 0;
                 int nModType = 0;
-                Reader.engine1D_SE955.MiscellaneousOption_1D_SE955(114, ref nAimCodeIDType, ref nModType);
+                Reader.engine1D_SE955.MiscellaneousOption_1D_SE955(Reader.ReaderEngineAPI.READ_PARAM, ref nAimCodeIDType, ref nModType);
                 if (nAimCodeIDType == 0)
                 {
                     bAimEnable = false;
@@ -148,7 +148,7 @@ namespace CYVATRA
                 }
                 int nSize = 0;
                 string strModType = string.Empty;
-                Reader.ReaderEngineAPI.CustomizeCodeIdSet(114, ref nSize, ref strModType);
+                Reader.ReaderEngineAPI.CustomizeCodeIdSet(Reader.ReaderEngineAPI.READ_PARAM, ref nSize, ref strModType);
 
                 int iImagerDecodeMode = 1;
                 int iInitial1DSearchArea = 4;
@@ -179,7 +179,7 @@ namespace CYVATRA
                 int nSecurityLevel = 0;
                 int nInterCharDelay = 0;
                 int nScanMode = 0;
-                Reader.engine1D_SE965.UserPreferences_1D_SE965(114,
+                Reader.engine1D_SE965.UserPreferences_1D_SE965(Reader.ReaderEngineAPI.READ_PARAM,
                                 ref nDecodeTimeOut,
                                 ref nAngle,
                                 ref nDuplicateTimeout,
@@ -191,7 +191,7 @@ namespace CYVATRA
                 bool bAimEnable = false, bAimCodeIDEnable = false;
                 int nAimCodeIDType = 0;
                 int nModType = 0;
-                Reader.engine1D_SE965.MiscellaneousOption_1D_SE965(114, ref nAimCodeIDType, ref nModType);
+                Reader.engine1D_SE965.MiscellaneousOption_1D_SE965(Reader.ReaderEngineAPI.READ_PARAM, ref nAimCodeIDType, ref nModType);
                 if (nAimCodeIDType == 0)
                 {
                     bAimEnable = false;
@@ -209,23 +209,23 @@ namespace CYVATRA
                 }
                 int nSize = 0;
                 string strModType = string.Empty;
-                Reader.ReaderEngineAPI.CustomizeCodeIdSet(114, ref nSize, ref strModType);
+                Reader.ReaderEngineAPI.CustomizeCodeIdSet(Reader.ReaderEngineAPI.READ_PARAM, ref nSize, ref strModType);
 
                 // Only the SE965 branch reads aim mode and its timeout, and only that branch
                 // writes them to the preference section.
                 int nAimMode=0, iAimModeTimeout=0;
-                Reader.engine1D_SE965.AimMode_1D(114, ref nAimMode, ref iAimModeTimeout);
+                Reader.engine1D_SE965.AimMode_1D(Reader.ReaderEngineAPI.READ_PARAM, ref nAimMode, ref iAimModeTimeout);
 
                 Reader.UserPreferencesParameters myNewSetting = new Reader.UserPreferencesParameters();
                 myNewSetting.iSize = 24;
                 myNewSetting.iVersion = 3;
-                Reader.ReaderEngineAPI.UserPreferences_Extend(114, ref myNewSetting);
+                Reader.ReaderEngineAPI.UserPreferences_Extend(Reader.ReaderEngineAPI.READ_PARAM, ref myNewSetting);
 
                 // The first argument of QuietZone selects which quiet-zone setting is returned.
                 // The selector values used in this method (3, 6, 11, 10000, 10001) must stay
                 // paired with the field they fill.
                 int iQuietZoneVersion = 10000, iQuietZoneLevel = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iQuietZoneVersion, ref iQuietZoneLevel);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iQuietZoneVersion, ref iQuietZoneLevel);
 
                 int iImagerDecodeMode = 1;
                 int iInitial1DSearchArea = 4;
@@ -257,13 +257,13 @@ namespace CYVATRA
                 int nRedundancy = 0, nSecurityLevel = 0, nInterCharGap = 0;
                 // On SE4500 the redundancy, security level and inter-character gap come from the
                 // symbology security call rather than from the user-preferences call.
-                Reader.engine2D_4500.SymbologySecurityLevel_2D_SE4500(114, ref nRedundancy, ref nSecurityLevel, ref nInterCharGap);
+                Reader.engine2D_4500.SymbologySecurityLevel_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM, ref nRedundancy, ref nSecurityLevel, ref nInterCharGap);
 
                 int nDecodeTimeout = 0, nTimeOutBetweenSame = 0, nScanMode = 0;
-                Reader.engine2D_4500.UserPreferences_2D_SE4500(114, ref nDecodeTimeout, ref nTimeOutBetweenSame, ref nScanMode);
+                Reader.engine2D_4500.UserPreferences_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM, ref nDecodeTimeout, ref nTimeOutBetweenSame, ref nScanMode);
 
                 int nPicklistMode_4500 = 0;
-                Reader.engine2D_4500.PicklistMode_2D_SE4500(114, ref nPicklistMode_4500);
+                Reader.engine2D_4500.PicklistMode_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM, ref nPicklistMode_4500);
                 // Picklist value 2 is folded into 1 before the boolean conversion, so both
                 // non-zero modes are stored the same way.
                 if (nPicklistMode_4500 == 2)
@@ -271,14 +271,14 @@ namespace CYVATRA
                     nPicklistMode_4500 = 1;
                 }
                 int iDisplayMode = 0;
-                Reader.engine2D_4500.DisplayMode_2D_SE4500(114, ref iDisplayMode);
+                Reader.engine2D_4500.DisplayMode_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM, ref iDisplayMode);
                 int nFOVMode = 0, nFrameRate = 0, nSameSymbolDelay = 0, nDecodingIllumination = 0, nDecodingAimingPattern = 0,
                     nExposureTime = 0, nB0 = 0, nB1 = 0, nB2 = 0, nB3 = 0,
                     fast_correction = 0, max_ga = 0, overall_upper_limit = 0, overall_lower_limit = 0, crop = 0, linear_correction = 0,
                     nReserved1 = 0, nReserved2 = 0;
                 // All of these ref arguments must be passed, in this order, to match the native
                 // signature. Only the illumination and aiming-pattern outputs are kept.
-                Reader.engine2D_4500.ImageOptions_2D_SE4500(114,
+                Reader.engine2D_4500.ImageOptions_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM,
                                                             ref nFOVMode,
                                                             ref nFrameRate,
                                                             ref nSameSymbolDelay,
@@ -298,7 +298,7 @@ namespace CYVATRA
                 bool bAimEnable = false, bAimCodeIDEnable = false;
                 int nAimCodeIDType = 0;
                 int nModType = 0;
-                Reader.engine2D_4500.MiscellaneousOption_2D_SE4500(114, ref nAimCodeIDType, ref nModType);
+                Reader.engine2D_4500.MiscellaneousOption_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM, ref nAimCodeIDType, ref nModType);
                 if (nAimCodeIDType == 0)
                 {
                     bAimEnable = false;
@@ -316,12 +316,12 @@ namespace CYVATRA
                 }
                 int nSize = 0;
                 string strModType = string.Empty;
-                Reader.ReaderEngineAPI.CustomizeCodeIdSet(114, ref nSize, ref strModType);
+                Reader.ReaderEngineAPI.CustomizeCodeIdSet(Reader.ReaderEngineAPI.READ_PARAM, ref nSize, ref strModType);
 
                 Reader.UserPreferencesParameters myNewSetting = new Reader.UserPreferencesParameters();
                 myNewSetting.iSize = 24;
                 myNewSetting.iVersion = 3;
-                Reader.ReaderEngineAPI.UserPreferences_Extend(114, ref myNewSetting);
+                Reader.ReaderEngineAPI.UserPreferences_Extend(Reader.ReaderEngineAPI.READ_PARAM, ref myNewSetting);
 
                 int iImagerDecodeMode = 1;
                 int iInitial1DSearchArea = 4;
@@ -352,7 +352,7 @@ namespace CYVATRA
             int nKey = 0, nAutoEnter = 0, nAutoEnterChar = 0, nCodeType = 0, nCodeLength = 0, nDelimit = 0;
             byte[] strPrefix = new byte[128];
             byte[] strSuffix = new byte[128];
-            DataOutputSettingsEx(114, 
+            DataOutputSettingsEx(Reader.ReaderEngineAPI.READ_PARAM, 
                                             ref nKey,
                                             ref nAutoEnter,
                                             ref nAutoEnterChar, 
@@ -382,13 +382,13 @@ namespace CYVATRA
             // order. For example, bytes 0A 00 00 00 give 10 on a little-endian device.
             int iAddType = 0, iParamLen = sizeof(int);
             IntPtr iAddParam = System.Runtime.InteropServices.Marshal.AllocHGlobal(iParamLen);
-            Reader.other.DataOutputSetting_Extend(114, iAddType, iAddParam, iParamLen);
+            Reader.other.DataOutputSetting_Extend(Reader.ReaderEngineAPI.READ_PARAM, iAddType, iAddParam, iParamLen);
             byte[] byteData = new byte[iParamLen];
             System.Runtime.InteropServices.Marshal.Copy(iAddParam, byteData, 0, iParamLen);
             ro.InterCharacterDelay = BitConverter.ToInt32(byteData, 0);
 
             int nBeeperIndex = 0, bVibratorOn = 0, nVibratorTime = 0, bLED = 0;
-            Reader.other.NotificationSettings(114, ref nBeeperIndex, ref bVibratorOn, ref nVibratorTime, ref bLED);
+            Reader.other.NotificationSettings(Reader.ReaderEngineAPI.READ_PARAM, ref nBeeperIndex, ref bVibratorOn, ref nVibratorTime, ref bLED);
             RAPI_EXE.TalvaVelNotification cn = rd.mNotification;
             cn.LEDEnable = trans.Int2Bool(bLED);
             cn.VibratorEnable = trans.Int2Bool(bVibratorOn);
@@ -398,7 +398,7 @@ namespace CYVATRA
             string strPath = string.Empty;
             // The WAV path is passed as an empty string together with that string's length, and it
             // comes back through the ref parameter.
-            Reader.other.NotificationSound(114, nSoundIndex, ref bDupTimeout, ref strPath, strPath.Length);
+            Reader.other.NotificationSound(Reader.ReaderEngineAPI.READ_PARAM, nSoundIndex, ref bDupTimeout, ref strPath, strPath.Length);
             cn.WavPath = strPath;
             cn.DuplicateWarning = trans.Int2Bool(bDupTimeout);
 
@@ -409,7 +409,7 @@ namespace CYVATRA
             if ((nReaderType & trans.ID_MOD_1D_SM1) == trans.ID_MOD_1D_SM1)
             {
                 int bCodabar = 0, iCodabarLength1 = 0, iCodabarLength2 = 0, bClsi = 0, nNotis = 0;
-                Reader.engine1D_SM1.Codabar_1D_SM1(114, ref bCodabar, ref iCodabarLength1, ref iCodabarLength2, ref bClsi, ref nNotis);
+                Reader.engine1D_SM1.Codabar_1D_SM1(Reader.ReaderEngineAPI.READ_PARAM, ref bCodabar, ref iCodabarLength1, ref iCodabarLength2, ref bClsi, ref nNotis);
                 rs.CodaBarEnable = trans.Int2Bool(bCodabar);
                 rs.CodaBarLength1 = iCodabarLength1;
                 rs.CodaBarLength2 = iCodabarLength2;
@@ -426,7 +426,7 @@ namespace CYVATRA
                 rs.Code11Length2 = 0;
 
                 int bCode39Enable = 0, bConvertToCode32 = 0, bCode32Prefix = 0, iCode39CheckVerify = 0, bIntactMessage = 0, bFull = 0, Length1 = 0, Length2 = 0;
-                Reader.engine1D_SM1.Code39_1D_SM1(114, ref bCode39Enable, ref bConvertToCode32,
+                Reader.engine1D_SM1.Code39_1D_SM1(Reader.ReaderEngineAPI.READ_PARAM, ref bCode39Enable, ref bConvertToCode32,
                                                   ref bCode32Prefix, ref iCode39CheckVerify, ref bIntactMessage, ref bFull,
                                                   ref Length1, ref Length2);
 
@@ -440,17 +440,17 @@ namespace CYVATRA
                 rs.Code39Length1 = Length1;
                 rs.Code39Length2 = Length2;
                 int iQuietZoneVersion = 3, nQuietZone = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iQuietZoneVersion, ref nQuietZone);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iQuietZoneVersion, ref nQuietZone);
                 rs.Code39QuietZone = trans.Int2Bool(nQuietZone);
 
                 int bCode93Enable = 0, nCode93Length1 = 0, nCode93Length2 = 0;
-                Reader.engine1D_SM1.Code93_1D_SM1(114, ref bCode93Enable, ref nCode93Length1, ref nCode93Length2);
+                Reader.engine1D_SM1.Code93_1D_SM1(Reader.ReaderEngineAPI.READ_PARAM, ref bCode93Enable, ref nCode93Length1, ref nCode93Length2);
                 rs.Code93Enable = trans.Int2Bool(bCode93Enable);
                 rs.Code93Length1 = nCode93Length1;
                 rs.Code93Length2 = nCode93Length2;
 
                 int bCode128Enable = 0, bGS1128Enable = 0, bISBT128Enable = 0;
-                Reader.engine1D_SM1.Code128_1D_SM1(114, ref bCode128Enable, ref bGS1128Enable, ref bISBT128Enable);
+                Reader.engine1D_SM1.Code128_1D_SM1(Reader.ReaderEngineAPI.READ_PARAM, ref bCode128Enable, ref bGS1128Enable, ref bISBT128Enable);
                 rs.Code128Enable = trans.Int2Bool(bCode128Enable);
                 rs.GS1128Enable = trans.Int2Bool(bGS1128Enable);
                 rs.ISBT128Enable = trans.Int2Bool(bISBT128Enable);
@@ -461,20 +461,20 @@ namespace CYVATRA
                 // Prefix_Suffix and CodeLength take a selector as their second argument. Here 6
                 // returns the Code 128 values and 7 returns the GS1-128 values, as the target
                 // fields show.
-                Reader.ReaderEngineAPI.Prefix_Suffix(114, iCode128Version, ref prefix, ref suffix);
+                Reader.ReaderEngineAPI.Prefix_Suffix(Reader.ReaderEngineAPI.READ_PARAM, iCode128Version, ref prefix, ref suffix);
                 rs.Code128Prefix = prefix;
                 rs.Code128Suffix = suffix;
                 int iGS1128Version = 7;
                 string prefixGS1 = string.Empty, suffixGS1 = string.Empty;
-                Reader.ReaderEngineAPI.Prefix_Suffix(114, iGS1128Version, ref prefixGS1, ref suffixGS1);
+                Reader.ReaderEngineAPI.Prefix_Suffix(Reader.ReaderEngineAPI.READ_PARAM, iGS1128Version, ref prefixGS1, ref suffixGS1);
                 rs.GS1128Prefix = prefixGS1;
                 rs.GS1128Suffix = suffixGS1;
                 int iCodeVersion = 6, nLength1 = 0, nLength2 = 0;
-                Reader.ReaderEngineAPI.CodeLength(114, iCodeVersion, ref nLength1, ref nLength2);
+                Reader.ReaderEngineAPI.CodeLength(Reader.ReaderEngineAPI.READ_PARAM, iCodeVersion, ref nLength1, ref nLength2);
                 rs.Code128Length1 = nLength1;
                 rs.Code128Length2 = nLength2;
                 int iQuietZoneLocate = 6, bCode128QuietZone = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iQuietZoneLocate, ref bCode128QuietZone);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iQuietZoneLocate, ref bCode128QuietZone);
                 rs.Code128QuietZone = trans.Int2Bool(bCode128QuietZone);
 
                 // Symbologies this engine does not read are written as fixed defaults, so every
@@ -489,7 +489,7 @@ namespace CYVATRA
 
                 int bEAN8Enable = 0, bEAN13Enable = 0, bISBNEnable = 0, iEANSupplementalDecode = 0, iEANSupplementalRedundancy = 0,
                                  bConvertEAN8toEAN13 = 0, bBookorCouponEANCode = 0, iISBNFormat = 0, bEan13CheckDigit = 0, nSecurityLevel = 0;
-                Reader.engine1D_SM1.EanJan_1D_SM1_Ex(114, ref bEAN8Enable, ref bEAN13Enable, ref bISBNEnable,
+                Reader.engine1D_SM1.EanJan_1D_SM1_Ex(Reader.ReaderEngineAPI.READ_PARAM, ref bEAN8Enable, ref bEAN13Enable, ref bISBNEnable,
                                                       ref iEANSupplementalDecode, ref iEANSupplementalRedundancy, ref bConvertEAN8toEAN13,
                                                       ref bBookorCouponEANCode, ref nSecurityLevel, ref iISBNFormat, ref bEan13CheckDigit);
                 rs.Ean8Enable = trans.Int2Bool(bEAN8Enable);
@@ -505,20 +505,20 @@ namespace CYVATRA
                 rs.EanSecurityLevel = nSecurityLevel;
 
                 int bDataBarOmni = 0, bDataBarLimited = 0, bDataBarExpanded = 0;
-                Reader.engine1D_SM1.GS1_DataBar_1D_SM1(114, ref bDataBarOmni, ref bDataBarLimited, ref bDataBarExpanded);
+                Reader.engine1D_SM1.GS1_DataBar_1D_SM1(Reader.ReaderEngineAPI.READ_PARAM, ref bDataBarOmni, ref bDataBarLimited, ref bDataBarExpanded);
                 rs.GS1DataBarEnableOmndirectional = trans.Int2Bool(bDataBarOmni);
                 rs.GS1DataBarEnableLimited = trans.Int2Bool(bDataBarLimited);
                 rs.GS1DataBarEnableExpanded = trans.Int2Bool(bDataBarExpanded);
                 rs.GS1DataBarConvertToUpcEan = true;
 
                 int bI25Enable = 0, nI25Length1 = 0, nI25Length2 = 0;
-                Reader.engine1D_SM1.Industrial2Of5_1D_SM1(114, ref bI25Enable, ref nI25Length1, ref nI25Length2);
+                Reader.engine1D_SM1.Industrial2Of5_1D_SM1(Reader.ReaderEngineAPI.READ_PARAM, ref bI25Enable, ref nI25Length1, ref nI25Length2);
                 rs.Industrial25Enable = trans.Int2Bool(bI25Enable);
                 rs.Industrial25Length1 = nI25Length1;
                 rs.Industrial25Length2 = nI25Length2;
 
                 int bInterleaved25Enable = 0, nInterleaved25Length1 = 0, nInterleaved25Length2 = 0, iInterleaved25CheckVerify = 0, nInterleaved25CheckDigit= 0;
-                Reader.engine1D_SM1.Interleaved2Of5_1D_SM1(114, ref bInterleaved25Enable, ref nInterleaved25Length1, ref nInterleaved25Length2, ref iInterleaved25CheckVerify, ref nInterleaved25CheckDigit);
+                Reader.engine1D_SM1.Interleaved2Of5_1D_SM1(Reader.ReaderEngineAPI.READ_PARAM, ref bInterleaved25Enable, ref nInterleaved25Length1, ref nInterleaved25Length2, ref iInterleaved25CheckVerify, ref nInterleaved25CheckDigit);
                 rs.Interleaved25Enable = trans.Int2Bool(bInterleaved25Enable);
                 rs.Interleaved25Length1 = nInterleaved25Length1;
                 rs.Interleaved25Length2 = nInterleaved25Length2;
@@ -527,7 +527,7 @@ namespace CYVATRA
                 rs.Interleaved25ConvertToEAN13 = true;
 
                 int iInterleaved25Loc = 11, nInterleaved25QuietZone = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iInterleaved25Loc, ref nInterleaved25QuietZone);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iInterleaved25Loc, ref nInterleaved25QuietZone);
                 rs.Interleaved25QuietZone = trans.Int2Bool(nInterleaved25QuietZone);
 
                 rs.Matrix25Enable = true;
@@ -538,7 +538,7 @@ namespace CYVATRA
                 rs.Matrix25TransmitCheckDigit = true;
 
                 int bMsiEnable = 0, nMsiLength1 = 0, nMsiLength2 = 0, bMsiCheckVerify = 0, bMsiCheckDigit = 0, iMsiCheckDigit = 0;
-                Reader.engine1D_SM1.Msi_1D_SM1(114, ref bMsiEnable, ref nMsiLength1, ref nMsiLength2, ref bMsiCheckVerify, ref bMsiCheckDigit, ref iMsiCheckDigit);
+                Reader.engine1D_SM1.Msi_1D_SM1(Reader.ReaderEngineAPI.READ_PARAM, ref bMsiEnable, ref nMsiLength1, ref nMsiLength2, ref bMsiCheckVerify, ref bMsiCheckDigit, ref iMsiCheckDigit);
                 rs.MSIEnable = trans.Int2Bool(bMsiEnable);
                 rs.MSILength1 = nMsiLength1;
                 rs.MSILength2 = nMsiLength2;
@@ -559,7 +559,7 @@ namespace CYVATRA
                     bCheckDigitA = 0, bCheckDigitE = 0, bCheckDigitE1 = 0, 
                     iPreambleA = 0, iPreambleE = 0, iPreambleE1 = 0,
                     bConvertUPCEtoA = 0, bConvertUPCE1ToA = 0;
-                Reader.engine1D_SM1.Upc_1D_SM1(114, ref bUpcA, ref bUpcE, ref bUpcE1, ref iDecodeSupplemental, 
+                Reader.engine1D_SM1.Upc_1D_SM1(Reader.ReaderEngineAPI.READ_PARAM, ref bUpcA, ref bUpcE, ref bUpcE1, ref iDecodeSupplemental, 
                                                ref iSupplementalRedundancy, ref bCheckDigitA, ref bCheckDigitE, ref bCheckDigitE1,
                                                ref iPreambleA, ref iPreambleE, ref iPreambleE1, ref bConvertUPCEtoA, ref bConvertUPCE1ToA);
                 rs.UpcAEnable = trans.Int2Bool(bUpcA);
@@ -579,7 +579,7 @@ namespace CYVATRA
                 rs.UpcEanSecurityLevel = 0;
 
                 int iQuietZoneUPCLoc = 10001, nQuietZoneUPC = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iQuietZoneUPCLoc, ref nQuietZoneUPC);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iQuietZoneUPCLoc, ref nQuietZoneUPC);
                 rs.UpcQuietZone = trans.Int2Bool(nQuietZoneUPC);
                 rs.Korean3Of5Enable = true;
                 rs.InverseEnable = 0;
@@ -596,7 +596,7 @@ namespace CYVATRA
                 rs.AzTechEnable = true;
                 rs.AzTechInverse = 0;
                 int nSeparator = 0, nSeparatorRepChar = 0;
-                Reader.ReaderEngineAPI.SeparatorEan128(114, ref nSeparator, ref nSeparatorRepChar);
+                Reader.ReaderEngineAPI.SeparatorEan128(Reader.ReaderEngineAPI.READ_PARAM, ref nSeparator, ref nSeparatorRepChar);
                 rs.SeparatorEnable = trans.Int2Bool(nSeparator);
                 rs.SeparatorReplaceChar = nSeparatorRepChar;
                 int bGS1128Enable_Format = 0;
@@ -604,7 +604,7 @@ namespace CYVATRA
                 // way as the prefix and suffix.
                 byte[] cLeftMask = new byte[1024];
                 byte[] cRightMask = new byte[1024];
-                FormattingEan128(114, ref bGS1128Enable_Format, cLeftMask, cRightMask);
+                FormattingEan128(Reader.ReaderEngineAPI.READ_PARAM, ref bGS1128Enable_Format, cLeftMask, cRightMask);
                 rs.GS1128EnableFormat = trans.Int2Bool(bGS1128Enable_Format);
                 rs.GS1128LeftMask = trans.ASCIITable2String(cLeftMask);
                 rs.GS1128RightMask = trans.ASCIITable2String(cRightMask);
@@ -624,14 +624,14 @@ namespace CYVATRA
                 int uiScanType = 20;
                 int uiConfigureIndex = 1;
                 int uiValue = 0;
-                Reader.other.Symbologies_Extend(114, uiScanType, uiConfigureIndex, ref uiValue);
+                Reader.other.Symbologies_Extend(Reader.ReaderEngineAPI.READ_PARAM, uiScanType, uiConfigureIndex, ref uiValue);
                 rs.UpcConvertUpcAToEan13 = trans.Int2Bool(uiValue);
 
             }
             else if ((nReaderType & trans.ID_MOD_1D_955) == trans.ID_MOD_1D_955)
             {
                 int bCodabar = 0, iCodabarLength1 = 0, iCodabarLength2 = 0, bClsi = 0, nNotis = 0;
-                Reader.engine1D_SE955.Codabar_1D_SE955(114,
+                Reader.engine1D_SE955.Codabar_1D_SE955(Reader.ReaderEngineAPI.READ_PARAM,
                                            ref bCodabar,
                                            ref iCodabarLength1,
                                            ref iCodabarLength2,
@@ -644,7 +644,7 @@ namespace CYVATRA
                 rs.CodaBarNotisEditing = nNotis;
 
                 int bCode11 = 0, iCode11CheckDigits = 0, bCode11CheckDigit = 0, iCode11Length1 = 0, iCode11Length2 = 0;
-                Reader.engine1D_SE955.Code11_1D_SE955(114,
+                Reader.engine1D_SE955.Code11_1D_SE955(Reader.ReaderEngineAPI.READ_PARAM,
                                             ref bCode11,
                                             ref iCode11CheckDigits,
                                             ref bCode11CheckDigit,
@@ -657,7 +657,7 @@ namespace CYVATRA
                 rs.Code11Length2 = iCode11Length2;
 
                 int bCode39 = 0, bTriOptic = 0, bConvertToCode32 = 0, bCode32Prefix = 0, iCode39CheckVerify = 0, bIntactMessage = 0, bFull = 0, Length1 = 0, Length2 = 0;
-                Reader.engine1D_SE955.Code39_1D_SE955(114,
+                Reader.engine1D_SE955.Code39_1D_SE955(Reader.ReaderEngineAPI.READ_PARAM,
                                             ref bCode39,
                                             ref bTriOptic,
                                             ref bConvertToCode32,
@@ -678,11 +678,11 @@ namespace CYVATRA
                 rs.Code39Length1 = Length1;
                 rs.Code39Length2 = Length2;
                 int iQuietZoneVersion = 3, nQuietZone = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iQuietZoneVersion, ref nQuietZone);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iQuietZoneVersion, ref nQuietZone);
                 rs.Code39QuietZone = trans.Int2Bool(nQuietZone);
 
                 int bCode93 = 0, iCode93Length1 = 0, iCode93Length2 = 0;
-                Reader.engine1D_SE955.Code93_1D_SE955(114,
+                Reader.engine1D_SE955.Code93_1D_SE955(Reader.ReaderEngineAPI.READ_PARAM,
                                            ref bCode93,
                                            ref iCode93Length1,
                                            ref iCode93Length2);
@@ -691,7 +691,7 @@ namespace CYVATRA
                 rs.Code93Length2 = iCode93Length2;
 
                 int bCode128 = 0, bGS1128 = 0, bISBT128 = 0;
-                Reader.engine1D_SE955.Code128_1D_SE955(114,
+                Reader.engine1D_SE955.Code128_1D_SE955(Reader.ReaderEngineAPI.READ_PARAM,
                                              ref bCode128,
                                              ref bGS1128,
                                              ref bISBT128);
@@ -702,24 +702,24 @@ namespace CYVATRA
                 rs.ISBT128Redundancy = 10;
                 int iCode128Version = 6;
                 string prefix = string.Empty, suffix = string.Empty;
-                Reader.ReaderEngineAPI.Prefix_Suffix(114, iCode128Version, ref prefix, ref suffix);
+                Reader.ReaderEngineAPI.Prefix_Suffix(Reader.ReaderEngineAPI.READ_PARAM, iCode128Version, ref prefix, ref suffix);
                 rs.Code128Prefix = prefix;
                 rs.Code128Suffix = suffix;
                 int iGS1128Version = 7;
                 string prefixGS1 = string.Empty, suffixGS1 = string.Empty;
-                Reader.ReaderEngineAPI.Prefix_Suffix(114, iGS1128Version, ref prefixGS1, ref suffixGS1);
+                Reader.ReaderEngineAPI.Prefix_Suffix(Reader.ReaderEngineAPI.READ_PARAM, iGS1128Version, ref prefixGS1, ref suffixGS1);
                 rs.GS1128Prefix = prefixGS1;
                 rs.GS1128Suffix = suffixGS1;
                 int iCodeVersion = 6, nLength1 = 0, nLength2 = 0;
-                Reader.ReaderEngineAPI.CodeLength(114, iCodeVersion, ref nLength1, ref nLength2);
+                Reader.ReaderEngineAPI.CodeLength(Reader.ReaderEngineAPI.READ_PARAM, iCodeVersion, ref nLength1, ref nLength2);
                 rs.Code128Length1 = nLength1;
                 rs.Code128Length2 = nLength2;
                 int iQuietZoneLocate = 6, bCode128QuietZone = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iQuietZoneLocate, ref bCode128QuietZone);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iQuietZoneLocate, ref bCode128QuietZone);
                 rs.Code128QuietZone = trans.Int2Bool(bCode128QuietZone);
 
                 int bI25Chinese = 0;
-                Reader.engine1D_SE955.Chinese2Of5_1D_SE955(114, ref bI25Chinese);
+                Reader.engine1D_SE955.Chinese2Of5_1D_SE955(Reader.ReaderEngineAPI.READ_PARAM, ref bI25Chinese);
                 rs.Chinese25Enable = trans.Int2Bool(bI25Chinese);
 
                 rs.CompositeCEnable = false;
@@ -730,7 +730,7 @@ namespace CYVATRA
 
                 int bEanAdd8 = 0, bEanAdd13 = 0, bBookEanSetting = 0, iEanSupplementalDecode = 0, iEanSupplementalRedundancy = 0,
                     bEan8Extend = 0, bBookorCouponEANCode = 0, iBooklandISBNFormat = 0, bEan13CheckDigit = 0, iSecurity_EAN = 0;
-                Reader.engine1D_SE955.EanJan_1D_SE955_Ex(114,
+                Reader.engine1D_SE955.EanJan_1D_SE955_Ex(Reader.ReaderEngineAPI.READ_PARAM,
                                             ref bEanAdd8,
                                             ref bEanAdd13,
                                             ref bBookEanSetting,
@@ -754,7 +754,7 @@ namespace CYVATRA
                 rs.EanSecurityLevel = iSecurity_EAN;
 
                 int bDataBarOmni = 0, bDataBarLimited = 0, bDataBarExpanded = 0, bDataBarEan = 0;
-                Reader.engine1D_SE955.GS1_DataBar_1D_SE955(114,
+                Reader.engine1D_SE955.GS1_DataBar_1D_SE955(Reader.ReaderEngineAPI.READ_PARAM,
                                                  ref bDataBarOmni,
                                                  ref bDataBarLimited,
                                                  ref bDataBarExpanded,
@@ -765,7 +765,7 @@ namespace CYVATRA
                 rs.GS1DataBarConvertToUpcEan = trans.Int2Bool(bDataBarEan);
 
                 int bI25Enable = 0, iI25Length1 = 0, iI25Length2 = 0;
-                Reader.engine1D_SE955.Industrial2Of5_1D_SE955(114,
+                Reader.engine1D_SE955.Industrial2Of5_1D_SE955(Reader.ReaderEngineAPI.READ_PARAM,
                                                     ref bI25Enable,
                                                     ref iI25Length1,
                                                     ref iI25Length2);
@@ -774,7 +774,7 @@ namespace CYVATRA
                 rs.Industrial25Length2 = iI25Length2;
 
                 int bI25Enable_955 = 0, iI25Length1_955 = 0, iI25Length2_955 = 0, bI25CheckDigit_955 = 0, bI25CheckDigitTransmit_955 = 0, b2Eanconvert = 0;
-                Reader.engine1D_SE955.Interleaved2Of5_1D_SE955(114,
+                Reader.engine1D_SE955.Interleaved2Of5_1D_SE955(Reader.ReaderEngineAPI.READ_PARAM,
                                                      ref bI25Enable_955,
                                                      ref iI25Length1_955,
                                                      ref iI25Length2_955,
@@ -789,7 +789,7 @@ namespace CYVATRA
                 rs.Interleaved25ConvertToEAN13 = trans.Int2Bool(b2Eanconvert);
 
                 int iI25Loc = 11, nQuietZone25 = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iI25Loc, ref nQuietZone25);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iI25Loc, ref nQuietZone25);
                 rs.Interleaved25QuietZone = trans.Int2Bool(nQuietZone25);
 
                 rs.Matrix25Enable = true;
@@ -800,7 +800,7 @@ namespace CYVATRA
                 rs.Matrix25TransmitCheckDigit = true;
 
                 int bMsiEnable = 0, nMsiLength1 = 0, nMsiLength2 = 0, bMsiCheckVerify = 0, bMsiCheckDigit = 0, iMsiCheckDigit = 0;
-                Reader.engine1D_SE955.Msi_1D_SE955(114,
+                Reader.engine1D_SE955.Msi_1D_SE955(Reader.ReaderEngineAPI.READ_PARAM,
                                          ref bMsiEnable,
                                          ref nMsiLength1,
                                          ref nMsiLength2,
@@ -826,7 +826,7 @@ namespace CYVATRA
                 int bUpcA = 0, bUpcE = 0, bUpcE1 = 0, bDecodeUpcEanSupple = 0, bSupplementRedundancy = 0,
                      iTransmitUPCACheckDigit = 0, iTransmitUPCECheckDigit = 0, iTransmitUPCE1CheckDigit = 0, iUPCAPreabmle = 0, iUPCEPreamble = 0,
                      iUPCE1Preamble = 0, iConvertUPCEtoA = 0, iConvertUPCE1toA = 0, iCodeType = 0, iUPCEANSecurity = 0;
-                Reader.engine1D_SE955.Upc_1D_SE955(114,
+                Reader.engine1D_SE955.Upc_1D_SE955(Reader.ReaderEngineAPI.READ_PARAM,
                                          ref bUpcA,
                                          ref bUpcE,
                                          ref bUpcE1,
@@ -860,7 +860,7 @@ namespace CYVATRA
                 rs.UpcEanSecurityLevel = iUPCEANSecurity;
 
                 int iQuietZoneUPCLoc = 10001, nQuietZoneUPC = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iQuietZoneUPCLoc, ref nQuietZoneUPC);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iQuietZoneUPCLoc, ref nQuietZoneUPC);
                 rs.UpcQuietZone = trans.Int2Bool(nQuietZoneUPC);
                 rs.Korean3Of5Enable = true;
                 rs.InverseEnable = 0;
@@ -877,13 +877,13 @@ namespace CYVATRA
                 rs.AzTechEnable = true;
                 rs.AzTechInverse = 0;
                 int nSeparator = 0, nSeparatorRepChar = 0;
-                Reader.ReaderEngineAPI.SeparatorEan128(114, ref nSeparator, ref nSeparatorRepChar);
+                Reader.ReaderEngineAPI.SeparatorEan128(Reader.ReaderEngineAPI.READ_PARAM, ref nSeparator, ref nSeparatorRepChar);
                 rs.SeparatorEnable = trans.Int2Bool(nSeparator);
                 rs.SeparatorReplaceChar = nSeparatorRepChar;
                 int bGS1128Enable_Format = 0;
                 byte[] cLeftMask = new byte[1024];
                 byte[] cRightMask = new byte[1024];
-                FormattingEan128(114, ref bGS1128Enable_Format, cLeftMask, cRightMask);
+                FormattingEan128(Reader.ReaderEngineAPI.READ_PARAM, ref bGS1128Enable_Format, cLeftMask, cRightMask);
                 rs.GS1128EnableFormat = trans.Int2Bool(bGS1128Enable_Format);
                 rs.GS1128LeftMask = trans.ASCIITable2String(cLeftMask);
                 rs.GS1128RightMask = trans.ASCIITable2String(cRightMask);
@@ -901,14 +901,14 @@ namespace CYVATRA
                 int uiScanType = 20;
                 int uiConfigureIndex = 1;
                 int uiValue = 0;
-                Reader.other.Symbologies_Extend(114, uiScanType, uiConfigureIndex, ref uiValue);
+                Reader.other.Symbologies_Extend(Reader.ReaderEngineAPI.READ_PARAM, uiScanType, uiConfigureIndex, ref uiValue);
                 rs.UpcConvertUpcAToEan13 = trans.Int2Bool(uiValue);
 
             }
             else if ((nReaderType & trans.ID_MOD_1D_965) == trans.ID_MOD_1D_965)
             {
                 int bCodabar = 0, iCodabarLength1 = 0, iCodabarLength2 = 0, bClsi = 0, nNotis = 0;
-                Reader.engine1D_SE965.Codabar_1D_SE965(114,
+                Reader.engine1D_SE965.Codabar_1D_SE965(Reader.ReaderEngineAPI.READ_PARAM,
                                            ref bCodabar,
                                            ref iCodabarLength1,
                                            ref iCodabarLength2,
@@ -921,7 +921,7 @@ namespace CYVATRA
                 rs.CodaBarNotisEditing = nNotis;
 
                 int bCode11 = 0, iCode11CheckDigits = 0, bCode11CheckDigit = 0, iCode11Length1 = 0, iCode11Length2 = 0;
-                Reader.engine1D_SE965.Code11_1D_SE965(114,
+                Reader.engine1D_SE965.Code11_1D_SE965(Reader.ReaderEngineAPI.READ_PARAM,
                                             ref bCode11,
                                             ref iCode11CheckDigits,
                                             ref bCode11CheckDigit,
@@ -934,7 +934,7 @@ namespace CYVATRA
                 rs.Code11Length2 = iCode11Length2;
 
                 int bCode39 = 0, bTriOptic = 0, bConvertToCode32 = 0, bCode32Prefix = 0, iCode39CheckVerify = 0, bIntactMessage = 0, bFull = 0, Length1 = 0, Length2 = 0;
-                Reader.engine1D_SE965.Code39_1D_SE965(114,
+                Reader.engine1D_SE965.Code39_1D_SE965(Reader.ReaderEngineAPI.READ_PARAM,
                                             ref bCode39,
                                             ref bTriOptic,
                                             ref bConvertToCode32,
@@ -955,11 +955,11 @@ namespace CYVATRA
                 rs.Code39Length1 = Length1;
                 rs.Code39Length2 = Length2;
                 int iQuietZoneVersion = 3, nQuietZone = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iQuietZoneVersion, ref nQuietZone);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iQuietZoneVersion, ref nQuietZone);
                 rs.Code39QuietZone = trans.Int2Bool(nQuietZone);
 
                 int bCode93 = 0, iCode93Length1 = 0, iCode93Length2 = 0;
-                Reader.engine1D_SE965.Code93_1D_SE965(114,
+                Reader.engine1D_SE965.Code93_1D_SE965(Reader.ReaderEngineAPI.READ_PARAM,
                                            ref bCode93,
                                            ref iCode93Length1,
                                            ref iCode93Length2);
@@ -968,7 +968,7 @@ namespace CYVATRA
                 rs.Code93Length2 = iCode93Length2;
 
                 int bCode128 = 0, bGS1128 = 0, bISBT128 = 0;
-                Reader.engine1D_SE965.Code128_1D_SE965(114,
+                Reader.engine1D_SE965.Code128_1D_SE965(Reader.ReaderEngineAPI.READ_PARAM,
                                              ref bCode128,
                                              ref bGS1128,
                                              ref bISBT128);
@@ -979,24 +979,24 @@ namespace CYVATRA
                 rs.ISBT128Redundancy = 10;
                 int iCode128Version = 6;
                 string prefix = string.Empty, suffix = string.Empty;
-                Reader.ReaderEngineAPI.Prefix_Suffix(114, iCode128Version, ref prefix, ref suffix);
+                Reader.ReaderEngineAPI.Prefix_Suffix(Reader.ReaderEngineAPI.READ_PARAM, iCode128Version, ref prefix, ref suffix);
                 rs.Code128Prefix = prefix;
                 rs.Code128Suffix = suffix;
                 int iGS1128Version = 7;
                 string prefixGS1 = string.Empty, suffixGS1 = string.Empty;
-                Reader.ReaderEngineAPI.Prefix_Suffix(114, iGS1128Version, ref prefixGS1, ref suffixGS1);
+                Reader.ReaderEngineAPI.Prefix_Suffix(Reader.ReaderEngineAPI.READ_PARAM, iGS1128Version, ref prefixGS1, ref suffixGS1);
                 rs.GS1128Prefix = prefixGS1;
                 rs.GS1128Suffix = suffixGS1;
                 int iCodeVersion = 6, nLength1 = 0, nLength2 = 0;
-                Reader.ReaderEngineAPI.CodeLength(114, iCodeVersion, ref nLength1, ref nLength2);
+                Reader.ReaderEngineAPI.CodeLength(Reader.ReaderEngineAPI.READ_PARAM, iCodeVersion, ref nLength1, ref nLength2);
                 rs.Code128Length1 = nLength1;
                 rs.Code128Length2 = nLength2;
                 int iQuietZoneLocate = 6, bCode128QuietZone = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iQuietZoneLocate, ref bCode128QuietZone);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iQuietZoneLocate, ref bCode128QuietZone);
                 rs.Code128QuietZone = trans.Int2Bool(bCode128QuietZone);
 
                 int bI25Chinese = 0;
-                Reader.engine1D_SE965.Chinese2Of5_1D_SE965(114, ref bI25Chinese);
+                Reader.engine1D_SE965.Chinese2Of5_1D_SE965(Reader.ReaderEngineAPI.READ_PARAM, ref bI25Chinese);
                 rs.Chinese25Enable = trans.Int2Bool(bI25Chinese);
 
                 rs.CompositeCEnable = false;
@@ -1018,7 +1018,7 @@ namespace CYVATRA
                 rs.EanSecurityLevel = 0;
 
                 int bDataBarOmni = 0, bDataBarLimited = 0, bDataBarExpanded = 0, bDataBarEan = 0;
-                Reader.engine1D_SE965.GS1_DataBar_1D_SE965(114,
+                Reader.engine1D_SE965.GS1_DataBar_1D_SE965(Reader.ReaderEngineAPI.READ_PARAM,
                                                  ref bDataBarOmni,
                                                  ref bDataBarLimited,
                                                  ref bDataBarExpanded,
@@ -1033,7 +1033,7 @@ namespace CYVATRA
                 int bI25Enable = trans.Bool2Int(rs.Industrial25Enable);
                 int iI25Length1 = rs.Industrial25Length1;
                 int iI25Length2 = rs.Industrial25Length2;
-                Reader.engine1D_SE965.Industrial2Of5_1D_SE965(114,
+                Reader.engine1D_SE965.Industrial2Of5_1D_SE965(Reader.ReaderEngineAPI.READ_PARAM,
                                                     ref bI25Enable,
                                                     ref iI25Length1,
                                                     ref iI25Length2);
@@ -1042,7 +1042,7 @@ namespace CYVATRA
                 rs.Industrial25Length2 = iI25Length2;
 
                 int bI25Enable_965 = 0, iI25Length1_965 = 0, iI25Length2_965 = 0, bI25CheckDigit_965 = 0, bI25CheckDigitTransmit_965 = 0, b2Eanconvert = 0;
-                Reader.engine1D_SE965.Interleaved2Of5_1D_SE965(114,
+                Reader.engine1D_SE965.Interleaved2Of5_1D_SE965(Reader.ReaderEngineAPI.READ_PARAM,
                                                      ref bI25Enable_965,
                                                      ref iI25Length1_965,
                                                      ref iI25Length2_965,
@@ -1057,7 +1057,7 @@ namespace CYVATRA
                 rs.Interleaved25ConvertToEAN13 = trans.Int2Bool(b2Eanconvert);
 
                 int iI25Loc = 11, nQuietZone25 = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iI25Loc, ref nQuietZone25);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iI25Loc, ref nQuietZone25);
                 rs.Interleaved25QuietZone = trans.Int2Bool(nQuietZone25);
 
                 rs.Matrix25Enable = true;
@@ -1068,7 +1068,7 @@ namespace CYVATRA
                 rs.Matrix25TransmitCheckDigit = true;
 
                 int bMsiEnable = 0, nMsiLength1 = 0, nMsiLength2 = 0, bMsiCheckVerify = 0, bMsiCheckDigit = 0, iMsiCheckDigit = 0;
-                Reader.engine1D_SE965.Msi_1D_SE965(114,
+                Reader.engine1D_SE965.Msi_1D_SE965(Reader.ReaderEngineAPI.READ_PARAM,
                                          ref bMsiEnable,
                                          ref nMsiLength1,
                                          ref nMsiLength2,
@@ -1095,7 +1095,7 @@ namespace CYVATRA
                      iTransmitUPCACheckDigit = 0, iTransmitUPCECheckDigit = 0, iTransmitUPCE1CheckDigit = 0, iUPCAPreabmle = 0, iUPCEPreamble = 0,
                      iUPCE1Preamble = 0, iConvertUPCEtoA = 0, iConvertUPCE1toA = 0, iCodeType = 0, iUPCEANSecurity = 0;
 
-                Reader.engine1D_SE965.Upc_1D_SE965(114,
+                Reader.engine1D_SE965.Upc_1D_SE965(Reader.ReaderEngineAPI.READ_PARAM,
                                          ref bUpcA,
                                          ref bUpcE,
                                          ref bUpcE1,
@@ -1130,7 +1130,7 @@ namespace CYVATRA
                 rs.UpcEanSecurityLevel = iUPCEANSecurity;
 
                 int iQuietZoneUPCLoc = 10001, nQuietZoneUPC = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iQuietZoneUPCLoc, ref nQuietZoneUPC);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iQuietZoneUPCLoc, ref nQuietZoneUPC);
                 rs.UpcQuietZone = trans.Int2Bool(nQuietZoneUPC);
                 rs.Korean3Of5Enable = true;
                 rs.InverseEnable = 0;
@@ -1147,13 +1147,13 @@ namespace CYVATRA
                 rs.AzTechEnable = true;
                 rs.AzTechInverse = 0;
                 int nSeparator = 0, nSeparatorRepChar = 0;
-                Reader.ReaderEngineAPI.SeparatorEan128(114, ref nSeparator, ref nSeparatorRepChar);
+                Reader.ReaderEngineAPI.SeparatorEan128(Reader.ReaderEngineAPI.READ_PARAM, ref nSeparator, ref nSeparatorRepChar);
                 rs.SeparatorEnable = trans.Int2Bool(nSeparator);
                 rs.SeparatorReplaceChar = nSeparatorRepChar;
                 int bGS1128Enable_Format = 0;
                 byte[] cLeftMask = new byte[1024];
                 byte[] cRightMask = new byte[1024];
-                FormattingEan128(114, ref bGS1128Enable_Format, cLeftMask, cRightMask);
+                FormattingEan128(Reader.ReaderEngineAPI.READ_PARAM, ref bGS1128Enable_Format, cLeftMask, cRightMask);
                 rs.GS1128EnableFormat = trans.Int2Bool(bGS1128Enable_Format);
                 rs.GS1128LeftMask = trans.ASCIITable2String(cLeftMask);
                 rs.GS1128RightMask = trans.ASCIITable2String(cRightMask);
@@ -1171,14 +1171,14 @@ namespace CYVATRA
                 int uiScanType = 20;
                 int uiConfigureIndex = 1;
                 int uiValue = 0;
-                Reader.other.Symbologies_Extend(114, uiScanType, uiConfigureIndex, ref uiValue);
+                Reader.other.Symbologies_Extend(Reader.ReaderEngineAPI.READ_PARAM, uiScanType, uiConfigureIndex, ref uiValue);
                 rs.UpcConvertUpcAToEan13 = trans.Int2Bool(uiValue);
 
             }
             else if ((nReaderType & trans.ID_MOD_2D_4500) == trans.ID_MOD_2D_4500)
             {
                 int bCodabar = 0, iCodabarLength1 = 0, iCodabarLength2 = 0, bClsi = 0, nNotis = 0;
-                Reader.engine2D_4500.Codabar_2D_SE4500(114,
+                Reader.engine2D_4500.Codabar_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM,
                                             ref bCodabar,
                                             ref iCodabarLength1,
                                             ref iCodabarLength2,
@@ -1191,7 +1191,7 @@ namespace CYVATRA
                 rs.CodaBarNotisEditing = nNotis;
 
                 int bCode11 = 0, iCode11CheckDigits = 0, bCode11CheckDigit = 0, iCode11Length1 = 0, iCode11Length2 = 0;
-                Reader.engine2D_4500.Code11_2D_SE4500(114,
+                Reader.engine2D_4500.Code11_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM,
                                             ref bCode11,
                                             ref iCode11CheckDigits,
                                             ref bCode11CheckDigit,
@@ -1204,7 +1204,7 @@ namespace CYVATRA
                 rs.Code11Length2 = iCode11Length2;
 
                 int bCode39 = 0, bTriOptic = 0, bConvertToCode32 = 0, bCode32Prefix = 0, iCode39CheckVerify = 0, bIntactMessage = 0, bFull = 0, Length1 = 0, Length2 = 0;
-                Reader.engine2D_4500.Code39_2D_SE4500(114,
+                Reader.engine2D_4500.Code39_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM,
                                             ref bCode39,
                                             ref bTriOptic,
                                             ref bConvertToCode32,
@@ -1225,11 +1225,11 @@ namespace CYVATRA
                 rs.Code39Length1 = Length1;
                 rs.Code39Length2 = Length2;
                 int iQuietZone39Version = 3, nQuietZone39 = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iQuietZone39Version, ref nQuietZone39);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iQuietZone39Version, ref nQuietZone39);
                 rs.Code39QuietZone = trans.Int2Bool(nQuietZone39);
 
                 int bCode93 = 0, iCode93Length1 = 0, iCode93Length2 = 0;
-                Reader.engine2D_4500.Code93_2D_SE4500(114,
+                Reader.engine2D_4500.Code93_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM,
                                            ref bCode93,
                                            ref iCode93Length1,
                                            ref iCode93Length2);
@@ -1238,7 +1238,7 @@ namespace CYVATRA
                 rs.Code93Length2 = iCode93Length2;
 
                 int bCode128 = 0, bGS1128 = 0, bISBT128 = 0, iISBTConcatenation = 0, iISBTRedundacy = 0;
-                Reader.engine2D_4500.Code128_2D_SE4500(114,
+                Reader.engine2D_4500.Code128_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM,
                                              ref bCode128,
                                              ref bGS1128,
                                              ref bISBT128,
@@ -1251,28 +1251,28 @@ namespace CYVATRA
                 rs.ISBT128Redundancy = iISBTRedundacy;
                 int iCode128Version = 6;
                 string prefix = string.Empty, suffix = string.Empty;
-                Reader.ReaderEngineAPI.Prefix_Suffix(114, iCode128Version, ref prefix, ref suffix);
+                Reader.ReaderEngineAPI.Prefix_Suffix(Reader.ReaderEngineAPI.READ_PARAM, iCode128Version, ref prefix, ref suffix);
                 rs.Code128Prefix = prefix;
                 rs.Code128Suffix = suffix;
                 int iGS1128Version = 7;
                 string prefixGS1 = string.Empty, suffixGS1 = string.Empty;
-                Reader.ReaderEngineAPI.Prefix_Suffix(114, iGS1128Version, ref prefixGS1, ref suffixGS1);
+                Reader.ReaderEngineAPI.Prefix_Suffix(Reader.ReaderEngineAPI.READ_PARAM, iGS1128Version, ref prefixGS1, ref suffixGS1);
                 rs.GS1128Prefix = prefixGS1;
                 rs.GS1128Suffix = suffixGS1;
                 int iCode128LengthVersion = 6, nLength1 = 0, nLength2 = 0;
-                Reader.ReaderEngineAPI.CodeLength(114, iCode128LengthVersion, ref nLength1, ref nLength2);
+                Reader.ReaderEngineAPI.CodeLength(Reader.ReaderEngineAPI.READ_PARAM, iCode128LengthVersion, ref nLength1, ref nLength2);
                 rs.Code128Length1 = nLength1;
                 rs.Code128Length2 = nLength2;
                 int iQuietZoneLocate = 6, bCode128QuietZone = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iQuietZoneLocate, ref bCode128QuietZone);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iQuietZoneLocate, ref bCode128QuietZone);
                 rs.Code128QuietZone = trans.Int2Bool(bCode128QuietZone);
 
                 int bI25Chinese = 0;
-                Reader.engine2D_4500.Chinese2Of5_2D_SE4500(114, ref bI25Chinese);
+                Reader.engine2D_4500.Chinese2Of5_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM, ref bI25Chinese);
                 rs.Chinese25Enable = trans.Int2Bool(bI25Chinese);
 
                 int bCompositeC = 0, bCompositeAB = 0, bCompositeTLC39 = 0, iCompositeUpc = 0, nCompositeOption = 0, bCompositeEmulation = 0;
-                Reader.engine2D_4500.Composite_2D_SE4500(114,
+                Reader.engine2D_4500.Composite_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM,
                                                ref bCompositeC,
                                                ref bCompositeAB,
                                                ref bCompositeTLC39,
@@ -1287,7 +1287,7 @@ namespace CYVATRA
 
                 int bEanAdd8 = 0, bEanAdd13 = 0, bBookEanSetting = 0, iEanSupplementalDecode = 0, iEanSupplementalRedundancy = 0,
                     bEan8Extend = 0, bBookorCouponEANCode = 0, iBooklandISBNFormat = 0, bISSNEanTrans = 0, bEan13CheckDigit = 0;
-                Reader.engine2D_4500.EanJan_2D_SE4500_Ex(114,
+                Reader.engine2D_4500.EanJan_2D_SE4500_Ex(Reader.ReaderEngineAPI.READ_PARAM,
                                              ref bEanAdd8,
                                              ref bEanAdd13,
                                              ref bBookEanSetting,
@@ -1313,7 +1313,7 @@ namespace CYVATRA
                 rs.EanSecurityLevel = 0;
 
                 int bDataBarOmni = 0, bDataBarLimited = 0, bDataBarExpanded = 0, bDataBarEan = 0;
-                Reader.engine2D_4500.GS1_DataBar_2D_SE4500(114,
+                Reader.engine2D_4500.GS1_DataBar_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM,
                                                  ref bDataBarOmni,
                                                  ref bDataBarLimited,
                                                  ref bDataBarExpanded,
@@ -1324,7 +1324,7 @@ namespace CYVATRA
                 rs.GS1DataBarConvertToUpcEan = trans.Int2Bool(bDataBarEan);
 
                 int bI25Enable = 0, iI25Length1 = 0, iI25Length2 = 0;
-                Reader.engine2D_4500.Industrial2Of5_2D_SE4500(114,
+                Reader.engine2D_4500.Industrial2Of5_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM,
                                                     ref bI25Enable,
                                                     ref iI25Length1,
                                                     ref iI25Length2);
@@ -1333,7 +1333,7 @@ namespace CYVATRA
                 rs.Industrial25Length2 = iI25Length2;
 
                 int bI25Enable_2D4500 = 0, iI25Length1_2D4500 = 0, iI25Length2_2D4500 = 0, bI25CheckDigit_2D4500 = 0, bI25CheckDigitTransmit_2D4500 = 0, b2Eanconvert = 0;
-                Reader.engine2D_4500.Interleaved2Of5_2D_SE4500(114,
+                Reader.engine2D_4500.Interleaved2Of5_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM,
                                                      ref bI25Enable_2D4500,
                                                      ref iI25Length1_2D4500,
                                                      ref iI25Length2_2D4500,
@@ -1348,11 +1348,11 @@ namespace CYVATRA
                 rs.Interleaved25ConvertToEAN13 = trans.Int2Bool(b2Eanconvert);
 
                 int iI25Loc = 11, nQuietZone25 = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iI25Loc, ref nQuietZone25);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iI25Loc, ref nQuietZone25);
                 rs.Interleaved25QuietZone = trans.Int2Bool(nQuietZone25);
 
                 int bMatrixEnable = 0, iMatrix25Length1 = 0, iMatrix25Length2 = 0, bMatrixRedundancy = 0, iMatrixCheckVerify = 0, bMatrixCheckDigit = 0;
-                Reader.engine2D_4500.Matrix2Of5_2D_SE4500(114,
+                Reader.engine2D_4500.Matrix2Of5_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM,
                                             ref bMatrixEnable,
                                             ref iMatrix25Length1,
                                             ref iMatrix25Length2,
@@ -1367,7 +1367,7 @@ namespace CYVATRA
                 rs.Matrix25TransmitCheckDigit = trans.Int2Bool(bMatrixCheckDigit);
 
                 int nMsiEnable = 0, nMsiLength1 = 0, nMsiLength2 = 0, nMsiVerify = 0, bMsiTransmitCheckDigit = 0, nMsiAlgorithm = 0;
-                Reader.engine2D_4500.Msi_2D_SE4500(114,
+                Reader.engine2D_4500.Msi_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM,
                                          ref nMsiEnable,
                                          ref nMsiLength1,
                                          ref nMsiLength2,
@@ -1382,7 +1382,7 @@ namespace CYVATRA
                 rs.MSICheckDigitAlgorithm = nMsiAlgorithm;
 
                 int bUsPostnet = 0, bUsPlanet = 0, bUkPostal = 0, bUkPostalCheckDigit = 0, bJapanPostal = 0, bAustralianPostal = 0, bDutchPostal = 0, bUsPostalCheckDigit = 0;
-                Reader.engine2D_4500.PostalCode_2D_SE4500(114,
+                Reader.engine2D_4500.PostalCode_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM,
                                                 ref bUsPostnet,
                                                 ref bUsPlanet,
                                                 ref bUkPostal,
@@ -1403,7 +1403,7 @@ namespace CYVATRA
                 int bUpcA = 0, bUpcE = 0, bUpcE1 = 0, bDecodeUpcEanSupple = 0, bSupplementRedundancy = 0,
                             iTransmitUPCACheckDigit = 0, iTransmitUPCECheckDigit = 0, iTransmitUPCE1CheckDigit = 0, iUPCAPreabmle = 0, iUPCEPreamble = 0,
                             iUPCE1Preamble = 0, iConvertUPCEtoA = 0, iConvertUPCE1toA = 0, iCodeType = 0;
-                Reader.engine2D_4500.Upc_2D_SE4500(114,
+                Reader.engine2D_4500.Upc_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM,
                                          ref bUpcA,
                                          ref bUpcE,
                                          ref bUpcE1,
@@ -1438,20 +1438,20 @@ namespace CYVATRA
                 rs.UpcEanSecurityLevel = 0;
 
                 int iQuietZoneUPCLoc = 10001, nQuietZoneUPC = 0;
-                Reader.ReaderEngineAPI.QuietZone(114, iQuietZoneUPCLoc, ref nQuietZoneUPC);
+                Reader.ReaderEngineAPI.QuietZone(Reader.ReaderEngineAPI.READ_PARAM, iQuietZoneUPCLoc, ref nQuietZoneUPC);
                 rs.UpcQuietZone = trans.Int2Bool(nQuietZoneUPC);
 
                 int bKorean = 0;
-                Reader.engine2D_4500.Korean3Of5_2D_SE4500(114, ref bKorean);
+                Reader.engine2D_4500.Korean3Of5_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM, ref bKorean);
                 rs.Korean3Of5Enable = trans.Int2Bool(bKorean);
 
                 int iInverse1D_4500 = 0;
-                Reader.engine2D_4500.Inverse1D_2D_SE4500(114, ref iInverse1D_4500);
+                Reader.engine2D_4500.Inverse1D_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM, ref iInverse1D_4500);
                 rs.InverseEnable = iInverse1D_4500;
 
                 int nPDF417 = 0, nMicroPDF = 0, nCode128Emulation = 0, nDataMatrix = 0, nDataMatrixInverse = 0, nMirrorImage = 0,
                     nMaxiCode = 0, nQRCode = 0, nQRCodeInverse = 0, nMicroQRCode = 0, nAztec = 0, nAztecInverse = 0;
-                Reader.engine2D_4500.Symbologies_2D_SE4500(114,
+                Reader.engine2D_4500.Symbologies_2D_SE4500(Reader.ReaderEngineAPI.READ_PARAM,
                                                 ref nPDF417,
                                                 ref nMicroPDF,
                                                 ref nCode128Emulation,
@@ -1477,13 +1477,13 @@ namespace CYVATRA
                 rs.AzTechEnable = trans.Int2Bool(nAztec);
                 rs.AzTechInverse = nAztecInverse;
                 int nSeparator = 0, nSeparatorRepChar = 0;
-                Reader.ReaderEngineAPI.SeparatorEan128(114, ref nSeparator, ref nSeparatorRepChar);
+                Reader.ReaderEngineAPI.SeparatorEan128(Reader.ReaderEngineAPI.READ_PARAM, ref nSeparator, ref nSeparatorRepChar);
                 rs.SeparatorEnable = trans.Int2Bool(nSeparator);
                 rs.SeparatorReplaceChar = nSeparatorRepChar;
                 int bGS1128Enable_Format = 0;
                 byte[] cLeftMask = new byte[1024];
                 byte[] cRightMask = new byte[1024];
-                FormattingEan128(114, ref bGS1128Enable_Format, cLeftMask, cRightMask);
+                FormattingEan128(Reader.ReaderEngineAPI.READ_PARAM, ref bGS1128Enable_Format, cLeftMask, cRightMask);
                 rs.GS1128EnableFormat = trans.Int2Bool(bGS1128Enable_Format);
                 rs.GS1128LeftMask = trans.ASCIITable2String(cLeftMask);
                 rs.GS1128RightMask = trans.ASCIITable2String(cRightMask);
@@ -1501,7 +1501,7 @@ namespace CYVATRA
                 int uiScanType = 20;
                 int uiConfigureIndex = 1;
                 int uiValue = 0;
-                Reader.other.Symbologies_Extend(114, uiScanType, uiConfigureIndex, ref uiValue);
+                Reader.other.Symbologies_Extend(Reader.ReaderEngineAPI.READ_PARAM, uiScanType, uiConfigureIndex, ref uiValue);
                 rs.UpcConvertUpcAToEan13 = trans.Int2Bool(uiValue);
 
             }
