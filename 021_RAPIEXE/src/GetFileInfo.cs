@@ -144,7 +144,7 @@ namespace RAPI_EXE
 							
 							// A target without an icon (e.g. a missing program) is left out.
 							if (app.IconPath != null)
-							infoList.Add(app);
+								infoList.Add(app);
 						}
 					
 					}
@@ -199,9 +199,9 @@ namespace RAPI_EXE
 						// A file without an icon, or whose icon save throws, is left out and the scan goes on.
 						try
 						{
-						app.IconPath = ga.GetIcon(f);					
-						if (app.IconPath != null)
-						infoList.Add(app);
+							app.IconPath = ga.GetIcon(f);					
+							if (app.IconPath != null)
+								infoList.Add(app);
 						}
 						catch(System.Exception iconExcpt)
 						{
