@@ -108,7 +108,7 @@ namespace PowerManager
         /// Holds the last native return code. 1 means success throughout, and each new call
         /// overwrites the previous result.
         /// </summary>
-        private int b1;
+        private int nativeResult;
         /// <summary>
         /// Power states are read from the native layer: 0 is off and 1 is on. They are shared by
         /// the click handlers and the timer.
@@ -150,10 +150,10 @@ namespace PowerManager
         public void SwitchPhonePowerStatus()
         {
             timer1.Enabled = false;
-            b1 = Member.GetWWANPower(ref phonePower);
+            nativeResult = Member.GetWWANPower(ref phonePower);
             // Any result other than 1 from the first read leaves power untouched, clears the
             // switch and shows an error.
-            if (b1 == 1)
+            if (nativeResult == 1)
             {
                  if (1 == phonePower)//phone power is  on ,do turn off power and close gprs
                  {
@@ -175,8 +175,8 @@ namespace PowerManager
                              }
                              else
                              {
-                                 b1 = Member.SetWWANPower(0);
-                                 if (b1 != 1)
+                                 nativeResult = Member.SetWWANPower(0);
+                                 if (nativeResult != 1)
                                  {
                                      MessageBox.Show("SetWWANPower off fail");
                                  }
@@ -184,8 +184,8 @@ namespace PowerManager
                          }
                          else
                          {
-                             b1 = Member.SetWWANPower(0);
-                             if (b1 != 1)
+                             nativeResult = Member.SetWWANPower(0);
+                             if (nativeResult != 1)
                              {
                                  MessageBox.Show("SetWWANPower off fail");
                              }
@@ -196,15 +196,15 @@ namespace PowerManager
                     {
                         // Turning on: the state is read back afterwards because a successful set
                         // does not prove the radio came up.
-                        b1 = Member.SetWWANPower(1);
-                        if (b1 != 1)
+                        nativeResult = Member.SetWWANPower(1);
+                        if (nativeResult != 1)
                         {
                             MessageBox.Show("SetWWANPower on fail");
                         }
                         else
                         {
-                            b1 = Member.GetWWANPower(ref phonePower);
-                            if (b1 == 1)
+                            nativeResult = Member.GetWWANPower(ref phonePower);
+                            if (nativeResult == 1)
                             {
                                 // The read-back still shows off, so the radio is treated as off:
                                 // the switch is cleared and any connection window is closed.
@@ -266,16 +266,16 @@ namespace PowerManager
             // Cleared before the read so the previous value does not carry into the comparison
             // below.
             btPower = (byte)0;
-            b1 = Member.GetBTPower(ref btPower);
-            if (b1 == 1)
+            nativeResult = Member.GetBTPower(ref btPower);
+            if (nativeResult == 1)
             {
                 if (btPower == 0)//bt power is  off, so turn it on
                 {
-                    b1 = Member.SetBTPower(1);
-                    if (b1 == 1)
+                    nativeResult = Member.SetBTPower(1);
+                    if (nativeResult == 1)
                     {
-                        b1 = Member.GetBTPower(ref btPower);
-                        if (b1 == 1)
+                        nativeResult = Member.GetBTPower(ref btPower);
+                        if (nativeResult == 1)
                         {
                             if (btPower == 1)
                             {
@@ -296,11 +296,11 @@ namespace PowerManager
                 }
                 else if (btPower == 1)
                 {
-                    b1 = Member.SetBTPower(0);
-                    if (b1 == 1)
+                    nativeResult = Member.SetBTPower(0);
+                    if (nativeResult == 1)
                     {
-                        b1 = Member.GetBTPower(ref btPower);
-                        if (b1 == 1)
+                        nativeResult = Member.GetBTPower(ref btPower);
+                        if (nativeResult == 1)
                         {
                             if (btPower == 0)
                             {
@@ -329,18 +329,18 @@ namespace PowerManager
         /// </summary>
         public void SwitchWiFiPowerStatus()
         {
-            b1 = Member.GetWiFiPower(ref wifiPower);
-            if (b1 == 1)
+            nativeResult = Member.GetWiFiPower(ref wifiPower);
+            if (nativeResult == 1)
             {
                 if (wifiPower == 0)
                 {
-                    b1 = Member.SetWiFiPower(1);
-                    if (b1 == 1)
+                    nativeResult = Member.SetWiFiPower(1);
+                    if (nativeResult == 1)
                     {
                         // Reset so the read-back below cannot pass by keeping a stale value.
                         wifiPower = 0;
-                        b1 = Member.GetWiFiPower(ref wifiPower);
-                        if (b1 == 1)
+                        nativeResult = Member.GetWiFiPower(ref wifiPower);
+                        if (nativeResult == 1)
                         {
                             if (wifiPower == 1)
                             {
@@ -353,7 +353,7 @@ namespace PowerManager
                             }
                         }
                     }
-                    else if (b1 == 2)
+                    else if (nativeResult == 2)
                     {
                         this.wifi_rb.Checked = false;
                         MessageBox.Show("SetWiFiPower fail");
@@ -361,12 +361,12 @@ namespace PowerManager
                 }
                 else
                 {
-                    b1 = Member.SetWiFiPower(0);
-                    if (b1 == 1)
+                    nativeResult = Member.SetWiFiPower(0);
+                    if (nativeResult == 1)
                     {
                         wifiPower = 0;
-                        b1 = Member.GetWiFiPower(ref wifiPower);
-                        if (b1 == 1)
+                        nativeResult = Member.GetWiFiPower(ref wifiPower);
+                        if (nativeResult == 1)
                         {
                             if (0 == wifiPower)
                             {
@@ -381,7 +381,7 @@ namespace PowerManager
                             }
                         }
                     }
-                    else if (b1 == 2)
+                    else if (nativeResult == 2)
                     {
                         this.wifi_rb.Checked = false;
                         MessageBox.Show("SetWiFiPower fail");
@@ -504,11 +504,11 @@ namespace PowerManager
                     timer1.Enabled = false;
                     if (wifiPower == 0)//wifi power is off, so turn it on
                     {
-                        b1 = Member.SetWiFiPower(1);
-                        if (b1 == 1)
+                        nativeResult = Member.SetWiFiPower(1);
+                        if (nativeResult == 1)
                         {
-                            b1 = Member.GetWiFiPower(ref wifiPower);
-                            if (b1 == 1)
+                            nativeResult = Member.GetWiFiPower(ref wifiPower);
+                            if (nativeResult == 1)
                             {
                                 if (wifiPower == 1)
                                 {
@@ -527,11 +527,11 @@ namespace PowerManager
                     timer1.Enabled = false;
                     if (btPower == 0)//bt power is  off, so turn it on
                     {
-                        b1 = Member.SetBTPower(1);
-                        if (b1 == 1)
+                        nativeResult = Member.SetBTPower(1);
+                        if (nativeResult == 1)
                         {
-                            b1 = Member.GetBTPower(ref btPower);
-                            if (b1 == 1)
+                            nativeResult = Member.GetBTPower(ref btPower);
+                            if (nativeResult == 1)
                             {
                                 if (btPower == 1)
                                 {
@@ -556,15 +556,15 @@ namespace PowerManager
                     timer1.Enabled = false;
                     if (phonePower == 0)//wwan power was off,change power value
                     {
-                        b1 = Member.SetWWANPower(1);
-                        if (b1 != 1)
+                        nativeResult = Member.SetWWANPower(1);
+                        if (nativeResult != 1)
                         {
                             MessageBox.Show("SetWWANPower on fail");
                         }
                         else
                         {
-                            b1 = Member.GetWWANPower(ref phonePower);
-                            if (b1 == 1)
+                            nativeResult = Member.GetWWANPower(ref phonePower);
+                            if (nativeResult == 1)
                             {
                                 if (phonePower == 1)
                                 {
@@ -589,11 +589,11 @@ namespace PowerManager
                     timer1.Enabled = false;
                     if (wifiPower == 1)
                     {
-                        b1 = Member.SetWiFiPower(0);
-                        if (b1 == 1)
+                        nativeResult = Member.SetWiFiPower(0);
+                        if (nativeResult == 1)
                         {
-                            b1 = Member.GetWiFiPower(ref wifiPower);
-                            if (b1 == 1)
+                            nativeResult = Member.GetWiFiPower(ref wifiPower);
+                            if (nativeResult == 1)
                             {
                                 if (wifiPower == 0)
                                 {
@@ -612,11 +612,11 @@ namespace PowerManager
                     timer1.Enabled = false;
                     if (btPower == 1)
                     {
-                        b1 = Member.SetBTPower(0);//switch off BT power
-                        if (b1 == 1)
+                        nativeResult = Member.SetBTPower(0);//switch off BT power
+                        if (nativeResult == 1)
                         {
-                            b1 = Member.GetBTPower(ref btPower);
-                            if (b1 == 1)
+                            nativeResult = Member.GetBTPower(ref btPower);
+                            if (nativeResult == 1)
                             {
                                 if (btPower == 0)
                                 {
@@ -635,16 +635,16 @@ namespace PowerManager
                     timer1.Enabled = false;
                     if (phonePower == 1)
                     {
-                        b1 = Member.SetWWANPower(0);//close wwan power
-                        if (b1 != 1)
+                        nativeResult = Member.SetWWANPower(0);//close wwan power
+                        if (nativeResult != 1)
                         {
                             timer1.Enabled = true;
                             MessageBox.Show("SetWWANPower off fail");
                         }
                         else
                         {
-                            b1 = Member.GetWWANPower(ref phonePower);
-                            if (b1 == 1)
+                            nativeResult = Member.GetWWANPower(ref phonePower);
+                            if (nativeResult == 1)
                             {
                                 if (phonePower == 0)
                                 {
@@ -658,8 +658,8 @@ namespace PowerManager
                                     {
                                         // Reached only when no connection window was found. It
                                         // sends the off request a second time.
-                                        b1 = Member.SetWWANPower(0);
-                                        if (b1 != 1)
+                                        nativeResult = Member.SetWWANPower(0);
+                                        if (nativeResult != 1)
                                         {
                                             timer1.Enabled = true;
                                             MessageBox.Show("SetWWANPower off fail");
@@ -853,7 +853,7 @@ namespace PowerManager
 
         /// <summary>
         /// Reads the live power of each present radio into the cache. Values are cleared to off
-        /// first. Only the last call's result stays in b1, so earlier read failures are not visible
+        /// first. Only the last call's result stays in nativeResult, so earlier read failures are not visible
         /// to callers.
         /// </summary>
         public void GetAllPowerStatus()
@@ -861,17 +861,17 @@ namespace PowerManager
             if (hasWifi == 1)
             {
                 wifiPower = 0;
-                b1 = Member.GetWiFiPower(ref wifiPower);
+                nativeResult = Member.GetWiFiPower(ref wifiPower);
             }
             if(hasBT == 1)
             {
                btPower = 0;
-               b1 = Member.GetBTPower(ref btPower);
+               nativeResult = Member.GetBTPower(ref btPower);
             }
             if (hasPhone == 1)
             {
                 phonePower = 0;
-                b1 = Member.GetWWANPower(ref phonePower);
+                nativeResult = Member.GetWWANPower(ref phonePower);
             }
         }
         /// <summary>
@@ -2080,8 +2080,8 @@ namespace PowerManager
             if (Convert.ToInt32(a.ToString()) > 0)//whether BT test optoin is enabled 
             {
                 this.bt_btn.Visible = true;//in the machine, bt power is opened
-                b1 = Member.GetBTPower(ref btPower);
-                if (b1 == 1)
+                nativeResult = Member.GetBTPower(ref btPower);
+                if (nativeResult == 1)
                 {
                     if (btPower == 1)//bt power was opened,UI was checked refer to power 
                     {
@@ -2102,8 +2102,8 @@ namespace PowerManager
             if (Convert.ToInt32(b.ToString()) > 0)
             {
                 this.wifi_btn.Visible = true;//in the machine, wifi power is opened
-                b1 = Member.GetWiFiPower(ref wifiPower);
-                if (b1 == 1)
+                nativeResult = Member.GetWiFiPower(ref wifiPower);
+                if (nativeResult == 1)
                 {
                     // Here any non-zero value counts as on. The timer treats only 1 as on.
                     if (wifiPower > 0)//Wifi power was opened,UI was checked refer to power 
@@ -2125,8 +2125,8 @@ namespace PowerManager
             char c = deviceID[7]; //whether wwan power is opened
             if (Convert.ToInt32(c.ToString()) > 0)
             {
-                b1 = Member.GetWWANPower(ref phonePower);
-                if (b1 == 1)
+                nativeResult = Member.GetWWANPower(ref phonePower);
+                if (nativeResult == 1)
                 {
                     if (1 == phonePower)//wwan power was opened,UI was checked refer to power 
                     {
