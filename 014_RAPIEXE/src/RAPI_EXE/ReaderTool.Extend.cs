@@ -38,11 +38,11 @@ namespace RAPI_EXE
             try
             {
                 errCode = 0;
-                b1 = opSys.Version.Major > 5 ? ExtendCE.Symbologies_Extend(rw, codeType, param, ref value)
+                nativeResult = opSys.Version.Major > 5 ? ExtendCE.Symbologies_Extend(rw, codeType, param, ref value)
                                              : ExtendWM.Symbologies_Extend(rw, codeType, param, ref value);
-                if (b1 == 0)
+                if (nativeResult == 0)
                     return 0;
-                errCode = b1;
+                errCode = nativeResult;
                 return 1;
             }
             catch
@@ -66,11 +66,11 @@ namespace RAPI_EXE
                     byte[] path = new byte[256];
                     if (rw == WRITE_PARAM && wavPath != null)
                         Encoding.ASCII.GetBytes(wavPath, 0, Math.Min(wavPath.Length, 255), path, 0);
-                    b1 = opSys.Version.Major > 5 ? ExtendCE.NotificationSound(rw, count, ref duplicateWarning, path, path.Length)
+                    nativeResult = opSys.Version.Major > 5 ? ExtendCE.NotificationSound(rw, count, ref duplicateWarning, path, path.Length)
                                                  : ExtendWM.NotificationSound(rw, count, ref duplicateWarning, path, path.Length);
-                    if (b1 != 0)
+                    if (nativeResult != 0)
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                     if (rw == READ_PARAM)
@@ -98,11 +98,11 @@ namespace RAPI_EXE
                 {
                     errCode = 0;
                     Marshal.WriteInt32(data, rw == WRITE_PARAM ? (interCharacterDelay & 0xFFFF) : 0);
-                    b1 = opSys.Version.Major > 5 ? ExtendCE.DataOutputSetting_Extend(rw, mode, data, 4)
+                    nativeResult = opSys.Version.Major > 5 ? ExtendCE.DataOutputSetting_Extend(rw, mode, data, 4)
                                                  : ExtendWM.DataOutputSetting_Extend(rw, mode, data, 4);
-                    if (b1 != 0)
+                    if (nativeResult != 0)
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                     if (rw == READ_PARAM)

@@ -87,11 +87,11 @@ namespace RAPI_EXE
         public const int WRITE_PARAM = 0x77;
         public const int CP_ACP = 0;
         /// <summary>
-        /// errCode and b1 are static and shared by every method in this class, so each call
+        /// errCode and nativeResult are static and shared by every method in this class, so each call
         /// overwrites what the previous call left. The nested classes keep their own copies.
         /// </summary>
         private static int errCode = 0;
-        private static int b1 = 0;
+        private static int nativeResult = 0;
         public static bool fRet = false;
         /// <summary>
         /// The OS version is captured once, when the class is first used, and never re-read.
@@ -107,11 +107,11 @@ namespace RAPI_EXE
             try
             {
                 errCode = 0;
-                b1 = 0;
+                nativeResult = 0;
                 Char[] cc = new Char[input.Length];
                 String str = new String(cc);
                 
-                b1 = ReaderWM._ReaderEngineAPI.MultiByteToWideChar(
+                nativeResult = ReaderWM._ReaderEngineAPI.MultiByteToWideChar(
                     CP_ACP,
                     0,
                     input,
@@ -120,15 +120,15 @@ namespace RAPI_EXE
                     str.Length);
                 // A result of 1 means only the terminator was converted, so there is no text. A
                 // negative result is a native error. Both leave output unchanged and return 1.
-                if (b1 == 1 || b1 < 0)
+                if (nativeResult == 1 || nativeResult < 0)
                 {
-                    errCode = b1;
+                    errCode = nativeResult;
                     return 1;
                 }
 
                 // The converted count includes the terminating NUL, so one char is dropped.
                 // Example: 5 data bytes plus a trailing 0 convert to 6 chars, and output gets 5.
-                output = str.Substring(0, b1 - 1);
+                output = str.Substring(0, nativeResult - 1);
                 return 0;
             }
             catch
@@ -161,22 +161,22 @@ namespace RAPI_EXE
             try
             {
                 errCode = 0;
-                b1 = 0;
+                nativeResult = 0;
                 // Every wrapper uses this same split. Major version 6 and above goes to ReaderCE;
                 // 5 and below goes to ReaderWM.
                 if (opSys.Version.Major > 5)
                 {
-                    b1 = ReaderCE._ReaderEngineAPI.GetBcReaderType();
+                    nativeResult = ReaderCE._ReaderEngineAPI.GetBcReaderType();
                 }
                 else
                 {
-                    b1 = ReaderWM._ReaderEngineAPI.GetBcReaderType();
+                    nativeResult = ReaderWM._ReaderEngineAPI.GetBcReaderType();
                 }
-                if (b1 > 0)
-                    return b1;
+                if (nativeResult > 0)
+                    return nativeResult;
                 else
                 {
-                    errCode = b1;
+                    errCode = nativeResult;
                     return 0;
                 }
             }
@@ -195,7 +195,7 @@ namespace RAPI_EXE
             try
             {
                 errCode = 0;
-                b1 = 0;
+                nativeResult = 0;
                 Byte[] wc = new Byte[512];
                 if (rw == WRITE_PARAM)
                 {
@@ -203,13 +203,13 @@ namespace RAPI_EXE
                 }
                 if (opSys.Version.Major > 5)
                 {
-                    b1 = ReaderCE._ReaderEngineAPI.CustomizeCodeIdSet(rw, ref ListType, wc);
+                    nativeResult = ReaderCE._ReaderEngineAPI.CustomizeCodeIdSet(rw, ref ListType, wc);
                 }
                 else
                 {
-                    b1 = ReaderWM._ReaderEngineAPI.CustomizeCodeIdSet(rw, ref ListType, wc);
+                    nativeResult = ReaderWM._ReaderEngineAPI.CustomizeCodeIdSet(rw, ref ListType, wc);
                 }
-                if (b1 == 0)
+                if (nativeResult == 0)
                 {
                     // Only even-indexed bytes are taken, i.e. the low byte of each 16-bit char.
                     // The 512 bytes therefore yield at most 256 chars.
@@ -227,7 +227,7 @@ namespace RAPI_EXE
                 }
                 else
                 {
-                    errCode = b1;
+                    errCode = nativeResult;
                     return 1;
                 }
             }
@@ -720,7 +720,7 @@ namespace RAPI_EXE
         public class engine2D_SE4500
         {
             private static int errCode = 0;
-            private static int b1 = 0;
+            private static int nativeResult = 0;
             /// <summary>
             /// This class has its own copy of the version snapshot and error state, separate from
             /// the outer class.
@@ -739,10 +739,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.Upc_2D_SE4500(rw,
+                        nativeResult = ReaderCE._engine2D_SE4500.Upc_2D_SE4500(rw,
                              ref enableUpcA, ref enableUpcE, ref enableUpcE1,
                              ref enableAddons, ref addonsRedundancy,
                              ref transmitUpcACheckDigit, ref transmitUpcECheckDigit, ref transmitUpcE1CheckDigit,
@@ -752,7 +752,7 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.Upc_2D_SE4500(rw,
+                        nativeResult = ReaderWM._engine2D_SE4500.Upc_2D_SE4500(rw,
                              ref enableUpcA, ref enableUpcE, ref enableUpcE1,
                              ref enableAddons, ref addonsRedundancy,
                              ref transmitUpcACheckDigit, ref transmitUpcECheckDigit, ref transmitUpcE1CheckDigit,
@@ -763,11 +763,11 @@ namespace RAPI_EXE
                     }
                     // The native call returns 0 on success. Any other value is stored in errCode,
                     // and the caller sees 1.
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -789,10 +789,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.EanJan_2D_SE4500(rw,
+                        nativeResult = ReaderCE._engine2D_SE4500.EanJan_2D_SE4500(rw,
                             ref enableEanJan8, ref enableEanJan13, ref enableBooklandEan,
                             ref enableAddons, ref addonsRedundancy,
                             ref enableEanJan8Extended,
@@ -803,7 +803,7 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.EanJan_2D_SE4500(rw,
+                        nativeResult = ReaderWM._engine2D_SE4500.EanJan_2D_SE4500(rw,
                             ref enableEanJan8, ref enableEanJan13, ref enableBooklandEan,
                             ref enableAddons, ref addonsRedundancy,
                             ref enableEanJan8Extended,
@@ -811,11 +811,11 @@ namespace RAPI_EXE
                             ref booklandIsbnFormat, 
                             ref enableIssnEan);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -840,10 +840,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.EanJan_2D_SE4500_Ex(rw,
+                        nativeResult = ReaderCE._engine2D_SE4500.EanJan_2D_SE4500_Ex(rw,
                             ref enableEanJan8, ref enableEanJan13, ref enableBooklandEan,
                             ref enableAddons, ref addonsRedundancy,
                             ref enableEanJan8Extended,
@@ -854,7 +854,7 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.EanJan_2D_SE4500_Ex(rw,
+                        nativeResult = ReaderWM._engine2D_SE4500.EanJan_2D_SE4500_Ex(rw,
                             ref enableEanJan8, ref enableEanJan13, ref enableBooklandEan,
                             ref enableAddons, ref addonsRedundancy,
                             ref enableEanJan8Extended,
@@ -862,11 +862,11 @@ namespace RAPI_EXE
                             ref booklandIsbnFormat, ref enableIssnEan,
                             ref transmitEAN13CheckDigit);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -887,10 +887,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.Code39_2D_SE4500(rw,
+                        nativeResult = ReaderCE._engine2D_SE4500.Code39_2D_SE4500(rw,
                                     ref enable, ref enableTrioptic,
                                     ref convertToCode32, ref prefixCode32,
                                     ref checkDigitVerification, ref transmitCheckDigit,
@@ -900,18 +900,18 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.Code39_2D_SE4500(rw,
+                        nativeResult = ReaderWM._engine2D_SE4500.Code39_2D_SE4500(rw,
                                     ref enable, ref enableTrioptic,
                                     ref convertToCode32, ref prefixCode32,
                                     ref checkDigitVerification, ref transmitCheckDigit,
                                     ref fullASCII,
                                     ref length1, ref length2);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -929,25 +929,25 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.Code128_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.Code128_2D_SE4500(rw, 
                                             ref enable, ref enableUccEan128, ref enableISBT128,
                                             ref enableIsbtConcatenation, ref isbtConcatenationRedundancy);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.Code128_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.Code128_2D_SE4500(rw, 
                                             ref enable, ref enableUccEan128, ref enableISBT128,
                                             ref enableIsbtConcatenation, ref isbtConcatenationRedundancy);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -965,25 +965,25 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.Code93_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.Code93_2D_SE4500(rw, 
                                     ref enable, 
                                     ref length1, ref length2);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.Code93_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.Code93_2D_SE4500(rw, 
                                     ref enable, 
                                     ref length1, ref length2);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1001,25 +1001,25 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.Code11_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.Code11_2D_SE4500(rw, 
                                     ref enable, ref numberOfCheckDigits, ref transmitCheckDigit, 
                                     ref length1, ref length2);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.Code11_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.Code11_2D_SE4500(rw, 
                                     ref enable, ref numberOfCheckDigits, ref transmitCheckDigit, 
                                     ref length1, ref length2);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1038,10 +1038,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.Interleaved2Of5_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.Interleaved2Of5_2D_SE4500(rw, 
                                                 ref enable, ref length1, ref length2,
                                                 ref checkDigitVerification, ref transmitCheckDigit,
                                                 ref convertToEan13);
@@ -1049,16 +1049,16 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.Interleaved2Of5_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.Interleaved2Of5_2D_SE4500(rw, 
                                                 ref enable, ref length1, ref length2,
                                                 ref checkDigitVerification, ref transmitCheckDigit,
                                                 ref convertToEan13);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1080,10 +1080,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.Interleaved2Of5_2D_SE4500_Ex(rw,
+                        nativeResult = ReaderCE._engine2D_SE4500.Interleaved2Of5_2D_SE4500_Ex(rw,
                                                 ref enable, ref length1, ref length2,
                                                 ref checkDigitVerification, ref transmitCheckDigit,
                                                 ref convertToEan13, ref securityLeve);
@@ -1091,16 +1091,16 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.Interleaved2Of5_2D_SE4500_Ex(rw,
+                        nativeResult = ReaderWM._engine2D_SE4500.Interleaved2Of5_2D_SE4500_Ex(rw,
                                                 ref enable, ref length1, ref length2,
                                                 ref checkDigitVerification, ref transmitCheckDigit,
                                                 ref convertToEan13, ref securityLeve);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1117,23 +1117,23 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.Industrial2Of5_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.Industrial2Of5_2D_SE4500(rw, 
                                                     ref enable, ref length1, ref length2);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.Industrial2Of5_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.Industrial2Of5_2D_SE4500(rw, 
                                                     ref enable, ref length1, ref length2);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1151,25 +1151,25 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.Codabar_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.Codabar_2D_SE4500(rw, 
                                             ref enable, ref length1, ref length2,
                                             ref enableCLSIEditing, ref enableNOTISEditing);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.Codabar_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.Codabar_2D_SE4500(rw, 
                                             ref enable, ref length1, ref length2,
                                             ref enableCLSIEditing, ref enableNOTISEditing);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1188,10 +1188,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.Msi_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.Msi_2D_SE4500(rw, 
                                         ref enable, ref length1, ref length2,
                                         ref checkDigitVerification, ref transmitCheckDigit,
                                         ref checkDigitAlgorithm);
@@ -1199,16 +1199,16 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.Msi_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.Msi_2D_SE4500(rw, 
                                         ref enable, ref length1, ref length2,
                                         ref checkDigitVerification, ref transmitCheckDigit,
                                         ref checkDigitAlgorithm);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1227,10 +1227,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.PostalCode_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.PostalCode_2D_SE4500(rw, 
                                                 ref enableUSPostnet, ref enableUSPlanet, ref enableUKPostal,
                                                 ref transmitUKCheckDigit, ref enableJapanPostal, ref enableAustralianPostal,
                                                 ref enableDutchPostal, ref transmitUSCheckDigit);
@@ -1238,16 +1238,16 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.PostalCode_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.PostalCode_2D_SE4500(rw, 
                                                 ref enableUSPostnet, ref enableUSPlanet, ref enableUKPostal,
                                                 ref transmitUKCheckDigit, ref enableJapanPostal, ref enableAustralianPostal,
                                                 ref enableDutchPostal, ref transmitUSCheckDigit);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1265,25 +1265,25 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.GS1_DataBar_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.GS1_DataBar_2D_SE4500(rw, 
                                                 ref enableDataBarOmndirectional, ref enableGS1_DataBarLimited,
                                                 ref transmitGS1_DataBarExpanded, ref convertToUpcEan);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.GS1_DataBar_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.GS1_DataBar_2D_SE4500(rw, 
                                                 ref enableDataBarOmndirectional, ref enableGS1_DataBarLimited,
                                                 ref transmitGS1_DataBarExpanded, ref convertToUpcEan);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1301,25 +1301,25 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.Composite_2D_SE4500(rw,
+                        nativeResult = ReaderCE._engine2D_SE4500.Composite_2D_SE4500(rw,
                                                 ref enableCC_C, ref enableCC_AB, ref enableTLC39,
                                                 ref enableUpcMode, ref enableBeepMode, ref enableEmulationMode);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.Composite_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.Composite_2D_SE4500(rw, 
                                                 ref enableCC_C, ref enableCC_AB, ref enableTLC39,
                                                 ref enableUpcMode, ref enableBeepMode, ref enableEmulationMode);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1339,10 +1339,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.Symbologies_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.Symbologies_2D_SE4500(rw, 
                                                 ref enablePDF417, ref enableMicroPDF417, ref enableCode128Emulation,
                                                 ref enableDataMatrix, ref dataMatrixInverse, ref decodeMirrorImage,
                                                 ref enableMaxiCode, ref enableQRCode, ref enableQRCodeInverse,
@@ -1351,17 +1351,17 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.Symbologies_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.Symbologies_2D_SE4500(rw, 
                                                 ref enablePDF417, ref enableMicroPDF417, ref enableCode128Emulation,
                                                 ref enableDataMatrix, ref dataMatrixInverse, ref decodeMirrorImage,
                                                 ref enableMaxiCode, ref enableQRCode, ref enableQRCodeInverse,
                                                 ref enableMicroQR, ref enableAztec, ref enableAztecInverse);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1378,23 +1378,23 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.SymbologySecurityLevel_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.SymbologySecurityLevel_2D_SE4500(rw, 
                                                         ref decodeRedundancy, ref securityLevel, ref interCharGapSize);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.SymbologySecurityLevel_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.SymbologySecurityLevel_2D_SE4500(rw, 
                                                         ref decodeRedundancy, ref securityLevel, ref interCharGapSize);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1413,10 +1413,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.Matrix2Of5_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.Matrix2Of5_2D_SE4500(rw, 
                                             ref enable,
                                             ref length1, ref length2,
                                             ref redundancy, ref checkDigitVerification, ref transmitCheckDigit);
@@ -1424,16 +1424,16 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.Matrix2Of5_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.Matrix2Of5_2D_SE4500(rw, 
                                             ref enable,
                                             ref length1, ref length2,
                                             ref redundancy, ref checkDigitVerification, ref transmitCheckDigit);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1450,23 +1450,23 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.Chinese2Of5_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.Chinese2Of5_2D_SE4500(rw, 
                                                 ref enable);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.Chinese2Of5_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.Chinese2Of5_2D_SE4500(rw, 
                                                 ref enable);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1483,23 +1483,23 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.MiscellaneousOption_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.MiscellaneousOption_2D_SE4500(rw, 
                                                         ref transmitCodeIdChar, ref sendNoReadMessage);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.MiscellaneousOption_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.MiscellaneousOption_2D_SE4500(rw, 
                                                         ref transmitCodeIdChar, ref sendNoReadMessage);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1523,10 +1523,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.ImageOptions_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.ImageOptions_2D_SE4500(rw, 
                                                 ref enable,
                                                 ref enableWaitCursor, ref decodingAutoExposure, ref decodingIllumination,
                                                 ref decodeAimingPattern, ref ledIllumination, ref imageAutoExposure,
@@ -1539,7 +1539,7 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.ImageOptions_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.ImageOptions_2D_SE4500(rw, 
                                                 ref enable,
                                                 ref enableWaitCursor, ref decodingAutoExposure, ref decodingIllumination,
                                                 ref decodeAimingPattern, ref ledIllumination, ref imageAutoExposure,
@@ -1549,11 +1549,11 @@ namespace RAPI_EXE
                                                 ref qualityValue, ref jpgSizeValue,
                                                 ref imageFileFormat, ref bitsPerPixel);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1571,25 +1571,25 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.UserPreferences_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.UserPreferences_2D_SE4500(rw, 
                                                     ref laserOnTime, ref timeoutBetweenSameBarcode,
                                                     ref triggerMode);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.UserPreferences_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.UserPreferences_2D_SE4500(rw, 
                                                     ref laserOnTime, ref timeoutBetweenSameBarcode,
                                                     ref triggerMode);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1606,23 +1606,23 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.Korean3Of5_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.Korean3Of5_2D_SE4500(rw, 
                                                     ref enable);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.Korean3Of5_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.Korean3Of5_2D_SE4500(rw, 
                                                     ref enable);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1638,23 +1638,23 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.Inverse1D_2D_SE4500(rw,
+                        nativeResult = ReaderCE._engine2D_SE4500.Inverse1D_2D_SE4500(rw,
                                                     ref enable1DInverse);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.Inverse1D_2D_SE4500(rw,
+                        nativeResult = ReaderWM._engine2D_SE4500.Inverse1D_2D_SE4500(rw,
                                                     ref enable1DInverse);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1671,23 +1671,23 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.PicklistMode_2D_SE4500(rw, 
+                        nativeResult = ReaderCE._engine2D_SE4500.PicklistMode_2D_SE4500(rw, 
                                                     ref enable);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.PicklistMode_2D_SE4500(rw, 
+                        nativeResult = ReaderWM._engine2D_SE4500.PicklistMode_2D_SE4500(rw, 
                                                     ref enable);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1706,21 +1706,21 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.DisplayMode_2D(rw, ref enable);
+                        nativeResult = ReaderCE._engine2D_SE4500.DisplayMode_2D(rw, ref enable);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.DisplayMode_2D(rw, ref enable);
+                        nativeResult = ReaderWM._engine2D_SE4500.DisplayMode_2D(rw, ref enable);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1736,21 +1736,21 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.AimMode(rw, ref mode);
+                        nativeResult = ReaderCE._engine2D_SE4500.AimMode(rw, ref mode);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.AimMode(rw, ref mode);
+                        nativeResult = ReaderWM._engine2D_SE4500.AimMode(rw, ref mode);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1769,23 +1769,23 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine2D_SE4500.CenterDecoding(rw, ref Tolerance,
+                        nativeResult = ReaderCE._engine2D_SE4500.CenterDecoding(rw, ref Tolerance,
                                                     ref Enable);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine2D_SE4500.CenterDecoding(rw, ref Tolerance,
+                        nativeResult = ReaderWM._engine2D_SE4500.CenterDecoding(rw, ref Tolerance,
                                                     ref Enable);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1806,7 +1806,7 @@ namespace RAPI_EXE
             private static OperatingSystem opSys = new OperatingSystem(Environment.OSVersion.Platform, Environment.OSVersion.Version);
             private static PlatformID platform = opSys.Platform;
             private static int errCode = 0;
-            private static int b1 = 0;
+            private static int nativeResult = 0;
             public static int UserPreferences_1D_SE955(int rw, 
                                                     ref int laserOnTime, ref int scanAngle, ref int timeoutBetweenSameBarcode, 
                                                     ref int redundancyLabel, ref int bidirectionalRedundancy, ref int aimDuration, 
@@ -1815,10 +1815,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine1D_SE955.UserPreferences_1D_SE955(rw,
+                        nativeResult = ReaderCE._engine1D_SE955.UserPreferences_1D_SE955(rw,
                                                         ref laserOnTime, ref scanAngle, ref timeoutBetweenSameBarcode,
                                                         ref redundancyLabel, ref bidirectionalRedundancy, ref aimDuration,
                                                         ref triggerMode);
@@ -1826,16 +1826,16 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine1D_SE955.UserPreferences_1D_SE955(rw, 
+                        nativeResult = ReaderWM._engine1D_SE955.UserPreferences_1D_SE955(rw, 
                                                         ref laserOnTime, ref scanAngle, ref timeoutBetweenSameBarcode,
                                                         ref redundancyLabel, ref bidirectionalRedundancy, ref aimDuration,
                                                         ref triggerMode);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1856,10 +1856,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine1D_SE955.Upc_1D_SE955(rw, 
+                        nativeResult = ReaderCE._engine1D_SE955.Upc_1D_SE955(rw, 
                                         ref enableUpcA, ref enableUpcE, ref enableUpcE1,
                                         ref enableAddons, ref addonsRedundancy,
                                         ref transmitUpcACheckDigit, ref transmitUpcECheckDigit, ref transmitUpcE1CheckDigit,
@@ -1870,7 +1870,7 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine1D_SE955.Upc_1D_SE955(rw, 
+                        nativeResult = ReaderWM._engine1D_SE955.Upc_1D_SE955(rw, 
                                         ref enableUpcA, ref enableUpcE, ref enableUpcE1,
                                         ref enableAddons, ref addonsRedundancy,
                                         ref transmitUpcACheckDigit, ref transmitUpcECheckDigit, ref transmitUpcE1CheckDigit,
@@ -1878,11 +1878,11 @@ namespace RAPI_EXE
                                         ref convertUpcEToA, ref convertUpcE1ToA,
                                         ref uccCouponExtendedCode, ref upcEanSecurityLevel);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1904,10 +1904,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine1D_SE955.EanJan_1D_SE955(rw,
+                        nativeResult = ReaderCE._engine1D_SE955.EanJan_1D_SE955(rw,
                                         ref enableEanJan8, ref enableEanJan13, ref enableBooklandEan,
                                         ref enableAddons, ref addonsRedundancy,
                                         ref enableEanJan8Extended,
@@ -1918,7 +1918,7 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine1D_SE955.EanJan_1D_SE955(rw,
+                        nativeResult = ReaderWM._engine1D_SE955.EanJan_1D_SE955(rw,
                                         ref enableEanJan8, ref enableEanJan13, ref enableBooklandEan,
                                         ref enableAddons, ref addonsRedundancy,
                                         ref enableEanJan8Extended,
@@ -1926,11 +1926,11 @@ namespace RAPI_EXE
                                         ref upcEanSecurityLevel,
                                         ref booklandIsbnFormat);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -1955,10 +1955,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine1D_SE955.EanJan_1D_SE955_Ex(rw,
+                        nativeResult = ReaderCE._engine1D_SE955.EanJan_1D_SE955_Ex(rw,
                                         ref enableEanJan8, ref enableEanJan13, ref enableBooklandEan,
                                         ref enableAddons, ref addonsRedundancy,
                                         ref enableEanJan8Extended,
@@ -1969,7 +1969,7 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine1D_SE955.EanJan_1D_SE955_Ex(rw,
+                        nativeResult = ReaderWM._engine1D_SE955.EanJan_1D_SE955_Ex(rw,
                                         ref enableEanJan8, ref enableEanJan13, ref enableBooklandEan,
                                         ref enableAddons, ref addonsRedundancy,
                                         ref enableEanJan8Extended,
@@ -1977,11 +1977,11 @@ namespace RAPI_EXE
                                         ref upcEanSecurityLevel, ref booklandIsbnFormat,
                                         ref transmitEAN13CheckDigit);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2002,10 +2002,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine1D_SE955.Code39_1D_SE955(rw,
+                        nativeResult = ReaderCE._engine1D_SE955.Code39_1D_SE955(rw,
                                     ref enable, ref enableTrioptic,
                                     ref convertToCode32, ref prefixCode32,
                                     ref checkDigitVerification, ref transmitCheckDigit,
@@ -2015,18 +2015,18 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine1D_SE955.Code39_1D_SE955(rw,
+                        nativeResult = ReaderWM._engine1D_SE955.Code39_1D_SE955(rw,
                                     ref enable, ref enableTrioptic,
                                     ref convertToCode32, ref prefixCode32,
                                     ref checkDigitVerification, ref transmitCheckDigit,
                                     ref fullASCII,
                                     ref length1, ref length2);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2044,25 +2044,25 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine1D_SE955.Code93_1D_SE955(rw,
+                        nativeResult = ReaderCE._engine1D_SE955.Code93_1D_SE955(rw,
                                         ref enable,
                                         ref length1, ref length2);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine1D_SE955.Code93_1D_SE955(rw,
+                        nativeResult = ReaderWM._engine1D_SE955.Code93_1D_SE955(rw,
                                         ref enable,
                                         ref length1, ref length2);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2081,10 +2081,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine1D_SE955.Interleaved2Of5_1D_SE955(rw,
+                        nativeResult = ReaderCE._engine1D_SE955.Interleaved2Of5_1D_SE955(rw,
                                                 ref enable, ref length1, ref length2,
                                                 ref checkDigitVerification, ref transmitCheckDigit,
                                                 ref convertToEan13);
@@ -2092,16 +2092,16 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine1D_SE955.Interleaved2Of5_1D_SE955(rw,
+                        nativeResult = ReaderWM._engine1D_SE955.Interleaved2Of5_1D_SE955(rw,
                                                 ref enable, ref length1, ref length2,
                                                 ref checkDigitVerification, ref transmitCheckDigit,
                                                 ref convertToEan13);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2118,23 +2118,23 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine1D_SE955.Industrial2Of5_1D_SE955(rw,
+                        nativeResult = ReaderCE._engine1D_SE955.Industrial2Of5_1D_SE955(rw,
                                                     ref enable, ref length1, ref length2);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine1D_SE955.Industrial2Of5_1D_SE955(rw,
+                        nativeResult = ReaderWM._engine1D_SE955.Industrial2Of5_1D_SE955(rw,
                                                     ref enable, ref length1, ref length2);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2152,25 +2152,25 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine1D_SE955.Codabar_1D_SE955(rw,
+                        nativeResult = ReaderCE._engine1D_SE955.Codabar_1D_SE955(rw,
                                             ref enable, ref length1, ref length2,
                                             ref enableCLSIEditing, ref enableNOTISEditing);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine1D_SE955.Codabar_1D_SE955(rw,
+                        nativeResult = ReaderWM._engine1D_SE955.Codabar_1D_SE955(rw,
                                             ref enable, ref length1, ref length2,
                                             ref enableCLSIEditing, ref enableNOTISEditing);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2189,10 +2189,10 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine1D_SE955.Msi_1D_SE955(rw,
+                        nativeResult = ReaderCE._engine1D_SE955.Msi_1D_SE955(rw,
                                         ref enable, ref length1, ref length2,
                                         ref checkDigitVerification, ref transmitCheckDigit,
                                         ref checkDigitAlgorithm);
@@ -2200,16 +2200,16 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._engine1D_SE955.Msi_1D_SE955(rw,
+                        nativeResult = ReaderWM._engine1D_SE955.Msi_1D_SE955(rw,
                                         ref enable, ref length1, ref length2,
                                         ref checkDigitVerification, ref transmitCheckDigit,
                                         ref checkDigitAlgorithm);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2227,25 +2227,25 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine1D_SE955.GS1_DataBar_1D_SE955(rw,
+                        nativeResult = ReaderCE._engine1D_SE955.GS1_DataBar_1D_SE955(rw,
                                                 ref enableDataBarOmndirectional, ref enableGS1_DataBarLimited,
                                                 ref transmitGS1_DataBarExpanded, ref convertToUpcEan);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine1D_SE955.GS1_DataBar_1D_SE955(rw,
+                        nativeResult = ReaderWM._engine1D_SE955.GS1_DataBar_1D_SE955(rw,
                                                 ref enableDataBarOmndirectional, ref enableGS1_DataBarLimited,
                                                 ref transmitGS1_DataBarExpanded, ref convertToUpcEan);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2262,23 +2262,23 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine1D_SE955.Code128_1D_SE955(rw,
+                        nativeResult = ReaderCE._engine1D_SE955.Code128_1D_SE955(rw,
                                             ref enable, ref enableUccEan128, ref enableISBT128);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine1D_SE955.Code128_1D_SE955(rw,
+                        nativeResult = ReaderWM._engine1D_SE955.Code128_1D_SE955(rw,
                                             ref enable, ref enableUccEan128, ref enableISBT128);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2295,23 +2295,23 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine1D_SE955.MiscellaneousOption_1D_SE955(rw,
+                        nativeResult = ReaderCE._engine1D_SE955.MiscellaneousOption_1D_SE955(rw,
                                                         ref transmitCodeIdChar, ref sendNoReadMessage);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine1D_SE955.MiscellaneousOption_1D_SE955(rw,
+                        nativeResult = ReaderWM._engine1D_SE955.MiscellaneousOption_1D_SE955(rw,
                                                         ref transmitCodeIdChar, ref sendNoReadMessage);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2328,23 +2328,23 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine1D_SE955.Chinese2Of5_1D_SE955(rw,
+                        nativeResult = ReaderCE._engine1D_SE955.Chinese2Of5_1D_SE955(rw,
                                                 ref enable);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine1D_SE955.Chinese2Of5_1D_SE955(rw,
+                        nativeResult = ReaderWM._engine1D_SE955.Chinese2Of5_1D_SE955(rw,
                                                 ref enable);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2362,25 +2362,25 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine1D_SE955.Code11_1D_SE955(rw,
+                        nativeResult = ReaderCE._engine1D_SE955.Code11_1D_SE955(rw,
                                         ref enable, ref numberOfCheckDigits, ref transmitCheckDigit,
                                         ref length1, ref length2);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine1D_SE955.Code11_1D_SE955(rw,
+                        nativeResult = ReaderWM._engine1D_SE955.Code11_1D_SE955(rw,
                                         ref enable, ref numberOfCheckDigits, ref transmitCheckDigit,
                                         ref length1, ref length2);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2398,21 +2398,21 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._engine1D_SE955.AimMode_1D(rw, ref enable, ref timeout);
+                        nativeResult = ReaderCE._engine1D_SE955.AimMode_1D(rw, ref enable, ref timeout);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._engine1D_SE955.AimMode_1D(rw, ref enable, ref timeout);
+                        nativeResult = ReaderWM._engine1D_SE955.AimMode_1D(rw, ref enable, ref timeout);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2432,7 +2432,7 @@ namespace RAPI_EXE
             private static OperatingSystem opSys = new OperatingSystem(Environment.OSVersion.Platform, Environment.OSVersion.Version);
             private static PlatformID platform = opSys.Platform;
             private static int errCode = 0;
-            private static int b1=0;
+            private static int nativeResult=0;
 
             private static void getsubstring(ref string gstr)
             {
@@ -2453,25 +2453,25 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._other.NotificationSettings(rw, 
+                        nativeResult = ReaderCE._other.NotificationSettings(rw, 
                                                 ref goodRead, ref enableVibrator, 
                                                 ref vibrationTime, ref ledDuration);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._other.NotificationSettings(rw, 
+                        nativeResult = ReaderWM._other.NotificationSettings(rw, 
                                                 ref goodRead, ref enableVibrator, 
                                                 ref vibrationTime, ref ledDuration);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2494,7 +2494,7 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     Byte[] wc = new Byte[256];
                     Byte[] ws = new Byte[256];
                     // On a read the strings are not encoded, so their incoming values are ignored.
@@ -2506,18 +2506,18 @@ namespace RAPI_EXE
                     }
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._other.DataOutputSettings(rw, 
+                        nativeResult = ReaderCE._other.DataOutputSettings(rw, 
                                             ref enableKeyboardEmulation, ref autoEnterWay, ref autoEnterChar, 
                                             ref showCodeType, ref showCodeLen, wc, wc.Length, ws, ws.Length);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._other.DataOutputSettings(rw,
+                        nativeResult = ReaderWM._other.DataOutputSettings(rw,
                                             ref enableKeyboardEmulation, ref autoEnterWay, ref autoEnterChar, 
                                             ref showCodeType, ref showCodeLen, wc, wc.Length, ws, ws.Length);                
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                     {
                         if (rw == READ_PARAM)
                         {
@@ -2532,7 +2532,7 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2554,7 +2554,7 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     Byte[] wc = new Byte[256];
                     Byte[] ws = new Byte[256];
                     if (rw == WRITE_PARAM)
@@ -2564,19 +2564,19 @@ namespace RAPI_EXE
                     }
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._other.DataOutputSettingsEx(rw, 
+                        nativeResult = ReaderCE._other.DataOutputSettingsEx(rw, 
                                             ref enableKeyboardEmulation, ref autoEnterWay, ref autoEnterChar, 
                                             ref showCodeType, ref showCodeLen, wc, wc.Length, ws, ws.Length, 
                                             ref useDelim);
                     }
                     else
                     {
-                        b1 = ReaderWM._other.DataOutputSettingsEx(rw, 
+                        nativeResult = ReaderWM._other.DataOutputSettingsEx(rw, 
                                             ref enableKeyboardEmulation, ref autoEnterWay, ref autoEnterChar, 
                                             ref showCodeType, ref showCodeLen, wc, wc.Length, ws, ws.Length, 
                                             ref useDelim);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                     {
                         if (rw == READ_PARAM)
                         {
@@ -2589,7 +2589,7 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2609,24 +2609,24 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     Char[] cc = new Char[input.Length];
                     String str = new String(cc);
 
-                    b1 = ReaderWM._ReaderEngineAPI.MultiByteToWideChar(
+                    nativeResult = ReaderWM._ReaderEngineAPI.MultiByteToWideChar(
                         CP_ACP,
                         0,
                         input,
                         input.Length,
                         str,
                         str.Length);
-                    if (b1 == 1 || b1 < 0)
+                    if (nativeResult == 1 || nativeResult < 0)
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
 
-                    output = str.Substring(0, b1 - 1);
+                    output = str.Substring(0, nativeResult - 1);
                     return 0;
                 }
                 catch
@@ -2642,23 +2642,23 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._other.SeparatorEan128(rw, 
+                        nativeResult = ReaderCE._other.SeparatorEan128(rw, 
                                             ref enable, ref separator);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._other.SeparatorEan128(rw, 
+                        nativeResult = ReaderWM._other.SeparatorEan128(rw, 
                                             ref enable, ref separator);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2678,7 +2678,7 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
 
                     Byte[] wc = new Byte[16];
                     Byte[] ws = new Byte[16];
@@ -2695,15 +2695,15 @@ namespace RAPI_EXE
                     }
                     if (opSys.Version.Major>5)
                     {
-                        b1 = ReaderCE._other.Prefix_Suffix(rw, codeType, 
+                        nativeResult = ReaderCE._other.Prefix_Suffix(rw, codeType, 
                                         wc, prefixLen, ws, suffixLen);
                     }
                     else
                     {
-                        b1 = ReaderWM._other.Prefix_Suffix(rw, codeType,
+                        nativeResult = ReaderWM._other.Prefix_Suffix(rw, codeType,
                                         wc, prefixLen, ws, suffixLen);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                     {
                         if (rw == READ_PARAM)
                         {
@@ -2716,7 +2716,7 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2732,21 +2732,21 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._other.CodeLength(rw, codeType, ref Length1, ref Length2);
+                        nativeResult = ReaderCE._other.CodeLength(rw, codeType, ref Length1, ref Length2);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._other.CodeLength(rw, codeType, ref Length1, ref Length2);
+                        nativeResult = ReaderWM._other.CodeLength(rw, codeType, ref Length1, ref Length2);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2762,21 +2762,21 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._other.QuietZone(rw, codeType, ref State);
+                        nativeResult = ReaderCE._other.QuietZone(rw, codeType, ref State);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._other.QuietZone(rw, codeType, ref State);
+                        nativeResult = ReaderWM._other.QuietZone(rw, codeType, ref State);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2796,7 +2796,7 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     DataType.UserPreferencesParametersV2 pAbcd = new DataType.UserPreferencesParametersV2();
 
                     pAbcd.version = param.version;
@@ -2806,7 +2806,7 @@ namespace RAPI_EXE
 
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._other.UserPreferences_Extend(rw, ref pAbcd);
+                        nativeResult = ReaderCE._other.UserPreferences_Extend(rw, ref pAbcd);
                         if (rw == READ_PARAM)
                         {
                             param.version = pAbcd.version;
@@ -2818,7 +2818,7 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._other.UserPreferences_Extend(rw, ref pAbcd);
+                        nativeResult = ReaderWM._other.UserPreferences_Extend(rw, ref pAbcd);
                         if (rw == READ_PARAM)
                         {
                             param.version = pAbcd.version;
@@ -2827,11 +2827,11 @@ namespace RAPI_EXE
                             param.iAdaptiveScanning = pAbcd.iAdaptiveScanning;
                         }
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2851,7 +2851,7 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     DataType.UserPreferencesParametersV1 pAbcd = new DataType.UserPreferencesParametersV1();
                     pAbcd.illuminationPowerLevel = param.illuminationPowerLevel;
                     pAbcd.iSize = param.size;
@@ -2859,7 +2859,7 @@ namespace RAPI_EXE
 
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._other.UserPreferences_Extend(rw, ref pAbcd);
+                        nativeResult = ReaderCE._other.UserPreferences_Extend(rw, ref pAbcd);
                         if (rw == READ_PARAM)
                         {
                             param.version = pAbcd.iVersion;
@@ -2869,7 +2869,7 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._other.UserPreferences_Extend(rw, ref pAbcd);
+                        nativeResult = ReaderWM._other.UserPreferences_Extend(rw, ref pAbcd);
                         if (rw == READ_PARAM)
                         {
                             param.version = pAbcd.iVersion;
@@ -2877,11 +2877,11 @@ namespace RAPI_EXE
                             param.illuminationPowerLevel = pAbcd.illuminationPowerLevel;
                         }
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2900,7 +2900,7 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     DataType.UserPreferencesParametersV3 pAbcd = new DataType.UserPreferencesParametersV3();
 
                     pAbcd.illuminationPowerLevel = param.illuminationPowerLevel;
@@ -2911,7 +2911,7 @@ namespace RAPI_EXE
                     pAbcd.iAdaptiveScanning = param.iAdaptiveScanning;
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._other.UserPreferences_Extend(rw, ref pAbcd);
+                        nativeResult = ReaderCE._other.UserPreferences_Extend(rw, ref pAbcd);
 
                         if (rw == READ_PARAM)
                         {
@@ -2925,7 +2925,7 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        b1 = ReaderWM._other.UserPreferences_Extend(rw, ref pAbcd);
+                        nativeResult = ReaderWM._other.UserPreferences_Extend(rw, ref pAbcd);
 
                         if (rw == READ_PARAM)
                         {
@@ -2937,11 +2937,11 @@ namespace RAPI_EXE
                             param.iAdaptiveScanning = pAbcd.iAdaptiveScanning;
                         }
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                         return 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -2961,7 +2961,7 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     Byte[] wc = new Byte[256];
                     Byte[] ws = new Byte[256];
                     if (rw == WRITE_PARAM)
@@ -2971,14 +2971,14 @@ namespace RAPI_EXE
                     }
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._other.FormattingEan128(rw, ref enable, wc, ws);
+                        nativeResult = ReaderCE._other.FormattingEan128(rw, ref enable, wc, ws);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._other.FormattingEan128(rw, ref enable, wc, ws);
+                        nativeResult = ReaderWM._other.FormattingEan128(rw, ref enable, wc, ws);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                     {
                         if (rw == READ_PARAM)
                         {
@@ -2991,7 +2991,7 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -3013,7 +3013,7 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     byte[] wc = new Byte[256];
                     byte[] ws = new Byte[256];
                     if (rw == WRITE_PARAM)
@@ -3023,18 +3023,18 @@ namespace RAPI_EXE
                     }
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._other.Plessey(rw, ref enable, ref unconventionalStop,
+                        nativeResult = ReaderCE._other.Plessey(rw, ref enable, ref unconventionalStop,
                                     ref length1, ref length2, ref length3, ref lengthMode, 
                                     ref transmitCheckDigit, wc, ws);
 
                     }
                     else 
                     {
-                        b1 = ReaderWM._other.Plessey(rw, ref enable, ref unconventionalStop,
+                        nativeResult = ReaderWM._other.Plessey(rw, ref enable, ref unconventionalStop,
                                     ref length1, ref length2, ref length3, ref lengthMode,   
                                     ref transmitCheckDigit, wc, ws);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                     {
                         if (rw == READ_PARAM)
                         {
@@ -3047,7 +3047,7 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -3068,7 +3068,7 @@ namespace RAPI_EXE
                 try
                 {
                     errCode = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     byte[] wc = new Byte[256];
                     byte[] ws = new Byte[256];
                     if (rw == WRITE_PARAM)
@@ -3078,18 +3078,18 @@ namespace RAPI_EXE
                     }
                     if (opSys.Version.Major > 5)
                     {
-                        b1 = ReaderCE._other.Telepen(rw, ref enable,
+                        nativeResult = ReaderCE._other.Telepen(rw, ref enable,
                                 ref length1, ref length2, ref length3, ref lengthMode, 
                                 ref format, wc, ws);
 
                     }
                     else
                     {
-                        b1 = ReaderWM._other.Telepen(rw, ref enable,
+                        nativeResult = ReaderWM._other.Telepen(rw, ref enable,
                                 ref length1, ref length2, ref length3, ref lengthMode,
                                 ref format, wc, ws);
                     }
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                     {
                         if (rw == READ_PARAM)
                         {
@@ -3102,7 +3102,7 @@ namespace RAPI_EXE
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         return 1;
                     }
                 }
@@ -3116,20 +3116,20 @@ namespace RAPI_EXE
             public static int InitReader()
             {
 
-                // The native return value is captured in b1 and checked below.
+                // The native return value is captured in nativeResult and checked below.
                 if (opSys.Version.Major > 5)
                 {
-                    b1 = ReaderCE._ReaderEngineAPI.InitReader();
+                    nativeResult = ReaderCE._ReaderEngineAPI.InitReader();
                 }
                 else
                 {
-                    b1 = ReaderWM._ReaderEngineAPI.InitReader();
+                    nativeResult = ReaderWM._ReaderEngineAPI.InitReader();
                 }
-                if (b1 == 0)
+                if (nativeResult == 0)
                     return 0;
                 else
                 {
-                    errCode = b1;
+                    errCode = nativeResult;
                     return 1;
                 }
             }
@@ -3219,23 +3219,23 @@ namespace RAPI_EXE
             {
 
                 errCode = 0;
-                b1 = 0;
+                nativeResult = 0;
           
                 if (opSys.Version.Major > 5)
                 {
-                    b1 = ReaderCE._ReaderEngineAPI.GetReaderHandle(ref handle);
+                    nativeResult = ReaderCE._ReaderEngineAPI.GetReaderHandle(ref handle);
                 }
                 else
                 {
-                    b1 = ReaderWM._ReaderEngineAPI.GetReaderHandle(ref handle);
+                    nativeResult = ReaderWM._ReaderEngineAPI.GetReaderHandle(ref handle);
 
                 } 
              
-                if (b1 == 0)
+                if (nativeResult == 0)
                     return 0;
                 else
                 {
-                    errCode = b1;
+                    errCode = nativeResult;
                     return 1;
                     
                 }
@@ -3249,22 +3249,22 @@ namespace RAPI_EXE
             public static int FreeReaderHandle(IntPtr handle)
             {
                 errCode = 0;
-                b1 = 0;
+                nativeResult = 0;
           
                 if (opSys.Version.Major > 5)
                 {
-                    b1 = ReaderCE._ReaderEngineAPI.FreeReaderHandle(ref handle);
+                    nativeResult = ReaderCE._ReaderEngineAPI.FreeReaderHandle(ref handle);
                 }
                 else
                 {
-                    b1 = ReaderWM._ReaderEngineAPI.FreeReaderHandle(ref handle);
+                    nativeResult = ReaderWM._ReaderEngineAPI.FreeReaderHandle(ref handle);
                 }       
            
-                if (b1 == 0)
+                if (nativeResult == 0)
                     return 0;
                 else
                 {
-                    errCode = b1;
+                    errCode = nativeResult;
                     return 1;
                 }
             }
