@@ -112,7 +112,7 @@ namespace Reader
         /// This holds the raw result of the latest native call. Every public wrapper resets it
         /// together with errCode, so both reflect only the most recent call.
         /// </summary>
-        private static int b1 = 0;
+        private static int nativeResult = 0;
 
         /// <summary>
         /// Retrieves the the error code of last operation. If the call to this function succeeds, the return value is the error code of last operation, or 0 if the last operator is success. Call this method near the error position.
@@ -256,10 +256,10 @@ namespace Reader
         public static int GetDllVer(ref string version)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             byte[] tmpVer = new byte[30];
-            b1 = NativeDll._ReaderEngineAPI.GetDllVer(tmpVer, tmpVer.Length);
-            if (b1 == 0)
+            nativeResult = NativeDll._ReaderEngineAPI.GetDllVer(tmpVer, tmpVer.Length);
+            if (nativeResult == 0)
             {
                 // The whole 30-byte buffer is decoded, and getsubstring then trims it at the first
                 // NUL.
@@ -269,7 +269,7 @@ namespace Reader
             }
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 1;
             }
         }
@@ -285,15 +285,15 @@ namespace Reader
         public static int InitReader()
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             // Success here is a native result of 0, and the method returns 0. Any other value is
             // stored as the error and 1 is returned.
-            b1 = NativeDll._ReaderEngineAPI.InitReaderForNet();
-            if (b1 == 0)
+            nativeResult = NativeDll._ReaderEngineAPI.InitReaderForNet();
+            if (nativeResult == 0)
                 return 0;
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 1;
             }
         }
@@ -305,15 +305,15 @@ namespace Reader
         public static int DeInitReader()
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.ReleaseReader();
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.ReleaseReader();
             // Here a native result of 1 means success and is returned as 1. Any other value is
             // stored in errCode and 0 is returned.
-            if (b1 == 1)
+            if (nativeResult == 1)
                 return 1;
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 0;
             }
         }
@@ -329,18 +329,18 @@ namespace Reader
         public static int GetDecodeData(ref string buf, int bufSize)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             int i = 0;
             byte[] tmpBuf = new byte[bufSize];
-            b1 = NativeDll._ReaderEngineAPI.GetDecodeData(tmpBuf, bufSize);
+            nativeResult = NativeDll._ReaderEngineAPI.GetDecodeData(tmpBuf, bufSize);
             // A positive result is the byte count. Zero or a negative value is stored in errCode
             // and 0 is returned.
-            if (b1 > 0)
+            if (nativeResult > 0)
             {
                 // The copy is one byte longer than the count read, so the last byte stays zero and
                 // acts as the terminator that ConvertByteToWideChar relies on.
-                byte[] byteData = new byte[b1 + 1];
-                for (i = 0; i < b1; i++)
+                byte[] byteData = new byte[nativeResult + 1];
+                for (i = 0; i < nativeResult; i++)
                 {
                     byteData[i] = tmpBuf[i];
                 }
@@ -349,7 +349,7 @@ namespace Reader
             }
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 0;
             }
         }
@@ -362,15 +362,15 @@ namespace Reader
         public static int GetReaderType()
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.GetReaderType();
-            if (b1 > 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.GetReaderType();
+            if (nativeResult > 0)
             {
-                return b1;
+                return nativeResult;
             }
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 0;
             }
         }
@@ -383,15 +383,15 @@ namespace Reader
         public static int GetActiveDevice()
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.GetActiveDevice();
-            if (b1 > 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.GetActiveDevice();
+            if (nativeResult > 0)
             {
-                return b1;
+                return nativeResult;
             }
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 0;
             }
         }
@@ -404,15 +404,15 @@ namespace Reader
         public static int SetActiveDevice(int actDC)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.SetActiveDevice(actDC);
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.SetActiveDevice(actDC);
             // A native 1 is success and is returned as 1. Other values go to errCode and the
             // method returns 0.
-            if (b1 == 1)
+            if (nativeResult == 1)
                 return 1;
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 0;
             }
         }
@@ -426,15 +426,15 @@ namespace Reader
         public static int ResetReaderToDefault(int readerType)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.ResetReaderToDefault(readerType);
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.ResetReaderToDefault(readerType);
             // This overload maps a native 1 to 0 for success and anything else to 1 with errCode
             // set, which is the reverse of SetActiveDevice.
-            if (b1 == 1)
+            if (nativeResult == 1)
                 return 0;
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 1;
             }
         }
@@ -453,16 +453,16 @@ namespace Reader
         public static int ReadBarcodeData(ref int codeType, ref string outBuf, int bufSize, int timeout)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             int i = 0;
             byte[] tmpOutBuf = new byte[bufSize];
-            b1 = NativeDll._ReaderEngineAPI.ReadBarcodeData(ref codeType, tmpOutBuf, bufSize, timeout);
-            if (b1 > 0)
+            nativeResult = NativeDll._ReaderEngineAPI.ReadBarcodeData(ref codeType, tmpOutBuf, bufSize, timeout);
+            if (nativeResult > 0)
             {
                 // This is one byte longer than the data for the same reason as in GetDecodeData:
                 // the trailing zero is dropped later by ConvertByteToWideChar.
-                byte[] outData = new byte[b1 + 1];
-                for (i = 0; i < b1; i++)
+                byte[] outData = new byte[nativeResult + 1];
+                for (i = 0; i < nativeResult; i++)
                 {
                     outData[i] = tmpOutBuf[i];
                 }
@@ -471,7 +471,7 @@ namespace Reader
             }
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 0;
             }
         }
@@ -486,15 +486,15 @@ namespace Reader
         public static int Beeper(int mode, string path)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.Beeper(mode, System.Text.Encoding.ASCII.GetBytes(path + "\0"));
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.Beeper(mode, System.Text.Encoding.ASCII.GetBytes(path + "\0"));
             // A native 1 is success. The path is sent as ASCII bytes with a terminating zero added
             // by this wrapper.
-            if (b1 == 1)
+            if (nativeResult == 1)
                 return 1;
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 0;
             }
         }
@@ -506,15 +506,15 @@ namespace Reader
         public static int GetDecodeType()
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.GetDecodeType();
-            if (b1 > 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.GetDecodeType();
+            if (nativeResult > 0)
             {
-                return b1;
+                return nativeResult;
             }
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 0;
             }
         }
@@ -533,15 +533,15 @@ namespace Reader
         public static int GetOutputRecord(int target, ref string buf, int bufSize)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             int i = 0;
             byte[] tmpBuf = new byte[bufSize];
-            b1 = NativeDll._ReaderEngineAPI.GetOutputRecord(target, tmpBuf, bufSize);
-            if (b1 > 0)
+            nativeResult = NativeDll._ReaderEngineAPI.GetOutputRecord(target, tmpBuf, bufSize);
+            if (nativeResult > 0)
             {
                 // The extra zero byte is the terminator trimmed by ConvertByteToWideChar.
-                byte[] byteData = new byte[b1 + 1];
-                for (i = 0; i < b1; i++)
+                byte[] byteData = new byte[nativeResult + 1];
+                for (i = 0; i < nativeResult; i++)
                 {
                     byteData[i] = tmpBuf[i];
                 }
@@ -550,7 +550,7 @@ namespace Reader
             }
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 0;
             }
         }
@@ -564,12 +564,12 @@ namespace Reader
         public static int GetDecoderVersion(int target, ref string buf)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             // The buffer size comes from ID_MOD_2D_4507, whose value is 0x40, so the native call
             // receives a 64-byte buffer for the version text.
             byte[] tmpBuf = new byte[ID_MOD_2D_4507];
-            b1 = NativeDll._ReaderEngineAPI.GetDecoderVersion(target, tmpBuf, tmpBuf.Length);
-            if (b1 == 0)
+            nativeResult = NativeDll._ReaderEngineAPI.GetDecoderVersion(target, tmpBuf, tmpBuf.Length);
+            if (nativeResult == 0)
             {
                 // The full 64-byte buffer is decoded and then trimmed at the first NUL.
                 buf = System.Text.Encoding.ASCII.GetString(tmpBuf, 0, tmpBuf.Length);
@@ -578,7 +578,7 @@ namespace Reader
             }
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 1;
             }
         }
@@ -592,24 +592,24 @@ namespace Reader
         private static int ConvertByteToWideChar(byte[] input, ref string output)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             char[] buf = new char[input.Length];
             string str1 = new String(buf);
             // Code page 0 and flag 1 are passed straight to the native MultiByteToWideChar, with
             // str1 as the receiving buffer sized to input.Length characters. A result of 0 or less
             // is stored as the error code.
-            b1 = NativeDll._ReaderEngineAPI.MultiByteToWideChar(0u, 1u, input, input.Length, str1, str1.Length);
-            if (b1 > 0)
+            nativeResult = NativeDll._ReaderEngineAPI.MultiByteToWideChar(0u, 1u, input, input.Length, str1, str1.Length);
+            if (nativeResult > 0)
             {
                 // The input array carries one extra zero byte, so the converted count includes
-                // that terminator and b1 - 1 removes it. For example, 5 data bytes are sent as 6,
+                // that terminator and nativeResult - 1 removes it. For example, 5 data bytes are sent as 6,
                 // the call returns 6, and 5 characters are kept.
-                output = str1.Substring(0, b1 - 1);
+                output = str1.Substring(0, nativeResult - 1);
                 return 1;
             }
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 0;
             }
         }
@@ -630,7 +630,7 @@ namespace Reader
         public static int DataOutputSettingsEx(int rw, ref int enableKeyboardEmulation, ref int autoEnterWay, ref int autoEnterChar, ref int showCodeType, ref int showCodeLen, ref string prefixCode, ref string suffixCode, ref int useDelim)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             byte[] tmpPrefix = new byte[CMD_MAXLEN];
             byte[] tmpSuffix = new byte[CMD_MAXLEN];
 
@@ -641,8 +641,8 @@ namespace Reader
                 System.Text.Encoding.ASCII.GetBytes(prefixCode, 0, prefixCode.Length, tmpPrefix, 0);
                 System.Text.Encoding.ASCII.GetBytes(suffixCode, 0, suffixCode.Length, tmpSuffix, 0);
             }
-            b1 = NativeDll._ReaderEngineAPI.DataOutputSettingsEx(rw, ref enableKeyboardEmulation, ref autoEnterWay, ref autoEnterChar, ref showCodeType, ref showCodeLen, tmpPrefix, tmpPrefix.Length, tmpSuffix, tmpSuffix.Length, ref useDelim);
-            if (b1 == 0)
+            nativeResult = NativeDll._ReaderEngineAPI.DataOutputSettingsEx(rw, ref enableKeyboardEmulation, ref autoEnterWay, ref autoEnterChar, ref showCodeType, ref showCodeLen, tmpPrefix, tmpPrefix.Length, tmpSuffix, tmpSuffix.Length, ref useDelim);
+            if (nativeResult == 0)
             {
                 // Prefix and suffix are decoded only on a successful read, and each is cut at its
                 // first NUL. On failure the caller's strings are left unchanged.
@@ -658,7 +658,7 @@ namespace Reader
             }
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 1;
             }
         }
@@ -670,13 +670,13 @@ namespace Reader
         public static int GetActiveBcReader()
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.GetActiveBcReader();
-            if (b1 == 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.GetActiveBcReader();
+            if (nativeResult == 0)
                 return 0;
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 1;
             }
         }
@@ -690,13 +690,13 @@ namespace Reader
         public static int SetActiveBcReader(bool target)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.SetActiveBcReader(target);
-            if (b1 == 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.SetActiveBcReader(target);
+            if (nativeResult == 0)
                 return 0;
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 1;
             }
         }
@@ -710,13 +710,13 @@ namespace Reader
         public static int GetReaderHandle(ref IntPtr handle)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.GetReaderHandle(ref handle);
-            if (b1 == 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.GetReaderHandle(ref handle);
+            if (nativeResult == 0)
                 return 0;
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 1;
             }
         }
@@ -730,13 +730,13 @@ namespace Reader
         public static int FreeReaderHandle(ref IntPtr handle)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.FreeReaderHandle(ref handle);
-            if (b1 == 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.FreeReaderHandle(ref handle);
+            if (nativeResult == 0)
                 return 0;
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 1;
             }
         }
@@ -748,15 +748,15 @@ namespace Reader
         public static int GetBcReaderType()
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.GetBcReaderType();
-            if (b1 > 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.GetBcReaderType();
+            if (nativeResult > 0)
             {
-                return b1;
+                return nativeResult;
             }
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 0;
             }
         }
@@ -771,16 +771,16 @@ namespace Reader
         public static int GetReaderTypeString(string pBuffer, int iBufLen)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.GetReaderTypeString(pBuffer, iBufLen);
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.GetReaderTypeString(pBuffer, iBufLen);
             // Only a positive native result counts as success, which this method returns as 0.
-            if (b1 > 0)
+            if (nativeResult > 0)
             {
                 return 0;
             }
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 1;
             }
         }
@@ -792,15 +792,15 @@ namespace Reader
         public static int ResetReaderToDefault()
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.ResetReaderToDefault();
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.ResetReaderToDefault();
             // Like the overload taking a reader type, a native 1 means success and is reported as
             // 0.
-            if (b1 == 1)
+            if (nativeResult == 1)
                 return 0;
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 1;
             }
         }
@@ -823,15 +823,15 @@ namespace Reader
         public static int SeparatorEan128(int rw, ref int enable, ref int separator)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.SeparatorEan128(rw, ref enable, ref separator);
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.SeparatorEan128(rw, ref enable, ref separator);
             // A native 1 is success and is returned as 1, and any other value is stored as the
             // error.
-            if (b1 == 1)
+            if (nativeResult == 1)
                 return 1;
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 0;
             }
         }
@@ -853,7 +853,7 @@ namespace Reader
         public static int CustomizeCodeIdSet(int rw, ref int pListType, ref string pCodeId)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             // This 260-byte buffer is used as is only for reads. A write replaces it with the
             // widened form of pCodeId from String2Byte.
             byte[] tmpCodeId = new byte[260];
@@ -862,7 +862,7 @@ namespace Reader
             {
                 tmpCodeId = String2Byte(pCodeId);
             }
-            b1 = NativeDll._ReaderEngineAPI.CustomizeCodeIdSet(rw, ref pListType, tmpCodeId);
+            nativeResult = NativeDll._ReaderEngineAPI.CustomizeCodeIdSet(rw, ref pListType, tmpCodeId);
             // In read mode the buffer is converted back whatever the native result, so pCodeId is
             // overwritten even when the call fails.
             if (rw == READ_PARAM)
@@ -871,11 +871,11 @@ namespace Reader
             }
             // A native 1 is success and is returned as 1, and any other value is stored as the
             // error.
-            if (b1 == 1)
+            if (nativeResult == 1)
                 return 1;
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 0;
             }
         }
@@ -893,13 +893,13 @@ namespace Reader
         public static int CodeLength(int rw, int iCodeType, ref int iLength1, ref int iLength2)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.CodeLength(rw, iCodeType, ref iLength1, ref iLength2);
-            if (b1 == 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.CodeLength(rw, iCodeType, ref iLength1, ref iLength2);
+            if (nativeResult == 0)
                 return 0;
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 1;
             }
         }
@@ -914,13 +914,13 @@ namespace Reader
         public static int UserPreferences_Extend(int rw, ref UserPreferencesParameters param)
         {
              errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.UserPreferences_Extend(rw, ref param);
-            if (b1 == 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.UserPreferences_Extend(rw, ref param);
+            if (nativeResult == 0)
                 return 0;
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 1;
             }
         }
@@ -949,7 +949,7 @@ namespace Reader
             }
 
             iRet = NativeDll._ReaderEngineAPI.Prefix_Suffix(rw, iCodeType, tmpPrefix, tmpPrefix.Length, tmpSuffix, tmpSuffix.Length);
-            // This method never touches errCode or b1, so after it fails GetErrorCode still
+            // This method never touches errCode or nativeResult, so after it fails GetErrorCode still
             // reports the previous call.
             if (iRet == 0)
             {
@@ -977,13 +977,13 @@ namespace Reader
         public static int QuietZone(int rw, int iCodeType, ref int pState)
         {
              errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.QuietZone(rw, iCodeType, ref pState);
-            if (b1 == 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.QuietZone(rw, iCodeType, ref pState);
+            if (nativeResult == 0)
                 return 0;
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 1;
             }
         }
@@ -999,13 +999,13 @@ namespace Reader
         public static int FormattingEan128(int rw, ref int pEnable, ref char pAIMark1, ref char pAIMark2)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._ReaderEngineAPI.FormattingEan128(rw, ref pEnable, ref pAIMark1, ref pAIMark2);
-            if (b1 == 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._ReaderEngineAPI.FormattingEan128(rw, ref pEnable, ref pAIMark1, ref pAIMark2);
+            if (nativeResult == 0)
                 return 0;
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 1;
             }
         }
