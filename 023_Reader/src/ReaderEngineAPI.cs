@@ -52,12 +52,12 @@ namespace Reader
 
         #region private member
         /// <summary>
-        /// errCode, returnValue and b1 are static and shared by all methods. Each call resets them
+        /// errCode, returnValue and nativeResult are static and shared by all methods. Each call resets them
         /// before it calls into the driver.
         /// </summary>
         private static int errCode = 0;
         private static int returnValue = 0;
-        private static int b1 = 0;
+        private static int nativeResult = 0;
 
         private static int ERROR_NOSUPPORT = -1;                        //Not support
         private static int ERROR_EXCEPTION = -2;                        //C#通讯时产生异常
@@ -205,12 +205,12 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     byte[] sBuf = new byte[30];
                     // 30-byte buffer. The driver returns 0 on success here. The text is cut at the
                     // first NUL, and an unterminated 30-byte result is kept whole.
-                    b1 = NativeDll._ReaderEngineAPI.GetDllVer(sBuf, sBuf.Length);
-                    if (b1 == 0)
+                    nativeResult = NativeDll._ReaderEngineAPI.GetDllVer(sBuf, sBuf.Length);
+                    if (nativeResult == 0)
                     {
                         version = Encoding.ASCII.GetString(sBuf, 0, sBuf.Length);
                         getsubstring(ref version);
@@ -218,7 +218,7 @@ namespace Reader
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -256,12 +256,12 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
-                    b1 = NativeDll._ReaderEngineAPI.InitReaderForNet();
-                    if (b1 == 1) returnValue = 0;
+                    nativeResult = 0;
+                    nativeResult = NativeDll._ReaderEngineAPI.InitReaderForNet();
+                    if (nativeResult == 1) returnValue = 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -296,12 +296,12 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
-                    b1 = NativeDll._ReaderEngineAPI.ReleaseReader();
-                    if (b1 == 1) returnValue = 0;
+                    nativeResult = 0;
+                    nativeResult = NativeDll._ReaderEngineAPI.ReleaseReader();
+                    if (nativeResult == 1) returnValue = 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1; ;
                     }
                 }
@@ -338,16 +338,16 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     int i = 0;
                     byte[] str;
                     byte[] str2;
                     str = new byte[bufSize];
-                    b1 = NativeDll._ReaderEngineAPI.GetDecodeData(str, bufSize);
-                    if (b1 > 0)
+                    nativeResult = NativeDll._ReaderEngineAPI.GetDecodeData(str, bufSize);
+                    if (nativeResult > 0)
                     {
-                        str2 = new byte[b1 + 1];
-                        for (i = 0; i <= b1 - 1; i++)
+                        str2 = new byte[nativeResult + 1];
+                        for (i = 0; i <= nativeResult - 1; i++)
                         {
                             str2[i] = str[i];
                         }
@@ -356,7 +356,7 @@ namespace Reader
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -391,16 +391,16 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
-                    b1 = NativeDll._ReaderEngineAPI.GetDecodeData(buf, bufSize);
-                    bufSize = b1;
-                    if (b1 > 0)
+                    nativeResult = 0;
+                    nativeResult = NativeDll._ReaderEngineAPI.GetDecodeData(buf, bufSize);
+                    bufSize = nativeResult;
+                    if (nativeResult > 0)
                     {
                         returnValue = 0;
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -447,12 +447,12 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
-                    b1 = NativeDll._ReaderEngineAPI.GetReaderType();
-                    if (b1 > 0) returnValue = b1;
+                    nativeResult = 0;
+                    nativeResult = NativeDll._ReaderEngineAPI.GetReaderType();
+                    if (nativeResult > 0) returnValue = nativeResult;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -494,12 +494,12 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
-                    b1 = NativeDll._ReaderEngineAPI.GetActiveDevice();
-                    if (b1 > 0) returnValue = b1;
+                    nativeResult = 0;
+                    nativeResult = NativeDll._ReaderEngineAPI.GetActiveDevice();
+                    if (nativeResult > 0) returnValue = nativeResult;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -543,13 +543,13 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     if (actDC == 1) actDC = 0;
-                    b1 = NativeDll._ReaderEngineAPI.SetActiveDevice(actDC);
-                    if (b1 == 1) returnValue = 0;
+                    nativeResult = NativeDll._ReaderEngineAPI.SetActiveDevice(actDC);
+                    if (nativeResult == 1) returnValue = 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -597,12 +597,12 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
-                    b1 = NativeDll._ReaderEngineAPI.ResetReaderToDefault(readerType);
-                    if (b1 == 1) returnValue = 0;
+                    nativeResult = 0;
+                    nativeResult = NativeDll._ReaderEngineAPI.ResetReaderToDefault(readerType);
+                    if (nativeResult == 1) returnValue = 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -646,28 +646,28 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     int i = 0;
                     byte[] str;
                     byte[] str2;
                     str = new byte[bufSize];
-                    // The driver fills a bufSize-byte array. Only the first b1 bytes are
+                    // The driver fills a bufSize-byte array. Only the first nativeResult bytes are
                     // converted, using the ANSI code page.
-                    b1 = NativeDll._ReaderEngineAPI.ReadBarcodeData(ref codeType, str, bufSize, timeout);
-                    if (b1 > 0)
+                    nativeResult = NativeDll._ReaderEngineAPI.ReadBarcodeData(ref codeType, str, bufSize, timeout);
+                    if (nativeResult > 0)
                     {
-                        str2 = new byte[b1 + 1];
-                        for (i = 0; i <= b1 - 1; i++)
+                        str2 = new byte[nativeResult + 1];
+                        for (i = 0; i <= nativeResult - 1; i++)
                         {
                             str2[i] = str[i];
                         }
-                        int len = b1;
+                        int len = nativeResult;
                         ConvertByteToWideChar(str2, ref outBuf);
                         returnValue = len;
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -703,15 +703,15 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
-                    b1 = NativeDll._ReaderEngineAPI.Beeper(mode, path == null ? null : Encoding.ASCII.GetBytes(path + "\0"));
-                    if (b1 == 1)
+                    nativeResult = 0;
+                    nativeResult = NativeDll._ReaderEngineAPI.Beeper(mode, path == null ? null : Encoding.ASCII.GetBytes(path + "\0"));
+                    if (nativeResult == 1)
                     {
                         returnValue = 0;
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -745,12 +745,12 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
-                    b1 = NativeDll._ReaderEngineAPI.GetDecodeType();
-                    if (b1 > 0) returnValue = b1;
+                    nativeResult = 0;
+                    nativeResult = NativeDll._ReaderEngineAPI.GetDecodeType();
+                    if (nativeResult > 0) returnValue = nativeResult;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -779,16 +779,16 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     int i = 0;
                     byte[] str;
                     byte[] str2;
                     str = new byte[bufSize];
-                    b1 = NativeDll._ReaderEngineAPI.GetOutputRecord(target, str, bufSize);
-                    if (b1 > 0)
+                    nativeResult = NativeDll._ReaderEngineAPI.GetOutputRecord(target, str, bufSize);
+                    if (nativeResult > 0)
                     {
-                        str2 = new byte[b1 + 1];
-                        for (i = 0; i <= b1 - 1; i++)
+                        str2 = new byte[nativeResult + 1];
+                        for (i = 0; i <= nativeResult - 1; i++)
                         {
                             str2[i] = str[i];
                         }
@@ -797,7 +797,7 @@ namespace Reader
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -826,10 +826,10 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     byte[] sBuf = new byte[ID_MOD_2D_4507];
-                    b1 = NativeDll._ReaderEngineAPI.GetDecoderVersion(target, sBuf, sBuf.Length);
-                    if (b1 == 0)
+                    nativeResult = NativeDll._ReaderEngineAPI.GetDecoderVersion(target, sBuf, sBuf.Length);
+                    if (nativeResult == 0)
                     {
                         buf = Encoding.ASCII.GetString(sBuf, 0, sBuf.Length);
                         getsubstring(ref buf);
@@ -837,7 +837,7 @@ namespace Reader
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -858,7 +858,7 @@ namespace Reader
         {
             errCode = 0;
             returnValue = 0;
-            b1 = 0;
+            nativeResult = 0;
 
             // The string is only used as a buffer the native call writes into. Its length equals
             // the input byte count, which is enough because each ANSI byte yields at most one
@@ -867,16 +867,16 @@ namespace Reader
 
             string outData = new string(charOutData);
 
-            b1 = NativeDll._ReaderEngineAPI.MultiByteToWideChar(NativeDll._ReaderEngineAPI.CP_ACP, NativeDll._ReaderEngineAPI.MB_PRECOMPOSED, input, input.Length, outData, outData.Length);
+            nativeResult = NativeDll._ReaderEngineAPI.MultiByteToWideChar(NativeDll._ReaderEngineAPI.CP_ACP, NativeDll._ReaderEngineAPI.MB_PRECOMPOSED, input, input.Length, outData, outData.Length);
 
-            if (b1 > 0)
+            if (nativeResult > 0)
             {
-                output = outData.Substring(0, b1 - 1);
+                output = outData.Substring(0, nativeResult - 1);
                 return 1;
             }
             else
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 0;
             }
         }
@@ -916,7 +916,7 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     int i = 0;
                     byte[] str;
                     byte[] strC;
@@ -928,12 +928,12 @@ namespace Reader
                     strC = System.Text.Encoding.Default.GetBytes(loginKey);
 
                     //trans to dll 
-                    b1 = NativeDll._ReaderEngineAPI.ReadRfidData(nType, str, str.Length, nStarByte, nReadLen, nTimeout, strC, loginKeyType);
+                    nativeResult = NativeDll._ReaderEngineAPI.ReadRfidData(nType, str, str.Length, nStarByte, nReadLen, nTimeout, strC, loginKeyType);
                     //检查返回代码大于0则为成功
-                    if (b1 > 0)
+                    if (nativeResult > 0)
                     {
-                        str2 = new byte[b1 + 1];
-                        for (i = 0; i <= b1 - 1; i++)
+                        str2 = new byte[nativeResult + 1];
+                        for (i = 0; i <= nativeResult - 1; i++)
                         {
                             str2[i] = str[i];
                         }
@@ -942,7 +942,7 @@ namespace Reader
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -973,7 +973,7 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     byte[] strC;
                     byte[] strData;
                     //get login key byte 
@@ -984,15 +984,15 @@ namespace Reader
                     byte[] loginKeyC;
                     loginKeyC = AddEndString(strC, strC.Length);
                     //trans to dll 
-                    b1 = NativeDll._ReaderEngineAPI.WriteRfidData(strData, nStartByte, nWriteLen, ref nWritten, nTimeout, nMode, loginKeyC, loginKeyType);
+                    nativeResult = NativeDll._ReaderEngineAPI.WriteRfidData(strData, nStartByte, nWriteLen, ref nWritten, nTimeout, nMode, loginKeyC, loginKeyType);
                     //检查返回代码等0则为成功
-                    if (b1 == 0)
+                    if (nativeResult == 0)
                     {
                         returnValue = 0;
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -1026,12 +1026,12 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
-                    b1 = NativeDll._ReaderEngineAPI.GetDecodeTagType();
-                    if (b1 > 0) returnValue = b1;
+                    nativeResult = 0;
+                    nativeResult = NativeDll._ReaderEngineAPI.GetDecodeTagType();
+                    if (nativeResult > 0) returnValue = nativeResult;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -1059,15 +1059,15 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     byte[] sBuf = new byte[CMD_MAXLEN];
-                    b1 = NativeDll._ReaderEngineAPI.GetDecodeRfidData(sBuf, sBuf.Length);
-                    if (b1 > 0)
+                    nativeResult = NativeDll._ReaderEngineAPI.GetDecodeRfidData(sBuf, sBuf.Length);
+                    if (nativeResult > 0)
                     {
                         byte[] str2;
-                        str2 = new byte[b1 + 1];
+                        str2 = new byte[nativeResult + 1];
                         int i = 0;
-                        for (i = 0; i <= b1 - 1; i++)
+                        for (i = 0; i <= nativeResult - 1; i++)
                         {
                             str2[i] = sBuf[i];
                         }
@@ -1076,7 +1076,7 @@ namespace Reader
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -1108,16 +1108,16 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
+                    nativeResult = 0;
                     byte[] sBuf = new byte[100];
 
-                    b1 = NativeDll._ReaderEngineAPI.GetDecodeRfidUID(sBuf, sBuf.Length);
-                    if (b1 > 0)
+                    nativeResult = NativeDll._ReaderEngineAPI.GetDecodeRfidUID(sBuf, sBuf.Length);
+                    if (nativeResult > 0)
                     {
                         byte[] str2;
-                        str2 = new byte[b1 + 1];
+                        str2 = new byte[nativeResult + 1];
                         int i = 0;
-                        for (i = 0; i <= b1 - 1; i++)
+                        for (i = 0; i <= nativeResult - 1; i++)
                         {
                             str2[i] = sBuf[i];
                         }
@@ -1126,7 +1126,7 @@ namespace Reader
                     }
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -1168,13 +1168,13 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
+                    nativeResult = 0;
 
-                    b1 = NativeDll._ReaderEngineAPI.ChangeMifareKey(keyType, useDefaultKey, defaultKeyIndex, targetSector, loginKey, newKeyA, newKeyB, accessControl);
-                    if (b1 > 0) returnValue = 0;
+                    nativeResult = NativeDll._ReaderEngineAPI.ChangeMifareKey(keyType, useDefaultKey, defaultKeyIndex, targetSector, loginKey, newKeyA, newKeyB, accessControl);
+                    if (nativeResult > 0) returnValue = 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -1211,13 +1211,13 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
+                    nativeResult = 0;
 
-                    b1 = NativeDll._ReaderEngineAPI.SeparatorEan128(rw, ref enable, ref separator);
-                    if (b1 == 1) returnValue = 1;
+                    nativeResult = NativeDll._ReaderEngineAPI.SeparatorEan128(rw, ref enable, ref separator);
+                    if (nativeResult == 1) returnValue = 1;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 0;
                     }
                 }
@@ -1244,13 +1244,13 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
+                    nativeResult = 0;
 
-                    b1 = NativeDll._ReaderEngineAPI.CodeLength(rw, iCodeType, ref iLength1, ref iLength2);
-                    if (b1 == 0) returnValue = 0;
+                    nativeResult = NativeDll._ReaderEngineAPI.CodeLength(rw, iCodeType, ref iLength1, ref iLength2);
+                    if (nativeResult == 0) returnValue = 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1; ;
                     }
                 }
@@ -1280,13 +1280,13 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
+                    nativeResult = 0;
 
-                    b1 = NativeDll._ReaderEngineAPI.UserPreferences_Extend(rw, ref param);
-                    if (b1 == 0) returnValue = 0;
+                    nativeResult = NativeDll._ReaderEngineAPI.UserPreferences_Extend(rw, ref param);
+                    if (nativeResult == 0) returnValue = 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -1366,13 +1366,13 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
+                    nativeResult = 0;
 
-                    b1 = NativeDll._ReaderEngineAPI.QuietZone(rw, iCodeType, ref pState);
-                    if (b1 == 0) returnValue = 0;
+                    nativeResult = NativeDll._ReaderEngineAPI.QuietZone(rw, iCodeType, ref pState);
+                    if (nativeResult == 0) returnValue = 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
@@ -1399,13 +1399,13 @@ namespace Reader
                 {
                     errCode = 0;
                     returnValue = 0;
-                    b1 = 0;
+                    nativeResult = 0;
 
-                    b1 = NativeDll._ReaderEngineAPI.FormattingEan128(rw, ref pEnable, ref pAIMark1, ref pAIMark2);
-                    if (b1 == 0) returnValue = 0;
+                    nativeResult = NativeDll._ReaderEngineAPI.FormattingEan128(rw, ref pEnable, ref pAIMark1, ref pAIMark2);
+                    if (nativeResult == 0) returnValue = 0;
                     else
                     {
-                        errCode = b1;
+                        errCode = nativeResult;
                         returnValue = 1;
                     }
                 }
