@@ -8,22 +8,22 @@ namespace RfidReader
     public class CP_RfidEngineAPI
     {
         private static int errCode = 0;
-        private static int b1;
+        private static int nativeResult;
 
         public static int CP_WorkingType(byte buf)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_WorkingType(buf);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_WorkingType(buf);
+            return nativeResult;
         }
 
         public static int CP_AntennaControl(byte buf)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_AntennaControl(buf);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_AntennaControl(buf);
+            return nativeResult;
         }
 
         /// <summary>
@@ -33,25 +33,25 @@ namespace RfidReader
         public static int CP_OpenCard(byte AutoFind, byte[] Uid, byte[] Atqa, out byte Sak)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_OpenCard(AutoFind, Uid, Atqa, out Sak);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_OpenCard(AutoFind, Uid, Atqa, out Sak);
+            return nativeResult;
         }
 
         public static int CP_CloseCard()
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_CloseCard();
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_CloseCard();
+            return nativeResult;
         }
 
         public static int CP_STCardIntoDeactive()
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_STCardIntoDeactive();
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_STCardIntoDeactive();
+            return nativeResult;
         }
 
         /// <summary>
@@ -61,41 +61,41 @@ namespace RfidReader
         public static int CP_ReadMifareOneBlock(byte KeyType, byte DefaultKey, byte DefaultKeyIndex, byte Block, byte[] Key, byte[] Data)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_ReadMifareOneBlock(KeyType, DefaultKey, DefaultKeyIndex, Block, Key, Data);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_ReadMifareOneBlock(KeyType, DefaultKey, DefaultKeyIndex, Block, Key, Data);
+            return nativeResult;
         }
 
         public static int CP_WriteMifareOneBlock(byte KeyType, byte DefaultKey, byte DefaultKeyIndex, byte Block, byte[] Key, byte[] Data)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_WriteMifareOneBlock(KeyType, DefaultKey, DefaultKeyIndex, Block, Key, Data);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_WriteMifareOneBlock(KeyType, DefaultKey, DefaultKeyIndex, Block, Key, Data);
+            return nativeResult;
         }
 
         public static int CP_ReadUltraLight(byte Block, byte[] Data)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_ReadUltraLight(Block, Data);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_ReadUltraLight(Block, Data);
+            return nativeResult;
         }
 
         public static int CP_WriteUltraLight(byte Block, byte[] Data)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_WriteUltraLight(Block, Data);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_WriteUltraLight(Block, Data);
+            return nativeResult;
         }
 
         public static int CP_KeyChange(byte KeyType, byte DefaultKey, byte DefaultKeyIndex, byte Sector, byte[] Key, byte[] Data)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_KeyChange(KeyType, DefaultKey, DefaultKeyIndex, Sector, Key, Data);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_KeyChange(KeyType, DefaultKey, DefaultKeyIndex, Sector, Key, Data);
+            return nativeResult;
         }
 
         /// <summary>
@@ -105,49 +105,49 @@ namespace RfidReader
         public static int CP_STCardSelect(ref byte IDNum)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_STCardSelect(ref IDNum);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_STCardSelect(ref IDNum);
+            return nativeResult;
         }
 
         public static int CP_SR176ReadBlock(byte BlkNo, byte[] Data)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_SR176ReadBlock(BlkNo, Data);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_SR176ReadBlock(BlkNo, Data);
+            return nativeResult;
         }
 
         public static int CP_SR176WriteBlock(byte BlkNo, byte[] Data)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_SR176WriteBlock(BlkNo, Data);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_SR176WriteBlock(BlkNo, Data);
+            return nativeResult;
         }
 
         public static int CP_SRIX4KReadUID(byte[] Uid)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_SRIX4KReadUID(Uid);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_SRIX4KReadUID(Uid);
+            return nativeResult;
         }
 
         public static int CP_SRIX4KReadBlock(byte BlkNo, byte[] Data)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_SRIX4KReadBlock(BlkNo, Data);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_SRIX4KReadBlock(BlkNo, Data);
+            return nativeResult;
         }
 
         public static int CP_SRIX4KWriteBlock(byte BlkNo, byte[] Data)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_SRIX4KWriteBlock(BlkNo, Data);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_SRIX4KWriteBlock(BlkNo, Data);
+            return nativeResult;
         }
 
         /// <summary>
@@ -157,9 +157,9 @@ namespace RfidReader
         public static int CP_ISO15693Inventory(byte Flag, byte Afi, byte MaskLen, byte[] Mask, ref byte Dsfid, byte[] Uid)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_ISO15693Inventory(Flag, Afi, MaskLen, Mask, ref Dsfid, Uid);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_ISO15693Inventory(Flag, Afi, MaskLen, Mask, ref Dsfid, Uid);
+            return nativeResult;
         }
 
         /// <summary>
@@ -168,17 +168,17 @@ namespace RfidReader
         public static int CP_ISO15693Read(byte Flag, byte[] Uid, byte BlockStart, byte BlockCount, byte[] Data)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_ISO15693Read(Flag, Uid, BlockStart, BlockCount, Data);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_ISO15693Read(Flag, Uid, BlockStart, BlockCount, Data);
+            return nativeResult;
         }
 
         public static int CP_ISO15693Write(byte Flag, byte[] Uid, byte Block, byte[] Data)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._Rfid_MP_API.CP_ISO15693Write(Flag, Uid, Block, Data);
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._Rfid_MP_API.CP_ISO15693Write(Flag, Uid, Block, Data);
+            return nativeResult;
         }
     }
 }

@@ -4,7 +4,7 @@ namespace RfidReader
     using System.Text;
 
     /// <summary>
-    /// Static facade over the native reader library. Each call clears errCode and b1 first, so
+    /// Static facade over the native reader library. Each call clears errCode and nativeResult first, so
     /// GetErrorCode only reports the most recent call, and the shared static state makes concurrent
     /// calls from several threads overwrite each other's codes.
     /// </summary>
@@ -29,7 +29,7 @@ namespace RfidReader
         public const int READ_UID = 1;
         public const int WRITE_PARAM = 0x77;
         private static int errCode = 0;
-        private static int b1 = 0;
+        private static int nativeResult = 0;
 
         /// <summary>
         /// Cuts the string at its first NUL character. A string with no NUL is left unchanged.
@@ -56,22 +56,22 @@ namespace RfidReader
         private static int ConvertByteToWideChar(byte[] input, ref string output)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             // The output string starts as one blank character per input byte, so the native call
             // can produce at most input.Length characters.
             char[] chArray1 = new char[input.Length];
             string text1 = new string(chArray1);
             // The count passed includes the trailing zero byte that callers append. The count
             // returned therefore includes the terminator, and it is removed below.
-            b1 = NativeDll._RFIDEngineAPI.MultiByteToWideChar(CP_ACP, 1, input, input.Length, text1, text1.Length);
-            if (b1 <= 0)
+            nativeResult = NativeDll._RFIDEngineAPI.MultiByteToWideChar(CP_ACP, 1, input, input.Length, text1, text1.Length);
+            if (nativeResult <= 0)
             {
-                errCode = b1;
+                errCode = nativeResult;
                 return 0;
             }
             // Example: a 5-byte input of four bytes plus a zero returns 5, and Substring(0, 4)
             // keeps the four characters.
-            output = text1.Substring(0, b1 - 1);
+            output = text1.Substring(0, nativeResult - 1);
             return 1;
         }
 
@@ -82,17 +82,17 @@ namespace RfidReader
         public static int Beeper(int mode, string path)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             byte[] buffer1 = new byte[path.Length + 1];
             Encoding.ASCII.GetBytes(path, 0, path.Length, buffer1, 0);
-            b1 = NativeDll._RFIDEngineAPI.Beeper(mode, buffer1);
-            if (b1 == 0)
+            nativeResult = NativeDll._RFIDEngineAPI.Beeper(mode, buffer1);
+            if (nativeResult == 0)
             {
                 return 0;
             }
-            errCode = b1;
+            errCode = nativeResult;
             // Any non-zero native code is both stored and returned unchanged.
-            return b1;
+            return nativeResult;
         }
 
         public static int GetErrorCode()
@@ -112,14 +112,14 @@ namespace RfidReader
         public static int InitReader()
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._RFIDEngineAPI.InitReader();
-            if (b1 == 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._RFIDEngineAPI.InitReader();
+            if (nativeResult == 0)
             {
                 return 0;
             }
-            errCode = b1;
-            return b1;
+            errCode = nativeResult;
+            return nativeResult;
         }
 
         /// <summary>
@@ -129,13 +129,13 @@ namespace RfidReader
         public static int DeInitReader()
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._RFIDEngineAPI.DeInitReader();
-            if (b1 == 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._RFIDEngineAPI.DeInitReader();
+            if (nativeResult == 0)
             {
                 return 0;
             }
-            errCode = b1;
+            errCode = nativeResult;
             return 1;
         }
 
@@ -147,19 +147,19 @@ namespace RfidReader
         public static int GetDecodeRfidData(ref string buf)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             byte[] buffer1 = new byte[CMD_MAXLEN];
-            b1 = NativeDll._RFIDEngineAPI.GetDecodeRfidData(buffer1, buffer1.Length);
-            if (b1 <= 0)
+            nativeResult = NativeDll._RFIDEngineAPI.GetDecodeRfidData(buffer1, buffer1.Length);
+            if (nativeResult <= 0)
             {
-                errCode = b1;
-                return b1;
+                errCode = nativeResult;
+                return nativeResult;
             }
             // Copying into a buffer one byte longer leaves a trailing zero, which
             // ConvertByteToWideChar needs so its "- 1" trims the terminator and not the data.
-            byte[] buffer2 = new byte[b1 + 1];
+            byte[] buffer2 = new byte[nativeResult + 1];
             int num1 = 0;
-            while (num1 < b1)
+            while (num1 < nativeResult)
             {
                 buffer2[num1] = buffer1[num1];
                 num1++;
@@ -167,101 +167,101 @@ namespace RfidReader
             // The result of the conversion is ignored. If it fails, buf keeps its previous value
             // while the method still returns a positive count.
             ConvertByteToWideChar(buffer2, ref buf);
-            return b1;
+            return nativeResult;
         }
 
         public static int GetDecodeRfidUID(ref string buf)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             // The UID buffer is fixed at 100 bytes, so a longer UID cannot be returned in full.
             byte[] buffer1 = new byte[100];
-            b1 = NativeDll._RFIDEngineAPI.GetDecodeRfidUID(buffer1, buffer1.Length);
-            if (b1 <= 0)
+            nativeResult = NativeDll._RFIDEngineAPI.GetDecodeRfidUID(buffer1, buffer1.Length);
+            if (nativeResult <= 0)
             {
-                errCode = b1;
-                return b1;
+                errCode = nativeResult;
+                return nativeResult;
             }
-            byte[] buffer2 = new byte[b1 + 1];
+            byte[] buffer2 = new byte[nativeResult + 1];
             int num1 = 0;
-            while (num1 < b1)
+            while (num1 < nativeResult)
             {
                 buffer2[num1] = buffer1[num1];
                 num1++;
             }
             ConvertByteToWideChar(buffer2, ref buf);
-            return b1;
+            return nativeResult;
         }
 
         public static int GetDecodeTagType()
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._RFIDEngineAPI.GetDecodeTagType();
+            nativeResult = 0;
+            nativeResult = NativeDll._RFIDEngineAPI.GetDecodeTagType();
             // Only a positive value counts as a tag type. Zero and negative values are also copied
             // to errCode.
-            if (b1 > 0)
+            if (nativeResult > 0)
             {
-                return b1;
+                return nativeResult;
             }
-            errCode = b1;
-            return b1;
+            errCode = nativeResult;
+            return nativeResult;
         }
 
         public static int GetDllVer(ref string buf)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             // Version text is limited to 30 bytes, and it is trimmed at the first NUL because the
             // whole buffer is decoded.
             byte[] buffer1 = new byte[30];
-            b1 = NativeDll._RFIDEngineAPI.GetDllVer(buffer1, buffer1.Length);
-            if (b1 == 0)
+            nativeResult = NativeDll._RFIDEngineAPI.GetDllVer(buffer1, buffer1.Length);
+            if (nativeResult == 0)
             {
                 buf = Encoding.ASCII.GetString(buffer1, 0, buffer1.Length);
                 getsubstring(ref buf);
                 return 0;
             }
-            errCode = b1;
+            errCode = nativeResult;
             return 1;
         }
 
         public static int GetRFIDReaderHandle(ref IntPtr handle)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._RFIDEngineAPI.GetRFIDReaderHandle(ref handle);
-            if (b1 == 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._RFIDEngineAPI.GetRFIDReaderHandle(ref handle);
+            if (nativeResult == 0)
             {
                 return 0;
             }
-            errCode = b1;
-            return b1;
+            errCode = nativeResult;
+            return nativeResult;
         }
 
         public static int FreeRFIDReaderHandle(ref IntPtr handle)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._RFIDEngineAPI.FreeRFIDReaderHandle(ref handle);
-            if (b1 == 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._RFIDEngineAPI.FreeRFIDReaderHandle(ref handle);
+            if (nativeResult == 0)
             {
                 return 0;
             }
-            errCode = b1;
-            return b1;
+            errCode = nativeResult;
+            return nativeResult;
         }
 
         public static int ResetReaderToDefault()
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._RFIDEngineAPI.ResetReaderToDefault();
-            if (b1 == 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._RFIDEngineAPI.ResetReaderToDefault();
+            if (nativeResult == 0)
             {
                 return 0;
             }
-            errCode = b1;
+            errCode = nativeResult;
             return 1;
         }
 
@@ -277,14 +277,14 @@ namespace RfidReader
         public static int SetActiveRfidReader(bool enable)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._RFIDEngineAPI.SetActiveRfidReader(enable);
-            if (b1 == 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._RFIDEngineAPI.SetActiveRfidReader(enable);
+            if (nativeResult == 0)
             {
                 return 0;
             }
-            errCode = b1;
-            return b1;
+            errCode = nativeResult;
+            return nativeResult;
         }
 
         /// <summary>
@@ -295,17 +295,17 @@ namespace RfidReader
         public static int GetOutputRecord(int target, ref string buf, int bufSize)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             byte[] buffer1 = new byte[100];
-            b1 = NativeDll._RFIDEngineAPI.GetOutputRecord(DC_READER_RFID, buffer1, buffer1.Length);
-            if (b1 <= 0)
+            nativeResult = NativeDll._RFIDEngineAPI.GetOutputRecord(DC_READER_RFID, buffer1, buffer1.Length);
+            if (nativeResult <= 0)
             {
-                errCode = b1;
-                return b1;
+                errCode = nativeResult;
+                return nativeResult;
             }
-            byte[] buffer2 = new byte[b1 + 1];
+            byte[] buffer2 = new byte[nativeResult + 1];
             int num1 = 0;
-            while (num1 < b1)
+            while (num1 < nativeResult)
             {
                 buffer2[num1] = buffer1[num1];
                 num1++;
@@ -320,24 +320,24 @@ namespace RfidReader
         public static int GetRfidReaderType()
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._RFIDEngineAPI.GetRfidReaderType();
-            return b1;
+            nativeResult = 0;
+            nativeResult = NativeDll._RFIDEngineAPI.GetRfidReaderType();
+            return nativeResult;
         }
 
         public static int GetRfidVersion(ref string szVersion)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             byte[] buffer1 = new byte[30];
-            b1 = NativeDll._RFIDEngineAPI.GetRfidVersion(buffer1);
-            if (b1 == 0)
+            nativeResult = NativeDll._RFIDEngineAPI.GetRfidVersion(buffer1);
+            if (nativeResult == 0)
             {
                 szVersion = Encoding.ASCII.GetString(buffer1, 0, buffer1.Length);
                 getsubstring(ref szVersion);
                 return 0;
             }
-            errCode = b1;
+            errCode = nativeResult;
             return 1;
         }
 
@@ -349,7 +349,7 @@ namespace RfidReader
         public static int ReadRfidData(int nType, ref string buf, int nStart, int nLen, int nTimeout, string loginKey, int loginKeyType)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             byte[] buffer1 = new byte[DATA_MAXLEN];
             byte[] buffer2 = new byte[DATA_MAXLEN];
             if (loginKey != null)
@@ -357,21 +357,21 @@ namespace RfidReader
                 Encoding.UTF8.GetBytes(loginKey, 0, loginKey.Length, buffer2, 0);
             }
             // Returns the byte count read. A value of 0 or less is an error code.
-            b1 = NativeDll._RFIDEngineAPI.ReadRfidData(nType, buffer1, buffer1.Length, nStart, nLen, nTimeout, buffer2, loginKeyType);
-            if (b1 <= 0)
+            nativeResult = NativeDll._RFIDEngineAPI.ReadRfidData(nType, buffer1, buffer1.Length, nStart, nLen, nTimeout, buffer2, loginKeyType);
+            if (nativeResult <= 0)
             {
-                errCode = b1;
-                return b1;
+                errCode = nativeResult;
+                return nativeResult;
             }
-            byte[] buffer3 = new byte[b1 + 1];
+            byte[] buffer3 = new byte[nativeResult + 1];
             int num1 = 0;
-            while (num1 < b1)
+            while (num1 < nativeResult)
             {
                 buffer3[num1] = buffer1[num1];
                 num1++;
             }
             ConvertByteToWideChar(buffer3, ref buf);
-            return b1;
+            return nativeResult;
         }
 
         /// <summary>
@@ -381,18 +381,18 @@ namespace RfidReader
         public static int WriteRfidData(string targetData, int nStart, int nLen, ref int nWritten, int nTimeout, int nMode, string loginKey, int loginKeyType)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             byte[] buffer1 = new byte[DATA_MAXLEN];
             byte[] buffer2 = new byte[DATA_MAXLEN];
             buffer1 = Encoding.UTF8.GetBytes(targetData);
             buffer2 = Encoding.UTF8.GetBytes(loginKey);
-            b1 = NativeDll._RFIDEngineAPI.WriteRfidData(buffer1, nStart, nLen, ref nWritten, nTimeout, nMode, buffer2, loginKeyType);
-            if (b1 == 0)
+            nativeResult = NativeDll._RFIDEngineAPI.WriteRfidData(buffer1, nStart, nLen, ref nWritten, nTimeout, nMode, buffer2, loginKeyType);
+            if (nativeResult == 0)
             {
                 return 0;
             }
-            errCode = b1;
-            return b1;
+            errCode = nativeResult;
+            return nativeResult;
         }
 
         /// <summary>
@@ -402,13 +402,13 @@ namespace RfidReader
         public static int ChangeMifareKey(int loginKeyType, int useDefaultKey, int defaultKeyIndex, int targetSector, byte[] loginKey, byte[] newKeyA, byte[] newKeyB, byte[] accessControl)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._RFIDEngineAPI.ChangeMifareKey(loginKeyType, useDefaultKey, defaultKeyIndex, targetSector, loginKey, newKeyA, newKeyB, accessControl);
-            if (b1 == 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._RFIDEngineAPI.ChangeMifareKey(loginKeyType, useDefaultKey, defaultKeyIndex, targetSector, loginKey, newKeyA, newKeyB, accessControl);
+            if (nativeResult == 0)
             {
                 return 0;
             }
-            errCode = b1;
+            errCode = nativeResult;
             return 1;
         }
     }

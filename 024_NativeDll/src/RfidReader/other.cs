@@ -10,7 +10,7 @@ namespace RfidReader
     public class other
     {
         private static int errCode = 0;
-        private static int b1 = 0;
+        private static int nativeResult = 0;
 
         private static void getsubstring(ref string gstr)
         {
@@ -33,14 +33,14 @@ namespace RfidReader
         public static int RfidSettings(int rw, ref int wantToReadUid, ref int wantToReadUserData, ref int userDataStartByte, ref int readUserdataLen, ref int useDelim, ref int timeout, ref string mifareLoginKey, ref int loginKeyType)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             byte[] buffer1 = new byte[0x80];
             if (rw == RFIDEngineAPI.WRITE_PARAM)
             {
                 Encoding.ASCII.GetBytes(mifareLoginKey, 0, mifareLoginKey.Length, buffer1, 0);
             }
-            b1 = NativeDll._other.RfidSettings(rw, ref wantToReadUid, ref wantToReadUserData, ref userDataStartByte, ref readUserdataLen, ref useDelim, ref timeout, buffer1, buffer1.Length, ref loginKeyType);
-            if (b1 == 0)
+            nativeResult = NativeDll._other.RfidSettings(rw, ref wantToReadUid, ref wantToReadUserData, ref userDataStartByte, ref readUserdataLen, ref useDelim, ref timeout, buffer1, buffer1.Length, ref loginKeyType);
+            if (nativeResult == 0)
             {
                 if (rw == RFIDEngineAPI.READ_PARAM)
                 {
@@ -50,20 +50,20 @@ namespace RfidReader
                 }
                 return 0;
             }
-            errCode = b1;
+            errCode = nativeResult;
             return 1;
         }
 
         public static int NotificationSettings(int rw, ref int goodRead, ref int enableVibrator, ref int vibrationTime, ref int ledDuration)
         {
             errCode = 0;
-            b1 = 0;
-            b1 = NativeDll._other.NotificationSettings(rw, ref goodRead, ref enableVibrator, ref vibrationTime, ref ledDuration);
-            if (b1 == 0)
+            nativeResult = 0;
+            nativeResult = NativeDll._other.NotificationSettings(rw, ref goodRead, ref enableVibrator, ref vibrationTime, ref ledDuration);
+            if (nativeResult == 0)
             {
                 return 0;
             }
-            errCode = b1;
+            errCode = nativeResult;
             return 1;
         }
 
@@ -76,7 +76,7 @@ namespace RfidReader
         public static int DataOutputSettings(int rw, ref int enableKeyboardEmulation, ref int autoEnterWay, ref int autoEnterChar, ref int showCodeType, ref int showCodeLen, ref string prefixCode, ref string suffixCode)
         {
             errCode = 0;
-            b1 = 0;
+            nativeResult = 0;
             byte[] buffer1 = new byte[prefixCode.Length + 1];
             byte[] buffer2 = new byte[suffixCode.Length + 1];
             if (rw == RFIDEngineAPI.WRITE_PARAM)
@@ -84,8 +84,8 @@ namespace RfidReader
                 Encoding.ASCII.GetBytes(prefixCode, 0, prefixCode.Length, buffer1, 0);
                 Encoding.ASCII.GetBytes(suffixCode, 0, suffixCode.Length, buffer2, 0);
             }
-            b1 = NativeDll._other.DataOutputSettings(rw, ref enableKeyboardEmulation, ref autoEnterWay, ref autoEnterChar, ref showCodeType, ref showCodeLen, buffer1, buffer1.Length, buffer2, buffer2.Length);
-            if (b1 == 0)
+            nativeResult = NativeDll._other.DataOutputSettings(rw, ref enableKeyboardEmulation, ref autoEnterWay, ref autoEnterChar, ref showCodeType, ref showCodeLen, buffer1, buffer1.Length, buffer2, buffer2.Length);
+            if (nativeResult == 0)
             {
                 if (rw == RFIDEngineAPI.READ_PARAM)
                 {
@@ -96,7 +96,7 @@ namespace RfidReader
                 }
                 return 0;
             }
-            errCode = b1;
+            errCode = nativeResult;
             return 1;
         }
     }
