@@ -434,7 +434,7 @@ namespace TaltaTo.Reader.Barcode
         }
         #endregion
 
-        private ClResult IOControl(int io, ref byte[] str1, ref byte[] str2, bool all)
+        private ClResult IOControl(int io, ref byte[] aiMark1, ref byte[] aiMark2, bool all)
         {
             int retval = 0;
 
@@ -472,7 +472,7 @@ namespace TaltaTo.Reader.Barcode
 
                     try
                     {
-                        retval = CEReader.FormattingEan128(io, ref _enableFormat, str1, str2);
+                        retval = CEReader.FormattingEan128(io, ref _enableFormat, aiMark1, aiMark2);
                     }
                     catch
                     {
@@ -507,7 +507,7 @@ namespace TaltaTo.Reader.Barcode
 
                     try
                     {
-                        retval = MobileReader.FormattingEan128(io, ref _enableFormat, str1, str2);
+                        retval = MobileReader.FormattingEan128(io, ref _enableFormat, aiMark1, aiMark2);
                     }
                     catch
                     {
