@@ -16,9 +16,14 @@ static class Agent
     /// states (UserDataInfo's FileInfo fields) are refreshed first, as a new process would see them.
     public static void Run(params string[] args)
     {
+        Refresh();
+        Asm.EntryPoint.Invoke(null, new object[] { args });
+    }
+
+    public static void Refresh()
+    {
         foreach (var f in Asm.GetType("RAPI_EXE.UserDataInfo").GetFields(BindingFlags.Public | BindingFlags.Static))
             if (f.FieldType == typeof(FileInfo)) ((FileInfo)f.GetValue(null)).Refresh();
-        Asm.EntryPoint.Invoke(null, new object[] { args });
     }
 
     /// A device with a 2D reader, RFID, WiFi, the numeric keypad (1) and a modem; an OS version

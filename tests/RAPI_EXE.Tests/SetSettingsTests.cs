@@ -167,6 +167,7 @@ public class SetSettingsTests
     {
         Agent.FreshDevice();
         Agent.Description("WiFi");
+        Agent.Refresh();
         var form = (Form)Activator.CreateInstance(Agent.Asm.GetType("RAPI_EXE.CYVATRADeployment"), new object[] { new[] { "SetSettings", "All" } });
         form.Show();
         var label = Device.Find<Label>(form, "label1");
