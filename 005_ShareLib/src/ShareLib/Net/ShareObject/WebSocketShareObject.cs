@@ -140,28 +140,5 @@ namespace ShareLib.Net.ShareObject
             byte[] acceptBuff = sha1.ComputeHash(normal);
             return Convert.ToBase64String(acceptBuff);
         }
-        /// <summary>
-        /// 判断是否是客户端断开通知
-        /// </summary>
-        /// <param name="source">收到的字节数组</param>
-        /// <returns>客户端断开返回true,否则返回false</returns>
-        private bool IsDisconnected(byte[] source)
-        {
-            byte[] close = new byte[] { 0x03, 0xE9 };
-            if (source.Length != close.Length)
-            {
-                return false;
-            }
-            bool result = true;
-            for (int i = 0; i < close.Length; i++)
-            {
-                if (source[i] != close[i])
-                {
-                    result = false;
-                    break;
-                }
-            }
-            return result;
-        }
     }
 }
