@@ -38,6 +38,8 @@ public class Lwm2mTests
                 CoapMsg first = peer.Request(Lwm2mPeer.GET, "3/0/0", observe: 0);
                 Assert.Equal(69, first.Code);
                 Assert.True(first.Uint(6).HasValue);
+                // the payload is a TLV, and says so (Content-Format 11542, LWM2M TLV)
+                Assert.Equal(11542, first.Uint(12));
                 CoapMsg n1 = peer.WaitFor(m => m.Token.SequenceEqual(first.Token) && m.Type == Lwm2mPeer.CON, 3000);
                 CoapMsg n2 = peer.WaitFor(m => m.Token.SequenceEqual(first.Token) && m.Type == Lwm2mPeer.CON, 3000);
                 Assert.True(n2.Uint(6) > n1.Uint(6));
@@ -50,6 +52,7 @@ public class Lwm2mTests
                 CoapMsg instance = peer.Request(Lwm2mPeer.GET, "3/0");
                 Assert.Equal(69, instance.Code);
                 Assert.Equal(0, instance.Payload[1]);
+                Assert.Equal(11542, instance.Uint(12));
                 Assert.Contains("\t21|CP60A1234567;15;15=1,3,10", instance.Text);
                 // a GET of the object /3 (its parent is the server's root): a TLV of object 3 with the same data
                 CoapMsg obj = peer.Request(Lwm2mPeer.GET, "3");

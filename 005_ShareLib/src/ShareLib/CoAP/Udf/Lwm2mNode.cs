@@ -26,6 +26,9 @@ namespace ShareLib.CoAP.Udf
 
         Timer m_ObserveTimer = null;
 
+        // application/vnd.oma.lwm2m+tlv, the content format of LWM2M 1.0 for a TLV payload
+        const int TlvContentFormat = 11542;
+
         public string Description
         {
             get { return m_Description; }
@@ -212,7 +215,7 @@ namespace ShareLib.CoAP.Udf
                 }
 
                 optionLst.Add(Option.Create(OptionType.Observe, 0));
-                optionLst.Add(Option.Create(OptionType.ContentType, (int)MediaType.application_link_format));
+                optionLst.Add(Option.Create(OptionType.ContentType, TlvContentFormat));
                 exchange.Respond(StatusCode.Content, EncodeTLV(this), optionLst.ToArray());
             }
             else//Simple Get As Resource
@@ -223,7 +226,7 @@ namespace ShareLib.CoAP.Udf
                 }
                 else//Get Relationship 
                 {
-                    optionLst.Add(Option.Create(OptionType.ContentType, (int)MediaType.application_link_format));
+                    optionLst.Add(Option.Create(OptionType.ContentType, TlvContentFormat));
                     exchange.Respond(StatusCode.Content, EncodeTLV(this), optionLst.ToArray());
                 }
             }
