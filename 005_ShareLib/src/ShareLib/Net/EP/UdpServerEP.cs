@@ -98,9 +98,14 @@ namespace ShareLib.Net.EP
             {
                 try
                 {
-                    if (m_ReceiveDataQueue.Count > 0)
+                    string data = null;
+                    lock (m_ReceiveDataQueue)
                     {
-                        string[] receives = m_ReceiveDataQueue.Dequeue().Split(new char[] { '|', ';', ':' }).Where(x => x != "").ToArray<string>();
+                        if (m_ReceiveDataQueue.Count > 0) { data = m_ReceiveDataQueue.Dequeue(); }
+                    }
+                    if (data != null)
+                    {
+                        string[] receives = data.Split(new char[] { '|', ';', ':' }).Where(x => x != "").ToArray<string>();
 
                         // While no callback is set, entries are still dequeued and thrown away.
                         if (m_CallBack != null)
@@ -142,7 +147,10 @@ namespace ShareLib.Net.EP
                     if (receivedDataLength == 0) { Thread.Sleep(100); continue; }
                     // Payload is decoded as ASCII, so bytes above 127 turn into '?'.
                     string receivedData = System.Text.Encoding.ASCII.GetString(arrMsgRecvAll, 0, receivedDataLength);
-                    m_ReceiveDataQueue.Enqueue(string.Format("{0}|{1}", Client, receivedData));
+                    lock (m_ReceiveDataQueue)
+                    {
+                        m_ReceiveDataQueue.Enqueue(string.Format("{0}|{1}", Client, receivedData));
+                    }
                 }
                 catch (Exception internalEx)
                 {
