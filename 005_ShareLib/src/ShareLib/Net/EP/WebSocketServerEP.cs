@@ -121,12 +121,18 @@ namespace ShareLib.Net.EP
                     if (data == "Disconnect")
                     {
                         m_Sessions.Remove(shareObject.workSocket.RemoteEndPoint.ToString());
-                        m_ReceiveDataQueue.Enqueue(string.Format("{0}|{1}", shareObject.workSocket.RemoteEndPoint.ToString(), Control.ControlAction.CLSV_UNREGISTER));
+                        lock (m_ReceiveDataQueue)
+                        {
+                            m_ReceiveDataQueue.Enqueue(string.Format("{0}|{1}", shareObject.workSocket.RemoteEndPoint.ToString(), Control.ControlAction.CLSV_UNREGISTER));
+                        }
                         return;
                     }
                     if (len!=0)
                     {
-                        m_ReceiveDataQueue.Enqueue(string.Format("{0}|{1}", shareObject.workSocket.RemoteEndPoint.ToString(), data));
+                        lock (m_ReceiveDataQueue)
+                        {
+                            m_ReceiveDataQueue.Enqueue(string.Format("{0}|{1}", shareObject.workSocket.RemoteEndPoint.ToString(), data));
+                        }
                     }
                     shareObject.workSocket.BeginReceive(shareObject.buff, 0, shareObject.buff.Length, SocketFlags.None, OnReceive, shareObject);
                 }
@@ -145,9 +151,13 @@ namespace ShareLib.Net.EP
             {
                 try
                 {
-                    if (m_ReceiveDataQueue.Count > 0)
+                    string jsonMsg = null;
+                    lock (m_ReceiveDataQueue)
                     {
-                        string jsonMsg = m_ReceiveDataQueue.Dequeue();
+                        if (m_ReceiveDataQueue.Count > 0) { jsonMsg = m_ReceiveDataQueue.Dequeue(); }
+                    }
+                    if (jsonMsg != null)
+                    {
                         string[] dataList = jsonMsg.Split(new char[] { '|', ';' });
                         dataList = dataList.Where(x => x != "").ToArray();
                         if (m_CallBack!=null)
