@@ -1,5 +1,8 @@
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using ShareLib;
 using ShareLib.DataBaseRequest;
 using ShareLib.Net;
@@ -63,6 +66,20 @@ public class ClientTests
             string[] list = null;
             Assert.False(ftp.ListDirectory("/", ref list));
         }
+    }
+
+    [Fact]
+    public void FtpLoginFailsWhenTheServerClosesTheConnection()
+    {
+        // a server that accepts and closes the control connection without a reply
+        var server = new TcpListener(IPAddress.Loopback, 0);
+        server.Start();
+        Task.Run(() => server.AcceptTcpClient().Close());
+        var ftp = new FTPClient { Host = "127.0.0.1", Port = ((IPEndPoint)server.LocalEndpoint).Port, UserID = "cfg", UserPW = "cpw" };
+        Task<bool> login = Task.Run(() => ftp.Login());
+        Assert.True(login.Wait(5000));
+        Assert.False(login.Result);
+        server.Stop();
     }
 
     const string Wsdl = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n" +

@@ -263,8 +263,9 @@ namespace ShareLib.Net.FTP
         #region WaitResp //主socket等待回复
         /// <summary>
         /// This polls every 100 ms until the first data arrives, then returns at the first empty
-        /// poll. If the server never answers, it keeps polling with no time limit. A reply split
-        /// across two packets with a gap between them can come back partial.
+        /// poll. If the server never answers, it keeps polling with no time limit; if it closes the
+        /// control connection first, it returns false. A reply split across two packets with a gap
+        /// between them can come back partial.
         /// </summary>
         private bool WaitResp(ref string outResp)
         {
@@ -281,6 +282,11 @@ namespace ShareLib.Net.FTP
                         if (sbResp.Length > 0)
                         {
                             break;
+                        }
+                        // Readable with nothing to read: the server has closed the connection.
+                        if (m_MainSocket.Poll(0, SelectMode.SelectRead) && m_MainSocket.Available == 0)
+                        {
+                            return false;
                         }
                         Thread.Sleep(100);
                     }
