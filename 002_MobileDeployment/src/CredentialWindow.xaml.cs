@@ -148,7 +148,7 @@ namespace MobileDeployment
 
                 case DisplayType.EAP_TLS:
                     NewData.UserName = this.txt_user.Text;
-                    NewData.Password = this.password_user.Text;
+                    NewData.UserCert = this.txt_usercert.Text;
 
                     if (this.chk_validate.IsChecked == true && this.chk_store.IsChecked == true)
                     {
