@@ -167,7 +167,7 @@ namespace MobileDeployment
 
                 case DisplayType.EAP_TTLS:
                     NewData.UserName = this.txt_user.Text;
-                    NewData.UserCert = this.txt_usercert.Text;
+                    NewData.Password = this.password_user.Text;
 
                     if (this.chk_validate.IsChecked == true && this.chk_store.IsChecked == true)
                     {
