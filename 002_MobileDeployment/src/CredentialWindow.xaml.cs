@@ -147,6 +147,7 @@ namespace MobileDeployment
                     break;
 
                 case DisplayType.EAP_TLS:
+                case DisplayType.PEAP_TLS:
                     NewData.UserName = this.txt_user.Text;
                     NewData.UserCert = this.txt_usercert.Text;
 
