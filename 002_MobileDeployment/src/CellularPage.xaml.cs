@@ -136,9 +136,9 @@ namespace MobileDeployment
 
         /// <summary>
         /// Copies the list back into CellularData in display order, so the order set with Up and
-        /// Down is what gets kept. CellularData is assigned only in UserControl_Loaded, so it is
-        /// null before that or if GetCellular returned null; Clear then throws and the catch
-        /// reports it and returns false.
+        /// Down is what gets kept. CellularData is null before UserControl_Loaded or if
+        /// GetCellular returned null; the cellular module is then created with its defaults and
+        /// the list is kept in it.
         /// </summary>
         public bool SaveData()
         {
@@ -146,7 +146,12 @@ namespace MobileDeployment
             {
                 int count = wanlist.Items.Count;
 
-                CellularData.Clear();
+                if (CellularData == null)
+                {
+                    CYVATRAHelper.InitialModule(Global.XML_CELLULAR);
+                    CellularData = CYVATRAHelper.GetCellular();
+                }
+                else CellularData.Clear();
                 for (int i = 0; i < count; i++)
                 {
                     Cellular data = (Cellular)wanlist.Items[i];
