@@ -1,3 +1,6 @@
+using System;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -17,7 +20,7 @@ namespace MobileDeployment
         {
             if (Properties.Settings.Default.IsHasPassword)
             {
-                this.password_new.Password = this.password_confirm.Password = Properties.Settings.Default.CurrentPassword;
+                this.password_new.Password = this.password_confirm.Password = SecurityWindow.StoredPassword();
                 this.password_confirm.IsEnabled =
                     chk_item1.IsEnabled = chk_item2.IsEnabled = chk_item3.IsEnabled = chk_item4.IsEnabled =
                     chk_item5.IsEnabled = chk_item6.IsEnabled = chk_item7.IsEnabled = true;
@@ -66,7 +69,7 @@ namespace MobileDeployment
                 }
 
                 Properties.Settings.Default.IsHasPassword = true;
-                Properties.Settings.Default.CurrentPassword = password_new.Password;
+                Properties.Settings.Default.CurrentPassword = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password_new.Password), null, DataProtectionScope.CurrentUser));
             }
 
             Properties.Settings.Default.ProtectedItem1 = this.chk_item1.IsChecked.Value;
