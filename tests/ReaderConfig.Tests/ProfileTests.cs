@@ -132,4 +132,26 @@ public class ProfileTests : IDisposable
         });
         foreach (string f in Directory.GetFiles(Path.GetTempPath(), name + "*")) File.Delete(f);
     }
+
+    [Fact]
+    public void AnImportThatCannotBeCopiedListsNoProfile()
+    {
+        string source = Path.Combine(Path.GetTempPath(), name + ".xml"), kept = Info.UserProfilePath;
+        File.WriteAllText(source, "<ReaderDefinition/>");
+        // a device whose profile folder is not there yet
+        Info.UserProfilePath = Path.Combine(Path.GetTempPath(), name, "user");
+        try
+        {
+            Profiles(profiles =>
+            {
+                Ui.OnFileDialog(source);
+                var boxes = Ui.OnMessageBox("OK");
+                Ui.Press(profiles, "toolBarMain", "btnImport");
+                Assert.Single(boxes());
+                Assert.DoesNotContain(name, Ui.F<ListBox>(profiles, "listBoxProfile").Items.Cast<string>());
+                Ui.Press(profiles, "toolBarMain", "btnCancel");
+            });
+        }
+        finally { Info.UserProfilePath = kept; File.Delete(source); }
+    }
 }

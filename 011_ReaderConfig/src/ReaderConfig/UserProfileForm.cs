@@ -185,6 +185,7 @@ namespace ReaderConfig
                         catch (Exception)
                         {
                             MessageBox.Show(language.STR_ImportError, language.STR_Message, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                            return;
                         }
 
                         // The name is shown without its extension to match how InitListBox lists
