@@ -34,8 +34,8 @@ namespace TaltaTo.Mobile.Utility
         /// </summary>
         public static bool Initial()
         {
-            // A registry match sets mPID and ModelID directly and skips the OS version probe and
-            // the SYSINFO read.
+            // A registry match sets mPID and ModelID directly and skips the OS version probe; its
+            // WM 6.5 or CE 6 still reads SYSINFO below, as those versions do.
             Boolean ret = CheckPlatformRegistry();
 
             if (ret == false)
@@ -102,6 +102,10 @@ namespace TaltaTo.Mobile.Utility
                     ModelID = DeviceModel.TalvaVel_UnKnown;
                 }
             }
+            else if (mPID == PlatformID.PID_WM_6_5)
+                SystemMobile.GetSysInfo(ref sysinfo);
+            else
+                SystemCE.GetSysInfo(ref sysinfo);
 
             return true;
         }

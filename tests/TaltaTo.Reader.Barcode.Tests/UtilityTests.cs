@@ -46,6 +46,18 @@ public class UtilityTests
     }
 
     [Fact]
+    public void RfidFollowsTheConfigurationOfADeviceKnownByItsRegistry()
+    {
+        // the stand-in is known by its Platform value in HKLM\Windows CE Tools (CE 6, CP60)
+        Device.Ctl("set", "DevCFG", "3111010110000000");
+        Platform.Initial();
+        Assert.True(Platform.IsRFIDExist);
+        Device.Ctl("reset", "DevCFG");
+        Platform.Initial();
+        Assert.False(Platform.IsRFIDExist);
+    }
+
+    [Fact]
     public void SipKeyboardAndButtonFollowTheCalls()
     {
         SIPHelper.ShowSIPKeyboard();
