@@ -1798,7 +1798,7 @@ namespace RAPI_EXE
                                             errorList.Add("WiFi");
                                             break;
                                         }
-                                        else if (Convert.ToString(gConfig.autoProfile, 2)[i] == '1')
+                                        else if (((gConfig.autoProfile >> (i + 1)) & 1) == 1)
                                         {
                                             sValue = "1" + sValue;
                                             break;

@@ -42,6 +42,19 @@ public class SetSettingsTests
     }
 
     [Fact]
+    public void APackageWithoutDefaultKeepsTheDefaultProfilesAutoProfileBit()
+    {
+        Agent.FreshDevice();
+        Agent.Description("WiFi");
+        File.Copy(Path.Combine(Dir, "WiFi.xml"), Agent.Settings + "WiFi.xml", true);
+        Agent.Run("SetSettings", "WiFi", "Invisible");
+        Agent.Run("SetSettings", "WiFi", "Invisible");
+
+        Agent.Run("GetSettings", "WiFi");
+        Assert.Equal("false", Agent.Val(First(Agent.Xml("WiFi"), "ScuProfile", "ProfileName", "Default"), "AutoProfileSelect"));
+    }
+
+    [Fact]
     public void AChangedButtonIsSetAndReadBackAsCustom()
     {
         Agent.FreshDevice();
