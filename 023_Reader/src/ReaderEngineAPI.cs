@@ -1214,11 +1214,11 @@ namespace Reader
                     nativeResult = 0;
 
                     nativeResult = NativeDll._ReaderEngineAPI.SeparatorEan128(rw, ref enable, ref separator);
-                    if (nativeResult == 1) returnValue = 1;
+                    if (nativeResult == 0) returnValue = 0;
                     else
                     {
                         errCode = nativeResult;
-                        returnValue = 0;
+                        returnValue = 1;
                     }
                 }
                 else returnValue = ERROR_NOSUPPORT;
