@@ -825,14 +825,14 @@ namespace Reader
             errCode = 0;
             nativeResult = 0;
             nativeResult = NativeDll._ReaderEngineAPI.SeparatorEan128(rw, ref enable, ref separator);
-            // A native 1 is success and is returned as 1, and any other value is stored as the
-            // error.
-            if (nativeResult == 1)
-                return 1;
+            // A native 0 is success and is returned as 0, and any other value is stored as the
+            // error and 1 is returned.
+            if (nativeResult == 0)
+                return 0;
             else
             {
                 errCode = nativeResult;
-                return 0;
+                return 1;
             }
         }
 

@@ -49,6 +49,15 @@ public class ReaderEngineAPITests
     }
 
     [Fact]
+    public void Gs1SeparatorReportsSuccessAsZeroAndAFailureAsOne()
+    {
+        int enable = 1, separator = 0;
+        Assert.Equal(0, ReaderEngineAPI.SeparatorEan128(ReaderEngineAPI.WRITE_PARAM, ref enable, ref separator));
+        Assert.Equal(1, ReaderEngineAPI.SeparatorEan128(0, ref enable, ref separator));
+        Assert.Equal(2, ReaderEngineAPI.GetErrorCode());
+    }
+
+    [Fact]
     public void PrefixAndSuffixGoOutAndComeBackAsHexPairs()
     {
         string prefix = "0D0A", suffix = "";
