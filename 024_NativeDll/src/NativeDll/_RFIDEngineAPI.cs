@@ -10,11 +10,11 @@ namespace NativeDll
     public class _RFIDEngineAPI
     {
         /// <summary>
-        /// The outBuf string is marshalled as a wide-character buffer that the native code writes
-        /// into. The wrapper reads the converted text back from that same string object.
+        /// The outBuf array is the wide-character buffer that the native code writes into. The
+        /// wrapper reads the converted text back from that same array.
         /// </summary>
-        [DllImport("Coredll.dll", EntryPoint = "MultiByteToWideChar", CharSet = CharSet.Auto)]
-        public static extern int MultiByteToWideChar(uint CodePage, uint dwFlags, byte[] inBuf, int inBufLen, [MarshalAs(UnmanagedType.LPWStr)] string outBuf, int outBufLen);
+        [DllImport("Coredll.dll", EntryPoint = "MultiByteToWideChar", CharSet = CharSet.Unicode)]
+        public static extern int MultiByteToWideChar(uint CodePage, uint dwFlags, byte[] inBuf, int inBufLen, [Out] char[] outBuf, int outBufLen);
         [DllImport("RfidDll_CE.dll", EntryPoint = "Beeper", CharSet = CharSet.Auto)]
         public static extern int Beeper(int mode, byte[] path);
         [DllImport("RfidDll_CE.dll", EntryPoint = "InitReader", CharSet = CharSet.Auto)]

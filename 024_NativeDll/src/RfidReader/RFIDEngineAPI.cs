@@ -57,21 +57,20 @@ namespace RfidReader
         {
             errCode = 0;
             nativeResult = 0;
-            // The output string starts as one blank character per input byte, so the native call
-            // can produce at most input.Length characters.
+            // The output buffer holds one character per input byte, so the native call can
+            // produce at most input.Length characters.
             char[] chArray1 = new char[input.Length];
-            string text1 = new string(chArray1);
             // The count passed includes the trailing zero byte that callers append. The count
             // returned therefore includes the terminator, and it is removed below.
-            nativeResult = NativeDll._RFIDEngineAPI.MultiByteToWideChar(CP_ACP, 1, input, input.Length, text1, text1.Length);
+            nativeResult = NativeDll._RFIDEngineAPI.MultiByteToWideChar(CP_ACP, 1, input, input.Length, chArray1, chArray1.Length);
             if (nativeResult <= 0)
             {
                 errCode = nativeResult;
                 return 0;
             }
-            // Example: a 5-byte input of four bytes plus a zero returns 5, and Substring(0, 4)
-            // keeps the four characters.
-            output = text1.Substring(0, nativeResult - 1);
+            // Example: a 5-byte input of four bytes plus a zero returns 5, and the first 4
+            // characters are kept.
+            output = new string(chArray1, 0, nativeResult - 1);
             return 1;
         }
 
