@@ -594,17 +594,16 @@ namespace Reader
             errCode = 0;
             nativeResult = 0;
             char[] buf = new char[input.Length];
-            string str1 = new String(buf);
             // Code page 0 and flag 1 are passed straight to the native MultiByteToWideChar, with
-            // str1 as the receiving buffer sized to input.Length characters. A result of 0 or less
+            // buf as the receiving buffer sized to input.Length characters. A result of 0 or less
             // is stored as the error code.
-            nativeResult = NativeDll._ReaderEngineAPI.MultiByteToWideChar(0u, 1u, input, input.Length, str1, str1.Length);
+            nativeResult = NativeDll._ReaderEngineAPI.MultiByteToWideChar(0u, 1u, input, input.Length, buf, buf.Length);
             if (nativeResult > 0)
             {
                 // The input array carries one extra zero byte, so the converted count includes
                 // that terminator and nativeResult - 1 removes it. For example, 5 data bytes are sent as 6,
                 // the call returns 6, and 5 characters are kept.
-                output = str1.Substring(0, nativeResult - 1);
+                output = new string(buf, 0, nativeResult - 1);
                 return 1;
             }
             else

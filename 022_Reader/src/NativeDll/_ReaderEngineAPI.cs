@@ -12,11 +12,11 @@ namespace NativeDll
     public class _ReaderEngineAPI
     {
         /// <summary>
-        /// The outBuf string is the wide-character buffer that the native code writes into; the
-        /// wrapper reads the converted text back from that same string object.
+        /// The outBuf array is the wide-character buffer that the native code writes into; the
+        /// wrapper reads the converted text back from that same array.
         /// </summary>
-        [DllImport("Coredll.dll", EntryPoint = "MultiByteToWideChar", CharSet = CharSet.Auto)]
-        public static extern int MultiByteToWideChar(uint CodePage, uint dwFlags, byte[] inBuf, int inBufLen, [MarshalAs(UnmanagedType.LPWStr)] string outBuf, int outBufLen);
+        [DllImport("Coredll.dll", EntryPoint = "MultiByteToWideChar", CharSet = CharSet.Unicode)]
+        public static extern int MultiByteToWideChar(uint CodePage, uint dwFlags, byte[] inBuf, int inBufLen, [Out] char[] outBuf, int outBufLen);
         [DllImport("ReaderDll_CE.dll", EntryPoint = "InitReaderForNet", CharSet = CharSet.Auto)]
         public static extern int InitReaderForNet();
         [DllImport("ReaderDll_CE.dll", EntryPoint = "ReleaseReader", CharSet = CharSet.Auto)]
