@@ -340,15 +340,14 @@ namespace RFIDTool
 
         /// <summary>
         /// Converts ANSI bytes to UTF-16 through the native MultiByteToWideChar, writing into a
-        /// string preallocated with input.Length NUL characters.
+        /// char buffer of input.Length characters.
         /// </summary>
         private static int ConvertByteToWideChar(byte[] input, ref string output)
         {
             errCode = 0;
             returnValue = 0;
             char[] chars = new char[input.Length];
-            string wide = new string(chars);
-            returnValue = RFIDWM._RfidEngineAPI.MultiByteToWideChar(CP_ACP, 0, input, input.Length, wide, wide.Length);
+            returnValue = RFIDWM._RfidEngineAPI.MultiByteToWideChar(CP_ACP, 0, input, input.Length, chars, chars.Length);
             if (returnValue == 1 | returnValue < 0)
             {
                 errCode = returnValue;
@@ -356,7 +355,7 @@ namespace RFIDTool
             }
             // The native count includes the terminator added by GetOutputRecord. Dropping one
             // character leaves only the text. For a 6-byte input, 6 - 1 gives 5 characters.
-            output = wide.Substring(0, returnValue - 1);
+            output = new string(chars, 0, returnValue - 1);
             return 0;
         }
     }

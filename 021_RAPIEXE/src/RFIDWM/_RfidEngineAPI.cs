@@ -59,8 +59,8 @@ namespace RFIDWM
 		/// Comes from coredll.dll, so this declaration only resolves on the Windows CE device and
 		/// not on a desktop.
 		/// </summary>
-		[DllImport("coredll.dll")]
-		public static extern int MultiByteToWideChar( int CodePage, int dwFlags, byte[] lpMultiByteStr, int cchMultiByte, [MarshalAs(UnmanagedType.LPWStr)] string lpWideCharStr, int cchWideChar ); 
+		[DllImport("coredll.dll", CharSet = CharSet.Unicode)]
+		public static extern int MultiByteToWideChar( int CodePage, int dwFlags, byte[] lpMultiByteStr, int cchMultiByte, [Out] char[] lpWideCharStr, int cchWideChar ); 
 	
 	
 		//--------------------RFID Function Part
