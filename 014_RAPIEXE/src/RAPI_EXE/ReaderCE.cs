@@ -98,14 +98,14 @@ namespace RAPI_EXE
             /// <summary>
             /// Convert from Byte array to DotNet Unicode string
             /// </summary>
-            [DllImport("coredll.dll")]
+            [DllImport("coredll.dll", CharSet = CharSet.Unicode)]
             extern public static int MultiByteToWideChar
             (
                 int CodePage,
                 int dwFlags,
                 byte[] lpMultiByteStr,
                 int cchMultiByte,
-                [MarshalAs(UnmanagedType.LPWStr)] String lpWideCharStr,
+                [Out] Char[] lpWideCharStr,
                 int cchWideChar
             );
 

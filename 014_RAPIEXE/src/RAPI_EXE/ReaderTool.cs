@@ -99,7 +99,7 @@ namespace RAPI_EXE
         private static OperatingSystem opSys = new OperatingSystem(Environment.OSVersion.Platform, Environment.OSVersion.Version);
         /// <summary>
         /// Converts an ANSI byte buffer to a string with MultiByteToWideChar, using code page 0
-        /// (CP_ACP) and no flags. The target is a string of input.Length NUL chars, and the native
+        /// (CP_ACP) and no flags. The target is a buffer of input.Length chars, and the native
         /// call fills it in place.
         /// </summary>
         private static int ConvertByteToWideChar(byte[] input, ref string output)
@@ -109,15 +109,14 @@ namespace RAPI_EXE
                 errCode = 0;
                 nativeResult = 0;
                 Char[] cc = new Char[input.Length];
-                String str = new String(cc);
                 
                 nativeResult = ReaderWM._ReaderEngineAPI.MultiByteToWideChar(
                     CP_ACP,
                     0,
                     input,
                     input.Length,
-                    str,
-                    str.Length);
+                    cc,
+                    cc.Length);
                 // A result of 1 means only the terminator was converted, so there is no text. A
                 // negative result is a native error. Both leave output unchanged and return 1.
                 if (nativeResult == 1 || nativeResult < 0)
@@ -128,7 +127,7 @@ namespace RAPI_EXE
 
                 // The converted count includes the terminating NUL, so one char is dropped.
                 // Example: 5 data bytes plus a trailing 0 convert to 6 chars, and output gets 5.
-                output = str.Substring(0, nativeResult - 1);
+                output = new String(cc, 0, nativeResult - 1);
                 return 0;
             }
             catch
@@ -2611,22 +2610,21 @@ namespace RAPI_EXE
                     errCode = 0;
                     nativeResult = 0;
                     Char[] cc = new Char[input.Length];
-                    String str = new String(cc);
 
                     nativeResult = ReaderWM._ReaderEngineAPI.MultiByteToWideChar(
                         CP_ACP,
                         0,
                         input,
                         input.Length,
-                        str,
-                        str.Length);
+                        cc,
+                        cc.Length);
                     if (nativeResult == 1 || nativeResult < 0)
                     {
                         errCode = nativeResult;
                         return 1;
                     }
 
-                    output = str.Substring(0, nativeResult - 1);
+                    output = new String(cc, 0, nativeResult - 1);
                     return 0;
                 }
                 catch

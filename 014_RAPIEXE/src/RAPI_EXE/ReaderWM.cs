@@ -72,8 +72,8 @@ namespace RAPI_EXE
             /// coredll.dll is the Windows CE system library, so this import only resolves on that
             /// platform.
             /// </summary>
-            [DllImport("coredll.dll")]
-            public static extern int MultiByteToWideChar(int CodePage, int dwFlags, byte[] lpMultiByteStr, int cchMultiByte, [MarshalAs(UnmanagedType.LPWStr)]String lpWideCharStr, int cchWideChar);
+            [DllImport("coredll.dll", CharSet = CharSet.Unicode)]
+            public static extern int MultiByteToWideChar(int CodePage, int dwFlags, byte[] lpMultiByteStr, int cchMultiByte, [Out] Char[] lpWideCharStr, int cchWideChar);
 
             /// <summary>
             /// codeType is an out value filled in by the native side, and bufSize must not exceed
