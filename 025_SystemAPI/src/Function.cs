@@ -2,6 +2,7 @@ namespace SystemAPI
 {
     using System;
     using System.Runtime.InteropServices;
+    using System.Text;
 
     /// <summary>
     /// Thin P/Invoke layer over SystemCE.dll: every member maps one native export, and the int
@@ -26,7 +27,7 @@ namespace SystemAPI
         /// called.
         /// </summary>
         [DllImport("SystemCE.dll", EntryPoint="GetSysDevName")]
-        public static extern int GetSysDevName([MarshalAs(UnmanagedType.LPWStr)] string pdevname, byte namesize);
+        public static extern int GetSysDevName([MarshalAs(UnmanagedType.LPWStr)] StringBuilder pdevname, byte namesize);
         [DllImport("SystemCE.dll", CharSet=CharSet.Auto)]
         public static extern int SetInitLoaderBind(char[] pKEYBIND);
         [DllImport("SystemCE.dll", CharSet=CharSet.Auto)]
