@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Text;
 using DataType.DataStruct;
 
 namespace SystemAPI
@@ -24,7 +25,7 @@ namespace SystemAPI
 		/// namesize is a byte, so no size above 255 can be passed.
 		/// </summary>
 		[DllImport("SystemMobile.dll")]
-		public static extern int GetSysDevName([MarshalAs(UnmanagedType.LPWStr)] string pdevname, byte namesize);
+		public static extern int GetSysDevName([MarshalAs(UnmanagedType.LPWStr)] StringBuilder pdevname, byte namesize);
 
 		[DllImport("SystemMobile.dll", CharSet = CharSet.Auto)]
 		public static extern int SetInitLoaderBind(char[] pKEYBIND);
