@@ -2138,10 +2138,10 @@ namespace RAPI_EXE
                             else
                             {
                                 iResult = Member.AddConfig(config1);
-                                if (iResult == 1)
+                                if (iResult == 1 || config1.configName == "Default")
                                 {
-                                    // "Default" survives deletion, so once the add returns, it is
-                                    // also modified to take on the package values.
+                                    // "Default" survives deletion, so whatever the add returns, it
+                                    // is also modified to take on the package values.
                                     if (config1.configName == "Default")
                                     {
                                         iResult = Member.ModifyConfig(config1.configName, config1);

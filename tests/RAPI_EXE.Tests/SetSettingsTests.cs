@@ -55,6 +55,23 @@ public class SetSettingsTests
     }
 
     [Fact]
+    public void AChangedDefaultProfileIsAppliedWhileAnotherProfileIsActive()
+    {
+        Agent.FreshDevice();
+        Agent.Description("WiFi");
+        File.Copy(Path.Combine(Dir, "WiFi.xml"), Agent.Settings + "WiFi.xml", true);
+        Agent.Run("SetSettings", "WiFi", "Invisible");
+        Agent.Run("GetSettings", "WiFi");
+        var wifi = Agent.Xml("WiFi");
+        First(wifi, "ScuProfile", "ProfileName", "Default").Element("SSID").Value = "Lobby";
+        Agent.Save("WiFi", wifi);
+        Agent.Run("SetSettings", "WiFi", "Invisible");
+
+        Agent.Run("GetSettings", "WiFi");
+        Assert.Equal("Lobby", Agent.Val(First(Agent.Xml("WiFi"), "ScuProfile", "ProfileName", "Default"), "SSID"));
+    }
+
+    [Fact]
     public void AChangedButtonIsSetAndReadBackAsCustom()
     {
         Agent.FreshDevice();
