@@ -354,6 +354,48 @@ public class MainFormTests : IDisposable
         }
     }
 
+    [Fact]
+    public void ARefusedProfileKeepsTheOemCodes()
+    {
+        var ident = Registry.LocalMachine.CreateSubKey("Ident");
+        ident.SetValue("OrigName", "Taurus");
+        Device.Ctl("set", "KeypadType", "3");
+        ResetProduct();
+        string path = ButtonSettingControl.GetUserProfilePathName("Other");   // a CP60 profile: refused on the Taurus
+        try
+        {
+            Start();
+            ButtonSettingControl.GetInstance().SaveUserProfile(Grid("dataGridNormalMode").GetButtonItemList().Cast<ButtonInfo>().ToList(), null, "Other");
+            File.WriteAllText(path, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(path), "<ProductID>[0-9]+</ProductID>", "<ProductID>8</ProductID>"));
+
+            Ui.OnDialog<SendOEMCodeForm>(d =>
+            {
+                Device.Find<CheckBox>(d, "chkSendBlueOEMCode").Checked = false;
+                Ui.Press(d, "toolBarMain", "btnOK");
+            });
+            Menu("muiSendOEMCode");
+            Ui.OnDialog<UserProfileForm>(d =>
+            {
+                Device.Find<ListBox>(d, "listBoxProfile").SelectedItem = "Other";
+                Ui.Press(d, "toolBarMain", "btnOK");
+            });
+            Ui.OnMessageBox("OK");   // keypad type / product do not match
+            Menu("muiUserProfile");
+            Assert.Equal("Device Setting", Device.Find<Label>(form, "labProfileName").Text);
+
+            Menu("muiWrite2Device");
+            Assert.Equal("0", Device.Ctl("get", "KeypadMode.1"));   // the blue key's choice still holds
+        }
+        finally
+        {
+            File.Delete(path);
+            Dispose();
+            ident.SetValue("OrigName", "CP60");
+            Device.Ctl("reset", "KeypadType");
+            ResetProduct();
+        }
+    }
+
     /// The product is detected once per run; a test that changes it starts the detection again.
     static void ResetProduct()
     {

@@ -185,16 +185,6 @@ namespace ButtonAssignment.Setting
                 return null;
             }
 
-            // remove it, reload from the file
-            if (m_ButtonOEMCodeList != null)
-            {
-                // The current OEM list is emptied in place before reading, so any caller still
-                // holding that list sees it empty. A load that fails below leaves no OEM codes at
-                // all.
-                m_ButtonOEMCodeList.Clear();
-            }
-            m_ButtonOEMCodeList = null;
-
             ButtonSetting settingObj = (ButtonSetting)XMLSerializerHelper.Read<ButtonSetting>(path);
             if (settingObj == null)
             {
@@ -212,6 +202,16 @@ namespace ButtonAssignment.Setting
             {
                 return null;
             }
+
+            // remove it, reload from the file
+            if (m_ButtonOEMCodeList != null)
+            {
+                // The current OEM list is emptied in place once the profile has passed the checks
+                // above, so any caller still holding that list sees it empty. A load that fails
+                // above keeps the current OEM codes.
+                m_ButtonOEMCodeList.Clear();
+            }
+            m_ButtonOEMCodeList = null;
 
             List<ButtonInfo> buttonList = new List<ButtonInfo>();
 
