@@ -165,6 +165,41 @@ public class MainFormTests : IDisposable
     }
 
     [Fact]
+    public void TheBrowserShowsEachProgramsIconListingAfterListing()
+    {
+        string name = "Programs" + System.Diagnostics.Process.GetCurrentProcess().Id;
+        Directory.CreateDirectory(@"\USER_DATA\" + name);
+        for (int i = 0; i < 30; i++) File.WriteAllText(@"\USER_DATA\" + name + @"\p" + i + ".exe", "program " + i);
+        try
+        {
+            Start();
+            int[] icons = null;
+            Edit(EButtonID.N1, d =>
+            {
+                Device.Find<RadioButton>(d, "radioLaunchApplication").PerformClick();
+                Ui.OnDialog<OpenFileDialogEx>(browse =>
+                {
+                    var folders = Device.Find<ComboBox>(browse, "cobFolderList");
+                    folders.SelectedItem = "USER_DATA";
+                    for (int i = 0; i < 10; i++) { folders.SelectedItem = name; folders.SelectedItem = "..."; }
+                    folders.SelectedItem = name;
+                    var list = Device.Find<ListView>(browse, "listView");
+                    icons = list.Items.Cast<ListViewItem>().Select(item => item.ImageIndex).ToArray();
+                    list.Items[0].Selected = true;
+                    Ui.Press(browse, "toolBarMain", "btnOk");
+                });
+                Device.Find<Button>(d, "btnBrowseApplication").PerformClick();
+            });
+            Assert.Equal(30, icons.Length);
+            Assert.Equal(30, icons.Distinct().Count());   // each program its own icon, the 11th time too
+        }
+        finally
+        {
+            Directory.Delete(@"\USER_DATA\" + name, true);
+        }
+    }
+
+    [Fact]
     public void ResetShowsAndWritesTheDefaults()
     {
         Device.Ctl("set", "Button.A.0", "0,33,0,1,");

@@ -39,6 +39,9 @@ namespace ButtonAssignment.UI
         [DllImport("coredll.dll", EntryPoint = "SHGetFileInfo")]
         public static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbSizeFileInfo, uint uFlags);
 
+        [DllImport("coredll.dll", EntryPoint = "DestroyIcon")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
 
         private const uint SHGFI_ICON = 0x100; // get icon    
         private const uint SHGFI_LARGEICON = 0x0; // get large icon    
@@ -511,8 +514,8 @@ namespace ButtonAssignment.UI
 
 
         /// <summary>
-        /// Returns 0 and leaves icon unchanged when SHGetFileInfo fails. The icon wraps the shell
-        /// handle and does not copy it.
+        /// Returns 0 and leaves icon unchanged when SHGetFileInfo fails. The icon is a copy, and the
+        /// shell handle is destroyed.
         /// </summary>
         private uint GetIconsFormFile(string filename,uint uFlags,ref Icon icon)
         {
@@ -526,7 +529,8 @@ namespace ButtonAssignment.UI
                 return 0;
             }
 
-            icon = Icon.FromHandle(si.hIcon);
+            icon = (Icon)Icon.FromHandle(si.hIcon).Clone();
+            DestroyIcon(si.hIcon);
           
             return 1;
         }
