@@ -493,8 +493,8 @@ namespace ButtonAssignment.UI
         }
 
         /// <summary>
-        /// The return value is always 1; on failure the icon stays null and dir still adds it to
-        /// the image list.
+        /// The return value is always 1; on failure the icon stays null and dir adds no image for
+        /// it.
         /// </summary>
         public uint GetSmallIconFormFile(string filename , ref Icon large_icon)
         {
