@@ -17,12 +17,15 @@ namespace ButtonAssignment.ButtonControl.Helper
                 return false;
 
             // The image is registered before the lookup and removed again if the factory has no
-            // button for this ID, so no orphan images remain.
+            // button for this ID and no earlier call registered one for this key, so no orphan
+            // images remain and a listed key keeps its image.
+            bool imageAdded = ButtonInfoHelper.GetDefaultButtonImage(scanKey) == null;
             ButtonInfoHelper.AddDefaultButtonImage(scanKey, buttonImage);
             Setting.ButtonInfo info = ButtonAssignment.Button.ButtonAssignamentFactory.GetInstance().GetDefaultButton(keypadMode, scanKey, buttonID);
             if (info == null)
             {
-                ButtonInfoHelper.RemoveDefaultButtonImage(scanKey);
+                if (imageAdded)
+                    ButtonInfoHelper.RemoveDefaultButtonImage(scanKey);
                 return false;
             }
             info.ScanKey = scanKey;
