@@ -2124,6 +2124,15 @@ namespace RAPI_EXE
                                     log.WriteLog("SetSettings WiFi", "SetEAPTTLSCred", "Fail");
                                 }
                             }
+                            else if (config1.eapType == Member.EAPTYPE.EAP_PEAPTLS)
+                            {
+                                iResult = Member.SetPEAPTLSCred(ref config1, ScuProfile[i].UserName,
+                                                        ScuProfile[i].UserCert, (Member.CERTLOCATION)ScuProfile[i].CertLocation, ScuProfile[i].CaCert);
+                                if (iResult != 1)
+                                {
+                                    log.WriteLog("SetSettings WiFi", "SetPEAPTLSCred", "Fail");
+                                }
+                            }
 
                             // The active profile was kept during deletion, so it is updated in
                             // place. All other profiles are added.

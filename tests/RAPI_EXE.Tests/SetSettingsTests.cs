@@ -55,7 +55,7 @@ public class SetSettingsTests
     }
 
     [Fact]
-    public void AChangedDefaultProfileIsAppliedWhileAnotherProfileIsActive()
+    public void AChangedDefaultAndAPeapTlsProfileAreAppliedWhileAnotherProfileIsActive()
     {
         Agent.FreshDevice();
         Agent.Description("WiFi");
@@ -64,11 +64,16 @@ public class SetSettingsTests
         Agent.Run("GetSettings", "WiFi");
         var wifi = Agent.Xml("WiFi");
         First(wifi, "ScuProfile", "ProfileName", "Default").Element("SSID").Value = "Lobby";
+        var store = First(wifi, "ScuProfile", "ProfileName", "Store");
+        store.Element("Authentication").Value = "7";
+        store.SetElementValue("UserCert", "clerk.cer");
         Agent.Save("WiFi", wifi);
         Agent.Run("SetSettings", "WiFi", "Invisible");
 
         Agent.Run("GetSettings", "WiFi");
-        Assert.Equal("Lobby", Agent.Val(First(Agent.Xml("WiFi"), "ScuProfile", "ProfileName", "Default"), "SSID"));
+        wifi = Agent.Xml("WiFi");
+        Assert.Equal("Lobby", Agent.Val(First(wifi, "ScuProfile", "ProfileName", "Default"), "SSID"));
+        Assert.Equal("clerk.cer", Agent.Val(First(wifi, "ScuProfile", "ProfileName", "Store"), "UserCert"));
     }
 
     [Fact]
