@@ -2147,17 +2147,14 @@ namespace RAPI_EXE
                             else
                             {
                                 iResult = Member.AddConfig(config1);
-                                if (iResult == 1 || config1.configName == "Default")
+                                // "Default" survives deletion, so whatever the add returns, it
+                                // is also modified to take on the package values.
+                                if (config1.configName == "Default")
                                 {
-                                    // "Default" survives deletion, so whatever the add returns, it
-                                    // is also modified to take on the package values.
-                                    if (config1.configName == "Default")
+                                    iResult = Member.ModifyConfig(config1.configName, config1);
+                                    if (iResult != 1)
                                     {
-                                        iResult = Member.ModifyConfig(config1.configName, config1);
-                                        if (iResult != 1)
-                                        {
-                                            log.WriteLog("SetSettings WiFi", "ModifyConfig", "Fail");
-                                        }
+                                        log.WriteLog("SetSettings WiFi", "ModifyConfig", "Fail");
                                     }
                                 }
                             }
