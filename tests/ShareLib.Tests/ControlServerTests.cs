@@ -1,8 +1,12 @@
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using ShareLib;
 using ShareLib.Control;
 using ShareLib.DeviceClient;
+using ShareLib.Net.EP;
 using ShareLib.Talvavel.InfoProvider;
 using Xunit;
 
@@ -125,5 +129,37 @@ public class ControlServerTests
             Assert.Contains("Total OnLine Ctrl : 1", log);
         }
         finally { server.Stop(); }
+    }
+
+    /// A client of the control endpoint on 127.0.0.1 that has done the WebSocket handshake.
+    static Socket WebSocketClient(int port)
+    {
+        var s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp) { ReceiveTimeout = 3000 };
+        s.Connect(IPAddress.Loopback, port);
+        s.Send(Encoding.ASCII.GetBytes("GET / HTTP/1.1\r\nHost: 127.0.0.1\r\nUpgrade: websocket\r\nConnection: Upgrade\r\n" +
+            "Sec-WebSocket-Key: dGhlIHNhbXBsZSBub25jZQ==\r\nSec-WebSocket-Version: 13\r\n\r\n"));
+        var reply = new byte[1024];
+        Assert.StartsWith("HTTP/1.1 101", Encoding.ASCII.GetString(reply, 0, s.Receive(reply)));
+        return s;
+    }
+
+    [Fact]
+    public void TheControlEndpointGoesOnAcceptingAfterAClientResetsWhileConnecting()
+    {
+        var ep = new WebSocketServerEP();
+        int port = Loopback.FreePort();
+        Assert.True(ep.Start(IPAddress.Loopback, port));
+        try
+        {
+            for (int i = 0; i < 5; i++)
+            {
+                var reset = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp) { LingerState = new LingerOption(true, 0) };
+                reset.Connect(IPAddress.Loopback, port);
+                reset.Close();
+            }
+            // a client that connects after them is still served
+            using (Socket client = WebSocketClient(port)) { }
+        }
+        finally { ep.Stop(); }
     }
 }

@@ -93,14 +93,23 @@ namespace ShareLib.Net.EP
         }
         private void OnAccept(IAsyncResult ar)
         {
+            Socket socket = (Socket)ar.AsyncState;
             try
             {
-                Socket socket = (Socket)ar.AsyncState;
                 Socket workSocket = socket.EndAccept(ar);
                 BaseShareObject shareObj = new WebSocketShareObject();
                 shareObj.workSocket = workSocket;
                 m_Sessions.Add(workSocket.RemoteEndPoint.ToString(), shareObj);
                 shareObj.workSocket.BeginReceive(shareObj.buff, 0, shareObj.buff.Length, SocketFlags.None, OnReceive, shareObj);
+            }
+            catch (Exception ex)
+            {
+                ShowMsg(string.Format("[{0}]->[{1}] Exception : {2}", "WebSocketServerEP", "OnAccept", ex.Message));
+            }
+            // The next connection is accepted even when this one failed; after Stop has closed the
+            // listening socket, BeginAccept throws and accepting ends.
+            try
+            {
                 socket.BeginAccept(OnAccept, socket);
             }
             catch (Exception ex)
