@@ -7,6 +7,7 @@ using ShareLib;
 using ShareLib.Control;
 using ShareLib.DeviceClient;
 using ShareLib.Net.EP;
+using ShareLib.Net.Message;
 using ShareLib.Talvavel.InfoProvider;
 using Xunit;
 
@@ -141,6 +142,28 @@ public class ControlServerTests
         var reply = new byte[1024];
         Assert.StartsWith("HTTP/1.1 101", Encoding.ASCII.GetString(reply, 0, s.Receive(reply)));
         return s;
+    }
+
+    [Fact]
+    public void TheControlEndpointClosesTheConnectionOfAClientThatLeaves()
+    {
+        var ep = new WebSocketServerEP();
+        int port = Loopback.FreePort();
+        Assert.True(ep.Start(IPAddress.Loopback, port));
+        try
+        {
+            // one client sends a close frame (masked, no payload), the other closes its side of the connection
+            using (Socket framed = WebSocketClient(port), plain = WebSocketClient(port))
+            {
+                framed.Send(new byte[] { 0x88, 0x80, 1, 2, 3, 4 });
+                plain.Shutdown(SocketShutdown.Send);
+                // the server closes each connection (the read ends, it does not time out) and forgets the client
+                Assert.Equal(0, framed.Receive(new byte[16]));
+                Assert.Equal(0, plain.Receive(new byte[16]));
+                Assert.False(ep.Send(new BaseMessage { Action = 5 }, plain.LocalEndPoint));
+            }
+        }
+        finally { ep.Stop(); }
     }
 
     [Fact]

@@ -134,6 +134,7 @@ namespace ShareLib.Net.EP
                         {
                             m_ReceiveDataQueue.Enqueue(string.Format("{0}|{1}", shareObject.workSocket.RemoteEndPoint.ToString(), Control.ControlAction.CLSV_UNREGISTER));
                         }
+                        shareObject.workSocket.Close();
                         return;
                     }
                     if (len!=0)
@@ -144,6 +145,12 @@ namespace ShareLib.Net.EP
                         }
                     }
                     shareObject.workSocket.BeginReceive(shareObject.buff, 0, shareObject.buff.Length, SocketFlags.None, OnReceive, shareObject);
+                }
+                else
+                {
+                    // The client closed its connection: its session ends and its socket is closed.
+                    m_Sessions.Remove(shareObject.workSocket.RemoteEndPoint.ToString());
+                    shareObject.workSocket.Close();
                 }
             }
             catch (Exception ex)
