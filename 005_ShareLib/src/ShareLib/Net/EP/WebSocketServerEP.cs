@@ -64,11 +64,15 @@ namespace ShareLib.Net.EP
             try
             {
                 string epKey = target.ToString();
-                if (!m_Sessions.ContainsKey(epKey))
+                BaseShareObject sobj;
+                lock (m_Sessions)
                 {
-                    return false;
+                    if (!m_Sessions.ContainsKey(epKey))
+                    {
+                        return false;
+                    }
+                    sobj = m_Sessions[epKey];
                 }
-                BaseShareObject sobj = m_Sessions[epKey];
                 sobj.Send(msg.ToString());
                 return true;
             }
@@ -99,7 +103,10 @@ namespace ShareLib.Net.EP
                 Socket workSocket = socket.EndAccept(ar);
                 BaseShareObject shareObj = new WebSocketShareObject();
                 shareObj.workSocket = workSocket;
-                m_Sessions.Add(workSocket.RemoteEndPoint.ToString(), shareObj);
+                lock (m_Sessions)
+                {
+                    m_Sessions.Add(workSocket.RemoteEndPoint.ToString(), shareObj);
+                }
                 shareObj.workSocket.BeginReceive(shareObj.buff, 0, shareObj.buff.Length, SocketFlags.None, OnReceive, shareObj);
             }
             catch (Exception ex)
@@ -129,7 +136,10 @@ namespace ShareLib.Net.EP
                     len = shareObject.Decode(len, ref data);
                     if (data == "Disconnect")
                     {
-                        m_Sessions.Remove(shareObject.workSocket.RemoteEndPoint.ToString());
+                        lock (m_Sessions)
+                        {
+                            m_Sessions.Remove(shareObject.workSocket.RemoteEndPoint.ToString());
+                        }
                         lock (m_ReceiveDataQueue)
                         {
                             m_ReceiveDataQueue.Enqueue(string.Format("{0}|{1}", shareObject.workSocket.RemoteEndPoint.ToString(), Control.ControlAction.CLSV_UNREGISTER));
@@ -149,7 +159,10 @@ namespace ShareLib.Net.EP
                 else
                 {
                     // The client closed its connection: its session ends and its socket is closed.
-                    m_Sessions.Remove(shareObject.workSocket.RemoteEndPoint.ToString());
+                    lock (m_Sessions)
+                    {
+                        m_Sessions.Remove(shareObject.workSocket.RemoteEndPoint.ToString());
+                    }
                     shareObject.workSocket.Close();
                 }
             }
@@ -200,12 +213,16 @@ namespace ShareLib.Net.EP
         {
             try
             {
-                if (!m_Sessions.ContainsKey(endPoint))
+                BaseShareObject so;
+                lock (m_Sessions)
                 {
-                    return;
+                    if (!m_Sessions.ContainsKey(endPoint))
+                    {
+                        return;
+                    }
+                    so = m_Sessions[endPoint];
+                    m_Sessions.Remove(endPoint.ToString());
                 }
-                BaseShareObject so = m_Sessions[endPoint];
-                m_Sessions.Remove(endPoint.ToString());
                 so.workSocket.Shutdown(SocketShutdown.Both);
             }
             catch (Exception ex)
