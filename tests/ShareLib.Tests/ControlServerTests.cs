@@ -6,6 +6,7 @@ using System.Threading;
 using ShareLib;
 using ShareLib.Control;
 using ShareLib.DeviceClient;
+using ShareLib.Info;
 using ShareLib.Net.EP;
 using ShareLib.Net.Message;
 using ShareLib.Talvavel.InfoProvider;
@@ -130,6 +131,33 @@ public class ControlServerTests
             Assert.Contains("Total OnLine Ctrl : 1", log);
         }
         finally { server.Stop(); }
+    }
+
+    [Fact]
+    public void ADeviceIsRegisteredOnlyWhenTheServerAnswersSuccess()
+    {
+        Loopback.Use();
+        var info = new InfoServer();
+        Assert.True(info.ReadInfo(Loopback.SettingsFile("http://127.0.0.1:" + Loopback.FreePort() + "/")));
+        Assert.True(info.Start());
+        var provider = new InfoProvider_CP55();
+        try { Assert.True(provider.Open()); } finally { info.Stop(); }
+        // the server at the address the device found answers its registration with FAIL (0), then with SUCCESS (1)
+        using (var server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 3333)))
+        {
+            server.Client.ReceiveTimeout = 3000;
+            var device = new UDFClient();
+            device.SetInfoProvider(provider);
+            var registered = new ManualResetEvent(false);
+            device.SetRegisterSuccessHandler(() => registered.Set());
+            Assert.True(device.Register());
+            IPEndPoint from = null;
+            Assert.Equal("8|CP60A1234567", Encoding.UTF8.GetString(server.Receive(ref from)));
+            server.Send(Encoding.UTF8.GetBytes("9|0"), 3, from);
+            Assert.False(registered.WaitOne(1000));
+            server.Send(Encoding.UTF8.GetBytes("9|1"), 3, from);
+            Assert.True(registered.WaitOne(3000));
+        }
     }
 
     /// A client of the control endpoint on 127.0.0.1 that has done the WebSocket handshake.

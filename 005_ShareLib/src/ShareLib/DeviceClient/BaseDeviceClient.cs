@@ -31,7 +31,7 @@ namespace ShareLib.DeviceClient
             m_InfoProvider = infoProvider;
         }
 
-        /// <summary>Runs when the server has answered the registration.</summary>
+        /// <summary>Runs when the server has accepted the registration.</summary>
         public void SetRegisterSuccessHandler(Action handler)
         {
             m_RegisterSuccessHandler = handler;

@@ -45,7 +45,7 @@ namespace ShareLib.DeviceClient
                 msg.Action = (int)EDFMessage.LOG_DR_REQ;
                 msg.Args.Add(this.m_InfoProvider.ProductNumber);
                 // Returning true only means the request was sent. Registration succeeds when
-                // LOG_DR_RES arrives and m_RegisterSuccessHandler runs.
+                // LOG_DR_RES arrives with the SUCCESS code and m_RegisterSuccessHandler runs.
                 this.m_UdpClientEP.Send(msg, this.m_InfoProvider.RemoteEndPoint);
 
                 return true;
@@ -114,8 +114,9 @@ namespace ShareLib.DeviceClient
                 case EDFMessage.LOG_DR_RES:
                     {
                         int errorCode;
-                        // A reply whose first argument is missing or not an integer is ignored.
-                        if (msg.Args.Count < 1 || false == int.TryParse(msg.Args[0], out errorCode))
+                        // A reply whose first argument is missing, not an integer or not the
+                        // SUCCESS code is ignored.
+                        if (msg.Args.Count < 1 || false == int.TryParse(msg.Args[0], out errorCode) || errorCode != (int)EDFError.SUCCESS)
                         {
                             break;
                         }
