@@ -80,6 +80,8 @@ class Lwm2mPeer : IDisposable
     public IPEndPoint Client;
     /// Answer the client's next CON notification with RST (the observation is no longer wanted).
     public bool RejectNotifications;
+    /// The code a registration is answered with (2.01 Created).
+    public int RegisterCode = 65;
 
     public Lwm2mPeer()
     {
@@ -93,7 +95,7 @@ class Lwm2mPeer : IDisposable
                 if (m.Code == POST && m.Path == "rd")
                 {
                     Client = from;
-                    Send(new CoapMsg { Type = ACK, Code = 65, Id = m.Id, Token = m.Token }.Add(8, "rd").Add(8, "5a3f"), from);
+                    Send(new CoapMsg { Type = ACK, Code = RegisterCode, Id = m.Id, Token = m.Token }.Add(8, "rd").Add(8, "5a3f"), from);
                 }
                 else if (m.Code == DELETE)
                     Send(new CoapMsg { Type = ACK, Code = 66, Id = m.Id, Token = m.Token }, from);

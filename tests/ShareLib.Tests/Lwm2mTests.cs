@@ -75,4 +75,30 @@ public class Lwm2mTests
         }
         finally { info.Stop(); }
     }
+
+    [Fact]
+    public void ARegistrationTheServerRefusesIsNoSuccess()
+    {
+        Loopback.Use();
+        var info = new InfoServer();
+        Assert.True(info.ReadInfo(Loopback.SettingsFile("http://127.0.0.1:" + Loopback.FreePort() + "/")));
+        Assert.True(info.Start());
+        try
+        {
+            // the server answers the registration with 4.03 Forbidden
+            using (var peer = new Lwm2mPeer { RegisterCode = 131 })
+            {
+                var provider = new InfoProvider_CP55();
+                Assert.True(provider.Open());
+                var client = new LWM2MClient();
+                client.SetInfoProvider(provider);
+                var registered = new ManualResetEvent(false);
+                client.SetRegisterSuccessHandler(() => registered.Set());
+                Assert.True(client.Register());
+                Assert.NotNull(peer.WaitFor(m => m.Code == Lwm2mPeer.POST, 3000));
+                Assert.False(registered.WaitOne(1000));
+            }
+        }
+        finally { info.Stop(); }
+    }
 }

@@ -97,7 +97,8 @@ namespace ShareLib.DeviceClient
         {
             // The location returned by the server is kept to address the later deregistration.
             m_Location = resp.Location;
-            if (m_RegisterSuccessHandler != null)
+            // Only 2.01 Created accepts the registration; an error code is no success.
+            if (resp.StatusCode == StatusCode.Created && m_RegisterSuccessHandler != null)
             {
                 m_RegisterSuccessHandler();
             }
