@@ -101,4 +101,36 @@ public class Lwm2mTests
         }
         finally { info.Stop(); }
     }
+
+    [Fact]
+    public void AnObservationStartedBeforeThePeriodIsSetNotifiesAtThatPeriod()
+    {
+        Loopback.Use();
+        var info = new InfoServer();
+        Assert.True(info.ReadInfo(Loopback.SettingsFile("http://127.0.0.1:" + Loopback.FreePort() + "/")));
+        Assert.True(info.Start());
+        try
+        {
+            using (var peer = new Lwm2mPeer())
+            {
+                var provider = new InfoProvider_CP55();
+                Assert.True(provider.Open());
+                var client = new LWM2MClient();
+                client.SetInfoProvider(provider);
+                Assert.True(client.Register());
+                Assert.NotNull(peer.WaitFor(m => m.Code == Lwm2mPeer.POST, 3000));
+                // the server observes /3/0/0 first, then sets the notification period (pmin, s)
+                CoapMsg first = peer.Request(Lwm2mPeer.GET, "3/0/0", observe: 0);
+                Assert.Equal(69, first.Code);
+                Assert.Equal(68, peer.Request(Lwm2mPeer.PUT, "3/0/0", "pmin=1").Code);
+                CoapMsg n1 = peer.WaitFor(m => m.Token.SequenceEqual(first.Token) && m.Type == Lwm2mPeer.CON, 3000);
+                CoapMsg n2 = peer.WaitFor(m => m.Token.SequenceEqual(first.Token) && m.Type == Lwm2mPeer.CON, 3000);
+                Assert.NotNull(n2);
+                Assert.InRange((n2.Time - n1.Time).TotalMilliseconds, 700, 2000);
+                // cancelling stops the notifications
+                Assert.Equal(68, peer.Request(Lwm2mPeer.PUT, "3/0/0", "cancel").Code);
+            }
+        }
+        finally { info.Stop(); }
+    }
 }

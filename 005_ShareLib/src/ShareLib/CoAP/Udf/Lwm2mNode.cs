@@ -254,6 +254,11 @@ namespace ShareLib.CoAP.Udf
                     if (System.Text.RegularExpressions.Regex.IsMatch(opStr, @"(pmin=)"))
                     {
                         m_PeriodMin = System.Convert.ToInt32(Regex.Match(opStr, @"[0-9]{1,}").ToString());
+                        // An observation already running takes the new period too.
+                        if (m_ObserveTimer != null)
+                        {
+                            m_ObserveTimer.Change(m_PeriodMin * 1000, m_PeriodMin * 1000);
+                        }
                     }
                     if (System.Text.RegularExpressions.Regex.IsMatch(opStr, @"(gt=)"))
                     {
