@@ -801,7 +801,7 @@ namespace RAPI_EXE
                         // An unknown group name is logged with the verb and the name, and the form
                         // is disposed, which ends the program's window.
                         log.WriteLog(myArgs[0].ToString(), myArgs[1].ToString(), myArgs[1].ToString() + " is a wrong command");
-                        this.Dispose();
+                        Invoke(new Action(this.Dispose));
                     }
                 }
                 else if (myArgs[0] == "GetAppInfo")
@@ -815,7 +815,7 @@ namespace RAPI_EXE
                     // An unknown verb is logged with the verb in every field, and the form is
                     // disposed.
                     log.WriteLog(myArgs[0].ToString(), myArgs[0].ToString(), myArgs[0].ToString() + " is a wrong command");
-                    this.Dispose();
+                    Invoke(new Action(this.Dispose));
                 }
             }
         }

@@ -211,4 +211,17 @@ public class SetSettingsTests
         Assert.Contains("- WiFi", Device.Find<Label>(form, "error_item_lb").Text);
         form.Dispose();
     }
+
+    [Fact]
+    public void TheFormEndsOnAnUnknownGroupOrVerb()
+    {
+        Agent.FreshDevice();
+        Agent.Refresh();
+        foreach (var args in new[] { new[] { "SetSettings", "Nonsense" }, new[] { "Nonsense" } })
+        {
+            var run = new Thread(() => Application.Run((Form)Activator.CreateInstance(Agent.Asm.GetType("RAPI_EXE.CYVATRADeployment"), new object[] { args }))) { IsBackground = true };
+            run.Start();
+            Assert.True(run.Join(10000), string.Join(" ", args));
+        }
+    }
 }
