@@ -105,7 +105,12 @@ namespace MobileDeployment
 					}
 
 					// The grid's list is saved as edited, including blank translations.
-					localize.ReplaceLanguage(langdetail, ci.Name);
+					if (!localize.ReplaceLanguage(langdetail, ci.Name))
+					{
+						MessageBox.Show(this, (string)Application.Current.FindResource("MSG_SaveLangFail"),
+							(string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Warning);
+						return;
+					}
 
 					MessageBox.Show(this, (string)Application.Current.FindResource("MSG_SaveLangSuccess"),
 						(string)Application.Current.FindResource("STR_AppName"), MessageBoxButton.OK, MessageBoxImage.Information);

@@ -319,10 +319,10 @@ namespace MobileDeployment.Helper.Extern
 
         /// <summary>
         /// Overwrites the whole file with only the given keys. A duplicate or null key makes Add
-        /// throw before anything is written. Write failures are swallowed, so the caller gets no
-        /// signal.
+        /// throw before anything is written. True once the file is written; a write failure gives
+        /// false.
         /// </summary>
-        public void ReplaceLanguage(List<LanguageDetail> resource, String LanguageName)
+        public bool ReplaceLanguage(List<LanguageDetail> resource, String LanguageName)
         {
             String fd_loc = ActionPath + FileBaseName + "_" + LanguageName + ".xaml";
             ResourceDictionary rd_loc = new ResourceDictionary();
@@ -338,8 +338,10 @@ namespace MobileDeployment.Helper.Extern
                 XamlWriter.Save(rd_loc, sw);
                 sw.Close();
                 Logger.WriteToLogFile(CYVATRAHelper.LogFile, string.Format("[Save] {0}_{1}.xaml", FileBaseName, LanguageName));
+                return true;
             }
             catch { ;}
+            return false;
         }
 
         public bool CheckLangExist(String name)
