@@ -254,6 +254,8 @@ namespace TaltaTo.Reader.Barcode
                 }
                 catch
                 {
+                    // The call threw (e.g. no such entry point): nothing was read or written.
+                    return ClResult.S_ERR;
                 }
             }
             else if (this.id == Platform.PlatformID.PID_WM_6_1 ||
@@ -277,6 +279,7 @@ namespace TaltaTo.Reader.Barcode
                 }
                 catch
                 {
+                    return ClResult.S_ERR;
                 }
             }
             if (result == 0x00)

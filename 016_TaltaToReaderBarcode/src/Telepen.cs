@@ -172,6 +172,7 @@ namespace TaltaTo.Reader.Barcode
 						catch (Exception ex)
 						{
 							Logger.WriteToLogFile(_logFile, ex.Message);
+							return ClResult.S_ERR;
 						}
 					}
 					else if (id == Platform.PlatformID.PID_WM_6_1 || id == Platform.PlatformID.PID_WM_6_5)
@@ -191,6 +192,7 @@ namespace TaltaTo.Reader.Barcode
 						}
 						catch
 						{
+							return ClResult.S_ERR;
 						}
 					}
 					break;
