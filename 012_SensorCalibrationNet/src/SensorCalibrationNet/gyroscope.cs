@@ -103,8 +103,7 @@ namespace SensorCalibrationNet
         {
             if (checkSuccess(warpAPI.SetGyroscopePower(1), "SetGyroscopePower") == false)
             {
-                // On failure m_Timer stays unset, so a later calibration click would fail when it
-                // enables the timer.
+                // On failure m_Timer stays unset, so a later calibration click shows no animation.
                 return;
             }
 
@@ -120,7 +119,7 @@ namespace SensorCalibrationNet
         {
             // Keeps the clicked button so the last animation frame can enable it again.
             bt_Calibration = (Button)sender;
-            if (checkSuccess(warpAPI.CalibrateGyroscope(), "CalibrateGyroscope") == false)
+            if (checkSuccess(warpAPI.CalibrateGyroscope(), "CalibrateGyroscope") == false || m_Timer == null)
             {
                 return;
             }
