@@ -136,10 +136,7 @@ namespace ShareLib.Net.EP
                     len = shareObject.Decode(len, ref data);
                     if (data == "Disconnect")
                     {
-                        lock (m_Sessions)
-                        {
-                            m_Sessions.Remove(shareObject.workSocket.RemoteEndPoint.ToString());
-                        }
+                        RemoteSession(shareObject.workSocket.RemoteEndPoint.ToString());
                         lock (m_ReceiveDataQueue)
                         {
                             m_ReceiveDataQueue.Enqueue(string.Format("{0}|{1}", shareObject.workSocket.RemoteEndPoint.ToString(), Control.ControlAction.CLSV_UNREGISTER));
@@ -159,10 +156,7 @@ namespace ShareLib.Net.EP
                 else
                 {
                     // The client closed its connection: its session ends and its socket is closed.
-                    lock (m_Sessions)
-                    {
-                        m_Sessions.Remove(shareObject.workSocket.RemoteEndPoint.ToString());
-                    }
+                    RemoteSession(shareObject.workSocket.RemoteEndPoint.ToString());
                     shareObject.workSocket.Close();
                 }
             }
